@@ -1,0 +1,10 @@
+using System.Windows;
+using IxleRio.Module.Common;
+
+namespace PrisaVel
+{
+    public class ProgressProcess
+    {
+
+    }
+}

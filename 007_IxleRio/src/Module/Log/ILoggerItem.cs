@@ -1,0 +1,7 @@
+namespace IxleRio.Module.Log
+{
+    public interface ILoggerItem
+    {
+        string GetLogLine();
+    }
+}

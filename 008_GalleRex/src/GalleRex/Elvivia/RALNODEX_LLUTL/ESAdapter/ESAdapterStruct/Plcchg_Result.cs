@@ -1,0 +1,15 @@
+namespace GalleRex.Elvivia.RALNODEX_LLUTL.ESAdapter.ESAdapterStruct
+{
+    public class Plcchg_Result
+    {
+        public int lChangeType;
+
+        public unsafe string szMsg;
+
+        public unsafe Plcchg_Result()
+        {
+            lChangeType = 0;
+            szMsg = new string('\0', 1025);
+        }
+    }
+}

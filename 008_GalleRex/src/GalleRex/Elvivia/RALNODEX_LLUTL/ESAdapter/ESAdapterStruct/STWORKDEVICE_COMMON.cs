@@ -1,0 +1,15 @@
+namespace GalleRex.Elvivia.RALNODEX_LLUTL.ESAdapter.ESAdapterStruct
+{
+    public class STWORKDEVICE_COMMON
+    {
+        public ushort wDriveNo;
+
+        public ushort wIndiviDataSize;
+
+        public STWORKDEVICE_COMMON()
+        {
+            wDriveNo = 0;
+            wIndiviDataSize = 0;
+        }
+    }
+}

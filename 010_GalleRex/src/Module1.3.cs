@@ -1,0 +1,221 @@
+using System;
+
+internal partial class Module1
+{
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7._LOGGINGSETTINGDATASTRUCT_VER7* gq(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7._LOGGINGSETTINGDATASTRUCT_VER7* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
+	{
+		s->ICodePage = src.ICodePage;
+		GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary2.m_iUnitCodePage = s->ICodePage;
+		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData loggingSettingData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData();
+		li(&s->StrLoggingName, loggingSettingData.StrLoggingName);
+		for(int num = 0; num < 128; num++)
+		{
+			go(&s->DeviceDataArray[num], loggingSettingData.DeviceDataArray[num]);
+			s->IDeviceDataIndexArray[num] = loggingSettingData.IDeviceDataIndexArray[num];
+		}
+		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData loggingTypeData = loggingSettingData.LoggingTypeData;
+		s->LoggingTypeData.LoggingType = (sbyte)loggingTypeData.LoggingType;
+		s->LoggingTypeData.FileType = (sbyte)loggingTypeData.FileType;
+		gm(&s->LoggingIntervalData, loggingSettingData.LoggingIntervalData);
+		fq(&s->LoggingTriggerData, loggingSettingData.LoggingTriggerData);
+		fs(&s->LoggingLineData, loggingSettingData.LoggingLineData);
+		fu(&s->LoggingCsvData, loggingSettingData.LoggingCsvData);
+		fw(&s->LoggingSaveData, loggingSettingData.LoggingSaveData);
+		ge(&s->LoggingForwardSetting, loggingSettingData.LoggingForwardSetting);
+		li(&s->StrLoggingName, src.StrLoggingName);
+		for(int i = 0; i < 128; i++)
+		{
+			go(&s->DeviceDataArray[i], src.DeviceDataArray[i]);
+			s->IDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
+		}
+		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData loggingTypeData2 = src.LoggingTypeData;
+		s->LoggingTypeData.LoggingType = (sbyte)loggingTypeData2.LoggingType;
+		s->LoggingTypeData.FileType = (sbyte)loggingTypeData2.FileType;
+		gm(&s->LoggingIntervalData, src.LoggingIntervalData);
+		if(src.LoggingTypeData.LoggingType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType.Trigger)
+		{
+			fq(&s->LoggingTriggerData, src.LoggingTriggerData);
+			fs(&s->LoggingLineData, src.LoggingLineData);
+		}
+		fu(&s->LoggingCsvData, src.LoggingCsvData);
+		fw(&s->LoggingSaveData, src.LoggingSaveData);
+		ge(&s->LoggingForwardSetting, src.LoggingForwardSetting);
+		return s;
+	}
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData gr(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7._LOGGINGSETTINGDATASTRUCT_VER7* s)
+	{
+		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData loggingSettingData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData();
+		loggingSettingData.ICodePage = s->ICodePage;
+		GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary2.m_iUnitCodePage = s->ICodePage;
+		loggingSettingData.StrLoggingName = lh(&s->StrLoggingName);
+		for(int num = 0; num < 128; num++)
+		{
+			GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData deviceData = gp(&s->DeviceDataArray[num]);
+			loggingSettingData.DeviceDataArray[num] = deviceData;
+			int num2 = (int)s->IDeviceDataIndexArray[num];
+			loggingSettingData.IDeviceDataIndexArray[num] = num2;
+		}
+		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData loggingTypeData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData();
+		loggingTypeData.LoggingType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType)s->LoggingTypeData.LoggingType;
+		loggingTypeData.FileType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.FileType)s->LoggingTypeData.FileType;
+		loggingSettingData.LoggingTypeData = loggingTypeData;
+		loggingSettingData.LoggingIntervalData = gn(&s->LoggingIntervalData);
+		loggingSettingData.LoggingTriggerData = fr(&s->LoggingTriggerData);
+		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData loggingLineData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData();
+		loggingLineData.IBeforeTriggerRecordLineValue = s->LoggingLineData.IBeforeTriggerRecordLineValue;
+		loggingLineData.IAfterTriggerRecordLineValue = s->LoggingLineData.IAfterTriggerRecordLineValue;
+		loggingSettingData.LoggingLineData = loggingLineData;
+		loggingSettingData.LoggingCsvData = fv(&s->LoggingCsvData);
+		loggingSettingData.LoggingSaveData = fx(&s->LoggingSaveData);
+		loggingSettingData.LoggingForwardSetting = gf(&s->LoggingForwardSetting);
+		return loggingSettingData;
+	}
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* gs(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData src)
+	{
+		if(src == null)
+		{
+			s->IShiftValueEnable = 0;
+			return s;
+		}
+		s->IShiftValueEnable = 1;
+		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData deviceData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData();
+		li(&s->StrDeviceStart, deviceData.StrDeviceStart);
+		s->DataType = (sbyte)deviceData.DataType;
+		s->ISize = (short)deviceData.ISize;
+		fi(&s->OutputTypeData, deviceData.OutputTypeData);
+		li(&s->StrDeviceStart, src.StrDeviceStart);
+		s->DataType = (sbyte)src.DataType;
+		if(src.DataType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.BinaryCharacterString || src.DataType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.CharacterString)
+		{
+			s->ISize = (short)src.ISize;
+		}
+		if(src.DataType != GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.Unspecified && src.DataType != GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.BinaryCharacterString && src.DataType != GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.CharacterString)
+		{
+			fi(&s->OutputTypeData, src.OutputTypeData);
+			if(src.DataType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.NumberCsv)
+			{
+				GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.OutputTypeData outputTypeData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.OutputTypeData();
+				s->OutputTypeData.NumberCsvOutputType = (sbyte)outputTypeData.NumberCsvOutputType;
+				s->OutputTypeData.IDigit = outputTypeData.IDigit;
+			}
+		}
+		return s;
+	}
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData gt(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* s)
+	{
+		if(s->IShiftValueEnable == 0)
+		{
+			return null;
+		}
+		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData deviceData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData();
+		deviceData.StrDeviceStart = lh(&s->StrDeviceStart);
+		deviceData.DataType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType)s->DataType;
+		deviceData.ISize = (int)s->ISize;
+		deviceData.OutputTypeData = fj(&s->OutputTypeData);
+		return deviceData;
+	}
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* gu(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
+	{
+		if(src.ICodePage == 0)
+		{
+			s->ICodePage = System.Text.Encoding.Default.CodePage;
+		}
+		else
+		{
+			s->ICodePage = src.ICodePage;
+		}
+		GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary2.m_iUnitCodePage = s->ICodePage;
+		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData loggingSettingData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData();
+		li(&s->StrLoggingName, loggingSettingData.StrLoggingName);
+		for(int num = 0; num < 128; num++)
+		{
+			gs(&s->DeviceDataArray[num], loggingSettingData.DeviceDataArray[num]);
+			s->IDeviceDataIndexArray[num] = loggingSettingData.IDeviceDataIndexArray[num];
+		}
+		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData loggingTypeData = loggingSettingData.LoggingTypeData;
+		s->LoggingTypeData.LoggingType = (sbyte)loggingTypeData.LoggingType;
+		s->LoggingTypeData.FileType = (sbyte)loggingTypeData.FileType;
+		fo(&s->LoggingIntervalData, loggingSettingData.LoggingIntervalData);
+		fq(&s->LoggingTriggerData, loggingSettingData.LoggingTriggerData);
+		fs(&s->LoggingLineData, loggingSettingData.LoggingLineData);
+		fu(&s->LoggingCsvData, loggingSettingData.LoggingCsvData);
+		fw(&s->LoggingSaveData, loggingSettingData.LoggingSaveData);
+		ge(&s->LoggingForwardSetting, loggingSettingData.LoggingForwardSetting);
+		li(&s->StrLoggingName, src.StrLoggingName);
+		for(int i = 0; i < 128; i++)
+		{
+			gs(&s->DeviceDataArray[i], src.DeviceDataArray[i]);
+			s->IDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
+		}
+		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData loggingTypeData2 = src.LoggingTypeData;
+		s->LoggingTypeData.LoggingType = (sbyte)loggingTypeData2.LoggingType;
+		s->LoggingTypeData.FileType = (sbyte)loggingTypeData2.FileType;
+		fo(&s->LoggingIntervalData, src.LoggingIntervalData);
+		if(src.LoggingTypeData.LoggingType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType.Trigger)
+		{
+			fq(&s->LoggingTriggerData, src.LoggingTriggerData);
+			fs(&s->LoggingLineData, src.LoggingLineData);
+		}
+		fu(&s->LoggingCsvData, src.LoggingCsvData);
+		fw(&s->LoggingSaveData, src.LoggingSaveData);
+		ge(&s->LoggingForwardSetting, src.LoggingForwardSetting);
+		s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;
+		lc(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
+		s->BExtendForwardSetting = src.LoggingForwardSetting.BExtendForwardSetting;
+		return s;
+	}
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData gv(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* s)
+	{
+		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData loggingSettingData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData();
+		if(s->ICodePage == 0)
+		{
+			s->ICodePage = 932;
+		}
+		loggingSettingData.ICodePage = s->ICodePage;
+		GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary2.m_iUnitCodePage = s->ICodePage;
+		loggingSettingData.StrLoggingName = lh(&s->StrLoggingName);
+		for(int num = 0; num < 128; num++)
+		{
+			GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData deviceData = gt(&s->DeviceDataArray[num]);
+			loggingSettingData.DeviceDataArray[num] = deviceData;
+			int num2 = (int)s->IDeviceDataIndexArray[num];
+			loggingSettingData.IDeviceDataIndexArray[num] = num2;
+		}
+		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData loggingTypeData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData();
+		loggingTypeData.LoggingType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType)s->LoggingTypeData.LoggingType;
+		loggingTypeData.FileType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.FileType)s->LoggingTypeData.FileType;
+		loggingSettingData.LoggingTypeData = loggingTypeData;
+		loggingSettingData.LoggingIntervalData = fp(&s->LoggingIntervalData);
+		loggingSettingData.LoggingTriggerData = fr(&s->LoggingTriggerData);
+		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData loggingLineData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData();
+		loggingLineData.IBeforeTriggerRecordLineValue = s->LoggingLineData.IBeforeTriggerRecordLineValue;
+		loggingLineData.IAfterTriggerRecordLineValue = s->LoggingLineData.IAfterTriggerRecordLineValue;
+		loggingSettingData.LoggingLineData = loggingLineData;
+		loggingSettingData.LoggingCsvData = fv(&s->LoggingCsvData);
+		loggingSettingData.LoggingSaveData = fx(&s->LoggingSaveData);
+		loggingSettingData.LoggingForwardSetting = gf(&s->LoggingForwardSetting);
+		loggingSettingData.LoggingSaveData.BFormatSettingEnable = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.SaveFileSettingType)(int)((sbyte)s->BFormatSettingEnable);
+		loggingSettingData.LoggingSaveData.strSaveFileFormat = lb(&s->StrSaveFileFormat);
+		loggingSettingData.LoggingForwardSetting.BExtendForwardSetting = s->BExtendForwardSetting;
+		return loggingSettingData;
+	}
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9._FTPDATA_9* gw(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9._FTPDATA_9* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.FtpData src)
+	{
+		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.FtpData ftpData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.FtpData();
+		ko(&s->StrFtpServerName, ftpData.StrFtpServerName);
+		ku(&s->StrLoginUserName, ftpData.StrLoginUserName);
+		ku(&s->StrLoginPassword, ftpData.StrLoginPassword);
+		ko(&s->StrDirectry, ftpData.StrDirectry);
+		s->FtpModeType = (sbyte)ftpData.FtpModeType;
+		(ftpData as IDisposable)?.Dispose();
+		if(src != null)
+		{
+			ko(&s->StrFtpServerName, src.StrFtpServerName);
+			ku(&s->StrLoginUserName, src.StrLoginUserName);
+			ku(&s->StrLoginPassword, src.StrLoginPassword);
+			ko(&s->StrDirectry, src.StrDirectry);
+			s->FtpModeType = (sbyte)src.FtpModeType;
+		}
+		return s;
+	}
+}

@@ -1,0 +1,260 @@
+using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common;
+using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
+using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine;
+using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9;
+using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
+using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer11;
+using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer12;
+using System;
+using System.Text;
+
+internal unsafe partial class Module1
+{
+    internal unsafe static _FTPDATA_11* hy(_FTPDATA_11* _s, FtpData _src)
+    {
+        byte* bytes = (byte*)_s;
+        FtpData ftpData = new FtpData();
+        *(sbyte*)(bytes + 4) = (sbyte)ftpData.FtpServerType;
+        *(int*)bytes = ftpData.IPortNumber;
+        km((o*)(bytes + 5), ftpData.StrFtpServerName);
+        ko((p*)(bytes + 517), ftpData.StrLoginUserName);
+        ko((p*)(bytes + 581), ftpData.StrLoginPassword);
+        m* ptr = (m*)(bytes + 645);
+        ki(ptr, ftpData.StrDirectry);
+        *(sbyte*)(bytes + 773) = (sbyte)ftpData.FtpModeType;
+        IDisposable disposable = ftpData as IDisposable;
+        if (disposable != null)
+        {
+            disposable.Dispose();
+        }
+        if (_src != null)
+        {
+            *(sbyte*)(bytes + 4) = (sbyte)_src.FtpServerType;
+            *(int*)bytes = _src.IPortNumber;
+            km((o*)(bytes + 5), _src.StrFtpServerName);
+            ko((p*)(bytes + 517), _src.StrLoginUserName);
+            ko((p*)(bytes + 581), _src.StrLoginPassword);
+            ki(ptr, _src.StrDirectry);
+            *(sbyte*)(bytes + 773) = (sbyte)_src.FtpModeType;
+        }
+        return _s;
+    }
+
+    internal unsafe static FtpData hz(_FTPDATA_11* _s)
+    {
+        byte* bytes = (byte*)_s;
+        return new FtpData
+        {
+            FtpServerType = (FtpServerType)(*(sbyte*)(bytes + 4)),
+            IPortNumber = *(int*)bytes,
+            StrFtpServerName = kl((o*)(bytes + 5)),
+            StrLoginUserName = kn((p*)(bytes + 517)),
+            StrLoginPassword = kn((p*)(bytes + 581)),
+            StrDirectry = kh((m*)(bytes + 645)),
+            FtpModeType = (FtpModeType)(*(sbyte*)(bytes + 773))
+        };
+    }
+
+    internal unsafe static _LOGGINGFORWARDSETTING_11* ia(_LOGGINGFORWARDSETTING_11* _s, LoggingForwardSetting _src)
+    {
+        byte* bytes = (byte*)_s;
+        LoggingForwardSetting loggingForwardSetting = new LoggingForwardSetting();
+        *(sbyte*)bytes = (sbyte)(loggingForwardSetting.BTransferEnable ? 1 : 0);
+        _FTPDATA_11* ptr = (_FTPDATA_11*)(bytes + 1);
+        hy(ptr, loggingForwardSetting.FtpSetting);
+        *(int*)(bytes + 775) = loggingForwardSetting.ITimeOut;
+        *(int*)(bytes + 779) = loggingForwardSetting.IRetryTime;
+        *(sbyte*)(bytes + 783) = (sbyte)(loggingForwardSetting.BMatchDirectoryConfigurationEnable ? 1 : 0);
+        *(sbyte*)(bytes + 784) = (sbyte)(loggingForwardSetting.BDeleteFileEnable ? 1 : 0);
+        IDisposable disposable = loggingForwardSetting as IDisposable;
+        if (disposable != null)
+        {
+            disposable.Dispose();
+        }
+        if (_src != null)
+        {
+            *(sbyte*)bytes = (sbyte)(_src.BTransferEnable ? 1 : 0);
+            hy(ptr, _src.FtpSetting);
+            *(int*)(bytes + 775) = _src.ITimeOut;
+            *(int*)(bytes + 779) = _src.IRetryTime;
+            *(sbyte*)(bytes + 783) = (sbyte)(_src.BMatchDirectoryConfigurationEnable ? 1 : 0);
+            *(sbyte*)(bytes + 784) = (sbyte)(_src.BDeleteFileEnable ? 1 : 0);
+        }
+        return _s;
+    }
+
+    internal unsafe static LoggingForwardSetting ib(_LOGGINGFORWARDSETTING_11* _s)
+    {
+        byte* bytes = (byte*)_s;
+        return new LoggingForwardSetting
+        {
+            BTransferEnable = *(sbyte*)bytes != 0,
+            FtpSetting = hz((_FTPDATA_11*)(bytes + 1)),
+            ITimeOut = *(int*)(bytes + 775),
+            IRetryTime = *(int*)(bytes + 779),
+            BMatchDirectoryConfigurationEnable = *(sbyte*)(bytes + 783) != 0,
+            BDeleteFileEnable = *(sbyte*)(bytes + 784) != 0
+        };
+    }
+
+    internal unsafe static _LOGGINGTYPEDATASTRUCT_11* ic(_LOGGINGTYPEDATASTRUCT_11* _s, LoggingTypeData _src)
+    {
+        byte* bytes = (byte*)_s;
+        *(sbyte*)bytes = (sbyte)_src.LoggingType;
+        *(sbyte*)(bytes + 1) = (sbyte)_src.FileType;
+        *(sbyte*)(bytes + 2) = (sbyte)_src.MemoryType;
+        return _s;
+    }
+
+    internal unsafe static LoggingTypeData id(_LOGGINGTYPEDATASTRUCT_11* _s)
+    {
+        byte* bytes = (byte*)_s;
+        return new LoggingTypeData
+        {
+            LoggingType = (LoggingType)(*(sbyte*)bytes),
+            FileType = (FileType)(*(sbyte*)(bytes + 1)),
+            MemoryType = (MemoryType)(*(sbyte*)(bytes + 2))
+        };
+    }
+
+    internal unsafe static _LOGGINGSETTINGDATASTRUCT_VER11* ie(_LOGGINGSETTINGDATASTRUCT_VER11* _s, LoggingSettingData _src)
+    {
+        byte* bytes = (byte*)_s;
+        LoggingSettingData loggingSettingData;
+        if (_src.ICodePage == 0)
+        {
+            *(int*)(bytes + 7857) = Encoding.Default.CodePage;
+        }
+        else
+        {
+            *(int*)(bytes + 7857) = _src.ICodePage;
+        }
+        CSettingBinary2.m_iUnitCodePage = *(int*)(bytes + 7857);
+        loggingSettingData = new LoggingSettingData();
+        ko((p*)(bytes + 7793), loggingSettingData.StrLoggingName);
+        for (int i = 0; i < 128; i++)
+        {
+            ho((_DEVICEDATASTRUCT_9*)(bytes + i * 42), loggingSettingData.DeviceDataArray[i]);
+            *(int*)(bytes + 5590 + i * 4) = loggingSettingData.IDeviceDataIndexArray[i];
+        }
+        LoggingTypeData loggingTypeData = loggingSettingData.LoggingTypeData;
+        *(sbyte*)(bytes + 5376) = (sbyte)loggingTypeData.LoggingType;
+        *(sbyte*)(bytes + 5377) = (sbyte)loggingTypeData.FileType;
+        *(sbyte*)(bytes + 5378) = (sbyte)loggingTypeData.MemoryType;
+        hs((_LOGGINGINTERVALDATASTRUCT_10*)(bytes + 5379), loggingSettingData.LoggingIntervalData);
+        hu((_LOGGINGTRIGGERDATASTRUCT_10*)(bytes + 6102), loggingSettingData.LoggingTriggerData);
+        he((_LOGGINGLINEDATASTRUCT_9*)(bytes + 6293), loggingSettingData.LoggingLineData);
+        hg((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301), loggingSettingData.LoggingCsvData);
+        hi((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525), loggingSettingData.LoggingSaveData);
+        ia((_LOGGINGFORWARDSETTING_11*)(bytes + 7861), loggingSettingData.LoggingForwardSetting);
+        ko((p*)(bytes + 7793), _src.StrLoggingName);
+        for (int i = 0; i < 128; i++)
+        {
+            ho((_DEVICEDATASTRUCT_9*)(bytes + i * 42), _src.DeviceDataArray[i]);
+            *(int*)(bytes + 5590 + i * 4) = _src.IDeviceDataIndexArray[i];
+        }
+        loggingTypeData = _src.LoggingTypeData;
+        *(sbyte*)(bytes + 5376) = (sbyte)loggingTypeData.LoggingType;
+        *(sbyte*)(bytes + 5377) = (sbyte)loggingTypeData.FileType;
+        *(sbyte*)(bytes + 5378) = (sbyte)loggingTypeData.MemoryType;
+        hs((_LOGGINGINTERVALDATASTRUCT_10*)(bytes + 5379), _src.LoggingIntervalData);
+        if (_src.LoggingTypeData.LoggingType == LoggingType.TriggerLogging)
+        {
+            hu((_LOGGINGTRIGGERDATASTRUCT_10*)(bytes + 6102), _src.LoggingTriggerData);
+            he((_LOGGINGLINEDATASTRUCT_9*)(bytes + 6293), _src.LoggingLineData);
+        }
+        hg((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301), _src.LoggingCsvData);
+        hi((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525), _src.LoggingSaveData);
+        ia((_LOGGINGFORWARDSETTING_11*)(bytes + 7861), _src.LoggingForwardSetting);
+        *(bytes + 8646) = (byte)_src.LoggingSaveData.BFormatSettingEnable;
+        km((o*)(bytes + 8647), _src.LoggingSaveData.strSaveFileFormat);
+        *(bytes + 9159) = _src.LoggingForwardSetting.BExtendForwardSetting;
+        return _s;
+    }
+
+    internal unsafe static LoggingSettingData ig(_LOGGINGSETTINGDATASTRUCT_VER11* _s)
+    {
+        byte* bytes = (byte*)_s;
+        LoggingSettingData loggingSettingData = new LoggingSettingData();
+        if (*(int*)(bytes + 7857) == 0)
+        {
+            *(int*)(bytes + 7857) = 932;
+        }
+        loggingSettingData.ICodePage = *(int*)(bytes + 7857);
+        CSettingBinary2.m_iUnitCodePage = *(int*)(bytes + 7857);
+        loggingSettingData.StrLoggingName = kn((p*)(bytes + 7793));
+        for (int i = 0; i < 128; i++)
+        {
+            DeviceData deviceData = hp((_DEVICEDATASTRUCT_9*)(bytes + i * 42));
+            loggingSettingData.DeviceDataArray[i] = deviceData;
+            loggingSettingData.IDeviceDataIndexArray[i] = *(int*)(bytes + 5590 + i * 4);
+        }
+        loggingSettingData.LoggingTypeData = id((_LOGGINGTYPEDATASTRUCT_11*)(bytes + 5376));
+        loggingSettingData.LoggingIntervalData = ht((_LOGGINGINTERVALDATASTRUCT_10*)(bytes + 5379));
+        loggingSettingData.LoggingTriggerData = hv((_LOGGINGTRIGGERDATASTRUCT_10*)(bytes + 6102));
+        LoggingLineData loggingLineData = new LoggingLineData();
+        loggingLineData.IBeforeTriggerRecordLineValue = *(int*)(bytes + 6293);
+        loggingLineData.IAfterTriggerRecordLineValue = *(int*)(bytes + 6297);
+        loggingSettingData.LoggingLineData = loggingLineData;
+        loggingSettingData.LoggingCsvData = hh((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301));
+        loggingSettingData.LoggingSaveData = hj((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525));
+        loggingSettingData.LoggingForwardSetting = ib((_LOGGINGFORWARDSETTING_11*)(bytes + 7861));
+        loggingSettingData.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(sbyte)(*(bytes + 8646));
+        loggingSettingData.LoggingSaveData.strSaveFileFormat = kl((o*)(bytes + 8647));
+        loggingSettingData.LoggingForwardSetting.BExtendForwardSetting = *(bytes + 9159);
+        return loggingSettingData;
+    }
+
+    internal unsafe static _DEVICEDATASTRUCT_12* ih(_DEVICEDATASTRUCT_12* _s, DeviceData _src)
+    {
+        byte* bytes = (byte*)_s;
+        if (_src == null)
+        {
+            *(sbyte*)(bytes + 709) = 0;
+            return _s;
+        }
+        *(sbyte*)(bytes + 709) = 1;
+        DeviceData deviceData = new DeviceData();
+        km((o*)(bytes + 6), deviceData.StrLabelName);
+        k* ptr = (k*)(bytes + 518);
+        ke(ptr, deviceData.StrDeviceStart);
+        *(sbyte*)(bytes + 706) = (sbyte)deviceData.DataType;
+        *(short*)(bytes + 707) = (short)deviceData.ISize;
+        hm((_OUTPUTTYPEDATASTRUCT_9*)_s, deviceData.OutputTypeData);
+        km((o*)(bytes + 6), _src.StrLabelName);
+        ke(ptr, _src.StrDeviceStart);
+        *(sbyte*)(bytes + 706) = (sbyte)_src.DataType;
+        if (_src.DataType == DataType.Text || _src.DataType == DataType.StrList)
+        {
+            *(short*)(bytes + 707) = (short)_src.ISize;
+        }
+        if (_src.DataType != DataType.Bit && _src.DataType != DataType.Text && _src.DataType != DataType.StrList)
+        {
+            hm((_OUTPUTTYPEDATASTRUCT_9*)_s, _src.OutputTypeData);
+            if (_src.DataType == DataType.Number)
+            {
+                OutputTypeData outputTypeData = new OutputTypeData();
+                *(sbyte*)bytes = (sbyte)outputTypeData.NumberCsvOutputType;
+                *(int*)(bytes + 1) = outputTypeData.IDigit;
+            }
+        }
+        return _s;
+    }
+
+    internal unsafe static DeviceData ii(_DEVICEDATASTRUCT_12* _s)
+    {
+        byte* bytes = (byte*)_s;
+        if (*(sbyte*)(bytes + 709) == 0)
+        {
+            return null;
+        }
+        return new DeviceData
+        {
+            StrLabelName = kl((o*)(bytes + 6)),
+            StrDeviceStart = kd((k*)(bytes + 518)),
+            DataType = (DataType)(*(sbyte*)(bytes + 706)),
+            ISize = *(short*)(bytes + 707),
+            OutputTypeData = hn((_OUTPUTTYPEDATASTRUCT_9*)_s)
+        };
+    }
+}

@@ -1,0 +1,324 @@
+using GalleRex.Elvivia.LCPULBinOut2;
+using GalleRex.Elvivia.LCPULBinOut2.Util;
+using GalleRex.Elvivia.LCPULBinOut2.Util2;
+
+using GalleRex.Elvivia.RALNODEX_LLUTL.Data;
+using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common;
+using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
+using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Device;
+using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Device.Defs;
+
+using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine;
+using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer4;
+using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7;
+using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9;
+using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
+using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer11;
+using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer12;
+using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer13;
+
+using System.Text;
+using GalleRex.Elvivia.LCPULBinOut2.Setting;
+
+using GalleRex.Elvivia.LCPULBinOut2.Util2;
+using GalleRex.Elvivia.LCPULBinOut2.Resource;
+
+internal partial class Module1
+{
+    internal static unsafe _LOGGINGSETTINGDATASTRUCT_VER12* it(_LOGGINGSETTINGDATASTRUCT_VER12* s, LoggingSettingData src)
+    {
+        //コードページ設定
+        if (src.ICodePage == 0)
+        {
+            s->ICodePage = System.Text.Encoding.Default.CodePage;
+        }
+        else
+        {
+            s->ICodePage = src.ICodePage;
+        }
+        CSettingBinary2.m_iUnitCodePage = s->ICodePage;
+
+        LoggingSettingData t = new LoggingSettingData();
+
+        // ロギング設定名
+        ko(&s->StrLoggingName, t.StrLoggingName);
+
+        // DATASTRUCT_12の配列で、128件分取得する
+        for (int i = 0; i < 128; i++)
+        {
+            Module1.ih(&s->DeviceDataArray[i], t.DeviceDataArray[i]);
+            s->IDeviceDataIndexArray[i] = t.IDeviceDataIndexArray[i];
+        }
+        Module1.iq(&s->LoggingTypeData, t.LoggingTypeData);
+        Module1.ij(&s->LoggingIntervalData, t.LoggingIntervalData);
+        Module1.il(&s->LoggingTriggerData, t.LoggingTriggerData);
+        Module1.he(&s->LoggingLineData, t.LoggingLineData);
+        Module1.io(&s->LoggingCsvData, t.LoggingCsvData);
+        Module1.hi(&s->LoggingSaveData, t.LoggingSaveData);
+        Module1.ia(&s->LoggingForwardSetting, t.LoggingForwardSetting);
+        s->BGvlFileCrcEnable = 0;
+        s->BProgramFileCrcEnable = 0;
+        s->UlGvlFileCrc = 0;
+        s->UlProgramFileCrc = 0;
+
+        // ロギング設定名
+        ko(&s->StrLoggingName, src.StrLoggingName);
+
+        for (int i = 0; i < 128; i++)
+        {
+            Module1.ih(&s->DeviceDataArray[i], src.DeviceDataArray[i]);
+            s->IDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
+        }
+        Module1.iq(&s->LoggingTypeData, src.LoggingTypeData);
+        Module1.ij(&s->LoggingIntervalData, src.LoggingIntervalData);
+        if (src.LoggingTypeData.LoggingType == LoggingType.TRIGGER)
+        {
+            Module1.il(&s->LoggingTriggerData, src.LoggingTriggerData);
+            Module1.he(&s->LoggingLineData, src.LoggingLineData);
+        }
+        Module1.io(&s->LoggingCsvData, src.LoggingCsvData);
+        Module1.hi(&s->LoggingSaveData, src.LoggingSaveData);
+        Module1.ia(&s->LoggingForwardSetting, src.LoggingForwardSetting);
+        s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;
+        km(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
+        s->BExtendForwardSetting = src.LoggingForwardSetting.BExtendForwardSetting;
+
+        //LocalVariableConnectionTab_GVLファイルCRC 
+        if (src.GvlCRC != null)
+        {
+            s->BGvlFileCrcEnable = 1; //ファイル有り
+            ulong GvlCrc = (ulong)src.GvlCRC;
+            s->UlGvlFileCrc = (long)GvlCrc;
+        }
+        //PrgFileCRC ロギング設定が紐づけられているプログラムのファイルCRC
+        if (src.ProgramFileCRC != null)
+        {
+            s->BProgramFileCrcEnable = 1; //ファイル有り
+            ulong ProgramCrc = (ulong)src.ProgramFileCRC; //ulong型に変換
+            s->UlProgramFileCrc = (long)ProgramCrc;
+        }
+
+        return s;
+    }
+
+    static internal unsafe LoggingSettingData iu(_LOGGINGSETTINGDATASTRUCT_VER12* s)
+    {
+        LoggingSettingData t = new LoggingSettingData();
+
+        var ICodePage = s->ICodePage;
+
+        if (ICodePage == 0)
+        {
+            //コードページ不明
+            s->ICodePage = 932;
+        }
+        t.ICodePage = s->ICodePage;
+        CSettingBinary2.m_iUnitCodePage = s->ICodePage;
+        t.StrLoggingName = kn(&s->StrLoggingName);
+        for (int i = 0; i < 128; i++)
+        {
+            t.DeviceDataArray[i] = ii(&s->DeviceDataArray[i]);
+            t.IDeviceDataIndexArray[i] = s->IDeviceDataIndexArray[i];
+        }
+
+        t.LoggingTypeData = ir(&s->LoggingTypeData);
+        t.LoggingIntervalData = ik(&s->LoggingIntervalData);
+        t.LoggingTriggerData = im(&s->LoggingTriggerData);
+
+        LoggingLineData mLoggingLineData = new LoggingLineData();
+        //ロギング条件の前,後を所得
+        mLoggingLineData.IBeforeTriggerRecordLineValue = s->LoggingLineData.IBeforeTriggerRecordLineValue;
+        mLoggingLineData.IAfterTriggerRecordLineValue = s->LoggingLineData.IAfterTriggerRecordLineValue;
+        t.LoggingLineData = mLoggingLineData;
+
+        t.LoggingCsvData = ip(&s->LoggingCsvData);
+        t.LoggingSaveData = hj(&s->LoggingSaveData);
+        t.LoggingForwardSetting = ib(&s->LoggingForwardSetting);
+
+        t.LoggingSaveData.BFormatSettingEnable =
+        (SaveFileSettingType)(sbyte)(s->BFormatSettingEnable);
+
+        t.LoggingSaveData.strSaveFileFormat = kl(&s->StrSaveFileFormat);
+        t.LoggingForwardSetting.BExtendForwardSetting = s->BExtendForwardSetting;
+
+        // LocalVariableConnectionTab_GVLファイルCRC 
+        if (s->BGvlFileCrcEnable != 0)
+        {
+            t.GvlCRC = (ulong)(s->UlGvlFileCrc);
+        }
+        //PrgFileCRC ロギング設定が紐づけられているプログラムのファイルCRC
+        if (s->BProgramFileCrcEnable != 0)
+        {
+            t.ProgramFileCRC = (ulong)(s->UlProgramFileCrc);
+        }
+
+        return t;
+    }
+
+    internal static unsafe _LOGGINGSAVEDATASTRUCT_13* iv(_LOGGINGSAVEDATASTRUCT_13* s, LoggingSaveData src)
+    {
+        LoggingSaveData t = new LoggingSaveData();
+
+        // ロギングデータファイル出力条件設定
+        kq(&s->StrFileName, t.StrFileName);
+        s->FileChangeType = (sbyte)t.FileChangeType;
+        s->ILineSize = t.ILineSize;
+        s->IFileSize = t.IFileSize;
+        s->BFileAddName = (sbyte)(t.BFileAddName == true ? 1 : 0);
+        s->BFileAddDate = (sbyte)(t.BFileAddDate == true ? 1 : 0);
+        s->BFileAddTime = (sbyte)(t.BFileAddTime == true ? 1 : 0);
+        s->IFileCount = t.IFileCount;
+        s->FileExcessType = (sbyte)t.FileExcessType;
+        s->SaveFileNameDateType = (sbyte)t.SaveFileNameDateType;
+        ki(&s->StrSaveFileFormat, t.strSaveFileFormat);
+        kc(&s->StrSaveFilePrefix, t.StrSaveFilePrefix);
+        s->BFolderAddDate = (sbyte)(t.BFolderAddDate == true ? 1 : 0);
+        s->BFolderAddTime = (sbyte)(t.BFolderAddTime == true ? 1 : 0);
+        s->BFileAddDeviceValue = (sbyte)(t.BFileAddDeviceValue == true ? 1 : 0);
+        ke(&s->StrFileAddDeviceValue, t.StrFileAddDeviceValue);
+        s->FileAddDeviceDataType = (sbyte)t.FileAddDeviceDataType;
+        s->IFileAddDigit = t.IFileAddDigit;
+        ke(&s->StrDeviceName, t.StrDeviceName);
+        s->DataType = (sbyte)t.DataType;
+        s->DeviceConditionalExpression2 = (sbyte)t.DeviceConditionalExpression2;
+        s->CardinalNumber = (sbyte)t.CardinalNumber;
+        kg(&s->StrConditionValue, t.StrConditionValue);
+
+        kq(&s->StrFileName, src.StrFileName);
+        s->FileChangeType = (sbyte)src.FileChangeType;
+        switch (src.FileChangeType)
+        {
+            case FileChangeType.LINECONDITION:
+                s->ILineSize = src.ILineSize;
+                break;
+            case FileChangeType.SIZECONDITION:
+                s->IFileSize = src.IFileSize;
+                break;
+        }
+        s->BFileAddName = (sbyte)(src.BFileAddName == true ? 1 : 0);
+        s->BFileAddDate = (sbyte)(src.BFileAddDate == true ? 1 : 0);
+        s->BFileAddTime = (sbyte)(src.BFileAddTime == true ? 1 : 0);
+        s->IFileCount = src.IFileCount;
+        s->FileExcessType = (sbyte)src.FileExcessType;
+        s->SaveFileNameDateType = (sbyte)src.SaveFileNameDateType;
+        ki(&s->StrSaveFileFormat, src.strSaveFileFormat);
+        kc(&s->StrSaveFilePrefix, src.StrSaveFilePrefix);
+        s->BFolderAddDate = (sbyte)(src.BFolderAddDate == true ? 1 : 0);
+        s->BFolderAddTime = (sbyte)(src.BFolderAddTime == true ? 1 : 0);
+        s->BFileAddDeviceValue = (sbyte)(src.BFileAddDeviceValue == true ? 1 : 0);
+        ke(&s->StrFileAddDeviceValue, src.StrFileAddDeviceValue);
+        s->FileAddDeviceDataType = (sbyte)src.FileAddDeviceDataType;
+        s->IFileAddDigit = src.IFileAddDigit;
+        ke(&s->StrDeviceName, src.StrDeviceName);
+        s->DataType = (sbyte)src.DataType;
+        s->DeviceConditionalExpression2 = (sbyte)src.DeviceConditionalExpression2;
+        s->CardinalNumber = (sbyte)src.CardinalNumber;
+        kg(&s->StrConditionValue, src.StrConditionValue);
+        return s;
+    }
+
+    static internal unsafe LoggingSaveData iw(_LOGGINGSAVEDATASTRUCT_13* s)
+    {
+        LoggingSaveData t = new LoggingSaveData();
+
+        // ロギングデータファイル出力条件設定
+        t.StrFileName = kp(&s->StrFileName);
+        t.FileChangeType = (FileChangeType)s->FileChangeType;
+        t.ILineSize = s->ILineSize;
+        t.IFileSize = s->IFileSize;
+        t.BFileAddName = s->BFileAddName != 0;
+        t.BFileAddDate = s->BFileAddDate != 0;
+        t.BFileAddTime = s->BFileAddTime != 0;
+        t.IFileCount = s->IFileCount;
+        t.FileExcessType = (FileExcessType)s->FileExcessType;
+        t.SaveFileNameDateType = (SaveFileNameDateType)s->SaveFileNameDateType;
+        t.strSaveFileFormat = kh(&s->StrSaveFileFormat);
+        t.StrSaveFilePrefix = kb(&s->StrSaveFilePrefix);
+
+        t.BFolderAddDate = s->BFolderAddDate != 0;
+        t.BFolderAddTime = s->BFolderAddTime != 0;
+        t.BFileAddDeviceValue = s->BFileAddDeviceValue != 0;
+        t.StrFileAddDeviceValue = kd(&s->StrFileAddDeviceValue);
+        t.FileAddDeviceDataType = (DataType)s->FileAddDeviceDataType;
+        t.IFileAddDigit = s->IFileAddDigit;
+
+        t.StrDeviceName = kd(&s->StrDeviceName);
+        t.DataType = (DataType)s->DataType;
+        t.DeviceConditionalExpression2 = (ConditionalExpression2)s->DeviceConditionalExpression2;
+        t.CardinalNumber = (PointType)s->CardinalNumber;
+        t.StrConditionValue = kf(&s->StrConditionValue);
+        return t;
+    }
+
+    internal static unsafe _LOGGINGSETTINGDATASTRUCT_VER13* ix(_LOGGINGSETTINGDATASTRUCT_VER13* s, LoggingSettingData src)
+    {
+        //コードページ設定
+        if (src.ICodePage == 0)
+        {
+            s->ICodePage = System.Text.Encoding.Default.CodePage;
+        }
+        else
+        {
+            s->ICodePage = src.ICodePage;
+        }
+        CSettingBinary2.m_iUnitCodePage = s->ICodePage;
+
+        LoggingSettingData t = new LoggingSettingData();
+
+        // ロギング設定名
+        ko(&s->StrLoggingName, t.StrLoggingName);
+
+        for (int i = 0; i < 128; i++)
+        {
+            Module1.ho(&s->DeviceDataArray[i], t.DeviceDataArray[i]);
+            s->IDeviceDataIndexArray[i] = t.IDeviceDataIndexArray[i];
+        }
+        {
+            var src_ = t.LoggingTypeData;
+            var tgt = &s->LoggingTypeData;
+
+            tgt->LoggingType = (sbyte)src_.LoggingType;
+            tgt->FileType = (sbyte)src_.FileType;
+        }
+        Module1.hs(&s->LoggingIntervalData, t.LoggingIntervalData);
+        Module1.hu(&s->LoggingTriggerData, t.LoggingTriggerData);
+        Module1.he(&s->LoggingLineData, t.LoggingLineData);
+        //ver13の場合は表示形式のレイアウトが異なるので、それぞれで呼び出す
+        Module1.hg(&s->LoggingCsvData, t.LoggingCsvData);
+        Module1.iv(&s->LoggingSaveData, t.LoggingSaveData);
+        Module1.hk(&s->LoggingForwardSetting, t.LoggingForwardSetting);
+
+        ko(&s->StrLoggingName, src.StrLoggingName);
+
+        for (int i = 0; i < 128; i++)
+        {
+            Module1.ho(&s->DeviceDataArray[i], src.DeviceDataArray[i]);
+            s->IDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
+        }
+
+        {
+            var src_ = src.LoggingTypeData;
+            var tgt = &s->LoggingTypeData;
+
+            tgt->LoggingType = (sbyte)src_.LoggingType;
+            tgt->FileType = (sbyte)src_.FileType;
+        }
+
+        Module1.hs(&s->LoggingIntervalData, src.LoggingIntervalData);
+
+        if (src.LoggingTypeData.LoggingType == LoggingType.TRIGGER)
+        {
+            Module1.hu(&s->LoggingTriggerData, src.LoggingTriggerData);
+            Module1.he(&s->LoggingLineData, src.LoggingLineData);
+        }
+        //ver13の場合は表示形式のレイアウトが異なるので、それぞれで呼び出す
+        Module1.hg(&s->LoggingCsvData, src.LoggingCsvData);
+        Module1.iv(&s->LoggingSaveData, src.LoggingSaveData);
+        Module1.hk(&s->LoggingForwardSetting, src.LoggingForwardSetting);
+        s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;
+        km(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
+        s->BExtendForwardSetting = src.LoggingForwardSetting.BExtendForwardSetting;
+
+        return s;
+    }
+}

@@ -1,0 +1,74 @@
+namespace GalleRex.Elvivia.MotionLabelInputAssist.Properties {
+    /// <summary>
+    ///   ローカライズされた文字列などを検索するための、型指定されたリソース クラスです。
+    /// </summary>
+    // このクラスは StronglyTypedResourceBuilder クラスが ResGen
+    // または Visual Studio のようなツールを使用して自動生成されました。
+    // メンバーを追加または削除するには、.ResX ファイルを編集して、/str オプションと共に
+    // ResGen を実行し直すか、または VS プロジェクトをビルドし直します。
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal Resources() {
+        }
+        
+        /// <summary>
+        ///   このクラスで使用されているキャッシュされた ResourceManager インスタンスを返します。
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("GalleRex.Elvivia.MotionLabelInputAssist.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   このリソース クラスを使用して、すべての検索リソースに対する現在のスレッドの CurrentUICulture
+        ///   プロパティをオーバーライドします。
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+
+        internal static string DATAGRID_COLUMNS_DATANAME {
+            get {
+                return ResourceManager.GetString("DATAGRID_COLUMNS_DATANAME", resourceCulture);
+            }
+        }
+        
+        internal static string DATAGRID_COLUMNS_DESCRIPTION {
+            get {
+                return ResourceManager.GetString("DATAGRID_COLUMNS_DESCRIPTION", resourceCulture);
+            }
+        }
+
+        internal static string PVDSTRUCT_CD {
+            get {
+                return ResourceManager.GetString("PVDSTRUCT_CD", resourceCulture);
+            }
+        }
+
+        internal static string PVDSTRUCT_MD {
+            get {
+                return ResourceManager.GetString("PVDSTRUCT_MD", resourceCulture);
+            }
+        }
+    }
+}
