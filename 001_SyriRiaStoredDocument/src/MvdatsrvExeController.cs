@@ -15,7 +15,7 @@ namespace SyriRiaStoredDocument
 
         private string _windowHandleClassName = "TMtcMVDataServer000";
 
-        private string _windowMessageTypeName = "WM_MBDATSRV_EXECUTE";
+        private string _windowMessageTypeName = "WM_MVDATSRV_EXECUTE";
 
 
         public MvdatsrvExeController()

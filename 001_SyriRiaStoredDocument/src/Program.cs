@@ -50,7 +50,7 @@ namespace SyriRiaStoredDocument
             System.IntPtr handle = controller.GetMvdatsrvWindowHandle();
             controller.GetMvdatsrvWindowHandleFromProcessname();
 
-            WindowMessage.SendNotifyMessage(handle, "WM_MVDATSRV_EXECUTE", new System.IntPtr(0), new System.IntPtr(0));
+            WindowMessage.SendNotifyMessage(handle, controller.GetWindowMessageTypename(), new System.IntPtr(0), new System.IntPtr(0));
         }
     }
 }

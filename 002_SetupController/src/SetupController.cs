@@ -8,8 +8,8 @@ namespace SetupController
 {
     class SetupController
     {
-        private string _installer64Path = @".\64bit\setup64.exe";
-        private string _installer32Path = @".\32bit\setup32.exe";
+        private string _installer64Path = Path.Combine(".", "64bit", "setup64.exe");
+        private string _installer32Path = Path.Combine(".", "32bit", "setup32.exe");
         private string _installer64DirName = @"64bit";
         private string _installer32DirName = @"32bit";
         private string _localMachineViewerRegistry32 = @"HKEY_LOCAL_MACHINE\SOFTWARE\MELVIRIX\e-Manual Viewer";
