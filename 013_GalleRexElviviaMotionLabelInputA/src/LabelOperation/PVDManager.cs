@@ -183,7 +183,7 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist.LabelOperation
             string currentLocale = Thread.CurrentThread.CurrentUICulture.ToString();
 
             // PVDアクセサクラスを作成する
-            ret = (int)CreateAccessor(plugin, Window_Type.GridWindow, unittypecode);
+            ret = (int)CreateAccessor(plugin, Window_Type.Window_Type_Property, unittypecode);
 
             if (ret == 0)
             {
@@ -353,28 +353,28 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist.LabelOperation
                                 // Word、Bit、Double word
                                 switch (info.ucDataType)
                                 {
-                                    case Data_Type.DT_BIT:
+                                    case Data_Type.Data_Type_BOOL:
                                         type = InputAssistEnums.DataType.Bit;
                                         break;
-                                    case Data_Type.DT_BWORD:
+                                    case Data_Type.Data_Type_WORD:
                                         type = InputAssistEnums.DataType.Word;
                                         break;
-                                    case Data_Type.DT_BDWORD:
+                                    case Data_Type.Data_Type_DWORD:
                                         type = InputAssistEnums.DataType.DWord;
                                         break;
-                                    case Data_Type.DT_SSHORT:
+                                    case Data_Type.Data_Type_INT:
                                         type = InputAssistEnums.DataType.Int;
                                         break;
-                                    case Data_Type.DT_SLONG:
+                                    case Data_Type.Data_Type_DINT:
                                         type = InputAssistEnums.DataType.DInt;
                                         break;
-                                    case Data_Type.DT_FLOAT:
+                                    case Data_Type.Data_Type_REAL:
                                         type = InputAssistEnums.DataType.Real;
                                         break;
-                                    case Data_Type.DT_DOUBLE:
+                                    case Data_Type.Data_Type_LREAL:
                                         type = InputAssistEnums.DataType.DReal;
                                         break;
-                                    case Data_Type.DT_USER_ENUM:
+                                    case Data_Type.Data_Type_ENUM:
                                         type = InputAssistEnums.DataType.Int; // 列挙型
                                         break;
                                 }
