@@ -28,6 +28,7 @@ namespace GalleRex.Elvivia.LoggingToolAutoComplete.Dialog
         private bool m_bQueryTooTipSize;
         private Control m_ctlTooltipParent;
         private Size m_toolTipSize;
+        private DataGridViewCellStyle m_standardCellStyle;
         private IContainer components;
         private UnFocusDataGridView m_dataGridView;
 
@@ -36,6 +37,7 @@ namespace GalleRex.Elvivia.LoggingToolAutoComplete.Dialog
         public AutoCompleteDialog()
         {
             this.InitializeComponent();
+            this.m_standardCellStyle = this.m_dataGridView.DefaultCellStyle.Clone();
 
             this.m_dataGridView.DefaultCellStyle.SelectionBackColor = this.m_dataGridView.DefaultCellStyle.BackColor;
             this.m_dataGridView.DefaultCellStyle.SelectionForeColor = this.m_dataGridView.DefaultCellStyle.ForeColor;
@@ -50,7 +52,10 @@ namespace GalleRex.Elvivia.LoggingToolAutoComplete.Dialog
             this.m_toolTip.Popup += new PopupEventHandler(this.toolTip_Popup);
 
             Type toolTipType = typeof(ToolTip);
-            IntPtr handle = (IntPtr)toolTipType.InvokeMember("Handle",
+            // Mono's ToolTip has no Handle property: its window is the private field tooltip_window
+            IntPtr handle = toolTipType.GetProperty("Handle", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic) == null
+                ? ((Control)toolTipType.GetField("tooltip_window", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(m_toolTip)).Handle
+                : (IntPtr)toolTipType.InvokeMember("Handle",
             System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.GetProperty,
             null,
             m_toolTip,
@@ -440,6 +445,11 @@ namespace GalleRex.Elvivia.LoggingToolAutoComplete.Dialog
             {
                 this.m_bCursorMode = false;
                 this.m_dataGridView.DefaultCellStyle = null;
+                // Mono's DataGridView keeps the null where .NET goes back to its standard style
+                if (this.m_dataGridView.DefaultCellStyle == null)
+                {
+                    this.m_dataGridView.DefaultCellStyle = this.m_standardCellStyle.Clone();
+                }
             }
         }
 
