@@ -4,7 +4,6 @@ using System.Resources;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using GalleRex.Elvivia.RALNODEX_LLUTL.DatFileLoader;
-using GalleRex.Elvivia.RALNODEX_LLUTL.RemotePasswordDialog;
 
 namespace GalleRex.Elvivia.RALNODEX_LLUTL.CommunicationAdapter
 {
@@ -102,13 +101,13 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.CommunicationAdapter
             }
             *lplUnitType = m_lpstEcmOpen->wUnitType;
             *lplProtocolType = m_lpstEcmOpen->wProtocolType;
-            uint num = (uint)m_lpstEcmOpen->lpszHostAddress;
-            if (num != 0)
+            char* num = m_lpstEcmOpen->lpszHostAddress;
+            if (num != null)
             {
                 uint v = (uint)(Module1.lstrlenW(num) + 1);
                 uint num2 = ((v <= 2147483647u) ? (v << 1) : uint.MaxValue);
-                *(int*)lpszHostAddress = (int)Module1.gt(num2);
-                num = (uint)m_lpstEcmOpen->lpszHostAddress;
+                *lpszHostAddress = (char*)Module1.gt(num2);
+                num = m_lpstEcmOpen->lpszHostAddress;
                 Module1.wcscpy_s(*lpszHostAddress, (uint)(Module1.lstrlenW(num) + 1), num);
             }
             *lplTimeOut = m_lpstEcmOpen->dwTimeOut;

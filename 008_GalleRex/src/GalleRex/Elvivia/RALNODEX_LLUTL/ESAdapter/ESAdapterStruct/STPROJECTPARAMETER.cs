@@ -1,4 +1,4 @@
-namespace GalleRex.Elvivia.RALNODEX_LLUTL.ESAdapter.ESAdapterStruct
+namespace GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib.DZStruct
 {
     public class STPROJECTPARAMETER
     {
