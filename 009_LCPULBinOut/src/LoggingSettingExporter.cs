@@ -8,7 +8,6 @@
  * writer reads shared static setting state, so the interval type and logging type held there must
  * be set before it runs.
  */
-using GalleRex.Elvivia.RALNODEX_LLUTL.Language;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer1;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
@@ -207,7 +206,7 @@ internal partial class Module1
         // The default date format has three fractional-second digits when the shared interval type
         // is MILLISECOND and one otherwise. It stays in the record whenever src has date output
         // off.
-        if (GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary.loggingSettingData.LoggingIntervalData.LoggingIntervalType == LoggingIntervalType.MILLISECOND)
+        if (GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary.loggingSettingData.LoggingIntervalData.LoggingIntervalType == LoggingIntervalType.HighSpeed)
         {
             hl((n*)&t->StrDateFormat, "YYYY/MM/DD hh:mm:ss.sss");
         }
@@ -233,8 +232,8 @@ internal partial class Module1
         // Otherwise the flag is forced to 0 and the default occurrence text stays in place.
         switch (GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary._setttingType)
         {
-            case SettingType.LOGGING:
-                if (GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary.loggingSettingData.LoggingTypeData.LoggingType == LoggingType.TRIGGER)
+            case SettingType.Logging:
+                if (GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary.loggingSettingData.LoggingTypeData.LoggingType == LoggingType.Trigger)
                 {
                     // Even here, the occurrence text from src is written only when its trigger
                     // output flag is on; otherwise the default text remains.
@@ -320,10 +319,10 @@ internal partial class Module1
         // with FILE_SIZE, IFileSize 1024 and ILineSize 500 stores 1024 and the default line size.
         switch (src.FileChangeType)
         {
-            case FileChangeType.LINE:
+            case FileChangeType.Line:
                 t->ILineSize = src.ILineSize;
                 break;
-            case FileChangeType.FILE_SIZE:
+            case FileChangeType.FileSize:
                 t->IFileSize = src.IFileSize;
                 break;
         }

@@ -51,7 +51,7 @@ internal partial class Module1
             }
         }
         *(int*)((byte*)t + 2) = (int)pt1;
-        *(short*)t = (short)du(pt1);
+        *(short*)t = (short)CalcNativeTagExtendSaveSetting(pt1);
 
         // The slot is now filled: the address sits as a 32-bit value at offset 2 and du's result
         // for it as a short at offset 0, the six-byte layout that el clears and ec, ed and ee read
@@ -74,7 +74,7 @@ internal partial class Module1
             if (!src.IsDefault())
             {
                 *wOptinalFunctionEnable = (short)(*wOptinalFunctionEnable | 1);
-                dx((UFC8.tagExtendFunctionIndividual*)((byte*)t + 2), src);
+                ToNativeTagExtendFunctionIndividual((UFC8.tagExtendFunctionIndividual*)((byte*)t + 2), src);
             }
 
             // Bit 4 fills slot 2: its address goes to offset 16 (14 + 2) and the constant 2 to
@@ -145,7 +145,7 @@ internal partial class Module1
 
             if (pt1 != 0)
             {
-                result = jt(pt1);
+                result = ToDataTagLoggingForwardSettingVer8((UFC8.tagLoggingForwardSetting*)pt1);
             }
         }
 
@@ -168,7 +168,7 @@ internal partial class Module1
 
             if (pt1 != 0)
             {
-                result = ku(pt1);
+                result = ToDataTagExtendSaveSetting((UFC8.tagExtendSaveSetting*)pt1);
             }
         }
         return result;
@@ -190,7 +190,7 @@ internal partial class Module1
 
             if (pt1 != 0)
             {
-                result = kt(pt1);
+                result = ToDataTagExtendLoggingForwardSetting((UFC8.tagExtendLoggingForwardSetting*)pt1);
             }
         }
         return result;
@@ -206,7 +206,7 @@ internal partial class Module1
         {
             // The version-8 record begins with the version-1 layout, so de fills that shared
             // prefix; the extended block starts at byte 1172.
-            de((UFC.tagLoggingSettingDataStruct*)t, src);
+            ToNativeTagLoggingSettingDataStruct((UFC.tagLoggingSettingDataStruct*)t, src);
 
             // 拡張設定(強制登録機能)
             UFC8.tagExtendFunction* pt = (UFC8.tagExtendFunction*)((byte*)t + 1172);
@@ -237,7 +237,7 @@ internal partial class Module1
     {
         // df reads the shared version-1 prefix; the flag word at offset 1172 then decides which
         // extended values are layered on top.
-        LoggingSettingData result = df((UFC.tagLoggingSettingDataStruct*)t);
+        LoggingSettingData result = ToDataTagLoggingSettingDataStruct((UFC.tagLoggingSettingDataStruct*)t);
 
         // 拡張設定(強制登録機能)
         UFC8.tagExtendFunction* pt = (UFC8.tagExtendFunction*)((byte*)t + 1172);
@@ -272,7 +272,7 @@ internal partial class Module1
         // ic; ek repeats both steps.
         hz((UFC._tagCommonHedder*)t, 0);
 
-        ic((UFC._tagUnitFileInfo*)((byte*)t + 64));
+        InitUnitFileInfo((UFC._tagUnitFileInfo*)((byte*)t + 64));
         return t;
     }
 
@@ -280,7 +280,7 @@ internal partial class Module1
     internal unsafe static UFC.tagLoggingSettingDataStruct* ek(UFC.tagLoggingSettingDataStruct* t)
     {
         hz((UFC._tagCommonHedder*)t, 0);
-        ic((UFC._tagUnitFileInfo*)((byte*)t + 64));
+        InitUnitFileInfo((UFC._tagUnitFileInfo*)((byte*)t + 64));
 
         // Only the count and the address of the device-data structure are zeroed, and nothing they
         // referred to is released here. A struct that still holds device data therefore goes
@@ -318,7 +318,7 @@ internal partial class Module1
     internal unsafe static void en(UFC.tagLoggingSettingDataStruct* t)
     {
         // dc receives the device-data structure at offset 218, the same place ek zeroes.
-        dc((UFC.tagDeviceDataConStruct*)((byte*)t + 218));
+        ClearTagDeviceDataConStruct((UFC.tagDeviceDataConStruct*)((byte*)t + 218));
     }
 
     // 拡張設定(強制登録機能)を初期化する
@@ -562,7 +562,7 @@ internal partial class Module1
         *((sbyte*)t + 21) = (sbyte)(src.DataType);  // データタイプ
 
         // Size comes from src only for ASCII and ASCII_FILE; other types keep the default size.
-        if (src.DataType == DataType.ASCII || src.DataType == DataType.ASCII_FILE)        // サイズ（データタイプasciiの時に必要）
+        if (src.DataType == DataType.String || src.DataType == DataType.Array)        // サイズ（データタイプasciiの時に必要）
         {
 
             *(short*)((byte*)t + 22) = (short)src.ISize;
@@ -571,7 +571,7 @@ internal partial class Module1
         // BytePacked32Align32, ASCII and ASCII_FILE keep the default output type. Bit writes src's
         // output type and then resets it to defaults, so only the remaining types store src's
         // output type.
-        if (!(src.DataType == DataType.BytePacked32Align32 || src.DataType == DataType.ASCII || src.DataType == DataType.ASCII_FILE))
+        if (!(src.DataType == DataType.None || src.DataType == DataType.String || src.DataType == DataType.Array))
         {
             fa((PFC._OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
 

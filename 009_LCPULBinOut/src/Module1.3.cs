@@ -11,8 +11,6 @@
  */
 using System;
 using System.Text;
-using DZClientlib;
-using lcpulutilbase;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine;
@@ -43,26 +41,26 @@ internal partial class Module1
         SetStringToBinary32(pDeviceStart, szDeviceData.StrDeviceStart);
         *(SByte*)((byte*)t + 37) = (SByte)szDeviceData.DataType;
         *(short*)((byte*)t + 38) = (short)szDeviceData.ISize;
-        ConvertOUTPUTTYPEDATASTRUCT((_OUTPUTTYPEDATASTRUCT*)t, szDeviceData.OutputTypeData);
+        fa((_OUTPUTTYPEDATASTRUCT*)t, szDeviceData.OutputTypeData);
         // Second pass: the name and type always come from src, while the size and output type are
         // replaced only for the data types tested below.
         SetStringToBinary32(pDeviceStart, src.StrDeviceStart);
         *(SByte*)((byte*)t + 37) = (SByte)src.DataType;
         // Only string and byte devices carry their own size. For any other type, offset 38 keeps
         // the default size written above.
-        if (src.DataType == DataType.StringType | src.DataType == DataType.ByteType)
+        if (src.DataType == DataType.String | src.DataType == DataType.Array)
         {
             *(short*)((byte*)t + 38) = (short)src.ISize;
         }
 
         // None, string and byte devices keep the default output-type block. Every other type
         // copies src.OutputTypeData over it.
-        if (src.DataType != DataType.NoneType & src.DataType != DataType.StringType & src.DataType != DataType.ByteType)
+        if (src.DataType != DataType.None & src.DataType != DataType.String & src.DataType != DataType.Array)
         {
-            ConvertOUTPUTTYPEDATASTRUCT((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
+            fa((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
             // Bit devices get the default numeric CSV output type and digit count written back
             // over offsets 0 and 1, so src's values for them are discarded.
-            if (src.DataType == DataType.BitType)
+            if (src.DataType == DataType.Bit)
             {
                 var tmp = new OutputTypeData();
                 *(SByte*)t = (SByte)tmp.NumberCsvOutputType;
@@ -148,22 +146,22 @@ internal partial class Module1
         // The interval block starts right after the logging-type byte, at 5249, and lies before
         // the device index table at 5319.
         var tpLoggingIntervalData = (_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249);
-        ConvertLOGGINGINTERVALDATASTRUCT(tpLoggingIntervalData, s.LoggingIntervalData);
+        fg(tpLoggingIntervalData, s.LoggingIntervalData);
 
         var tpLoggingTriggerData = (_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831);
-        ConvertLOGGINGTRIGGERDATASTRUCT(tpLoggingTriggerData, s.LoggingTriggerData);
+        fi(tpLoggingTriggerData, s.LoggingTriggerData);
 
         var tpLoggingLineData = (_LOGGINGLINEDATASTRUCT*)((byte*)t + 5890);
-        ConvertLOGGINGLINEDATASTRUCT(tpLoggingLineData, s.LoggingLineData);
+        fk(tpLoggingLineData, s.LoggingLineData);
 
         var tpLoggingCsvData = (_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898);
-        ConvertLOGGINGCSVDATASTRUCT(tpLoggingCsvData, s.LoggingCsvData);
+        fm(tpLoggingCsvData, s.LoggingCsvData);
 
         var tpLoggingSaveData = (_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493);
-        ConvertLOGGINGSAVEDATASTRUCT(tpLoggingSaveData, s.LoggingSaveData);
+        fo(tpLoggingSaveData, s.LoggingSaveData);
 
         var tpLoggingForwardSetting = (_LOGGINGFORWARDSETTING*)((byte*)t + 6578);
-        ConvertLOGGINGFORWARDSETTING(tpLoggingForwardSetting, s.LoggingForwardSetting);
+        COPY_to_LoggingForwardSetting(tpLoggingForwardSetting, s.LoggingForwardSetting);
 
         // Second pass: the same offsets are now written from src, overwriting the defaults.
         SetStringToBinary32(pStrLoggingName, src.StrLoggingName);
@@ -184,20 +182,20 @@ internal partial class Module1
         } while (j < 128);
 
         *tpLoggingType = (SByte)src.LoggingTypeData.LoggingType;
-        ConvertLOGGINGINTERVALDATASTRUCT(tpLoggingIntervalData, src.LoggingIntervalData);
+        fg(tpLoggingIntervalData, src.LoggingIntervalData);
 
         // Trigger and line settings are copied from src only for trigger logging. For any other
         // logging type they keep the defaults written in the first pass.
         if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
         {
-            ConvertLOGGINGTRIGGERDATASTRUCT(tpLoggingTriggerData, src.LoggingTriggerData);
-            ConvertLOGGINGLINEDATASTRUCT(tpLoggingLineData, src.LoggingLineData);
+            fi(tpLoggingTriggerData, src.LoggingTriggerData);
+            fk(tpLoggingLineData, src.LoggingLineData);
         }
 
         // The CSV, save and forward blocks are always taken from src.
-        ConvertLOGGINGCSVDATASTRUCT(tpLoggingCsvData, src.LoggingCsvData);
-        ConvertLOGGINGSAVEDATASTRUCT(tpLoggingSaveData, src.LoggingSaveData);
-        ConvertLOGGINGFORWARDSETTING(tpLoggingForwardSetting, src.LoggingForwardSetting);
+        fm(tpLoggingCsvData, src.LoggingCsvData);
+        fo(tpLoggingSaveData, src.LoggingSaveData);
+        COPY_to_LoggingForwardSetting(tpLoggingForwardSetting, src.LoggingForwardSetting);
         return t;
     }
 
@@ -240,10 +238,10 @@ internal partial class Module1
         pLoggingTypeData.LoggingType = (LoggingType)(*(SByte*)((byte*)t + 5248));
         s.LoggingTypeData = pLoggingTypeData;
 
-        var li = ConvertLOGGINGINTERVALDATASTRUCT((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249));
+        var li = fh((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249));
         s.LoggingIntervalData = li;
 
-        var lt = ConvertLOGGINGTRIGGERDATASTRUCT((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831));
+        var lt = fj((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831));
         s.LoggingTriggerData = lt;
 
         // The line block is read in place as two ints, before-trigger at 5890 and after-trigger at
@@ -253,13 +251,13 @@ internal partial class Module1
         pLoggingLineData.IAfterTriggerRecordLineValue = *(int*)((byte*)t + 5890 + 4);
         s.LoggingLineData = pLoggingLineData;
 
-        var lc = ConvertLOGGINGCSVDATASTRUCT((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898));
+        var lc = fn((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898));
         s.LoggingCsvData = lc;
 
-        var ls = ConvertLOGGINGSAVEDATASTRUCT((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493));
+        var ls = fp((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493));
         s.LoggingSaveData = ls;
 
-        var lf = ConvertLOGGINGFORWARDSETTING((_LOGGINGFORWARDSETTING*)((byte*)t + 6578));
+        var lf = COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6578));
         s.LoggingForwardSetting = lf;
         return s;
     }
@@ -342,12 +340,12 @@ internal partial class Module1
         l.StrConditionValue = GetStringFromBinary7((StringBuffer7*)((byte*)t + 54));
         l.StrProgram = GetStringFromBinary8((StringBuffer8*)((byte*)t + 61));
         l.IStepNumber = *(int*)((byte*)t + 69);
-        // A stored execution condition of 0 maps to CollectionCondition.Execute. Any other byte is
+        // A stored execution condition of 0 maps to CollectionCondition.Always. Any other byte is
         // cast to the enum as it is.
         var tmpe = *(SByte*)((byte*)t + 73);
         if (tmpe == 0)
         {
-            l.ExecutionCondition = CollectionCondition.Execute;
+            l.ExecutionCondition = CollectionCondition.Always;
         }
         else
         {
@@ -376,21 +374,21 @@ internal partial class Module1
         SetStringToBinary32(pDeviceStart, szDeviceData.StrDeviceStart);
         *(SByte*)((byte*)t + 37) = (SByte)szDeviceData.DataType;
         *(short*)((byte*)t + 38) = (short)szDeviceData.ISize;
-        ConvertOUTPUTTYPEDATASTRUCT((_OUTPUTTYPEDATASTRUCT*)t, szDeviceData.OutputTypeData);
+        fa((_OUTPUTTYPEDATASTRUCT*)t, szDeviceData.OutputTypeData);
         SetStringToBinary32(pDeviceStart, src.StrDeviceStart);
         *(SByte*)((byte*)t + 37) = (SByte)src.DataType;
         // The size is taken from src only for string and byte devices.
-        if (src.DataType == DataType.StringType | src.DataType == DataType.ByteType)
+        if (src.DataType == DataType.String | src.DataType == DataType.Array)
         {
             *(short*)((byte*)t + 38) = (short)src.ISize;
         }
 
         // The output type is copied for every type except none, string and byte. Bit devices then
         // have it reset to the defaults.
-        if (src.DataType != DataType.NoneType & src.DataType != DataType.StringType & src.DataType != DataType.ByteType)
+        if (src.DataType != DataType.None & src.DataType != DataType.String & src.DataType != DataType.Array)
         {
-            ConvertOUTPUTTYPEDATASTRUCT((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
-            if (src.DataType == DataType.BitType)
+            fa((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
+            if (src.DataType == DataType.Bit)
             {
                 var tmp = new OutputTypeData();
                 *(SByte*)t = (SByte)tmp.NumberCsvOutputType;

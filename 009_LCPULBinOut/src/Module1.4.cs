@@ -131,7 +131,7 @@ internal partial class Module1
                 // Trigger conditions and before/after record counts come from src only for trigger
                 // logging. For any other type the first-pass defaults stay, so trigger values left
                 // in src are not stored.
-                if (src.LoggingTypeData.LoggingType == LoggingType.TriggerLog)
+                if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
                 {
                     // トリガ条件
                     CBData.SetStruct((_LOGGINGTRIGGERDATASTRUCT*)((IntPtr)t + 5836), src.LoggingTriggerData);
@@ -140,7 +140,7 @@ internal partial class Module1
                 }
                 // The specified-period block at 5895 takes src values only for SpecifiedPeriodLog;
                 // otherwise it keeps the defaults.
-                if (src.LoggingTypeData.LoggingType == LoggingType.SpecifiedPeriodLog)
+                if (src.LoggingTypeData.LoggingType == LoggingType.SpecifiedPeriod)
                 {
                     // 指定期間ログ条件
                     CBData.SetStruct((_LOGGINGSPECIFIEDPERIODSTRUCT*)((IntPtr)t + 5895), src.LoggingSpecifiedPeriodData);
@@ -387,7 +387,7 @@ internal partial class Module1
                 CBData.SetStruct((_LOGGINGINTERVALDATASTRUCT*)((IntPtr)t + 5249), src.LoggingIntervalData);
                 // Only trigger logging has a type-specific block in this layout; other types keep
                 // the default trigger and line data.
-                if (src.LoggingTypeData.LoggingType == LoggingType.TriggerLog)
+                if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
                 {
                     // トリガ条件
                     CBData.SetStruct((_LOGGINGTRIGGERDATASTRUCT*)((IntPtr)t + 5831), src.LoggingTriggerData);

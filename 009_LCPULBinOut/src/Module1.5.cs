@@ -12,9 +12,12 @@ using System;
 using System.Text;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Const;
 using GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib.DZStruct;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common;
+using UnitFileVer1 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1;
+using UnitFileVer4 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer4;
+using UnitFileVer7 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer7;
+using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer8;
 
 unsafe partial class Module1
 {
@@ -38,15 +41,15 @@ unsafe partial class Module1
                 pTriggerInfo = &pSrc->device_value.triggerinfo;
                 if (pSrc->device_value.comparison_value == 5)
                 {
-                    dst.DeviceConditionalExpression = ConditionalExpression.Rising_edge;
+                    dst.DeviceConditionalExpression = ConditionalExpression.OffOn;
                 }
                 else if (pSrc->device_value.comparison_value == 10)
                 {
-                    dst.DeviceConditionalExpression = ConditionalExpression.Falling_edge;
+                    dst.DeviceConditionalExpression = ConditionalExpression.OnOff;
                 }
                 else
                 {
-                    dst.DeviceConditionalExpression = ConditionalExpression.Falling_edge; // Initial Value
+                    dst.DeviceConditionalExpression = ConditionalExpression.OnOff; // Initial Value
                 }
             }
 
@@ -58,18 +61,18 @@ unsafe partial class Module1
                 pTriggerInfo = &pSrc->device_value.condition;
                 if (pSrc->device_value.condition_comparison_value == 1)
                 {
-                    dst.DeviceConditionalExpression = ConditionalExpression.Match;
+                    dst.DeviceConditionalExpression = ConditionalExpression.Equal;
                 }
                 else
                 {
-                    dst.DeviceConditionalExpression = ConditionalExpression.Match; // Initial Value
+                    dst.DeviceConditionalExpression = ConditionalExpression.Equal; // Initial Value
                 }
 
                 // Display mode 1 means hexadecimal, so a stored 255 is shown as "FF". Any other
                 // mode shows decimal, e.g. "255".
                 if (pSrc->device_value.rd_data_disp_mode == 1)
                 {
-                    dst.CardinalNumber = PointType.Hexa_Decimal ; 
+                    dst.CardinalNumber = PointType.Hex ; 
                     // The value is formatted as hex, parsed back and stored into the source block,
                     // so the caller's buffer is written as well as read.
                     pSrc->device_value.cond_value = Convert.ToInt16(string.Format("{0:X}", pSrc->device_value.cond_value), 16);
@@ -77,7 +80,7 @@ unsafe partial class Module1
                 }
                 else
                 {
-                    dst.CardinalNumber = PointType.Decimal;
+                    dst.CardinalNumber = PointType.Dec;
                     pSrc->device_value.cond_value = Convert.ToInt16(string.Format("{0}", pSrc->device_value.cond_value));
                     dst.StrConditionValue = string.Format("{0}", pSrc->device_value.cond_value);
                 }
@@ -152,7 +155,7 @@ unsafe partial class Module1
                 // text of up to four digits wraps, e.g. "FFFF" stores -1.
                 if (Dst.StrConditionValue.Length > 0)
                 {
-                    if (Dst.CardinalNumber == PointType.Hexa_Decimal)
+                    if (Dst.CardinalNumber == PointType.Hex)
                     {
                         pDstStruct->device_value.rd_data_disp_mode = 1;
                         pDstStruct->device_value.cond_value = Convert.ToInt16(Dst.StrConditionValue, 16);
@@ -169,13 +172,13 @@ unsafe partial class Module1
             // that matches no case writes no comparison code.
             switch (Dst.DeviceConditionalExpression)
             {
-                case ConditionalExpression.Match:
+                case ConditionalExpression.Equal:
                     pDstStruct->device_value.condition_comparison_value = 1;//一致
                     break;
-                case ConditionalExpression.Rising_edge:	// ON
+                case ConditionalExpression.OffOn:	// ON
                     pDstStruct->device_value.comparison_value = 5;//立ち上げり
                     break;
-                case ConditionalExpression.Falling_edge:
+                case ConditionalExpression.OnOff:
                     pDstStruct->device_value.comparison_value = 10;//立ち下がり
                     break;
                 default:
@@ -184,7 +187,7 @@ unsafe partial class Module1
 
             // The device details fill whichever expression block was selected above, which is the
             // block whose flag bit was set.
-            ConvertToExpressionDeviceStruct(triggerinfo, device);
+            WriteExpressionDevice(triggerinfo, device);
 
             using (device as IDisposable)
             {
@@ -261,13 +264,13 @@ unsafe partial class Module1
             switch (pSrc->wDeviceCommentDriveNo)
             {
                 case 0:
-                    dst.DeviceCommentDriveNo = DeviceCommentDriveNo.Undefined;
+                    dst.DeviceCommentDriveNo = DeviceCommentDriveNo.ProgramMemory;
                     break;
                 case 2:
-                    dst.DeviceCommentDriveNo = DeviceCommentDriveNo.TEMP_DRIVE_CARD_SRAM;
+                    dst.DeviceCommentDriveNo = DeviceCommentDriveNo.MemoryCard;
                     break;
                 case 4:
-                    dst.DeviceCommentDriveNo = DeviceCommentDriveNo.TEMP_DRIVE_CARD_FLASH_ROM;
+                    dst.DeviceCommentDriveNo = DeviceCommentDriveNo.StandardROM;
                     break;
             }
             {
@@ -386,10 +389,10 @@ unsafe partial class Module1
 
 	/// <summary>
 	/// The size of a basic setting block is a fixed 1160 bytes plus the variable device data part.
-	/// That part starts at byte offset 218 and is measured by GetDevDataConSettingSize.
+	/// That part starts at byte offset 218 and is measured by GetDeviceDataConSize.
 	/// </summary>
 	internal static unsafe uint GetIOTableBinarySettingSize(UnitFileVer1.tagLoggingSettingDataStruct *psrcstruct) {
-		uint uiirand = GetDevDataConSettingSize((UnitFileVer1.tagDeviceDataConStruct*)((byte*)psrcstruct + 218));
+		uint uiirand = GetDeviceDataConSize((UnitFileVer1.tagDeviceDataConStruct*)((byte*)psrcstruct + 218));
 		uint uiirand2 = 0u;
 
 		uiirand2 = 1160u + uiirand;
@@ -409,7 +412,7 @@ unsafe partial class Module1
             UnitFileVer4.tagLoggingForwardSetting* pDeleteAddr = (UnitFileVer4.tagLoggingForwardSetting*)(pEX->dwExOffset[nCount]);
             if (pDeleteAddr != null)
             {
-                ClearLoggingForwardData(pDeleteAddr);
+                FreeLoggingForwardSettingVer4(pDeleteAddr);
                 delete(pDeleteAddr);
             }
         }
@@ -421,7 +424,7 @@ unsafe partial class Module1
     /// </summary>
     internal static unsafe void* SetExBind(UnitFileVer4.tagLoggingForwardSetting* pAdd, uint isDelete)
     {
-        ClearLoggingForwardData(pAdd);
+        FreeLoggingForwardSettingVer4(pAdd);
 
         if ((isDelete & 0x0001) != 0)
         {
@@ -433,13 +436,13 @@ unsafe partial class Module1
 
 	/// <summary>
 	/// Total size is the basic block, read through the leading Ver1 layout, plus the extension area
-	/// size from GetIOTableBinaryExSize.
+	/// size from GetExtendFunctionSizeVer4.
 	/// </summary>
 	internal static unsafe uint GetIOTableBinarySizeEx(UnitFileVer4.tagLoggingSettingDataStructVer4 *lpLoggingSettingDataStructVer4) {
 		uint uiirand = GetIOTableBinarySettingSize((UnitFileVer1.tagLoggingSettingDataStruct*)lpLoggingSettingDataStructVer4);
 		uint uiirand2 = 0u;
 
-		uiirand2 = GetIOTableBinaryExSize(&(lpLoggingSettingDataStructVer4->ExtendFunction)) + uiirand;
+		uiirand2 = GetExtendFunctionSizeVer4(&(lpLoggingSettingDataStructVer4->ExtendFunction)) + uiirand;
 		return uiirand2;
 	}
 
@@ -456,7 +459,7 @@ unsafe partial class Module1
             UnitFileVer7.tagLoggingForwardSetting* pDeleteAddr = (UnitFileVer7.tagLoggingForwardSetting*)(pEX->dwExOffset[nCount]);
             if (pDeleteAddr != null)
             {
-                ClearLoggingForwardData(pDeleteAddr);
+                FreeLoggingForwardSettingVer7(pDeleteAddr);
                 delete(pDeleteAddr);
             }
             
@@ -468,7 +471,7 @@ unsafe partial class Module1
     /// </summary>
     internal static unsafe void* SetExBind(UnitFileVer7.tagLoggingForwardSetting* pAdd, uint isDelete)
     {
-        ClearLoggingForwardData(pAdd);
+        FreeLoggingForwardSettingVer7(pAdd);
 
         if ((isDelete & 0x0001) != 0)
         {
@@ -485,7 +488,7 @@ unsafe partial class Module1
 		uint uiirand = GetIOTableBinarySettingSize((UnitFileVer1.tagLoggingSettingDataStruct*)lpLoggingSettingDataStructVer4);
 		uint uiirand2 = 0u;
 
-		uiirand2 = GetIOTableBinaryExSize(&(lpLoggingSettingDataStructVer4->ExtendFunction)) + uiirand;
+		uiirand2 = GetExtendFunctionSizeVer7(&(lpLoggingSettingDataStructVer4->ExtendFunction)) + uiirand;
 		return uiirand2;
 	}
 
@@ -505,7 +508,7 @@ unsafe partial class Module1
             UnitFileVer8.tagLoggingForwardSetting* pDeleteAddr = (UnitFileVer8.tagLoggingForwardSetting*)pEX->dwExOffset[0];
             if (pDeleteAddr != null)
             {
-                ClearLoggingForwardData(pDeleteAddr);
+                FreeLoggingForwardSettingVer8(pDeleteAddr);
                 delete(pDeleteAddr);
             }
             nCount = 1;
@@ -545,7 +548,7 @@ unsafe partial class Module1
     /// <returns>貼り付けた先頭領域アドレス</returns>
     internal static unsafe void* SetExBind(UnitFileVer8.tagLoggingForwardSetting* pAdd, uint isDelete)
     {
-        ClearLoggingForwardData(pAdd);
+        FreeLoggingForwardSettingVer8(pAdd);
 
         if ((isDelete & 0x0001) != 0)
         {
@@ -598,7 +601,7 @@ unsafe partial class Module1
 		uint uiirand = GetIOTableBinarySettingSize((UnitFileVer1.tagLoggingSettingDataStruct*)lpLoggingSettingDataStructVer8);
 		uint uiirand2 = 0u;
 
-		uiirand2 = GetIOTableBinaryExSize(&(lpLoggingSettingDataStructVer8->ExtendFunction)) + uiirand;
+		uiirand2 = GetExtendFunctionSizeVer8(&(lpLoggingSettingDataStructVer8->ExtendFunction)) + uiirand;
 		return uiirand2;
 	}
 

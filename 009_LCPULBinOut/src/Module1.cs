@@ -3,7 +3,7 @@
  * reading and writing each field at a byte offset from the struct's start. The version 1
  * converters handle the base logging, common and auto-start blocks. The version 4, 7 and 8
  * wrappers reuse the version 1 conversion for the leading part of their struct, then handle an
- * extend-function block at offset 1172. That block holds a flag word and a 32-bit pointer to a
+ * extend-function block at offset 1172. That block holds a flag word and a pointer to a
  * forward-setting block allocated through the native allocator imports declared here. Writers
  * return the pointer they were given, and readers substitute a default object when a pointer slot
  * is zero.
@@ -36,43 +36,60 @@ internal partial class Module1
   internal static bool progressFlag;
   internal static b.Progress progress4;
 
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-  [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void delete(void* p0);
+  internal static unsafe void delete(void* p0) => Marshal.FreeHGlobal((IntPtr)p0);
 
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-  [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void* @new(uint p0);
+  /// <summary>
+  /// Native allocation: a zero-filled block of p0 bytes, or null when none can be had.
+  /// </summary>
+  internal static unsafe void* @new(uint p0)
+  {
+    IntPtr block;
+    try
+    {
+      block = Marshal.AllocHGlobal((int)p0);
+    }
+    catch (OutOfMemoryException)
+    {
+      return null;
+    }
+    for (uint i = 0; i < p0; ++i)
+      ((byte*)block)[i] = 0;
+    return (void*)block;
+  }
 
   /// <summary>
   /// Native array free: it pairs with NewArray and is what ClearTagDeviceDataConStruct uses on the
   /// device array slots.
   /// </summary>
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-  [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void DeleteArray(void* p0);
+  internal static unsafe void DeleteArray(void* p0) => Marshal.FreeHGlobal((IntPtr)p0);
 
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-  [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void* NewArray(uint p0);
+  internal static unsafe void* NewArray(uint p0) => Module1.@new(p0);
 
   /// <summary>
-  /// C runtime bounded copy: p1 is the destination capacity including the terminator, and a nonzero
+  /// Bounded copy: p1 is the destination capacity including the terminator, and a nonzero
   /// return is an error code, with nothing copied as requested.
   /// </summary>
-  [DllImport("msvcr100.dll", EntryPoint = "strcpy_s", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
-  [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int strcpy_s(sbyte* p0, uint p1, sbyte* p2);
+  internal static unsafe int strcpy_s(sbyte* p0, uint p1, sbyte* p2)
+  {
+    uint length = Module1.strnlen(p2, p1);
+    if (length >= p1)
+      return 34;
+    for (uint i = 0; i <= length; ++i)
+      p0[i] = p2[i];
+    return 0;
+  }
 
   /// <summary>
   /// Returns the length of the C string at p0 but stops at p1, so a missing terminator cannot make
   /// it read past p1 bytes.
   /// </summary>
-  [DllImport("msvcr100.dll", EntryPoint = "strnlen", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
-  [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe uint strnlen(sbyte* p0, uint p1);
+  internal static unsafe uint strnlen(sbyte* p0, uint p1)
+  {
+    uint length = 0;
+    while (length < p1 && p0[length] != 0)
+      ++length;
+    return length;
+  }
 
   /// <summary>
   /// A null src leaves the struct untouched. Otherwise byte 0 is cleared, byte 1 holds the
@@ -199,8 +216,8 @@ internal partial class Module1
 
   /// <summary>
   /// The logging type is read first (offset 68) because the choice of which block to read at offset
-  /// 230 depends on it. ToDataTagLoggingTypeDataStruct, ToDataTagDeviceDataConStruct and
-  /// ToDataTagLoggingSave fill the passed object in place, while the other readers return new
+  /// 230 depends on it. ReadLoggingTypeData, ToDataTagDeviceDataConStruct and
+  /// ConvertToLoggingSaveData fill the passed object in place, while the other readers return new
   /// objects.
   /// </summary>
   internal static unsafe LoggingSettingData ToDataTagLoggingSettingDataStruct(
@@ -208,7 +225,7 @@ internal partial class Module1
   {
     LoggingSettingData loggingSettingData = new LoggingSettingData();
     loggingSettingData.ICodePage = (int) *(ushort*) ((IntPtr) ((void*) t) + 66);
-    Module1.ToDataTagLoggingTypeDataStruct((Ver1.tagLoggingTypeDataStruct*) ((IntPtr) ((void*) t) + 68), loggingSettingData);
+    Module1.ReadLoggingTypeData((Ver1.tagLoggingTypeDataStruct*) ((IntPtr) ((void*) t) + 68), loggingSettingData);
     loggingSettingData.LoggingIntervalData = Module1.ToDataTagLoggingIntervalDataStruct((Ver1.tagLoggingIntervalDataStruct*) ((IntPtr) ((void*) t) + 104));
     // The interval-start flag lives at offset 1170, outside the interval block read from offset
     // 104. It must be set after LoggingIntervalData is assigned, or the returned object would
@@ -220,27 +237,27 @@ internal partial class Module1
     if (loggingSettingData.LoggingTypeData.LoggingType == LoggingType.BigDevice)
       loggingSettingData.LoggingTriggerData = Module1.ToDataTagLoggingTriggerDataStruct((Ver1.tagLoggingTriggerDataStruct*) ((IntPtr) ((void*) t) + 230));
     else if (loggingSettingData.LoggingTypeData.LoggingType == LoggingType.SpecifiedPeriod)
-      loggingSettingData.LoggingSpecifiedPeriodData = Module1.ToDataTagLoggingSpecifiedPeriodStruct((Ver1.tagLoggingTriggerDataStruct*) ((IntPtr) ((void*) t) + 230));
+      loggingSettingData.LoggingSpecifiedPeriodData = Module1.convertToLoggingSpecifiedPeriodData((Ver1.tagLoggingTriggerDataStruct*) ((IntPtr) ((void*) t) + 230));
     else
       loggingSettingData.LoggingTriggerData = Module1.ToDataTagLoggingTriggerDataStruct((Ver1.tagLoggingTriggerDataStruct*) ((IntPtr) ((void*) t) + 230));
     // The record line counts before and after the trigger are two consecutive ints at offsets 232
     // and 236.
     loggingSettingData.LoggingLineData.IBeforeTriggerRecordLineValue = *(int*) ((IntPtr) ((void*) t) + 232);
     loggingSettingData.LoggingLineData.IAfterTriggerRecordLineValue = *(int*) ((IntPtr) ((void*) t) + 236);
-    loggingSettingData.LoggingCsvData = Module1.ToDataTagLoggingOutSettiong((Ver1.tagLoggingOutSettiong*) ((IntPtr) ((void*) t) + 352));
-    loggingSettingData.LoggingSaveData = Module1.ToDataTagLoggingSave((Ver1.tagLoggingSave*) ((IntPtr) ((void*) t) + 1124), loggingSettingData);
+    loggingSettingData.LoggingCsvData = Module1.convertToLoggingCsvData((Ver1.tagLoggingOutSettiong*) ((IntPtr) ((void*) t) + 352));
+    loggingSettingData.LoggingSaveData = Module1.ConvertToLoggingSaveData((Ver1.tagLoggingSave*) ((IntPtr) ((void*) t) + 1124), loggingSettingData);
     return loggingSettingData;
   }
 
   /// <summary>
-  /// Resets the size word at offset 0 and the 32-bit block pointer at offset 2, leaving the
+  /// Resets the size word at offset 0 and the block pointer at offset 2, leaving the
   /// individual entry empty.
   /// </summary>
   internal static unsafe Ver4.tagExtendFunctionIndividual* ToNativeTagExtendFunctionIndividual(
     Ver4.tagExtendFunctionIndividual* pTagExtendFunctionIndividual)
   {
     *(short*) pTagExtendFunctionIndividual = (short) 0;
-    *(int*) ((IntPtr) pTagExtendFunctionIndividual + 2) = 0;
+    *(IntPtr*) ((IntPtr) pTagExtendFunctionIndividual + 2) = IntPtr.Zero;
     return pTagExtendFunctionIndividual;
   }
 
@@ -253,8 +270,8 @@ internal partial class Module1
   {
     LoggingForwardSetting forwardSetting = new LoggingForwardSetting();
     LoggingForwardSetting data;
-    if ((uint) *(int*) ((IntPtr) pTagExtendFunctionIndividual + 2) > 0U)
-      data = Module1.ToDataTagLoggingForwardSetting((Ver4.tagLoggingForwardSetting*) (int) (uint) *(int*) ((IntPtr) pTagExtendFunctionIndividual + 2));
+    if (*(IntPtr*) ((IntPtr) pTagExtendFunctionIndividual + 2) != IntPtr.Zero)
+      data = Module1.ToDataTagLoggingForwardSetting((Ver4.tagLoggingForwardSetting*) *(IntPtr*) ((IntPtr) pTagExtendFunctionIndividual + 2));
     else
       data = forwardSetting;
     return data;
@@ -302,7 +319,7 @@ internal partial class Module1
     Ver7.tagExtendFunctionIndividual* pTagExtendFunctionIndividual)
   {
     *(short*) pTagExtendFunctionIndividual = (short) 0;
-    *(int*) ((IntPtr) ((void*) pTagExtendFunctionIndividual) + 2) = 0;
+    *(IntPtr*) ((IntPtr) ((void*) pTagExtendFunctionIndividual) + 2) = IntPtr.Zero;
     return pTagExtendFunctionIndividual;
   }
 
@@ -310,9 +327,9 @@ internal partial class Module1
     Ver7.tagExtendFunctionIndividual* pTagExtendFunctionIndividual,
     LoggingForwardSetting src)
   {
-    // Allocates a 30-byte block for the forward setting. On success the block is not freed here;
+    // Allocates the block for the forward setting. On success the block is not freed here;
     // its address is kept in the individual entry.
-    Ver7.tagLoggingForwardSetting* pStat = (Ver7.tagLoggingForwardSetting*) Module1.@new(30U);
+    Ver7.tagLoggingForwardSetting* pStat = (Ver7.tagLoggingForwardSetting*) Module1.@new((uint) (14 + 4 * sizeof(IntPtr)));
     Ver7.tagLoggingForwardSetting* forwardSetting;
     bool flag = false;
     try
@@ -335,7 +352,7 @@ internal partial class Module1
       if (!flag)
         Module1.delete((void*) pStat);
     }
-    *(int*) ((IntPtr) ((void*) pTagExtendFunctionIndividual) + 2) = (int) forwardSetting;
+    *(IntPtr*) ((IntPtr) ((void*) pTagExtendFunctionIndividual) + 2) = (IntPtr) forwardSetting;
     *(short*) pTagExtendFunctionIndividual = (short) Module1.CalcNativeTagLoggingForwardSetting(forwardSetting);
     return pTagExtendFunctionIndividual;
   }
@@ -345,8 +362,8 @@ internal partial class Module1
   {
     LoggingForwardSetting forwardSetting = new LoggingForwardSetting();
     LoggingForwardSetting data;
-    if ((uint) *(int*) ((IntPtr) ((void*) pTagExtendFunctionIndividual) + 2) > 0U)
-      data = Module1.ToDataTagLoggingForwardSettingVer7((Ver7.tagLoggingForwardSetting*) (int) (uint) *(int*) ((IntPtr) ((void*) pTagExtendFunctionIndividual) + 2));
+    if (*(IntPtr*) ((IntPtr) ((void*) pTagExtendFunctionIndividual) + 2) != IntPtr.Zero)
+      data = Module1.ToDataTagLoggingForwardSettingVer7((Ver7.tagLoggingForwardSetting*) *(IntPtr*) ((IntPtr) ((void*) pTagExtendFunctionIndividual) + 2));
     else
       data = forwardSetting;
     return data;
@@ -448,9 +465,9 @@ internal partial class Module1
     Ver8.tagExtendFunctionIndividual* pTagExtendFunctionIndividual,
     LoggingForwardSetting src)
   {
-    // Same allocate-fill-keep sequence as the version 7 overload: a 30-byte block is freed only if
+    // Same allocate-fill-keep sequence as the version 7 overload: the block is freed only if
     // filling it throws.
-    Ver8.tagLoggingForwardSetting* pStat = (Ver8.tagLoggingForwardSetting*) Module1.@new(30U);
+    Ver8.tagLoggingForwardSetting* pStat = (Ver8.tagLoggingForwardSetting*) Module1.@new((uint) (14 + 4 * sizeof(IntPtr)));
     Ver8.tagLoggingForwardSetting* forwardSetting;
     bool flag = false;
     try

@@ -55,7 +55,7 @@ internal partial class Module1
 		_LOGGINGSETTINGDATASTRUCT_VER7* ptr4 = (_LOGGINGSETTINGDATASTRUCT_VER7*)((byte*)t + 5324L);
 		do
 		{
-			Module1.gg((_DEVICEDATASTRUCT_7*)ptr3, loggingSettingData.DeviceDataArray[num]);
+			Module1.ConvertDEVICEDATASTRUCT_7((_DEVICEDATASTRUCT_7*)ptr3, loggingSettingData.DeviceDataArray[num]);
 			*(int*)ptr4 = loggingSettingData.IDeviceDataIndexArray[num];
 			num++;
 			ptr4 = (_LOGGINGSETTINGDATASTRUCT_VER7*)((byte*)ptr4 + 4L);
@@ -64,12 +64,12 @@ internal partial class Module1
 		while (num < 128);
 		LoggingTypeData loggingTypeData = loggingSettingData.LoggingTypeData;
 		*(sbyte*)((byte*)t + 5248L) = (sbyte)loggingTypeData.LoggingType;
-		Module1.ge((_LOGGINGINTERVALDATASTRUCT_7*)((byte*)t + 5249L), loggingSettingData.LoggingIntervalData);
+		Module1.ConvertLOGGINGINTERVALDATASTRUCT_7((_LOGGINGINTERVALDATASTRUCT_7*)((byte*)t + 5249L), loggingSettingData.LoggingIntervalData);
 		Module1.fi((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5836L), loggingSettingData.LoggingTriggerData);
 		Module1.fk((_LOGGINGLINEDATASTRUCT*)((byte*)t + 5895L), loggingSettingData.LoggingLineData);
 		Module1.fm((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5903L), loggingSettingData.LoggingCsvData);
 		Module1.fo((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6498L), loggingSettingData.LoggingSaveData);
-		Module1.fw((_LOGGINGFORWARDSETTING*)((byte*)t + 6583L), loggingSettingData.LoggingForwardSetting);
+		Module1.COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6583L), loggingSettingData.LoggingForwardSetting);
 		// Second pass: the same fields are written again from src, which replaces the values from
 		// the first pass.
 		Module1.hl((n*)((byte*)t + 6547L), src.StrLoggingName);
@@ -78,7 +78,7 @@ internal partial class Module1
 		_LOGGINGSETTINGDATASTRUCT_VER7* ptr6 = (_LOGGINGSETTINGDATASTRUCT_VER7*)((byte*)t + 5324L);
 		do
 		{
-			Module1.gg((_DEVICEDATASTRUCT_7*)ptr5, src.DeviceDataArray[num2]);
+			Module1.ConvertDEVICEDATASTRUCT_7((_DEVICEDATASTRUCT_7*)ptr5, src.DeviceDataArray[num2]);
 			*(int*)ptr6 = src.IDeviceDataIndexArray[num2];
 			num2++;
 			ptr6 = (_LOGGINGSETTINGDATASTRUCT_VER7*)((byte*)ptr6 + 4L);
@@ -87,7 +87,7 @@ internal partial class Module1
 		while (num2 < 128);
 		LoggingTypeData loggingTypeData2 = src.LoggingTypeData;
 		*(sbyte*)((byte*)t + 5248L) = (sbyte)loggingTypeData2.LoggingType;
-		Module1.ge((_LOGGINGINTERVALDATASTRUCT_7*)((byte*)t + 5249L), src.LoggingIntervalData);
+		Module1.ConvertLOGGINGINTERVALDATASTRUCT_7((_LOGGINGINTERVALDATASTRUCT_7*)((byte*)t + 5249L), src.LoggingIntervalData);
 		// Trigger and line settings are written only for trigger logging. For any other type, the
 		// values from the first pass stay in place.
 		if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
@@ -97,7 +97,7 @@ internal partial class Module1
 		}
 		Module1.fm((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5903L), src.LoggingCsvData);
 		Module1.fo((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6498L), src.LoggingSaveData);
-		Module1.fw((_LOGGINGFORWARDSETTING*)((byte*)t + 6583L), src.LoggingForwardSetting);
+		Module1.COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6583L), src.LoggingForwardSetting);
 		return t;
 	}
 
@@ -119,7 +119,7 @@ internal partial class Module1
 		do
 		{
 			ref DeviceData ptr3 = ref loggingSettingData.DeviceDataArray[num];
-			DeviceData deviceData = Module1.gh((_DEVICEDATASTRUCT_7*)ptr);
+			DeviceData deviceData = Module1.ConvertDEVICEDATASTRUCT_7((_DEVICEDATASTRUCT_7*)ptr);
 			ptr3 = deviceData;
 			ref int ptr4 = ref loggingSettingData.IDeviceDataIndexArray[num];
 			ptr4 = *(int*)ptr2;
@@ -131,7 +131,7 @@ internal partial class Module1
 		LoggingTypeData loggingTypeData = new LoggingTypeData();
 		loggingTypeData.LoggingType = (LoggingType)(*(sbyte*)((byte*)t + 5248L));
 		loggingSettingData.LoggingTypeData = loggingTypeData;
-		loggingSettingData.LoggingIntervalData = Module1.gf((_LOGGINGINTERVALDATASTRUCT_7*)((byte*)t + 5249L));
+		loggingSettingData.LoggingIntervalData = Module1.ConvertLOGGINGINTERVALDATASTRUCT_7((_LOGGINGINTERVALDATASTRUCT_7*)((byte*)t + 5249L));
 		loggingSettingData.LoggingTriggerData = Module1.fj((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5836L));
 		// The two line counts are read directly as ints at 5895 and 5899 rather than through a
 		// helper.
@@ -141,7 +141,7 @@ internal partial class Module1
 		loggingSettingData.LoggingLineData = loggingLineData;
 		loggingSettingData.LoggingCsvData = Module1.fn((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5903L));
 		loggingSettingData.LoggingSaveData = Module1.fp((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6498L));
-		loggingSettingData.LoggingForwardSetting = Module1.fx((_LOGGINGFORWARDSETTING*)((byte*)t + 6583L));
+		loggingSettingData.LoggingForwardSetting = Module1.COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6583L));
 		return loggingSettingData;
 	}
 
@@ -175,12 +175,12 @@ internal partial class Module1
 			*(short*)((byte*)t + 38L) = (short)src.ISize;
 		}
 		// Output settings from src apply only to types other than Device, Array and String.
-		if (src.DataType != DataType.Device && src.DataType != DataType.Array && src.DataType != DataType.String)
+		if (src.DataType != DataType.None && src.DataType != DataType.Array && src.DataType != DataType.String)
 		{
 			Module1.fa((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
 			// Number entries then overwrite the output type and digit with fresh defaults. The
 			// final bytes for a Number entry are therefore always the defaults, whatever src held.
-			if (src.DataType == DataType.Number)
+			if (src.DataType == DataType.Bit)
 			{
 				OutputTypeData outputTypeData = new OutputTypeData();
 				*(sbyte*)t = (sbyte)outputTypeData.NumberCsvOutputType;
@@ -253,7 +253,7 @@ internal partial class Module1
 		Module1.fk((_LOGGINGLINEDATASTRUCT*)((byte*)t + 5890L), loggingSettingData.LoggingLineData);
 		Module1.fm((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898L), loggingSettingData.LoggingCsvData);
 		Module1.fo((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493L), loggingSettingData.LoggingSaveData);
-		Module1.fw((_LOGGINGFORWARDSETTING*)((byte*)t + 6578L), loggingSettingData.LoggingForwardSetting);
+		Module1.COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6578L), loggingSettingData.LoggingForwardSetting);
 		Module1.hl((n*)((byte*)t + 6542L), src.StrLoggingName);
 		int num2 = 0;
 		_LOGGINGSETTINGDATASTRUCT_VER8* ptr5 = t;
@@ -277,7 +277,7 @@ internal partial class Module1
 		}
 		Module1.fm((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898L), src.LoggingCsvData);
 		Module1.fo((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493L), src.LoggingSaveData);
-		Module1.fw((_LOGGINGFORWARDSETTING*)((byte*)t + 6578L), src.LoggingForwardSetting);
+		Module1.COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6578L), src.LoggingForwardSetting);
 		*(byte*)((byte*)t + 6780L) = (byte)src.LoggingSaveData.BFormatSettingEnable;
 		Module1.hd((j*)((byte*)t + 6781L), src.LoggingSaveData.strSaveFileFormat);
 		*(byte*)((byte*)t + 6845L) = src.LoggingForwardSetting.BExtendForwardSetting;
@@ -317,7 +317,7 @@ internal partial class Module1
 		loggingTypeData.LoggingType = (LoggingType)(*(sbyte*)((byte*)t + 5248L));
 		loggingSettingData.LoggingTypeData = loggingTypeData;
 		// The version 8 interval block is passed to fh. The version 7 reader passes its block to
-		// gf.
+		// ConvertLOGGINGINTERVALDATASTRUCT_7.
 		loggingSettingData.LoggingIntervalData = Module1.fh((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249L));
 		loggingSettingData.LoggingTriggerData = Module1.fj((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831L));
 		LoggingLineData loggingLineData = new LoggingLineData();
@@ -326,7 +326,7 @@ internal partial class Module1
 		loggingSettingData.LoggingLineData = loggingLineData;
 		loggingSettingData.LoggingCsvData = Module1.fn((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898L));
 		loggingSettingData.LoggingSaveData = Module1.fp((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493L));
-		loggingSettingData.LoggingForwardSetting = Module1.fx((_LOGGINGFORWARDSETTING*)((byte*)t + 6578L));
+		loggingSettingData.LoggingForwardSetting = Module1.COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6578L));
 		// The save and forward objects built just above are modified in place with the version 8
 		// extension fields, so those helpers must return non-null objects.
 		loggingSettingData.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(*(sbyte*)((byte*)t + 6780L));

@@ -29,16 +29,16 @@ internal partial class Module1
 		StringToArray((LoggingNameBuffer*)(b + 95819), dst.StrLoggingName);
 		for (int i = 0; i < 128; i++)
 		{
-			SetDeviceData((_DEVICEDATASTRUCT_12*)(b + i * 710), dst.DeviceDataArray[i]);
+			ih((_DEVICEDATASTRUCT_12*)(b + i * 710), dst.DeviceDataArray[i]);
 			*(int*)(b + 91883 + i * 4) = dst.IDeviceDataIndexArray[i];
 		}
-		SetLoggingTypeData((_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), dst.LoggingTypeData);
-		SetLoggingIntervalData((_LOGGINGINTERVALDATASTRUCT_12*)(b + 91004), dst.LoggingIntervalData);
-		SetLoggingTriggerData((_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395), dst.LoggingTriggerData);
-		SetLoggingLineData((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), dst.LoggingLineData);
-		SetLoggingCsvData((_LOGGINGCSVDATASTRUCT_12*)(b + 93262), dst.LoggingCsvData);
-		SetLoggingSaveData((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488), dst.LoggingSaveData);
-		SetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 95887), dst.LoggingForwardSetting);
+		SetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), dst.LoggingTypeData);
+		SetLoggingIntervalData(ref *(_LOGGINGINTERVALDATASTRUCT_12*)(b + 91004), dst.LoggingIntervalData);
+		SetLoggingTriggerData(ref *(_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395), dst.LoggingTriggerData);
+		ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), dst.LoggingLineData);
+		SetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262), dst.LoggingCsvData);
+		iv((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488), dst.LoggingSaveData);
+		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 95887), dst.LoggingForwardSetting);
 		*(sbyte*)(b + 97378) = 0;
 		*(sbyte*)(b + 97379) = 0;
 		*(long*)(b + 97380) = 0L;
@@ -46,19 +46,19 @@ internal partial class Module1
 		StringToArray((LoggingNameBuffer*)(b + 95819), src.StrLoggingName);
 		for (int j = 0; j < 128; j++)
 		{
-			SetDeviceData((_DEVICEDATASTRUCT_12*)(b + j * 710), src.DeviceDataArray[j]);
+			ih((_DEVICEDATASTRUCT_12*)(b + j * 710), src.DeviceDataArray[j]);
 			*(int*)(b + 91883 + j * 4) = src.IDeviceDataIndexArray[j];
 		}
-		SetLoggingTypeData((_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), src.LoggingTypeData);
-		SetLoggingIntervalData((_LOGGINGINTERVALDATASTRUCT_12*)(b + 91004), src.LoggingIntervalData);
+		SetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), src.LoggingTypeData);
+		SetLoggingIntervalData(ref *(_LOGGINGINTERVALDATASTRUCT_12*)(b + 91004), src.LoggingIntervalData);
 		if (src.LoggingTypeData.LoggingType == LoggingType.LoggingChecking)
 		{
-			SetLoggingTriggerData((_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395), src.LoggingTriggerData);
-			SetLoggingLineData((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), src.LoggingLineData);
+			SetLoggingTriggerData(ref *(_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395), src.LoggingTriggerData);
+			ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), src.LoggingLineData);
 		}
-		SetLoggingCsvData((_LOGGINGCSVDATASTRUCT_12*)(b + 93262), src.LoggingCsvData);
-		SetLoggingSaveData((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488), src.LoggingSaveData);
-		SetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 95887), src.LoggingForwardSetting);
+		SetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262), src.LoggingCsvData);
+		iv((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488), src.LoggingSaveData);
+		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 95887), src.LoggingForwardSetting);
 		*(b + 96864) = (byte)src.LoggingSaveData.BFormatSettingEnable;
 		StringToArray((SaveFileFormatBuffer*)(b + 96865), src.LoggingSaveData.strSaveFileFormat);
 		*(b + 97377) = src.LoggingForwardSetting.BExtendForwardSetting;
@@ -88,19 +88,19 @@ internal partial class Module1
 		dst.StrLoggingName = ArrayToString((LoggingNameBuffer*)(b + 95819));
 		for (int i = 0; i < 128; i++)
 		{
-			dst.DeviceDataArray[i] = GetDeviceData((_DEVICEDATASTRUCT_12*)(b + i * 710));
+			dst.DeviceDataArray[i] = ii((_DEVICEDATASTRUCT_12*)(b + i * 710));
 			dst.IDeviceDataIndexArray[i] = *(int*)(b + 91883 + i * 4);
 		}
-		dst.LoggingTypeData = GetLoggingTypeData((_LOGGINGTYPEDATASTRUCT_12*)(b + 90880));
-		dst.LoggingIntervalData = GetLoggingIntervalData((_LOGGINGINTERVALDATASTRUCT_12*)(b + 91004));
-		dst.LoggingTriggerData = GetLoggingTriggerData((_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395));
+		dst.LoggingTypeData = GetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880));
+		dst.LoggingIntervalData = GetLoggingIntervalData(ref *(_LOGGINGINTERVALDATASTRUCT_12*)(b + 91004));
+		dst.LoggingTriggerData = GetLoggingTriggerData(ref *(_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395));
 		LoggingLineData o4 = new LoggingLineData();
 		o4.IBeforeTriggerRecordLineValue = *(int*)(b + 93254);
 		o4.IAfterTriggerRecordLineValue = *(int*)(b + 93254 + 4);
 		dst.LoggingLineData = o4;
-		dst.LoggingCsvData = GetLoggingCsvData((_LOGGINGCSVDATASTRUCT_12*)(b + 93262));
-		dst.LoggingSaveData = GetLoggingSaveData((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488));
-		dst.LoggingForwardSetting = GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 95887));
+		dst.LoggingCsvData = GetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262));
+		dst.LoggingSaveData = iw((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488));
+		dst.LoggingForwardSetting = CreateLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 95887));
 		dst.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(sbyte)*(b + 96864);
 		dst.LoggingSaveData.strSaveFileFormat = ArrayToString((SaveFileFormatBuffer*)(b + 96865));
 		dst.LoggingForwardSetting.BExtendForwardSetting = *(b + 97377);
@@ -131,16 +131,16 @@ internal partial class Module1
 		StringToArray((LoggingNameBuffer*)(b + 94756), dst.StrLoggingName);
 		for (int i = 0; i < 128; i++)
 		{
-			SetDeviceData((_DEVICEDATASTRUCT_12*)(b + i * 710), dst.DeviceDataArray[i]);
+			ih((_DEVICEDATASTRUCT_12*)(b + i * 710), dst.DeviceDataArray[i]);
 			*(int*)(b + 91883 + i * 4) = dst.IDeviceDataIndexArray[i];
 		}
-		SetLoggingTypeData((_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), dst.LoggingTypeData);
-		SetLoggingIntervalData((_LOGGINGINTERVALDATASTRUCT_12*)(b + 91004), dst.LoggingIntervalData);
-		SetLoggingTriggerData((_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395), dst.LoggingTriggerData);
-		SetLoggingLineData((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), dst.LoggingLineData);
-		SetLoggingCsvData((_LOGGINGCSVDATASTRUCT_12*)(b + 93262), dst.LoggingCsvData);
-		SetLoggingSaveData((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488), dst.LoggingSaveData);
-		SetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 94824), dst.LoggingForwardSetting);
+		SetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), dst.LoggingTypeData);
+		SetLoggingIntervalData(ref *(_LOGGINGINTERVALDATASTRUCT_12*)(b + 91004), dst.LoggingIntervalData);
+		SetLoggingTriggerData(ref *(_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395), dst.LoggingTriggerData);
+		ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), dst.LoggingLineData);
+		SetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262), dst.LoggingCsvData);
+		hi((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488), dst.LoggingSaveData);
+		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 94824), dst.LoggingForwardSetting);
 		*(sbyte*)(b + 96315) = 0;
 		*(sbyte*)(b + 96316) = 0;
 		*(long*)(b + 96317) = 0L;
@@ -148,19 +148,19 @@ internal partial class Module1
 		StringToArray((LoggingNameBuffer*)(b + 94756), src.StrLoggingName);
 		for (int j = 0; j < 128; j++)
 		{
-			SetDeviceData((_DEVICEDATASTRUCT_12*)(b + j * 710), src.DeviceDataArray[j]);
+			ih((_DEVICEDATASTRUCT_12*)(b + j * 710), src.DeviceDataArray[j]);
 			*(int*)(b + 91883 + j * 4) = src.IDeviceDataIndexArray[j];
 		}
-		SetLoggingTypeData((_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), src.LoggingTypeData);
-		SetLoggingIntervalData((_LOGGINGINTERVALDATASTRUCT_12*)(b + 91004), src.LoggingIntervalData);
+		SetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), src.LoggingTypeData);
+		SetLoggingIntervalData(ref *(_LOGGINGINTERVALDATASTRUCT_12*)(b + 91004), src.LoggingIntervalData);
 		if (src.LoggingTypeData.LoggingType == LoggingType.LoggingChecking)
 		{
-			SetLoggingTriggerData((_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395), src.LoggingTriggerData);
-			SetLoggingLineData((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), src.LoggingLineData);
+			SetLoggingTriggerData(ref *(_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395), src.LoggingTriggerData);
+			ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), src.LoggingLineData);
 		}
-		SetLoggingCsvData((_LOGGINGCSVDATASTRUCT_12*)(b + 93262), src.LoggingCsvData);
-		SetLoggingSaveData((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488), src.LoggingSaveData);
-		SetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 94824), src.LoggingForwardSetting);
+		SetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262), src.LoggingCsvData);
+		hi((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488), src.LoggingSaveData);
+		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 94824), src.LoggingForwardSetting);
 		*(b + 95801) = (byte)src.LoggingSaveData.BFormatSettingEnable;
 		StringToArray((SaveFileFormatBuffer*)(b + 95802), src.LoggingSaveData.strSaveFileFormat);
 		*(b + 96314) = src.LoggingForwardSetting.BExtendForwardSetting;
@@ -190,19 +190,19 @@ internal partial class Module1
 		dst.StrLoggingName = ArrayToString((LoggingNameBuffer*)(b + 94756));
 		for (int i = 0; i < 128; i++)
 		{
-			dst.DeviceDataArray[i] = GetDeviceData((_DEVICEDATASTRUCT_12*)(b + i * 710));
+			dst.DeviceDataArray[i] = ii((_DEVICEDATASTRUCT_12*)(b + i * 710));
 			dst.IDeviceDataIndexArray[i] = *(int*)(b + 91883 + i * 4);
 		}
-		dst.LoggingTypeData = GetLoggingTypeData((_LOGGINGTYPEDATASTRUCT_12*)(b + 90880));
-		dst.LoggingIntervalData = GetLoggingIntervalData((_LOGGINGINTERVALDATASTRUCT_12*)(b + 91004));
-		dst.LoggingTriggerData = GetLoggingTriggerData((_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395));
+		dst.LoggingTypeData = GetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880));
+		dst.LoggingIntervalData = GetLoggingIntervalData(ref *(_LOGGINGINTERVALDATASTRUCT_12*)(b + 91004));
+		dst.LoggingTriggerData = GetLoggingTriggerData(ref *(_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395));
 		LoggingLineData o4 = new LoggingLineData();
 		o4.IBeforeTriggerRecordLineValue = *(int*)(b + 93254);
 		o4.IAfterTriggerRecordLineValue = *(int*)(b + 93254 + 4);
 		dst.LoggingLineData = o4;
-		dst.LoggingCsvData = GetLoggingCsvData((_LOGGINGCSVDATASTRUCT_12*)(b + 93262));
-		dst.LoggingSaveData = GetLoggingSaveData((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488));
-		dst.LoggingForwardSetting = GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 94824));
+		dst.LoggingCsvData = GetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262));
+		dst.LoggingSaveData = hj((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488));
+		dst.LoggingForwardSetting = CreateLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 94824));
 		dst.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(sbyte)*(b + 95801);
 		dst.LoggingSaveData.strSaveFileFormat = ArrayToString((SaveFileFormatBuffer*)(b + 95802));
 		dst.LoggingForwardSetting.BExtendForwardSetting = *(b + 96314);

@@ -1,5 +1,9 @@
 using GalleRex.Elvivia.RALNODEX_LLUTL;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine;
+using Data = GalleRex.Elvivia.RALNODEX_LLUTL.Data;
+using ProjectFileVer9 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9;
+using ProjectFileVer12 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer12;
+using ProjectFileVer17 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer17;
 
 internal partial class Module1
 {
@@ -32,7 +36,7 @@ internal partial class Module1
             num = 0;
             eventData = (byte*)s + 1233;
             do {
-                jj((ProjectFileVer17._EVENTDATA_17*)eventData, _loggingTriggerData.EventCodeDataArray[num]);
+                SetEventData((ProjectFileVer17._EVENTDATA_17*)eventData, _loggingTriggerData.EventCodeDataArray[num]);
                 num = num + 1;
                 eventData = eventData + 10;
             } while (num < 36);
@@ -67,7 +71,7 @@ internal partial class Module1
             num = 0;
             eventData = (byte*)s + 1233;
             do {
-                jj((ProjectFileVer17._EVENTDATA_17*)eventData, src.EventCodeDataArray[num]);
+                SetEventData((ProjectFileVer17._EVENTDATA_17*)eventData, src.EventCodeDataArray[num]);
                 num = num + 1;
                 eventData = eventData + 10;
             } while (num < 36);
@@ -131,7 +135,7 @@ internal partial class Module1
         int num9 = 0;
         eventData = (byte*)s + 1233;
         do {
-            _eventCodeData = jk((ProjectFileVer17._EVENTDATA_17*)eventData);
+            _eventCodeData = GetEventData((ProjectFileVer17._EVENTDATA_17*)eventData);
             _loggingTriggerData.EventCodeDataArray[num9] = _eventCodeData;
             num9 = num9 + 1;
             eventData = eventData + 10;

@@ -31,25 +31,25 @@ internal partial class Module1
 
 		for (int iCnt = 0; iCnt < 1024; iCnt++)
 		{
-			ToStructureVer17(&s->stLoggingSettingDataArray[iCnt], objDev.DeviceDataArray[iCnt]);
+			jp(s->stLoggingSettingDataArray[iCnt], objDev.DeviceDataArray[iCnt]);
 			s->iArrIndex[iCnt] = objDev.IDeviceDataIndexArray[iCnt];
 		}
 
-		ToStructureVer12(&s->stLoggingSettingData.stLoggingTypeData, objDev.LoggingTypeData);
-		ToStructureVer17(&s->stLoggingSettingData.stLoggingIntervalData, objDev.LoggingIntervalData);
-		ToStructureVer17(&s->stLoggingSettingData.stLoggingTriggerData, objDev.LoggingTriggerData);
+		SetLoggingTypeData(ref s->stLoggingSettingData.stLoggingTypeData, objDev.LoggingTypeData);
+		jn(&s->stLoggingSettingData.stLoggingIntervalData, objDev.LoggingIntervalData);
+		jl(&s->stLoggingSettingData.stLoggingTriggerData, objDev.LoggingTriggerData);
 
 		for (int i = 0; i < 32; i++)
 		{
-			ToStructureVer17(&s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i], objDev.LoggingTriggerDataArray[i]);
+			jl(s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i], objDev.LoggingTriggerDataArray[i]);
 			s->iAdvanceArrIndex[i] = objDev.ITriggerDataIndexArray[i];
 		}
 
-		ToStructureVer9(&s->stLoggingSettingData.stLoggingLineData, objDev.LoggingLineData);
-		ToStructureVer12(&s->stLoggingSettingData.stLoggingCsvData, objDev.LoggingCsvData);
+		ToLoggingLineDataStructure(&s->stLoggingSettingData.stLoggingLineData, objDev.LoggingLineData);
+		SetLoggingCsvData(ref s->stLoggingSettingData.stLoggingCsvData, objDev.LoggingCsvData);
 
-		ToStructureVer13(&s->stLoggingSettingData.stLoggingSaveData, objDev.LoggingSaveData);
-		ToStructureVer15(&s->stLoggingSettingData.stLoggingForwardSetting, objDev.LoggingForwardSetting);
+		iv(&s->stLoggingSettingData.stLoggingSaveData, objDev.LoggingSaveData);
+		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, objDev.LoggingForwardSetting);
 
 		s->bGVLCRCExistFlag = 0;
 		s->bPrgCRCExistFlag = 0;
@@ -60,34 +60,34 @@ internal partial class Module1
 
 		for (int iCnt = 0; iCnt < 1024; iCnt++)
 		{
-			ToStructureVer17(&s->stLoggingSettingDataArray[iCnt], src.DeviceDataArray[iCnt]);
+			jp(s->stLoggingSettingDataArray[iCnt], src.DeviceDataArray[iCnt]);
 			s->iArrIndex[iCnt] = src.IDeviceDataIndexArray[iCnt];
 		}
 
-		ToStructureVer12(&s->stLoggingSettingData.stLoggingTypeData, src.LoggingTypeData);
-		ToStructureVer17(&s->stLoggingSettingData.stLoggingIntervalData, src.LoggingIntervalData);
+		SetLoggingTypeData(ref s->stLoggingSettingData.stLoggingTypeData, src.LoggingTypeData);
+		jn(&s->stLoggingSettingData.stLoggingIntervalData, src.LoggingIntervalData);
 
 		if (src.LoggingTypeData.LoggingType == LoggingType.TRIGGER)
 		{
 			// Trigger
-			ToStructureVer17(&s->stLoggingSettingData.stLoggingTriggerData, src.LoggingTriggerData);
+			jl(&s->stLoggingSettingData.stLoggingTriggerData, src.LoggingTriggerData);
 
 			// Advance
 			for (int i = 0; i < 32; i++)
 			{
-				ToStructureVer17(&s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i], src.LoggingTriggerDataArray[i]);
+				jl(s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i], src.LoggingTriggerDataArray[i]);
 				s->iAdvanceArrIndex[i] = src.ITriggerDataIndexArray[i];
 			}
 
 			// Before/After setting
-			ToStructureVer9(&s->stLoggingSettingData.stLoggingLineData, src.LoggingLineData);
+			ToLoggingLineDataStructure(&s->stLoggingSettingData.stLoggingLineData, src.LoggingLineData);
 		}
 
-		ToStructureVer12(&s->stLoggingSettingData.stLoggingCsvData, src.LoggingCsvData);
+		SetLoggingCsvData(ref s->stLoggingSettingData.stLoggingCsvData, src.LoggingCsvData);
 
-		ToStructureVer13(&s->stLoggingSettingData.stLoggingSaveData, src.LoggingSaveData);
+		iv(&s->stLoggingSettingData.stLoggingSaveData, src.LoggingSaveData);
 
-		ToStructureVer15(&s->stLoggingSettingData.stLoggingForwardSetting, src.LoggingForwardSetting);
+		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, src.LoggingForwardSetting);
 
 		s->stLoggingSettingData.SaveFormatExStatus = (byte)(int)src.LoggingSaveData.BFormatSettingEnable;
 		WriteSaveFileFormat(s->stLoggingSettingData.StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
@@ -126,17 +126,17 @@ internal partial class Module1
 
 		for (int iCnt = 0; iCnt < 1024; iCnt++)
 		{
-			objDev.DeviceDataArray[iCnt] = ToDeviceData(&s->stLoggingSettingDataArray[iCnt]);
+			objDev.DeviceDataArray[iCnt] = jq(s->stLoggingSettingDataArray[iCnt]);
 			objDev.IDeviceDataIndexArray[iCnt] = s->iArrIndex[iCnt];
 		}
 
-		objDev.LoggingTypeData = ToLoggingTypeData(&s->stLoggingSettingData.stLoggingTypeData);
-		objDev.LoggingIntervalData = ToLoggingIntervalData(&s->stLoggingSettingData.stLoggingIntervalData);
-		objDev.LoggingTriggerData = ToLoggingTriggerData(&s->stLoggingSettingData.stLoggingTriggerData);
+		objDev.LoggingTypeData = GetLoggingTypeData(ref s->stLoggingSettingData.stLoggingTypeData);
+		objDev.LoggingIntervalData = jo(&s->stLoggingSettingData.stLoggingIntervalData);
+		objDev.LoggingTriggerData = jm(&s->stLoggingSettingData.stLoggingTriggerData);
 
 		for (int i = 0; i < 32; i++)
 		{
-			objDev.LoggingTriggerDataArray[i] = ToLoggingTriggerData(&s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i]);
+			objDev.LoggingTriggerDataArray[i] = jm(s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i]);
 			objDev.ITriggerDataIndexArray[i] = s->iAdvanceArrIndex[i];
 		}
 
@@ -145,11 +145,11 @@ internal partial class Module1
 		loggingLineData.IAfterTriggerRecordLineValue = s->stLoggingSettingData.stLoggingLineData.iAfterTriggerRecordLineValue;
 		objDev.LoggingLineData = loggingLineData;
 
-		objDev.LoggingCsvData = ToLoggingCsvData(&s->stLoggingSettingData.stLoggingCsvData);
+		objDev.LoggingCsvData = GetLoggingCsvData(ref s->stLoggingSettingData.stLoggingCsvData);
 
-		objDev.LoggingSaveData = ToLoggingSaveData(&s->stLoggingSettingData.stLoggingSaveData);
+		objDev.LoggingSaveData = iw(&s->stLoggingSettingData.stLoggingSaveData);
 
-		objDev.LoggingForwardSetting = ToLoggingForwardSetting(&s->stLoggingSettingData.stLoggingForwardSetting);
+		objDev.LoggingForwardSetting = CreateLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting);
 
 		objDev.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(int)(sbyte)s->stLoggingSettingData.SaveFormatExStatus;
 
@@ -186,51 +186,51 @@ internal partial class Module1
 
 		for (int iCnt = 0; iCnt < 128; iCnt++)
 		{
-			ToStructureVer9(&s->stLoggingSettingDataArray[iCnt], objDev.DeviceDataArray[iCnt]);
+			ho(s->stLoggingSettingDataArray[iCnt], objDev.DeviceDataArray[iCnt]);
 			s->iArrIndex[iCnt] = objDev.IDeviceDataIndexArray[iCnt];
 		}
 
 		s->stLoggingSettingData.stLoggingTypeData.iLoggingType = (sbyte)(int)objDev.LoggingTypeData.LoggingType;
 		s->stLoggingSettingData.stLoggingTypeData.iFileType = (sbyte)(int)objDev.LoggingTypeData.FileType;
 
-		ToStructureVer10(&s->stLoggingSettingData.stLoggingIntervalData, objDev.LoggingIntervalData);
+		LoggingIntervalToStruct(&s->stLoggingSettingData.stLoggingIntervalData, objDev.LoggingIntervalData);
 
-		ToStructureVer10(&s->stLoggingSettingData.stLoggingTriggerData, objDev.LoggingTriggerData);
+		LoggingTriggerToStruct(&s->stLoggingSettingData.stLoggingTriggerData, objDev.LoggingTriggerData);
 
-		ToStructureVer9(&s->stLoggingSettingData.stLoggingLineData, objDev.LoggingLineData);
+		ToLoggingLineDataStructure(&s->stLoggingSettingData.stLoggingLineData, objDev.LoggingLineData);
 
-		ToStructureVer9(&s->stLoggingSettingData.stLoggingCsvData, objDev.LoggingCsvData);
+		ToLoggingCsvDataStructure(&s->stLoggingSettingData.stLoggingCsvData, objDev.LoggingCsvData);
 
-		ToStructureVer13(&s->stLoggingSettingData.stLoggingSaveData, objDev.LoggingSaveData);
+		iv(&s->stLoggingSettingData.stLoggingSaveData, objDev.LoggingSaveData);
 
-		ToStructureVer15(&s->stLoggingSettingData.stLoggingForwardSetting, objDev.LoggingForwardSetting);
+		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, objDev.LoggingForwardSetting);
 
 		WriteLoggingName(s->strLoggingName, src.StrLoggingName);
 
 		for (int iCnt = 0; iCnt < 128; iCnt++)
 		{
-			ToStructureVer9(&s->stLoggingSettingDataArray[iCnt], src.DeviceDataArray[iCnt]);
+			ho(s->stLoggingSettingDataArray[iCnt], src.DeviceDataArray[iCnt]);
 			s->iArrIndex[iCnt] = src.IDeviceDataIndexArray[iCnt];
 		}
 
 		s->stLoggingSettingData.stLoggingTypeData.iLoggingType = (sbyte)(int)src.LoggingTypeData.LoggingType;
 		s->stLoggingSettingData.stLoggingTypeData.iFileType = (sbyte)(int)src.LoggingTypeData.FileType;
 
-		ToStructureVer10(&s->stLoggingSettingData.stLoggingIntervalData, src.LoggingIntervalData);
+		LoggingIntervalToStruct(&s->stLoggingSettingData.stLoggingIntervalData, src.LoggingIntervalData);
 
 		if (src.LoggingTypeData.LoggingType == LoggingType.TRIGGER)
 		{
 			// Trigger
-			ToStructureVer10(&s->stLoggingSettingData.stLoggingTriggerData, src.LoggingTriggerData);
+			LoggingTriggerToStruct(&s->stLoggingSettingData.stLoggingTriggerData, src.LoggingTriggerData);
 			// Before/After setting
-			ToStructureVer9(&s->stLoggingSettingData.stLoggingLineData, src.LoggingLineData);
+			ToLoggingLineDataStructure(&s->stLoggingSettingData.stLoggingLineData, src.LoggingLineData);
 		}
 
-		ToStructureVer9(&s->stLoggingSettingData.stLoggingCsvData, src.LoggingCsvData);
+		ToLoggingCsvDataStructure(&s->stLoggingSettingData.stLoggingCsvData, src.LoggingCsvData);
 
-		ToStructureVer13(&s->stLoggingSettingData.stLoggingSaveData, src.LoggingSaveData);
+		iv(&s->stLoggingSettingData.stLoggingSaveData, src.LoggingSaveData);
 
-		ToStructureVer15(&s->stLoggingSettingData.stLoggingForwardSetting, src.LoggingForwardSetting);
+		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, src.LoggingForwardSetting);
 
 		s->stLoggingSettingData.SaveFormatExStatus = (byte)(int)src.LoggingSaveData.BFormatSettingEnable;
 
@@ -259,7 +259,7 @@ internal partial class Module1
 
 		for (int iCnt = 0; iCnt < 128; iCnt++)
 		{
-			objDev.DeviceDataArray[iCnt] = ToDeviceData(&s->stLoggingSettingDataArray[iCnt]);
+			objDev.DeviceDataArray[iCnt] = hp(s->stLoggingSettingDataArray[iCnt]);
 			objDev.IDeviceDataIndexArray[iCnt] = s->iArrIndex[iCnt];
 		}
 
@@ -268,8 +268,8 @@ internal partial class Module1
 		loggingTypeData.FileType = (FileType)(int)s->stLoggingSettingData.stLoggingTypeData.iFileType;
 		objDev.LoggingTypeData = loggingTypeData;
 
-		objDev.LoggingIntervalData = ToLoggingIntervalData(&s->stLoggingSettingData.stLoggingIntervalData);
-		objDev.LoggingTriggerData = ToLoggingTriggerData(&s->stLoggingSettingData.stLoggingTriggerData);
+		objDev.LoggingIntervalData = StructToLoggingInterval(&s->stLoggingSettingData.stLoggingIntervalData);
+		objDev.LoggingTriggerData = StructToLoggingTrigger(&s->stLoggingSettingData.stLoggingTriggerData);
 
 		LoggingLineData loggingLineData = new LoggingLineData();
 		loggingLineData.IBeforeTriggerRecordLineValue = s->stLoggingSettingData.stLoggingLineData.iBeforeTriggerRecordLineValue;
@@ -278,9 +278,9 @@ internal partial class Module1
 
 		objDev.LoggingCsvData = ToLoggingCsvData(&s->stLoggingSettingData.stLoggingCsvData);
 
-		objDev.LoggingSaveData = ToLoggingSaveData(&s->stLoggingSettingData.stLoggingSaveData);
+		objDev.LoggingSaveData = iw(&s->stLoggingSettingData.stLoggingSaveData);
 
-		objDev.LoggingForwardSetting = ToLoggingForwardSetting(&s->stLoggingSettingData.stLoggingForwardSetting);
+		objDev.LoggingForwardSetting = CreateLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting);
 
 		objDev.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(int)(sbyte)s->stLoggingSettingData.SaveFormatExStatus;
 

@@ -12,22 +12,16 @@ using System;
 using GalleRex.Elvivia.RALNODEX_LLUTL;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Utility;
 using UInt32 = System.UInt32;
 using Int32 = System.Int32;
 using Byte = System.Byte;
 using Char = System.Char;
 using Boolean = System.Boolean;
 using String = System.String;
-using GalleRex.Elvivia.LBinOutLib;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer1;
-using GalleRex.Elvivia.LLUtilityBase;
 using Ver1 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer1;
 using Ver2 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer2;
-using Ver3 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer3;
-using Ver4 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer4;
-using UseVer = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer4;
 
 
 unsafe partial class Module1

@@ -10,28 +10,28 @@ internal partial class Module1
 		li(&s->StrLoggingName, loggingSettingData.StrLoggingName);
 		for(int num = 0; num < 128; num++)
 		{
-			go(&s->DeviceDataArray[num], loggingSettingData.DeviceDataArray[num]);
+			StructureDefinVer7.CConvStructureDefinVer7_SetDevice.ToCDevice(s->DeviceDataArray[num], loggingSettingData.DeviceDataArray[num]);
 			s->IDeviceDataIndexArray[num] = loggingSettingData.IDeviceDataIndexArray[num];
 		}
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData loggingTypeData = loggingSettingData.LoggingTypeData;
 		s->LoggingTypeData.LoggingType = (sbyte)loggingTypeData.LoggingType;
 		s->LoggingTypeData.FileType = (sbyte)loggingTypeData.FileType;
-		gm(&s->LoggingIntervalData, loggingSettingData.LoggingIntervalData);
+		StructureDefinVer7.CConvStructureDefinVer7_SetLoggingInterval.ToCLoggingIntervalData(&s->LoggingIntervalData, loggingSettingData.LoggingIntervalData);
 		fq(&s->LoggingTriggerData, loggingSettingData.LoggingTriggerData);
 		fs(&s->LoggingLineData, loggingSettingData.LoggingLineData);
 		fu(&s->LoggingCsvData, loggingSettingData.LoggingCsvData);
 		fw(&s->LoggingSaveData, loggingSettingData.LoggingSaveData);
-		ge(&s->LoggingForwardSetting, loggingSettingData.LoggingForwardSetting);
+		ToStruct(&s->LoggingForwardSetting, loggingSettingData.LoggingForwardSetting);
 		li(&s->StrLoggingName, src.StrLoggingName);
 		for(int i = 0; i < 128; i++)
 		{
-			go(&s->DeviceDataArray[i], src.DeviceDataArray[i]);
+			StructureDefinVer7.CConvStructureDefinVer7_SetDevice.ToCDevice(s->DeviceDataArray[i], src.DeviceDataArray[i]);
 			s->IDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
 		}
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData loggingTypeData2 = src.LoggingTypeData;
 		s->LoggingTypeData.LoggingType = (sbyte)loggingTypeData2.LoggingType;
 		s->LoggingTypeData.FileType = (sbyte)loggingTypeData2.FileType;
-		gm(&s->LoggingIntervalData, src.LoggingIntervalData);
+		StructureDefinVer7.CConvStructureDefinVer7_SetLoggingInterval.ToCLoggingIntervalData(&s->LoggingIntervalData, src.LoggingIntervalData);
 		if(src.LoggingTypeData.LoggingType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType.Trigger)
 		{
 			fq(&s->LoggingTriggerData, src.LoggingTriggerData);
@@ -39,7 +39,7 @@ internal partial class Module1
 		}
 		fu(&s->LoggingCsvData, src.LoggingCsvData);
 		fw(&s->LoggingSaveData, src.LoggingSaveData);
-		ge(&s->LoggingForwardSetting, src.LoggingForwardSetting);
+		ToStruct(&s->LoggingForwardSetting, src.LoggingForwardSetting);
 		return s;
 	}
 	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData gr(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7._LOGGINGSETTINGDATASTRUCT_VER7* s)
@@ -50,7 +50,7 @@ internal partial class Module1
 		loggingSettingData.StrLoggingName = lh(&s->StrLoggingName);
 		for(int num = 0; num < 128; num++)
 		{
-			GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData deviceData = gp(&s->DeviceDataArray[num]);
+			GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData deviceData = StructureDefinVer7.CConvStructureDefinVer7_SetDevice.ToCSharp(s->DeviceDataArray[num]);
 			loggingSettingData.DeviceDataArray[num] = deviceData;
 			int num2 = (int)s->IDeviceDataIndexArray[num];
 			loggingSettingData.IDeviceDataIndexArray[num] = num2;
@@ -59,15 +59,15 @@ internal partial class Module1
 		loggingTypeData.LoggingType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType)s->LoggingTypeData.LoggingType;
 		loggingTypeData.FileType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.FileType)s->LoggingTypeData.FileType;
 		loggingSettingData.LoggingTypeData = loggingTypeData;
-		loggingSettingData.LoggingIntervalData = gn(&s->LoggingIntervalData);
+		loggingSettingData.LoggingIntervalData = StructureDefinVer7.CConvStructureDefinVer7_SetLoggingInterval.ToCSharpLoggingIntervalData(&s->LoggingIntervalData);
 		loggingSettingData.LoggingTriggerData = fr(&s->LoggingTriggerData);
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData loggingLineData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData();
 		loggingLineData.IBeforeTriggerRecordLineValue = s->LoggingLineData.IBeforeTriggerRecordLineValue;
 		loggingLineData.IAfterTriggerRecordLineValue = s->LoggingLineData.IAfterTriggerRecordLineValue;
 		loggingSettingData.LoggingLineData = loggingLineData;
 		loggingSettingData.LoggingCsvData = fv(&s->LoggingCsvData);
-		loggingSettingData.LoggingSaveData = fx(&s->LoggingSaveData);
-		loggingSettingData.LoggingForwardSetting = gf(&s->LoggingForwardSetting);
+		loggingSettingData.LoggingSaveData = ToData(&s->LoggingSaveData);
+		loggingSettingData.LoggingForwardSetting = ToData(&s->LoggingForwardSetting);
 		return loggingSettingData;
 	}
 	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* gs(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData src)
@@ -82,7 +82,7 @@ internal partial class Module1
 		li(&s->StrDeviceStart, deviceData.StrDeviceStart);
 		s->DataType = (sbyte)deviceData.DataType;
 		s->ISize = (short)deviceData.ISize;
-		fi(&s->OutputTypeData, deviceData.OutputTypeData);
+		SetOutputTypeData(&s->OutputTypeData, deviceData.OutputTypeData);
 		li(&s->StrDeviceStart, src.StrDeviceStart);
 		s->DataType = (sbyte)src.DataType;
 		if(src.DataType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.BinaryCharacterString || src.DataType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.CharacterString)
@@ -91,7 +91,7 @@ internal partial class Module1
 		}
 		if(src.DataType != GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.Unspecified && src.DataType != GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.BinaryCharacterString && src.DataType != GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.CharacterString)
 		{
-			fi(&s->OutputTypeData, src.OutputTypeData);
+			SetOutputTypeData(&s->OutputTypeData, src.OutputTypeData);
 			if(src.DataType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.NumberCsv)
 			{
 				GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.OutputTypeData outputTypeData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.OutputTypeData();
@@ -111,7 +111,7 @@ internal partial class Module1
 		deviceData.StrDeviceStart = lh(&s->StrDeviceStart);
 		deviceData.DataType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType)s->DataType;
 		deviceData.ISize = (int)s->ISize;
-		deviceData.OutputTypeData = fj(&s->OutputTypeData);
+		deviceData.OutputTypeData = GetOutputTypeData(&s->OutputTypeData);
 		return deviceData;
 	}
 	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* gu(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
@@ -129,7 +129,7 @@ internal partial class Module1
 		li(&s->StrLoggingName, loggingSettingData.StrLoggingName);
 		for(int num = 0; num < 128; num++)
 		{
-			gs(&s->DeviceDataArray[num], loggingSettingData.DeviceDataArray[num]);
+			gs(s->DeviceDataArray[num], loggingSettingData.DeviceDataArray[num]);
 			s->IDeviceDataIndexArray[num] = loggingSettingData.IDeviceDataIndexArray[num];
 		}
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData loggingTypeData = loggingSettingData.LoggingTypeData;
@@ -140,11 +140,11 @@ internal partial class Module1
 		fs(&s->LoggingLineData, loggingSettingData.LoggingLineData);
 		fu(&s->LoggingCsvData, loggingSettingData.LoggingCsvData);
 		fw(&s->LoggingSaveData, loggingSettingData.LoggingSaveData);
-		ge(&s->LoggingForwardSetting, loggingSettingData.LoggingForwardSetting);
+		ToStruct(&s->LoggingForwardSetting, loggingSettingData.LoggingForwardSetting);
 		li(&s->StrLoggingName, src.StrLoggingName);
 		for(int i = 0; i < 128; i++)
 		{
-			gs(&s->DeviceDataArray[i], src.DeviceDataArray[i]);
+			gs(s->DeviceDataArray[i], src.DeviceDataArray[i]);
 			s->IDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
 		}
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData loggingTypeData2 = src.LoggingTypeData;
@@ -158,7 +158,7 @@ internal partial class Module1
 		}
 		fu(&s->LoggingCsvData, src.LoggingCsvData);
 		fw(&s->LoggingSaveData, src.LoggingSaveData);
-		ge(&s->LoggingForwardSetting, src.LoggingForwardSetting);
+		ToStruct(&s->LoggingForwardSetting, src.LoggingForwardSetting);
 		s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;
 		lc(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
 		s->BExtendForwardSetting = src.LoggingForwardSetting.BExtendForwardSetting;
@@ -176,7 +176,7 @@ internal partial class Module1
 		loggingSettingData.StrLoggingName = lh(&s->StrLoggingName);
 		for(int num = 0; num < 128; num++)
 		{
-			GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData deviceData = gt(&s->DeviceDataArray[num]);
+			GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData deviceData = gt(s->DeviceDataArray[num]);
 			loggingSettingData.DeviceDataArray[num] = deviceData;
 			int num2 = (int)s->IDeviceDataIndexArray[num];
 			loggingSettingData.IDeviceDataIndexArray[num] = num2;
@@ -192,8 +192,8 @@ internal partial class Module1
 		loggingLineData.IAfterTriggerRecordLineValue = s->LoggingLineData.IAfterTriggerRecordLineValue;
 		loggingSettingData.LoggingLineData = loggingLineData;
 		loggingSettingData.LoggingCsvData = fv(&s->LoggingCsvData);
-		loggingSettingData.LoggingSaveData = fx(&s->LoggingSaveData);
-		loggingSettingData.LoggingForwardSetting = gf(&s->LoggingForwardSetting);
+		loggingSettingData.LoggingSaveData = ToData(&s->LoggingSaveData);
+		loggingSettingData.LoggingForwardSetting = ToData(&s->LoggingForwardSetting);
 		loggingSettingData.LoggingSaveData.BFormatSettingEnable = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.SaveFileSettingType)(int)((sbyte)s->BFormatSettingEnable);
 		loggingSettingData.LoggingSaveData.strSaveFileFormat = lb(&s->StrSaveFileFormat);
 		loggingSettingData.LoggingForwardSetting.BExtendForwardSetting = s->BExtendForwardSetting;

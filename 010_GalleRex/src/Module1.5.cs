@@ -1,9 +1,10 @@
 /*
  * Copies a logging unit's settings to and from a version 9 project-file buffer by raw pointer
  * offsets, using one writer and one reader per block. hq fills the whole settings block by calling
- * ho, ha, hc, he, hg, hi and hk at fixed offsets, and hr reverses this with hp, hb, hd, hh, hj and
- * hl. Every writer first stores the values of a newly constructed settings object and then
- * overwrites them from the source, so any field the source pass skips keeps that default value.
+ * ho, hi, hk and the version-9 block writers of Module1.4 at fixed offsets, and hr reverses this
+ * with hp, hj, hl and the Module1.4 readers. Every writer first stores the values of a newly
+ * constructed settings object and then overwrites them from the source, so any field the source
+ * pass skips keeps that default value.
  * Both hq and hr set the static CSettingBinary2.m_iUnitCodePage from the stored code page before
  * they handle any string field.
  */
@@ -11,10 +12,9 @@ using System;
 using System.Text;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common;
 using System.Security;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Utility;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
-using QCPU_WriteData_GXP;
+using ProjectFileVer9 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9;
 
 unsafe partial class Module1
 {
@@ -120,7 +120,7 @@ unsafe partial class Module1
 		t.BTransferEnable = *(sbyte*)s != 0;
 		ProjectFileVer9._LOGGINGFORWARDSETTING_9* p = (ProjectFileVer9._LOGGINGFORWARDSETTING_9*)((byte*)s + 1);
 		// Always returns a new object, because this block has no presence marker.
-		t.FtpSetting = Module1.gx((ProjectFileVer9._FTPDATA_9*)p);
+		t.FtpSetting = Module1.ToFtpData((ProjectFileVer9._FTPDATA_9*)p);
 		t.ITimeOut = *(int*)((sbyte*)s + 194);
 		t.IRetryTime = *(int*)((sbyte*)s + 198);
 		return t;
@@ -252,10 +252,10 @@ unsafe partial class Module1
 		LoggingTypeData loggingTypeData = t.LoggingTypeData;
 		*((sbyte*)s2 + 0) = (sbyte)loggingTypeData.LoggingType;
 		*((sbyte*)s2 + 1) = (sbyte)loggingTypeData.FileType;
-		Module1.ha((ProjectFileVer9._LOGGINGINTERVALDATASTRUCT_9*)((byte*)s + 5378), t.LoggingIntervalData);
-		Module1.hc((ProjectFileVer9._LOGGINGTRIGGERDATASTRUCT_9*)((byte*)s + 6090), t.LoggingTriggerData);
-		Module1.he((ProjectFileVer9._LOGGINGLINEDATASTRUCT_9*)((byte*)s + 6270), t.LoggingLineData);
-		Module1.hg((ProjectFileVer9._LOGGINGCSVDATASTRUCT_9*)((byte*)s + 6278), t.LoggingCsvData);
+		Module1.ToLoggingIntervalDataStructure((ProjectFileVer9._LOGGINGINTERVALDATASTRUCT_9*)((byte*)s + 5378), t.LoggingIntervalData);
+		Module1.ToLoggingTriggerDataStructure((ProjectFileVer9._LOGGINGTRIGGERDATASTRUCT_9*)((byte*)s + 6090), t.LoggingTriggerData);
+		Module1.ToLoggingLineDataStructure((ProjectFileVer9._LOGGINGLINEDATASTRUCT_9*)((byte*)s + 6270), t.LoggingLineData);
+		Module1.ToLoggingCsvDataStructure((ProjectFileVer9._LOGGINGCSVDATASTRUCT_9*)((byte*)s + 6278), t.LoggingCsvData);
 		Module1.hi((ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9*)((byte*)s + 7502), t.LoggingSaveData);
 		Module1.hk((ProjectFileVer9._LOGGINGFORWARDSETTING_9*)((byte*)s + 7838), t.LoggingForwardSetting);
 		// Source pass: writes the same layout again with the values from src over the defaults.
@@ -276,15 +276,15 @@ unsafe partial class Module1
 		ProjectFileVer9._LOGGINGTYPEDATASTRUCT_9* s3 = (ProjectFileVer9._LOGGINGTYPEDATASTRUCT_9*)((byte*)s + 5376);
 		*((sbyte*)s3 + 0) = (sbyte)loggingTypeData2.LoggingType;
 		*((sbyte*)s3 + 1) = (sbyte)loggingTypeData2.FileType;
-		Module1.ha((ProjectFileVer9._LOGGINGINTERVALDATASTRUCT_9*)((byte*)s + 5378), src.LoggingIntervalData);
+		Module1.ToLoggingIntervalDataStructure((ProjectFileVer9._LOGGINGINTERVALDATASTRUCT_9*)((byte*)s + 5378), src.LoggingIntervalData);
 		// Trigger and line data come from src only for TRIGGER logging; for other logging types
 		// those blocks keep their defaults.
 		if (src.LoggingTypeData.LoggingType == LoggingType.TRIGGER)
 		{
-			Module1.hc((ProjectFileVer9._LOGGINGTRIGGERDATASTRUCT_9*)((byte*)s + 6090), src.LoggingTriggerData);
-			Module1.he((ProjectFileVer9._LOGGINGLINEDATASTRUCT_9*)((byte*)s + 6270), src.LoggingLineData);
+			Module1.ToLoggingTriggerDataStructure((ProjectFileVer9._LOGGINGTRIGGERDATASTRUCT_9*)((byte*)s + 6090), src.LoggingTriggerData);
+			Module1.ToLoggingLineDataStructure((ProjectFileVer9._LOGGINGLINEDATASTRUCT_9*)((byte*)s + 6270), src.LoggingLineData);
 		}
-		Module1.hg((ProjectFileVer9._LOGGINGCSVDATASTRUCT_9*)((byte*)s + 6278), src.LoggingCsvData);
+		Module1.ToLoggingCsvDataStructure((ProjectFileVer9._LOGGINGCSVDATASTRUCT_9*)((byte*)s + 6278), src.LoggingCsvData);
 		Module1.hi((ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9*)((byte*)s + 7502), src.LoggingSaveData);
 		Module1.hk((ProjectFileVer9._LOGGINGFORWARDSETTING_9*)((byte*)s + 7838), src.LoggingForwardSetting);
 		*((sbyte*)s + 8040) = (sbyte)src.LoggingSaveData.BFormatSettingEnable;
@@ -317,16 +317,16 @@ unsafe partial class Module1
 		loggingTypeData.LoggingType = (LoggingType)(*((sbyte*)s + 5376));
 		loggingTypeData.FileType = (FileType)((int)(*((sbyte*)s + 5376 + 1)));
 		loggingSettingData.LoggingTypeData = loggingTypeData;
-		loggingSettingData.LoggingIntervalData = Module1.hb((ProjectFileVer9._LOGGINGINTERVALDATASTRUCT_9*)((byte*)s + 5378));
+		loggingSettingData.LoggingIntervalData = Module1.ToLoggingIntervalData((ProjectFileVer9._LOGGINGINTERVALDATASTRUCT_9*)((byte*)s + 5378));
 		// Trigger data is read whatever the logging type, so non-trigger settings get back the
 		// defaults hq stored.
-		loggingSettingData.LoggingTriggerData = Module1.hd((ProjectFileVer9._LOGGINGTRIGGERDATASTRUCT_9*)((byte*)s + 6090));
+		loggingSettingData.LoggingTriggerData = Module1.ToLoggingTriggerData((ProjectFileVer9._LOGGINGTRIGGERDATASTRUCT_9*)((byte*)s + 6090));
 		// Line data is read inline as two ints at 6270 and 6274 rather than through a helper.
 		LoggingLineData loggingLineData = new LoggingLineData();
 		loggingLineData.IBeforeTriggerRecordLineValue = *(int*)((byte*)s + 6270);
 		loggingLineData.IAfterTriggerRecordLineValue = *(int*)((byte*)s + 6270 + 4);
 		loggingSettingData.LoggingLineData = loggingLineData;
-		loggingSettingData.LoggingCsvData = Module1.hh((ProjectFileVer9._LOGGINGCSVDATASTRUCT_9*)((byte*)s + 6278));
+		loggingSettingData.LoggingCsvData = Module1.ToLoggingCsvData((ProjectFileVer9._LOGGINGCSVDATASTRUCT_9*)((byte*)s + 6278));
 		loggingSettingData.LoggingSaveData = Module1.hj((ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9*)((byte*)s + 7502));
 		loggingSettingData.LoggingForwardSetting = Module1.hl((ProjectFileVer9._LOGGINGFORWARDSETTING_9*)((byte*)s + 7838));
 		loggingSettingData.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(*((sbyte*)s + 8040));

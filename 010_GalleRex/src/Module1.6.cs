@@ -11,10 +11,11 @@
  */
 using System;
 using System.Text;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Common;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine;
+using ProjectFileVer9 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9;
+using ProjectFileVer10 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
 
 internal unsafe partial class Module1
 {
@@ -447,7 +448,7 @@ internal unsafe partial class Module1
             // Each of the 128 slots is passed as a version 9 device record pointer at offset i.
             // Both the device array and the index array of the object being written need at least
             // 128 entries, or indexing throws.
-            ho((ProjectFileVer9._DEVICEDATASTRUCT_9*)(s->DeviceDataArray + i), t.DeviceDataArray[i]);
+            ho((ProjectFileVer9._DEVICEDATASTRUCT_9*)(s->DeviceDataArray[i]), t.DeviceDataArray[i]);
             s->IDeviceDataIndexArray[i] = t.IDeviceDataIndexArray[i];
         }
         //'ロギングタイプ/ファイルタイプ設定
@@ -462,9 +463,9 @@ internal unsafe partial class Module1
         //'トリガロギング収集条件
         LoggingTriggerToStruct(&s->LoggingTriggerData, t.LoggingTriggerData);
         //'ライン数設定
-        he(&s->LoggingLineData, t.LoggingLineData);
+        ToLoggingLineDataStructure(&s->LoggingLineData, t.LoggingLineData);
         //'CSV編集設定
-        hg(&s->LoggingCsvData, t.LoggingCsvData);
+        ToLoggingCsvDataStructure(&s->LoggingCsvData, t.LoggingCsvData);
         //'自動保存データ設定LoggingSaveData
         hi(&s->LoggingSaveData, t.LoggingSaveData);
         //'転送設定LoggingForwardSetting
@@ -476,7 +477,7 @@ internal unsafe partial class Module1
 
         for (int i = 0; i < 128; i++)
         {
-            ho((ProjectFileVer9._DEVICEDATASTRUCT_9*)(s->DeviceDataArray + i), src.DeviceDataArray[i]);
+            ho((ProjectFileVer9._DEVICEDATASTRUCT_9*)(s->DeviceDataArray[i]), src.DeviceDataArray[i]);
             s->IDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
         }
         {
@@ -492,10 +493,10 @@ internal unsafe partial class Module1
             // For any other type the record keeps the default values written above, so a
             // non-trigger setting never carries its trigger options into the file.
             LoggingTriggerToStruct(&s->LoggingTriggerData, src.LoggingTriggerData);
-            he(&s->LoggingLineData, src.LoggingLineData);
+            ToLoggingLineDataStructure(&s->LoggingLineData, src.LoggingLineData);
         }
         // The CSV, save and forward sections are always taken from src, whatever the logging type.
-        hg(&s->LoggingCsvData, src.LoggingCsvData);
+        ToLoggingCsvDataStructure(&s->LoggingCsvData, src.LoggingCsvData);
         hi(&s->LoggingSaveData, src.LoggingSaveData);
         hk(&s->LoggingForwardSetting, src.LoggingForwardSetting);
 
@@ -549,7 +550,7 @@ internal unsafe partial class Module1
             // All 128 slots are read as version 9 device records along with their index entries.
             // This relies on a new LoggingSettingData providing arrays of at least 128 elements,
             // since the arrays are filled in place and not replaced.
-            DeviceData deviceData = hp((ProjectFileVer9._DEVICEDATASTRUCT_9*)(s->DeviceDataArray + i));
+            DeviceData deviceData = hp((ProjectFileVer9._DEVICEDATASTRUCT_9*)(s->DeviceDataArray[i]));
             t.DeviceDataArray[i] = deviceData;
             //---インデックスのコピー---
             t.IDeviceDataIndexArray[i] = s->IDeviceDataIndexArray[i];
@@ -579,7 +580,7 @@ internal unsafe partial class Module1
             t.LoggingLineData = @s3;
         }
         //'CSV編集設定
-        t.LoggingCsvData = hh(&s->LoggingCsvData);
+        t.LoggingCsvData = ToLoggingCsvData(&s->LoggingCsvData);
         //'自動保存データ設定LoggingSaveData
         t.LoggingSaveData = hj(&s->LoggingSaveData);
         //'転送設定LoggingForwardSetting

@@ -141,10 +141,10 @@ internal unsafe partial class Module1
         *(sbyte*)(bytes + 5376) = (sbyte)loggingTypeData.LoggingType;
         *(sbyte*)(bytes + 5377) = (sbyte)loggingTypeData.FileType;
         *(sbyte*)(bytes + 5378) = (sbyte)loggingTypeData.MemoryType;
-        hs((_LOGGINGINTERVALDATASTRUCT_10*)(bytes + 5379), loggingSettingData.LoggingIntervalData);
-        hu((_LOGGINGTRIGGERDATASTRUCT_10*)(bytes + 6102), loggingSettingData.LoggingTriggerData);
-        he((_LOGGINGLINEDATASTRUCT_9*)(bytes + 6293), loggingSettingData.LoggingLineData);
-        hg((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301), loggingSettingData.LoggingCsvData);
+        LoggingIntervalToStruct((_LOGGINGINTERVALDATASTRUCT_10*)(bytes + 5379), loggingSettingData.LoggingIntervalData);
+        LoggingTriggerToStruct((_LOGGINGTRIGGERDATASTRUCT_10*)(bytes + 6102), loggingSettingData.LoggingTriggerData);
+        ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(bytes + 6293), loggingSettingData.LoggingLineData);
+        ToLoggingCsvDataStructure((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301), loggingSettingData.LoggingCsvData);
         hi((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525), loggingSettingData.LoggingSaveData);
         ia((_LOGGINGFORWARDSETTING_11*)(bytes + 7861), loggingSettingData.LoggingForwardSetting);
         ko((p*)(bytes + 7793), _src.StrLoggingName);
@@ -157,13 +157,13 @@ internal unsafe partial class Module1
         *(sbyte*)(bytes + 5376) = (sbyte)loggingTypeData.LoggingType;
         *(sbyte*)(bytes + 5377) = (sbyte)loggingTypeData.FileType;
         *(sbyte*)(bytes + 5378) = (sbyte)loggingTypeData.MemoryType;
-        hs((_LOGGINGINTERVALDATASTRUCT_10*)(bytes + 5379), _src.LoggingIntervalData);
+        LoggingIntervalToStruct((_LOGGINGINTERVALDATASTRUCT_10*)(bytes + 5379), _src.LoggingIntervalData);
         if (_src.LoggingTypeData.LoggingType == LoggingType.TriggerLogging)
         {
-            hu((_LOGGINGTRIGGERDATASTRUCT_10*)(bytes + 6102), _src.LoggingTriggerData);
-            he((_LOGGINGLINEDATASTRUCT_9*)(bytes + 6293), _src.LoggingLineData);
+            LoggingTriggerToStruct((_LOGGINGTRIGGERDATASTRUCT_10*)(bytes + 6102), _src.LoggingTriggerData);
+            ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(bytes + 6293), _src.LoggingLineData);
         }
-        hg((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301), _src.LoggingCsvData);
+        ToLoggingCsvDataStructure((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301), _src.LoggingCsvData);
         hi((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525), _src.LoggingSaveData);
         ia((_LOGGINGFORWARDSETTING_11*)(bytes + 7861), _src.LoggingForwardSetting);
         *(bytes + 8646) = (byte)_src.LoggingSaveData.BFormatSettingEnable;
@@ -190,13 +190,13 @@ internal unsafe partial class Module1
             loggingSettingData.IDeviceDataIndexArray[i] = *(int*)(bytes + 5590 + i * 4);
         }
         loggingSettingData.LoggingTypeData = id((_LOGGINGTYPEDATASTRUCT_11*)(bytes + 5376));
-        loggingSettingData.LoggingIntervalData = ht((_LOGGINGINTERVALDATASTRUCT_10*)(bytes + 5379));
-        loggingSettingData.LoggingTriggerData = hv((_LOGGINGTRIGGERDATASTRUCT_10*)(bytes + 6102));
+        loggingSettingData.LoggingIntervalData = StructToLoggingInterval((_LOGGINGINTERVALDATASTRUCT_10*)(bytes + 5379));
+        loggingSettingData.LoggingTriggerData = StructToLoggingTrigger((_LOGGINGTRIGGERDATASTRUCT_10*)(bytes + 6102));
         LoggingLineData loggingLineData = new LoggingLineData();
         loggingLineData.IBeforeTriggerRecordLineValue = *(int*)(bytes + 6293);
         loggingLineData.IAfterTriggerRecordLineValue = *(int*)(bytes + 6297);
         loggingSettingData.LoggingLineData = loggingLineData;
-        loggingSettingData.LoggingCsvData = hh((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301));
+        loggingSettingData.LoggingCsvData = ToLoggingCsvData((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301));
         loggingSettingData.LoggingSaveData = hj((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525));
         loggingSettingData.LoggingForwardSetting = ib((_LOGGINGFORWARDSETTING_11*)(bytes + 7861));
         loggingSettingData.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(sbyte)(*(bytes + 8646));

@@ -1,12 +1,6 @@
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine;
 using GalleRex.Elvivia.RALNODEX_LLUTL;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Exception.Common;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Exception;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Data;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Utility.Common;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Utility.Compatible;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Utility;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer12;
 

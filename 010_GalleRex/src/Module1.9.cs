@@ -1,15 +1,8 @@
-using GalleRex.Elvivia.LCPULBinOut2;
-using GalleRex.Elvivia.LCPULBinOut2.Util;
-using GalleRex.Elvivia.LCPULBinOut2.Util2;
 
-using GalleRex.Elvivia.RALNODEX_LLUTL.Data;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Device;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Device.Defs;
 
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine;
-using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer4;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
@@ -18,10 +11,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer12;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer13;
 
 using System.Text;
-using GalleRex.Elvivia.LCPULBinOut2.Setting;
 
-using GalleRex.Elvivia.LCPULBinOut2.Util2;
-using GalleRex.Elvivia.LCPULBinOut2.Resource;
 
 internal partial class Module1
 {
@@ -46,14 +36,14 @@ internal partial class Module1
         // DATASTRUCT_12の配列で、128件分取得する
         for (int i = 0; i < 128; i++)
         {
-            Module1.ih(&s->DeviceDataArray[i], t.DeviceDataArray[i]);
+            Module1.ih(s->DeviceDataArray[i], t.DeviceDataArray[i]);
             s->IDeviceDataIndexArray[i] = t.IDeviceDataIndexArray[i];
         }
-        Module1.iq(&s->LoggingTypeData, t.LoggingTypeData);
-        Module1.ij(&s->LoggingIntervalData, t.LoggingIntervalData);
-        Module1.il(&s->LoggingTriggerData, t.LoggingTriggerData);
-        Module1.he(&s->LoggingLineData, t.LoggingLineData);
-        Module1.io(&s->LoggingCsvData, t.LoggingCsvData);
+        Module1.SetLoggingTypeData(ref s->LoggingTypeData, t.LoggingTypeData);
+        Module1.SetLoggingIntervalData(ref s->LoggingIntervalData, t.LoggingIntervalData);
+        Module1.SetLoggingTriggerData(ref s->LoggingTriggerData, t.LoggingTriggerData);
+        Module1.ToLoggingLineDataStructure(&s->LoggingLineData, t.LoggingLineData);
+        Module1.SetLoggingCsvData(ref s->LoggingCsvData, t.LoggingCsvData);
         Module1.hi(&s->LoggingSaveData, t.LoggingSaveData);
         Module1.ia(&s->LoggingForwardSetting, t.LoggingForwardSetting);
         s->BGvlFileCrcEnable = 0;
@@ -66,17 +56,17 @@ internal partial class Module1
 
         for (int i = 0; i < 128; i++)
         {
-            Module1.ih(&s->DeviceDataArray[i], src.DeviceDataArray[i]);
+            Module1.ih(s->DeviceDataArray[i], src.DeviceDataArray[i]);
             s->IDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
         }
-        Module1.iq(&s->LoggingTypeData, src.LoggingTypeData);
-        Module1.ij(&s->LoggingIntervalData, src.LoggingIntervalData);
+        Module1.SetLoggingTypeData(ref s->LoggingTypeData, src.LoggingTypeData);
+        Module1.SetLoggingIntervalData(ref s->LoggingIntervalData, src.LoggingIntervalData);
         if (src.LoggingTypeData.LoggingType == LoggingType.TRIGGER)
         {
-            Module1.il(&s->LoggingTriggerData, src.LoggingTriggerData);
-            Module1.he(&s->LoggingLineData, src.LoggingLineData);
+            Module1.SetLoggingTriggerData(ref s->LoggingTriggerData, src.LoggingTriggerData);
+            Module1.ToLoggingLineDataStructure(&s->LoggingLineData, src.LoggingLineData);
         }
-        Module1.io(&s->LoggingCsvData, src.LoggingCsvData);
+        Module1.SetLoggingCsvData(ref s->LoggingCsvData, src.LoggingCsvData);
         Module1.hi(&s->LoggingSaveData, src.LoggingSaveData);
         Module1.ia(&s->LoggingForwardSetting, src.LoggingForwardSetting);
         s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;
@@ -117,13 +107,13 @@ internal partial class Module1
         t.StrLoggingName = kn(&s->StrLoggingName);
         for (int i = 0; i < 128; i++)
         {
-            t.DeviceDataArray[i] = ii(&s->DeviceDataArray[i]);
+            t.DeviceDataArray[i] = ii(s->DeviceDataArray[i]);
             t.IDeviceDataIndexArray[i] = s->IDeviceDataIndexArray[i];
         }
 
-        t.LoggingTypeData = ir(&s->LoggingTypeData);
-        t.LoggingIntervalData = ik(&s->LoggingIntervalData);
-        t.LoggingTriggerData = im(&s->LoggingTriggerData);
+        t.LoggingTypeData = GetLoggingTypeData(ref s->LoggingTypeData);
+        t.LoggingIntervalData = GetLoggingIntervalData(ref s->LoggingIntervalData);
+        t.LoggingTriggerData = GetLoggingTriggerData(ref s->LoggingTriggerData);
 
         LoggingLineData mLoggingLineData = new LoggingLineData();
         //ロギング条件の前,後を所得
@@ -131,7 +121,7 @@ internal partial class Module1
         mLoggingLineData.IAfterTriggerRecordLineValue = s->LoggingLineData.IAfterTriggerRecordLineValue;
         t.LoggingLineData = mLoggingLineData;
 
-        t.LoggingCsvData = ip(&s->LoggingCsvData);
+        t.LoggingCsvData = GetLoggingCsvData(ref s->LoggingCsvData);
         t.LoggingSaveData = hj(&s->LoggingSaveData);
         t.LoggingForwardSetting = ib(&s->LoggingForwardSetting);
 
@@ -270,7 +260,7 @@ internal partial class Module1
 
         for (int i = 0; i < 128; i++)
         {
-            Module1.ho(&s->DeviceDataArray[i], t.DeviceDataArray[i]);
+            Module1.ho(s->DeviceDataArray[i], t.DeviceDataArray[i]);
             s->IDeviceDataIndexArray[i] = t.IDeviceDataIndexArray[i];
         }
         {
@@ -280,11 +270,11 @@ internal partial class Module1
             tgt->LoggingType = (sbyte)src_.LoggingType;
             tgt->FileType = (sbyte)src_.FileType;
         }
-        Module1.hs(&s->LoggingIntervalData, t.LoggingIntervalData);
-        Module1.hu(&s->LoggingTriggerData, t.LoggingTriggerData);
-        Module1.he(&s->LoggingLineData, t.LoggingLineData);
+        Module1.LoggingIntervalToStruct(&s->LoggingIntervalData, t.LoggingIntervalData);
+        Module1.LoggingTriggerToStruct(&s->LoggingTriggerData, t.LoggingTriggerData);
+        Module1.ToLoggingLineDataStructure(&s->LoggingLineData, t.LoggingLineData);
         //ver13の場合は表示形式のレイアウトが異なるので、それぞれで呼び出す
-        Module1.hg(&s->LoggingCsvData, t.LoggingCsvData);
+        Module1.ToLoggingCsvDataStructure(&s->LoggingCsvData, t.LoggingCsvData);
         Module1.iv(&s->LoggingSaveData, t.LoggingSaveData);
         Module1.hk(&s->LoggingForwardSetting, t.LoggingForwardSetting);
 
@@ -292,7 +282,7 @@ internal partial class Module1
 
         for (int i = 0; i < 128; i++)
         {
-            Module1.ho(&s->DeviceDataArray[i], src.DeviceDataArray[i]);
+            Module1.ho(s->DeviceDataArray[i], src.DeviceDataArray[i]);
             s->IDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
         }
 
@@ -304,15 +294,15 @@ internal partial class Module1
             tgt->FileType = (sbyte)src_.FileType;
         }
 
-        Module1.hs(&s->LoggingIntervalData, src.LoggingIntervalData);
+        Module1.LoggingIntervalToStruct(&s->LoggingIntervalData, src.LoggingIntervalData);
 
         if (src.LoggingTypeData.LoggingType == LoggingType.TRIGGER)
         {
-            Module1.hu(&s->LoggingTriggerData, src.LoggingTriggerData);
-            Module1.he(&s->LoggingLineData, src.LoggingLineData);
+            Module1.LoggingTriggerToStruct(&s->LoggingTriggerData, src.LoggingTriggerData);
+            Module1.ToLoggingLineDataStructure(&s->LoggingLineData, src.LoggingLineData);
         }
         //ver13の場合は表示形式のレイアウトが異なるので、それぞれで呼び出す
-        Module1.hg(&s->LoggingCsvData, src.LoggingCsvData);
+        Module1.ToLoggingCsvDataStructure(&s->LoggingCsvData, src.LoggingCsvData);
         Module1.iv(&s->LoggingSaveData, src.LoggingSaveData);
         Module1.hk(&s->LoggingForwardSetting, src.LoggingForwardSetting);
         s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;

@@ -4,7 +4,6 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using GalleRex.Elvivia.LibGX;
 using GalleRex.Elvivia.MotionLabelInputAssist.Properties;
 using System.Runtime.Serialization.Json;
 using System.IO;
@@ -319,6 +318,12 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist
             DataGrid_Item.SetSelectStyle(true);
 
             Initialize();
+
+            // 軸タイプ一覧が未作成の場合は、ユニット形名コード不明(0)で作成する（機器接続時はユニット形名コードで作り直す）
+            if (null == LabelManager.Instance)
+            {
+                LabelManager.CreateInstace(0);
+            }
 
             m_PVDerror = LabelManager.Instance.HasError;
             m_m2GModel = m2GModel;
@@ -642,6 +647,12 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist
             {
                 tableFileType = new List<TableAxisType>();
                 axisData = new AxisItemGroup();
+
+                if (callID == null || !Array.Exists(callID, x => x != (byte)0))
+                {
+                    // 機器（M2G）から軸情報を読込
+                    rtn = GetJsonAxisData(lUnitType, lProtocolType, lpszHostAddress, lIONumber, lTimeOut, wRetryCnt, multiSetting, portNumber, baudRate, destinationPortNumber, out axisData);
+                }
 
                 if (callID != null)
                 {

@@ -1,8 +1,9 @@
 // Stand-in for the engineering host program's API (GXW3CallLib): opening/closing a project, its PLC type,
 // label assignment, category and FB instance lookup, and the export of its program list (PLCopen XML) and program files.
 //
-// Answers come from the same project file as the label lookup (GXW3CALL_PROJECT, see GXW3CallProject.Labels.cs).
-// Besides the label lines it may hold these lines (fields separated by tabs):
+// Answers come from the project file that OpenProject opened for the call ID; for a call ID that was not opened here
+// (a project the host opened) from the file named by GXW3CALL_PROJECT. The file holds the label lines described in
+// GXW3CallProject.Labels.cs and may hold these lines (fields separated by tabs):
 //   PLCTYPE <TAB> PLC type code <TAB> PLC series code         (decimal or 0x hex)
 //   PROGRAM <TAB> program file name <TAB> POU names (comma separated) <TAB> "safety" or empty <TAB> CRC (decimal or 0x hex)
 //   GVLCRC  <TAB> CRC of the global labels
@@ -24,8 +25,8 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.GXW3CallLib
         private const int ResultObjectNotFound = 6402;
         private const int ResultGetLabelAssignFailed = 7168;
 
-        /// <summary>Call IDs of the projects opened through this API.</summary>
-        private static readonly HashSet<string> s_openCallIDs = new HashSet<string>();
+        /// <summary>Project files of the projects opened through this API, by call ID.</summary>
+        private static readonly Dictionary<string, string> s_openProjects = new Dictionary<string, string>();
         private static int s_nextCallID;
 
         public void OpenProject(string projectPath, int timeout, int mode, ref byte[] callID, ref int showErrorDialog, ref int result)
@@ -43,7 +44,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.GXW3CallLib
             // The call ID is written into the caller's buffer.
             Array.Clear(callID, 0, callID.Length);
             BitConverter.GetBytes(++s_nextCallID).CopyTo(callID, 0);
-            s_openCallIDs.Add(Convert.ToBase64String(callID));
+            s_openProjects[Convert.ToBase64String(callID)] = projectPath;
             result = ResultSuccess;
         }
 
@@ -59,7 +60,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.GXW3CallLib
 
         public void CloseProject(byte[] callID, int mode, ref int result)
         {
-            result = (callID != null && s_openCallIDs.Remove(Convert.ToBase64String(callID))) ? ResultSuccess : ResultInternal;
+            result = (callID != null && s_openProjects.Remove(Convert.ToBase64String(callID))) ? ResultSuccess : ResultInternal;
         }
 
         public void GetPlcType(byte[] callID, ref uint plcType, ref uint plcSeries, ref int result)
@@ -276,7 +277,11 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.GXW3CallLib
                 result = ResultInternal;
                 return null;
             }
-            string path = Environment.GetEnvironmentVariable("GXW3CALL_PROJECT");
+            string path;
+            if (!s_openProjects.TryGetValue(Convert.ToBase64String(callID), out path))
+            {
+                path = Environment.GetEnvironmentVariable("GXW3CALL_PROJECT");
+            }
             if (string.IsNullOrEmpty(path) || !File.Exists(path))
             {
                 result = ResultProjectNotFound;

@@ -9,7 +9,9 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
 
-public static unsafe class Module1
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Mileria.ZALDETIX.Utility.Managed.PVD")]
+
+internal static unsafe class Module1
 {
     /// <summary>File name under which this stand-in answers LoadLibraryW.</summary>
     public const string ParserModuleFileName = "PVDParser.dll";

@@ -8,6 +8,7 @@
  * small unit-file records, compute block sizes from count or flag words, and pass stored values to
  * my.
  */
+using System;
 using System.Text;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
@@ -23,8 +24,6 @@ using UnitFileVer4 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 using UnitFileVer7 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer7;
 using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer8;
 
-namespace LCPULBinOut
-{
 	partial class Module1
 	{
 		/// <summary>
@@ -79,9 +78,9 @@ namespace LCPULBinOut
 			setting.LoggingLineData = lineData;
 			setting.LoggingCsvData = fn((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5898));
 			setting.LoggingSaveData = fp((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6493));
-			setting.LoggingForwardSetting = gv((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6578));
+			setting.LoggingForwardSetting = GetLoggingForwardSetting((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6578));
 			// These three fields sit after the forwarding block at 6876, 6877 and 6941, and they
-			// overwrite the matching properties on the objects just returned by fp and gv.
+			// overwrite the matching properties on the objects just returned by fp and GetLoggingForwardSetting.
 			setting.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(int)(sbyte)(*(raw + 6876));
 			setting.LoggingSaveData.strSaveFileFormat = hc((j*)(raw + 6877));
 			setting.LoggingForwardSetting.BExtendForwardSetting = *(raw + 6941);
@@ -122,7 +121,7 @@ namespace LCPULBinOut
 			byte* defaultDeviceIndex = raw + 5324;
 			do
 			{
-				gg((ProjectFileVer7._DEVICEDATASTRUCT_7*)defaultDevice, defaults.DeviceDataArray[defaultIndex]);
+				ConvertDEVICEDATASTRUCT_7((ProjectFileVer7._DEVICEDATASTRUCT_7*)defaultDevice, defaults.DeviceDataArray[defaultIndex]);
 				*(int*)defaultDeviceIndex = defaults.IDeviceDataIndexArray[defaultIndex];
 				defaultIndex += 1;
 				defaultDeviceIndex += 4;
@@ -131,20 +130,20 @@ namespace LCPULBinOut
 			LoggingTypeData typeData;
 			LoggingTypeData defaultTypeData = defaults.LoggingTypeData;
 			*(sbyte*)(raw + 5248) = (sbyte)(int)defaultTypeData.LoggingType;
-			ge((ProjectFileVer7._LOGGINGINTERVALDATASTRUCT_7*)(raw + 5249), defaults.LoggingIntervalData);
+			ConvertLOGGINGINTERVALDATASTRUCT_7((ProjectFileVer7._LOGGINGINTERVALDATASTRUCT_7*)(raw + 5249), defaults.LoggingIntervalData);
 			fi((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5836), defaults.LoggingTriggerData);
 			go((ProjectFileVer9._LOGGINGSPECIFIEDPERIODSTRUCT*)(raw + 5895), defaults.LoggingSpecifiedPeriodData);
 			fk((ProjectFileVer1._LOGGINGLINEDATASTRUCT*)(raw + 5936), defaults.LoggingLineData);
 			fm((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944), defaults.LoggingCsvData);
 			fo((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539), defaults.LoggingSaveData);
-			gu((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6624), defaults.LoggingForwardSetting);
+			SetLoggingForwardSettingStruct((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6624), defaults.LoggingForwardSetting);
 			hl((n*)(raw + 6588), src.StrLoggingName);
 			index = 0;
 			device = raw;
 			deviceIndex = raw + 5324;
 			do
 			{
-				gg((ProjectFileVer7._DEVICEDATASTRUCT_7*)device, src.DeviceDataArray[index]);
+				ConvertDEVICEDATASTRUCT_7((ProjectFileVer7._DEVICEDATASTRUCT_7*)device, src.DeviceDataArray[index]);
 				*(int*)deviceIndex = src.IDeviceDataIndexArray[index];
 				index += 1;
 				deviceIndex += 4;
@@ -152,7 +151,7 @@ namespace LCPULBinOut
 			} while (index < 128);
 			typeData = src.LoggingTypeData;
 			*(sbyte*)(raw + 5248) = (sbyte)(int)typeData.LoggingType;
-			ge((ProjectFileVer7._LOGGINGINTERVALDATASTRUCT_7*)(raw + 5249), src.LoggingIntervalData);
+			ConvertLOGGINGINTERVALDATASTRUCT_7((ProjectFileVer7._LOGGINGINTERVALDATASTRUCT_7*)(raw + 5249), src.LoggingIntervalData);
 			// Trigger and line data are written only for Trigger logging, and the specified period
 			// only for Specified, so other types keep the defaults from the first pass.
 			if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
@@ -160,13 +159,13 @@ namespace LCPULBinOut
 				fi((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5836), src.LoggingTriggerData);
 				fk((ProjectFileVer1._LOGGINGLINEDATASTRUCT*)(raw + 5936), src.LoggingLineData);
 			}
-			if (src.LoggingTypeData.LoggingType == LoggingType.Specified)
+			if (src.LoggingTypeData.LoggingType == LoggingType.SpecifiedPeriod)
 			{
 				go((ProjectFileVer9._LOGGINGSPECIFIEDPERIODSTRUCT*)(raw + 5895), src.LoggingSpecifiedPeriodData);
 			}
 			fm((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944), src.LoggingCsvData);
 			fo((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539), src.LoggingSaveData);
-			gu((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6624), src.LoggingForwardSetting);
+			SetLoggingForwardSettingStruct((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6624), src.LoggingForwardSetting);
 			return t;
 		}
 		/// <summary>
@@ -190,7 +189,7 @@ namespace LCPULBinOut
 			LoggingTypeData typeData;
 			do
 			{
-				DeviceData deviceData = gh((ProjectFileVer7._DEVICEDATASTRUCT_7*)device);
+				DeviceData deviceData = ConvertDEVICEDATASTRUCT_7((ProjectFileVer7._DEVICEDATASTRUCT_7*)device);
 				setting.DeviceDataArray[index] = deviceData;
 				setting.IDeviceDataIndexArray[index] = *(int*)deviceIndex;
 				index += 1;
@@ -200,16 +199,16 @@ namespace LCPULBinOut
 			typeData = new LoggingTypeData();
 			typeData.LoggingType = (LoggingType)(int)(*(sbyte*)(raw + 5248));
 			setting.LoggingTypeData = typeData;
-			setting.LoggingIntervalData = gf((ProjectFileVer7._LOGGINGINTERVALDATASTRUCT_7*)(raw + 5249));
+			setting.LoggingIntervalData = ConvertLOGGINGINTERVALDATASTRUCT_7((ProjectFileVer7._LOGGINGINTERVALDATASTRUCT_7*)(raw + 5249));
 			setting.LoggingTriggerData = fj((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5836));
-			setting.LoggingSpecifiedPeriodData = gp((ProjectFileVer9._LOGGINGSPECIFIEDPERIODSTRUCT*)(raw + 5895));
+			setting.LoggingSpecifiedPeriodData = GetLoggingSpecifiedPeriodData((ProjectFileVer9._LOGGINGSPECIFIEDPERIODSTRUCT*)(raw + 5895));
 			lineData = new LoggingLineData();
 			lineData.IBeforeTriggerRecordLineValue = *(int*)(raw + 5936);
 			lineData.IAfterTriggerRecordLineValue = *(int*)(raw + 5936 + 4);
 			setting.LoggingLineData = lineData;
 			setting.LoggingCsvData = fn((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944));
 			setting.LoggingSaveData = fp((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539));
-			setting.LoggingForwardSetting = gv((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6624));
+			setting.LoggingForwardSetting = GetLoggingForwardSetting((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6624));
 			return setting;
 		}
 		/// <summary>
@@ -242,32 +241,32 @@ namespace LCPULBinOut
 			return *(ushort*)t * 8u + *(ushort*)((byte*)t + 2) * 10u + 4u;
 		}
 		/// <summary>
-		/// Passes each nonzero 32-bit value at offsets 14, 18, 22 and 26 to my, cast to a pointer,
+		/// Passes each nonzero string address stored from offset 14 to my, cast to a pointer,
 		/// and skips zero values.
 		/// </summary>
 		internal static unsafe void FreeLoggingForwardSettingVer4(UnitFileVer4.tagLoggingForwardSetting* t)
 		{
 			byte* raw = (byte*)t;
-			uint fourth;
-			uint third;
-			uint second;
-			uint first = (uint)(*(int*)(raw + 14));
-			if (first != 0u)
+			IntPtr fourth;
+			IntPtr third;
+			IntPtr second;
+			IntPtr first = *(IntPtr*)(raw + 14);
+			if (first != IntPtr.Zero)
 			{
 				my((void*)first);
 			}
-			second = (uint)(*(int*)(raw + 18));
-			if (second != 0u)
+			second = *(IntPtr*)(raw + 14 + sizeof(IntPtr));
+			if (second != IntPtr.Zero)
 			{
 				my((void*)second);
 			}
-			third = (uint)(*(int*)(raw + 22));
-			if (third != 0u)
+			third = *(IntPtr*)(raw + 14 + 2 * sizeof(IntPtr));
+			if (third != IntPtr.Zero)
 			{
 				my((void*)third);
 			}
-			fourth = (uint)(*(int*)(raw + 26));
-			if (fourth != 0u)
+			fourth = *(IntPtr*)(raw + 14 + 3 * sizeof(IntPtr));
+			if (fourth != IntPtr.Zero)
 			{
 				my((void*)fourth);
 			}
@@ -307,26 +306,26 @@ namespace LCPULBinOut
 		internal static unsafe void FreeLoggingForwardSettingVer7(UnitFileVer7.tagLoggingForwardSetting* t)
 		{
 			byte* raw = (byte*)t;
-			uint fourth;
-			uint third;
-			uint second;
-			uint first = (uint)(*(int*)(raw + 14));
-			if (first != 0u)
+			IntPtr fourth;
+			IntPtr third;
+			IntPtr second;
+			IntPtr first = *(IntPtr*)(raw + 14);
+			if (first != IntPtr.Zero)
 			{
 				my((void*)first);
 			}
-			second = (uint)(*(int*)(raw + 18));
-			if (second != 0u)
+			second = *(IntPtr*)(raw + 14 + sizeof(IntPtr));
+			if (second != IntPtr.Zero)
 			{
 				my((void*)second);
 			}
-			third = (uint)(*(int*)(raw + 22));
-			if (third != 0u)
+			third = *(IntPtr*)(raw + 14 + 2 * sizeof(IntPtr));
+			if (third != IntPtr.Zero)
 			{
 				my((void*)third);
 			}
-			fourth = (uint)(*(int*)(raw + 26));
-			if (fourth != 0u)
+			fourth = *(IntPtr*)(raw + 14 + 3 * sizeof(IntPtr));
+			if (fourth != IntPtr.Zero)
 			{
 				my((void*)fourth);
 			}
@@ -365,26 +364,26 @@ namespace LCPULBinOut
 		internal static unsafe void FreeLoggingForwardSettingVer8(UnitFileVer8.tagLoggingForwardSetting* t)
 		{
 			byte* raw = (byte*)t;
-			uint fourth;
-			uint third;
-			uint second;
-			uint first = (uint)(*(int*)(raw + 14));
-			if (first != 0u)
+			IntPtr fourth;
+			IntPtr third;
+			IntPtr second;
+			IntPtr first = *(IntPtr*)(raw + 14);
+			if (first != IntPtr.Zero)
 			{
 				my((void*)first);
 			}
-			second = (uint)(*(int*)(raw + 18));
-			if (second != 0u)
+			second = *(IntPtr*)(raw + 14 + sizeof(IntPtr));
+			if (second != IntPtr.Zero)
 			{
 				my((void*)second);
 			}
-			third = (uint)(*(int*)(raw + 22));
-			if (third != 0u)
+			third = *(IntPtr*)(raw + 14 + 2 * sizeof(IntPtr));
+			if (third != IntPtr.Zero)
 			{
 				my((void*)third);
 			}
-			fourth = (uint)(*(int*)(raw + 26));
-			if (fourth != 0u)
+			fourth = *(IntPtr*)(raw + 14 + 3 * sizeof(IntPtr));
+			if (fourth != IntPtr.Zero)
 			{
 				my((void*)fourth);
 			}
@@ -441,7 +440,7 @@ namespace LCPULBinOut
 				sbyte* raw = (sbyte*)t;
 				// Type codes are 0 for Continuous, 1 for Trigger and 2 for Specified, matching
 				// ReadLoggingTypeData. Any other type leaves byte 0 as it was.
-				if (src.LoggingTypeData.LoggingType == LoggingType.Continuous)
+				if (src.LoggingTypeData.LoggingType == LoggingType.Always)
 				{
 					raw[0] = 0;
 				}
@@ -449,7 +448,7 @@ namespace LCPULBinOut
 				{
 					raw[0] = 1;
 				}
-				else if (src.LoggingTypeData.LoggingType == LoggingType.Specified)
+				else if (src.LoggingTypeData.LoggingType == LoggingType.SpecifiedPeriod)
 				{
 					raw[0] = 2;
 				}
@@ -476,7 +475,7 @@ namespace LCPULBinOut
 			byte type = *(byte*)t;
 			if (type == 0)
 			{
-				typeData.LoggingType = LoggingType.Continuous;
+				typeData.LoggingType = LoggingType.Always;
 			}
 			else if (type == 1)
 			{
@@ -484,7 +483,7 @@ namespace LCPULBinOut
 			}
 			else if (type == 2)
 			{
-				typeData.LoggingType = LoggingType.Specified;
+				typeData.LoggingType = LoggingType.SpecifiedPeriod;
 			}
 			src.LoggingTypeData = typeData;
 			name = (sbyte*)t + 3;
@@ -554,4 +553,3 @@ namespace LCPULBinOut
 			return t;
 		}
 	}
-}

@@ -15,8 +15,6 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer2;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer5;
 using System;
 
-namespace LCPULBinOut
-{
     internal partial class Module1
     {
         /// <summary>
@@ -45,7 +43,7 @@ namespace LCPULBinOut
                 // indexing throws.
                 do
                 {
-                    COPY_to_DEVICEDATASTRUCT((_DEVICEDATASTRUCT*)ptr, loggingSettingData.DeviceDataArray[i]);
+                    fc((_DEVICEDATASTRUCT*)ptr, loggingSettingData.DeviceDataArray[i]);
                     *ptr2 = loggingSettingData.IDeviceDataIndexArray[i];
                     i++;
                     ptr = (_LOGGINGSETTINGDATASTRUCT*)((byte*)ptr + 25);
@@ -53,11 +51,11 @@ namespace LCPULBinOut
                 }
                 while (i < 128);
                 *(sbyte*)((byte*)t + 3200) = (sbyte)loggingSettingData.LoggingTypeData.LoggingType;
-                COPY_to_LOGGINGINTERVALDATASTRUCT((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201), loggingSettingData.LoggingIntervalData);
-                COPY_to_LOGGINGTRIGGERDATASTRUCT((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783), loggingSettingData.LoggingTriggerData);
-                COPY_to_LOGGINGLINEDATASTRUCT((_LOGGINGLINEDATASTRUCT*)((byte*)t + 3842), loggingSettingData.LoggingLineData);
-                COPY_to_LOGGINGCSVDATASTRUCT((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850), loggingSettingData.LoggingCsvData);
-                COPY_to_LOGGINGSAVEDATASTRUCT((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445), loggingSettingData.LoggingSaveData);
+                fg((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201), loggingSettingData.LoggingIntervalData);
+                fi((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783), loggingSettingData.LoggingTriggerData);
+                fk((_LOGGINGLINEDATASTRUCT*)((byte*)t + 3842), loggingSettingData.LoggingLineData);
+                fm((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850), loggingSettingData.LoggingCsvData);
+                fo((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445), loggingSettingData.LoggingSaveData);
                 // Source pass: overwrites the defaults written above with src's values, in the
                 // same order.
                 SToA((AnsiString32*)((byte*)t + 4494), src.StrLoggingName);
@@ -66,7 +64,7 @@ namespace LCPULBinOut
                 int* ptr4 = (int*)((byte*)t + 3271);
                 do
                 {
-                    COPY_to_DEVICEDATASTRUCT((_DEVICEDATASTRUCT*)ptr3, src.DeviceDataArray[i]);
+                    fc((_DEVICEDATASTRUCT*)ptr3, src.DeviceDataArray[i]);
                     *ptr4 = src.IDeviceDataIndexArray[i];
                     i++;
                     ptr3 = (_LOGGINGSETTINGDATASTRUCT*)((byte*)ptr3 + 25);
@@ -74,16 +72,16 @@ namespace LCPULBinOut
                 }
                 while (i < 128);
                 *(sbyte*)((byte*)t + 3200) = (sbyte)src.LoggingTypeData.LoggingType;
-                COPY_to_LOGGINGINTERVALDATASTRUCT((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201), src.LoggingIntervalData);
+                fg((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201), src.LoggingIntervalData);
                 // Trigger and line blocks are written from src only for the Trigger type. For any
                 // other type they keep the defaults from the first pass, whatever src holds.
                 if (src.LoggingTypeData.LoggingType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType.Trigger)
                 {
-                    COPY_to_LOGGINGTRIGGERDATASTRUCT((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783), src.LoggingTriggerData);
-                    COPY_to_LOGGINGLINEDATASTRUCT((_LOGGINGLINEDATASTRUCT*)((byte*)t + 3842), src.LoggingLineData);
+                    fi((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783), src.LoggingTriggerData);
+                    fk((_LOGGINGLINEDATASTRUCT*)((byte*)t + 3842), src.LoggingLineData);
                 }
-                COPY_to_LOGGINGCSVDATASTRUCT((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850), src.LoggingCsvData);
-                COPY_to_LOGGINGSAVEDATASTRUCT((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445), src.LoggingSaveData);
+                fm((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850), src.LoggingCsvData);
+                fo((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445), src.LoggingSaveData);
             }
             else
             {
@@ -112,7 +110,7 @@ namespace LCPULBinOut
                 int* ptr2 = (int*)((byte*)t + 3271);
                 do
                 {
-                    DeviceData deviceData = COPY_to_DeviceData((_DEVICEDATASTRUCT*)ptr);
+                    DeviceData deviceData = fd((_DEVICEDATASTRUCT*)ptr);
                     loggingSettingData.DeviceDataArray[i] = deviceData;
                     loggingSettingData.IDeviceDataIndexArray[i] = *ptr2;
                     i++;
@@ -125,18 +123,18 @@ namespace LCPULBinOut
                 // undefined byte value becomes an undefined enum value.
                 loggingTypeData.LoggingType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType)(*(sbyte*)((byte*)t + 3200));
                 loggingSettingData.LoggingTypeData = loggingTypeData;
-                loggingSettingData.LoggingIntervalData = COPY_to_LoggingIntervalData((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201));
+                loggingSettingData.LoggingIntervalData = fh((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201));
                 // The trigger block is read for every logging type, although the writers store
                 // src's trigger only for Trigger.
-                loggingSettingData.LoggingTriggerData = COPY_to_LoggingTriggerData((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783));
+                loggingSettingData.LoggingTriggerData = fj((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783));
                 LoggingLineData loggingLineData = new LoggingLineData();
                 // The line block is read inline as two ints: the before-trigger count at 3842 and
                 // the after-trigger count at 3846.
                 loggingLineData.IBeforeTriggerRecordLineValue = *(int*)((byte*)t + 3842);
                 loggingLineData.IAfterTriggerRecordLineValue = *(int*)((byte*)t + 3842 + 4);
                 loggingSettingData.LoggingLineData = loggingLineData;
-                loggingSettingData.LoggingCsvData = COPY_to_LoggingCsvData((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850));
-                loggingSettingData.LoggingSaveData = COPY_to_LoggingSaveData((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445));
+                loggingSettingData.LoggingCsvData = fn((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850));
+                loggingSettingData.LoggingSaveData = fp((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445));
                 result = loggingSettingData;
             }
             else
@@ -181,7 +179,7 @@ namespace LCPULBinOut
                 int* ptr3 = (int*)((byte*)t + 3271);
                 do
                 {
-                    COPY_to_DEVICEDATASTRUCT((_DEVICEDATASTRUCT*)ptr2, loggingSettingData.DeviceDataArray[i]);
+                    fc((_DEVICEDATASTRUCT*)ptr2, loggingSettingData.DeviceDataArray[i]);
                     *ptr3 = loggingSettingData.IDeviceDataIndexArray[i];
                     i++;
                     ptr2 = (_LOGGINGSETTINGDATASTRUCT_VER2*)((byte*)ptr2 + 25);
@@ -189,11 +187,11 @@ namespace LCPULBinOut
                 }
                 while (i < 128);
                 *(sbyte*)((byte*)t + 3200) = (sbyte)loggingSettingData.LoggingTypeData.LoggingType;
-                COPY_to_LOGGINGINTERVALDATASTRUCT((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201), loggingSettingData.LoggingIntervalData);
-                COPY_to_LOGGINGTRIGGERDATASTRUCT((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783), loggingSettingData.LoggingTriggerData);
-                COPY_to_LOGGINGLINEDATASTRUCT((_LOGGINGLINEDATASTRUCT*)((byte*)t + 3842), loggingSettingData.LoggingLineData);
-                COPY_to_LOGGINGCSVDATASTRUCT((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850), loggingSettingData.LoggingCsvData);
-                COPY_to_LOGGINGSAVEDATASTRUCT((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445), loggingSettingData.LoggingSaveData);
+                fg((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201), loggingSettingData.LoggingIntervalData);
+                fi((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783), loggingSettingData.LoggingTriggerData);
+                fk((_LOGGINGLINEDATASTRUCT*)((byte*)t + 3842), loggingSettingData.LoggingLineData);
+                fm((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850), loggingSettingData.LoggingCsvData);
+                fo((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445), loggingSettingData.LoggingSaveData);
                 // Source pass overwrites the defaults. The index array at 3271 again runs 512
                 // bytes up to the trigger block at 3783.
                 SToA((AnsiString32*)((byte*)t + 4494), src.StrLoggingName);
@@ -202,7 +200,7 @@ namespace LCPULBinOut
                 int* ptr5 = (int*)((byte*)t + 3271);
                 do
                 {
-                    COPY_to_DEVICEDATASTRUCT((_DEVICEDATASTRUCT*)ptr4, src.DeviceDataArray[i]);
+                    fc((_DEVICEDATASTRUCT*)ptr4, src.DeviceDataArray[i]);
                     *ptr5 = src.IDeviceDataIndexArray[i];
                     i++;
                     ptr4 = (_LOGGINGSETTINGDATASTRUCT_VER2*)((byte*)ptr4 + 25);
@@ -210,15 +208,15 @@ namespace LCPULBinOut
                 }
                 while (i < 128);
                 *(sbyte*)((byte*)t + 3200) = (sbyte)src.LoggingTypeData.LoggingType;
-                COPY_to_LOGGINGINTERVALDATASTRUCT((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201), src.LoggingIntervalData);
+                fg((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201), src.LoggingIntervalData);
                 // As in Ver1, trigger and line data from src are stored only for the Trigger type.
                 if (src.LoggingTypeData.LoggingType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType.Trigger)
                 {
-                    COPY_to_LOGGINGTRIGGERDATASTRUCT((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783), src.LoggingTriggerData);
-                    COPY_to_LOGGINGLINEDATASTRUCT((_LOGGINGLINEDATASTRUCT*)((byte*)t + 3842), src.LoggingLineData);
+                    fi((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783), src.LoggingTriggerData);
+                    fk((_LOGGINGLINEDATASTRUCT*)((byte*)t + 3842), src.LoggingLineData);
                 }
-                COPY_to_LOGGINGCSVDATASTRUCT((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850), src.LoggingCsvData);
-                COPY_to_LOGGINGSAVEDATASTRUCT((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445), src.LoggingSaveData);
+                fm((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850), src.LoggingCsvData);
+                fo((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445), src.LoggingSaveData);
             }
             else
             {
@@ -253,7 +251,7 @@ namespace LCPULBinOut
                 int* ptr2 = (int*)((byte*)t + 3271);
                 do
                 {
-                    DeviceData deviceData = COPY_to_DeviceData((_DEVICEDATASTRUCT*)ptr);
+                    DeviceData deviceData = fd((_DEVICEDATASTRUCT*)ptr);
                     loggingSettingData.DeviceDataArray[i] = deviceData;
                     loggingSettingData.IDeviceDataIndexArray[i] = *ptr2;
                     i++;
@@ -264,16 +262,16 @@ namespace LCPULBinOut
                 LoggingTypeData loggingTypeData = new LoggingTypeData();
                 loggingTypeData.LoggingType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType)(*(sbyte*)((byte*)t + 3200));
                 loggingSettingData.LoggingTypeData = loggingTypeData;
-                loggingSettingData.LoggingIntervalData = COPY_to_LoggingIntervalData((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201));
+                loggingSettingData.LoggingIntervalData = fh((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201));
                 // Read unconditionally, as in Ver1, so non-trigger records still return whatever
                 // default trigger values were stored.
-                loggingSettingData.LoggingTriggerData = COPY_to_LoggingTriggerData((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783));
+                loggingSettingData.LoggingTriggerData = fj((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783));
                 LoggingLineData loggingLineData = new LoggingLineData();
                 loggingLineData.IBeforeTriggerRecordLineValue = *(int*)((byte*)t + 3842);
                 loggingLineData.IAfterTriggerRecordLineValue = *(int*)((byte*)t + 3842 + 4);
                 loggingSettingData.LoggingLineData = loggingLineData;
-                loggingSettingData.LoggingCsvData = COPY_to_LoggingCsvData((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850));
-                loggingSettingData.LoggingSaveData = COPY_to_LoggingSaveData((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445));
+                loggingSettingData.LoggingCsvData = fn((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850));
+                loggingSettingData.LoggingSaveData = fp((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445));
                 result = loggingSettingData;
             }
             else
@@ -410,4 +408,3 @@ namespace LCPULBinOut
             return loggingSettingData;
         }
     }
-}

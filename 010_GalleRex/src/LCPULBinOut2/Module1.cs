@@ -1,8 +1,6 @@
 using System;
 using System.Text;
 
-namespace LCPULBinOut2
-{
     internal partial class Module1
     {
 
@@ -45,38 +43,38 @@ namespace LCPULBinOut2
 
             for (int i = 0; i < 128; i++)
             {
-                ToStruct(&s->stDeviceDataArray[i], data.DeviceDataArray[i]);
+                SetDeviceData(s->stDeviceDataArray[i], data.DeviceDataArray[i]);
                 s->iDeviceDataIndexArray[i] = data.IDeviceDataIndexArray[i];
             }
 
             s->stLoggingTypeData.ucLoggingType = (byte)data.LoggingTypeData.LoggingType;
             s->stLoggingTypeData.ucFileType    = (byte)data.LoggingTypeData.FileType;
 
-            ToStruct(&s->stLoggingIntervalData, data.LoggingIntervalData);
-            ToStruct(&s->stLoggingTriggerData, data.LoggingTriggerData);
-            ToStruct(&s->stLoggingLineData, data.LoggingLineData);
-            ToStruct(&s->stLoggingCsvData, data.LoggingCsvData);
-            ToStruct(&s->stLoggingSaveData, data.LoggingSaveData);
+            fo(&s->stLoggingIntervalData, data.LoggingIntervalData);
+            fq(&s->stLoggingTriggerData, data.LoggingTriggerData);
+            fs(&s->stLoggingLineData, data.LoggingLineData);
+            fu(&s->stLoggingCsvData, data.LoggingCsvData);
+            fw(&s->stLoggingSaveData, data.LoggingSaveData);
 
             WriteString(&s->szLoggingName, src.StrLoggingName);
 
             for (int i = 0; i < 128; i++)
             {
-                ToStruct(&s->stDeviceDataArray[i], src.DeviceDataArray[i]);
+                SetDeviceData(s->stDeviceDataArray[i], src.DeviceDataArray[i]);
                 s->iDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
             }
 
             s->stLoggingTypeData.ucLoggingType = (byte)src.LoggingTypeData.LoggingType;
             s->stLoggingTypeData.ucFileType    = (byte)src.LoggingTypeData.FileType;
 
-            ToStruct(&s->stLoggingIntervalData, src.LoggingIntervalData);
+            fo(&s->stLoggingIntervalData, src.LoggingIntervalData);
             if (src.LoggingTypeData.LoggingType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType.Trigger)
             {
-                ToStruct(&s->stLoggingTriggerData, src.LoggingTriggerData);
-                ToStruct(&s->stLoggingLineData, src.LoggingLineData);
+                fq(&s->stLoggingTriggerData, src.LoggingTriggerData);
+                fs(&s->stLoggingLineData, src.LoggingLineData);
             }
-            ToStruct(&s->stLoggingCsvData, src.LoggingCsvData);
-            ToStruct(&s->stLoggingSaveData, src.LoggingSaveData);
+            fu(&s->stLoggingCsvData, src.LoggingCsvData);
+            fw(&s->stLoggingSaveData, src.LoggingSaveData);
 
             return s;
         }
@@ -94,7 +92,7 @@ namespace LCPULBinOut2
 
             for (int i = 0; i < 128; i++)
             {
-                data.DeviceDataArray[i]      = ToData(&s->stDeviceDataArray[i]);
+                data.DeviceDataArray[i]      = GetDeviceData(s->stDeviceDataArray[i]);
                 data.IDeviceDataIndexArray[i] = s->iDeviceDataIndexArray[i];
             }
 
@@ -103,13 +101,13 @@ namespace LCPULBinOut2
             ld.FileType    = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.FileType)s->stLoggingTypeData.ucFileType;
             data.LoggingTypeData = ld;
 
-            data.LoggingIntervalData = ToData(&s->stLoggingIntervalData);
-            data.LoggingTriggerData  = ToData(&s->stLoggingTriggerData);
+            data.LoggingIntervalData = fp(&s->stLoggingIntervalData);
+            data.LoggingTriggerData  = fr(&s->stLoggingTriggerData);
             var ll = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData();
             ll.IBeforeTriggerRecordLineValue = s->stLoggingLineData.iBeforeTriggerRecordLineValue;
             ll.IAfterTriggerRecordLineValue  = s->stLoggingLineData.iAfterTriggerRecordLineValue;
             data.LoggingLineData = ll;
-            data.LoggingCsvData  = ToData(&s->stLoggingCsvData);
+            data.LoggingCsvData  = fv(&s->stLoggingCsvData);
             data.LoggingSaveData = ToData(&s->stLoggingSaveData);
 
             return data;
@@ -138,38 +136,38 @@ namespace LCPULBinOut2
 
             for (int i = 0; i < 128; i++)
             {
-                ToStruct(&s->stDeviceDataArray[i], data.DeviceDataArray[i]);
+                SetDeviceData(s->stDeviceDataArray[i], data.DeviceDataArray[i]);
                 s->iDeviceDataIndexArray[i] = data.IDeviceDataIndexArray[i];
             }
 
             s->stLoggingTypeData.ucLoggingType = (byte)data.LoggingTypeData.LoggingType;
             s->stLoggingTypeData.ucFileType    = (byte)data.LoggingTypeData.FileType;
 
-            ToStruct(&s->stLoggingIntervalData, data.LoggingIntervalData);
-            ToStruct(&s->stLoggingTriggerData, data.LoggingTriggerData);
-            ToStruct(&s->stLoggingLineData, data.LoggingLineData);
-            ToStruct(&s->stLoggingCsvData, data.LoggingCsvData);
-            ToStruct(&s->stLoggingSaveData, data.LoggingSaveData);
+            fo(&s->stLoggingIntervalData, data.LoggingIntervalData);
+            fq(&s->stLoggingTriggerData, data.LoggingTriggerData);
+            fs(&s->stLoggingLineData, data.LoggingLineData);
+            fu(&s->stLoggingCsvData, data.LoggingCsvData);
+            fw(&s->stLoggingSaveData, data.LoggingSaveData);
 
             WriteString(&s->szLoggingName, src.StrLoggingName);
 
             for (int i = 0; i < 128; i++)
             {
-                ToStruct(&s->stDeviceDataArray[i], src.DeviceDataArray[i]);
+                SetDeviceData(s->stDeviceDataArray[i], src.DeviceDataArray[i]);
                 s->iDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
             }
 
             s->stLoggingTypeData.ucLoggingType = (byte)src.LoggingTypeData.LoggingType;
             s->stLoggingTypeData.ucFileType    = (byte)src.LoggingTypeData.FileType;
 
-            ToStruct(&s->stLoggingIntervalData, src.LoggingIntervalData);
+            fo(&s->stLoggingIntervalData, src.LoggingIntervalData);
             if (src.LoggingTypeData.LoggingType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType.Trigger)
             {
-                ToStruct(&s->stLoggingTriggerData, src.LoggingTriggerData);
-                ToStruct(&s->stLoggingLineData, src.LoggingLineData);
+                fq(&s->stLoggingTriggerData, src.LoggingTriggerData);
+                fs(&s->stLoggingLineData, src.LoggingLineData);
             }
-            ToStruct(&s->stLoggingCsvData, src.LoggingCsvData);
-            ToStruct(&s->stLoggingSaveData, src.LoggingSaveData);
+            fu(&s->stLoggingCsvData, src.LoggingCsvData);
+            fw(&s->stLoggingSaveData, src.LoggingSaveData);
 
             return s;
         }
@@ -192,7 +190,7 @@ namespace LCPULBinOut2
 
             for (int i = 0; i < 128; i++)
             {
-                data.DeviceDataArray[i] = ToData(&s->stDeviceDataArray[i]);
+                data.DeviceDataArray[i] = GetDeviceData(s->stDeviceDataArray[i]);
                 data.IDeviceDataIndexArray[i] = s->iDeviceDataIndexArray[i];
             }
 
@@ -201,13 +199,13 @@ namespace LCPULBinOut2
             ld.FileType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.FileType)s->stLoggingTypeData.ucFileType;
             data.LoggingTypeData = ld;
 
-            data.LoggingIntervalData = ToData(&s->stLoggingIntervalData);
-            data.LoggingTriggerData = ToData(&s->stLoggingTriggerData);
+            data.LoggingIntervalData = fp(&s->stLoggingIntervalData);
+            data.LoggingTriggerData = fr(&s->stLoggingTriggerData);
             var ll = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData();
             ll.IBeforeTriggerRecordLineValue = s->stLoggingLineData.iBeforeTriggerRecordLineValue;
             ll.IAfterTriggerRecordLineValue = s->stLoggingLineData.iAfterTriggerRecordLineValue;
             data.LoggingLineData = ll;
-            data.LoggingCsvData = ToData(&s->stLoggingCsvData);
+            data.LoggingCsvData = fv(&s->stLoggingCsvData);
             data.LoggingSaveData = ToData(&s->stLoggingSaveData);
 
             return data;
@@ -296,4 +294,3 @@ namespace LCPULBinOut2
 
         #endregion
     }
-}

@@ -56,7 +56,7 @@ namespace StructureDefinVer6
             for ( int i = 0; i < 128; i++ )
             {
                 //ディバイスデータ
-                CConvStructureDefinVer6_SetDevice.ToCDevice( ( _DEVICEDATASTRUCT_6* )( &( s->stDeviceDateTriggerArray[i] ) ), t.DeviceDataArray[i] );
+                CConvStructureDefinVer6_SetDevice.ToCDevice( ( _DEVICEDATASTRUCT_6* )( s->stDeviceDateTriggerArray[i] ), t.DeviceDataArray[i] );
                 //ディバイスデータのIndex
                 s->iDeviceDateTriggerIndexArray[i] = t.IDeviceDataIndexArray[i];
             }
@@ -95,7 +95,7 @@ namespace StructureDefinVer6
             for ( int i = 0; i < 128; i++ )
             {
                 //ディバイスデータ
-                CConvStructureDefinVer6_SetDevice.ToCDevice( ( _DEVICEDATASTRUCT_6* )( &( s->stDeviceDateTriggerArray[i] ) ), src.DeviceDataArray[i] );
+                CConvStructureDefinVer6_SetDevice.ToCDevice( ( _DEVICEDATASTRUCT_6* )( s->stDeviceDateTriggerArray[i] ), src.DeviceDataArray[i] );
                 //ディバイスデータのIndex
                 s->iDeviceDateTriggerIndexArray[i] = src.IDeviceDataIndexArray[i];
             }
@@ -149,7 +149,7 @@ namespace StructureDefinVer6
             // keeps positions aligned with the index array.
             for ( i = 0; i < 128; i++ )
             {
-                t.DeviceDataArray[i] = CConvStructureDefinVer6_SetDevice.ToCSharp( ( _DEVICEDATASTRUCT_6* )( &( s->stDeviceDateTriggerArray[i] ) ) );
+                t.DeviceDataArray[i] = CConvStructureDefinVer6_SetDevice.ToCSharp( ( _DEVICEDATASTRUCT_6* )( s->stDeviceDateTriggerArray[i] ) );
                 t.IDeviceDataIndexArray[i] = s->iDeviceDateTriggerIndexArray[i];
             }
             var a = new LoggingTypeData();

@@ -10,7 +10,6 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer1;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine;
-using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer4;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer2;
 using StructureDefinVer1;
 using StructureDefinVer6;

@@ -13,7 +13,6 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer6;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer1;
-using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer4;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer2;
 using StructureDefinVer2;
 using StructureDefinVer4;

@@ -31,7 +31,8 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
             }
 
             // @LCPU対応 - タスクトレイ最小化対応
-            System.Windows.Forms.Application.OpenForms[System.Windows.Forms.Application.OpenForms.Count - 1].Select();
+            Form lastForm = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault();
+            lastForm?.Select();
 
             string strMessage = "";
             strMessage = Resources.OtherCpuTypeErrMsg;
@@ -77,11 +78,11 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
                     stMes = Resources.NoSupportLoggignFuncErrMsg;
                 }
 
-                MessageBox.Show(Application.OpenForms[Application.OpenForms.Count - 1], stMes, Resources.MessageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(lastForm, stMes, Resources.MessageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else if (DZClientlib.CDZClientlibErr.DZCLILIB_SUCCESS == ret)
             {
-                MessageBox.Show(Application.OpenForms[Application.OpenForms.Count - 1], strMessage, Resources.MessageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(lastForm, strMessage, Resources.MessageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
             {

@@ -721,7 +721,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
                 bool isSystemStructLabel = IsSystemStructLabel(object_name, prefix, object_type, ref tcType);
                 if (false == isSystemStructLabel)
                 {
-                    tcType = TCType.NoTC;
+                    tcType = TCType.TypeNone;
                 }
             }
 
@@ -919,12 +919,12 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
 
             if (0 == string.Compare(suffix, ".N", true))
             {
-                type = TCType.NP;
+                type = TCType.TypeN;
                 return true;
             }
             if (0 == string.Compare(suffix, ".S", true))
             {
-                type = TCType.SP;
+                type = TCType.TypeS;
                 return true;
             }
             if (0 == string.Compare(suffix, ".C", true))
@@ -944,7 +944,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
                     || (dataType == "COUNTER") || (dataType == "LCOUNTER")
                     || (dataType == "RETENTIVETIMER") || (dataType == "LRETENTIVETIMER"))
                 {
-                    type = TCType.TC;
+                    type = TCType.TypeC;
                     return true;
                 }
                 else

@@ -96,7 +96,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
         public static string GetDeviceEnd(string device, DataType dataType, int size)
         {
             string devEnd;
-            DNaviError error = CheckDeviceEnd(device, dataType, size, 1, out devEnd);
+            DataManagerCheckResult error = CheckDeviceEnd(device, dataType, size, 1, out devEnd);
             if (error.IsError)
             {
                 return null;
@@ -109,7 +109,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
             string nextDevice;
             DeviceInfo deviceInfo;
 
-            DNaviError error = CheckDevice(device, interval + 1, mode, out nextDevice, out deviceInfo);
+            DataManagerCheckResult error = CheckDevice(device, interval + 1, mode, out nextDevice, out deviceInfo);
             if (error.IsError)
             {
                 return null;
@@ -121,7 +121,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
             string nextDevice;
             DeviceInfo deviceInfo;
 
-            DNaviError error = CheckDevice(device, 1, DeviceCheckMode.InPut, out nextDevice, out deviceInfo);
+            DataManagerCheckResult error = CheckDevice(device, 1, DeviceCheckMode.InPut, out nextDevice, out deviceInfo);
 
             return deviceInfo.DeviceType;
         }
@@ -132,7 +132,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
             string nextDevice;
             DeviceInfo deviceInfo;
 
-            DNaviError error = CheckDevice(device, 1, DeviceCheckMode.InPut, out nextDevice, out deviceInfo);
+            DataManagerCheckResult error = CheckDevice(device, 1, DeviceCheckMode.InPut, out nextDevice, out deviceInfo);
 
             return deviceInfo.BTimerCounterType;
 
@@ -142,7 +142,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
             string nextDevice;
             DeviceInfo deviceInfo;
 
-            DNaviError error = CheckDevice(device, 1, DeviceCheckMode.InPut, out nextDevice, out deviceInfo);
+            DataManagerCheckResult error = CheckDevice(device, 1, DeviceCheckMode.InPut, out nextDevice, out deviceInfo);
 
             return deviceInfo.IDeviceDegit;
         }
@@ -150,7 +150,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
         public static void GetDeviceInfo(string device, out DeviceInfo deviceInfo)
         {
             string nextDevice;
-            DNaviError error = CheckDevice(device, 1, DeviceCheckMode.InPut, out nextDevice, out deviceInfo);
+            DataManagerCheckResult error = CheckDevice(device, 1, DeviceCheckMode.InPut, out nextDevice, out deviceInfo);
         }
 
         #region EDevCode변환(m_DZClient 사용)
@@ -525,7 +525,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
 
             saveFileSettings = dataMgr.SettingData.LoggingSettingDataArray[settingIndex].LoggingSaveData;
 
-            if (saveFileSettings.SaveFileSettingType == SaveFileSettingType.NormalSetting)
+            if (saveFileSettings.SaveFileSettingType == SaveFileSettingType.EasySetting)
             {
                 if (bFileAddName)
                 {
@@ -561,7 +561,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
 
                 string str = strFileName;
 
-                DNaviError error = CheckSaveFileNameFormat(str);
+                DataManagerCheckResult error = CheckSaveFileNameFormat(str);
 
                 if (error.IsError)
                 {

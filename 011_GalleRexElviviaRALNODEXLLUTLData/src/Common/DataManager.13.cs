@@ -5,11 +5,7 @@ using System.Text;
 using System.Collections;
 
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Origin;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Display;
 
-using GalleRex.Elvivia.RALNODEX_LLUTL.Common;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Const;
 
 using GalleRex.Elvivia.RALNODEX_LLUTL.Properties;
 
@@ -165,7 +161,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
 				boolUpdate2 = false;
 				strConditionValue = loggingIntervalData.StrConditionValue;
 
-				if (dataManager.ProjectData.ProjectFileData.IsM2GCPU() && loggingIntervalData.DataConstant == DataConstant.Device &&
+				if (dataManager.ProjectData.ProjectFileData.IsM2GCPU() && loggingIntervalData.DataConstant == DataConstant.DeviceName &&
 					IsLocalDevice(strConditionValue) == false)
 				{
 					// デバイス置換情報に存在しているかチェックする
@@ -210,7 +206,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
 
 							string strDeviceData_Device = _dataM2GCPU[i].StrDeviceName;
 							if (_dataM2GCPU[i].BDeviceCondition &&
-								_dataM2GCPU[i].SelectionDeviceLabel == SelectionDeviceLabel.Device &&
+								_dataM2GCPU[i].SelectionDeviceLabel == TriggerDataType.Device &&
 								string.IsNullOrEmpty(strDeviceData_Device) == false &&
 								IsLocalDevice(strDeviceData_Device) == false)
 							{
@@ -242,7 +238,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
 
 							string strCondition_Device = _dataM2GCPU[i].StrConditionDevice;
 							if (_dataM2GCPU[i].BDeviceCondition &&
-								_dataM2GCPU[i].SpecificationCompData == SpecificationCompData.Device &&
+								_dataM2GCPU[i].SpecificationCompData == TriggerDataType.Device &&
 								string.IsNullOrEmpty(strCondition_Device) == false &&
 								IsLocalDevice(strCondition_Device) == false)
 							{

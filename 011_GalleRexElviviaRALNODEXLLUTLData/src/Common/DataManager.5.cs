@@ -2,20 +2,10 @@ using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 
-using GalleRex.Elvivia.RALNODEX_LLUTL.Log.Common;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Common;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Common.Version;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Common.Environment;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Common.Consoleout;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Error;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Message;
 
-using GalleRex.Elvivia.LIB_LLDLL;
-using GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib.access;
 using GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib.DZStruct;
-using GalleRex.Elvivia.RALNODEX_LLUTL.LogWriter.Control;
-using GalleRex.Elvivia.RALNODEX_LLUTL.LogWriter.Utility;
 
 namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
 {
@@ -71,8 +61,8 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
             {
                 // デバイス情報を記憶する
                 deviceInfo.IExtensionDeviceNo2 = deviceWork2.wExtNo;
-                deviceInfo.IIntermediateCodeDevice = (int)deviceWork2.cDevCode;
-                deviceInfo.IIntermediateCodeExtension = (int)deviceWork2.cExtCode;
+                deviceInfo.IIntermediateCodeDevice = deviceWork2.cDevCode;
+                deviceInfo.IIntermediateCodeExtension = deviceWork2.cExtCode;
                 deviceInfo.IDeviceModification2 = deviceWork2.wDevMod;
                 deviceInfo.IDeviceModificationInfo2 = deviceWork2.wDevModInfo;
                 deviceInfo.IExtensionModification2 = deviceWork2.wExtMod;

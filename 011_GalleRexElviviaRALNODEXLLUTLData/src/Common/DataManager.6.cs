@@ -4,20 +4,10 @@ using System;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 
-using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Protocol;
 using GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib;
-using GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib.DZDef;
 using GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib.DZStruct;
-using GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib2;
-using GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib2.DZStruct;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Diagram;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Diagram.Detail;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Data.DNaviAdapter;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Error;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Log;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Setting;
-using GalleRex.Elvivia.RALNODEX_LLUTL.SwitchDevice.Common;
 
 #endregion
 

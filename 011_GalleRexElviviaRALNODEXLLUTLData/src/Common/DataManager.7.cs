@@ -2,19 +2,12 @@ using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Linq;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Connection;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.Error;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Dialog.Implementation.Main;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Error;
 using GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib;
-using GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib.DZBase;
 using GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib.DZStruct;
-using GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib2.DZBase;
-using GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib2.DZStruct;
-using GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib2.Exceptions;
 using GalleRex.Elvivia.RALNODEX_LLUTL.GXW3CallLib;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Dialog.Detail;
 
 namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
 {
@@ -615,7 +608,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
             if (mode == DeviceCheckMode.Low || mode == DeviceCheckMode.High)
             {
                 //ローダトレースの時だけインデックス付ラベルはエラーとする
-                if(TC == DataManager.TCType.TypeC)
+                if(TC == TCType.TypeC)
                 {
                     return new DataManagerCheckResult(new LabelCheckError(new DataManagerErrorCode(0, 0)));                
                 }
@@ -665,7 +658,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
                     }
             }
 
-            if (DataManager.ProjectData.ProjectFileData.PCSeriesData != ProjectPLCSeriesNo.ePLCSeries_FX5 &&
+            if (DataManager.ProjectData.ProjectFileData.PCSeriesData != ProjectPLCSeriesNo.ePLCSeries_FX5CPU &&
                 loggingSettingData.LoggingTypeData.LoggingType == global::GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType.SpecifiedPeriod)
             {
                 return new DataManagerCheckResult(new NumberCheckError(new DataManagerErrorCode(0, 0)));
@@ -685,7 +678,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
         {
             DataManager DataManager = DataManager.GetInstance();
 
-            if (DataManager.ProjectData.ProjectFileData.PCSeriesData != ProjectPLCSeriesNo.ePLCSeries_FX5)
+            if (DataManager.ProjectData.ProjectFileData.PCSeriesData != ProjectPLCSeriesNo.ePLCSeries_FX5CPU)
             {
                 if (loggingSettingDataArray.LoggingIntervalData.BMultiCPUIntervalTime)
                 {
@@ -775,7 +768,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
                                                                                 = labelExpressionDevice;
                             }
                         }
-                        else if (DataConstant.Constant ==
+                        else if (DataConstant.DeviceName ==
                            loggingSettingDataArray.LoggingIntervalData.DataConstant)
                         {
                             if (loggingSettingDataArray.LoggingIntervalData.StrConditionValue == null)

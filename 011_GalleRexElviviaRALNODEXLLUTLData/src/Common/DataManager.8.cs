@@ -825,7 +825,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
         /// 標準設定概略ファイル経由でPLCにロギング設定を書き込む
         /// </summary>
         /// <returns>0:処理成功 1:プロジェクトが開かれていないとき</returns>
-        public uint DataLoggingWrite(int iMode, int iOperation, ushort usLoggingID, DZStruct.STLOGGINGPARAFILEDUM[] stLoggingParaFile)
+        public uint DataLoggingWrite(int iMode, int iOperation, ushort usLoggingID, DZClientlib.DZStruct.STLOGGINGPARAFILEDUM[] stLoggingParaFile)
         {
             // インスタンスの作成チェック
             if (m_DZClient == null) return CDZClientlibErr.DNaviZERO_INTERNALERR;

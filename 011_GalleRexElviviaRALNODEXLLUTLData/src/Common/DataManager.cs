@@ -6,7 +6,6 @@ using System.Management;
 using GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Properties;
-using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Test;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data;
 
 namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
@@ -47,6 +46,10 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
 
         #region インスタンス生成
         private static DataManager instance = null;
+        /// <summary>
+        /// インスタンス生成中(生成中に呼ばれた場合はnullを返す)
+        /// </summary>
+        private static bool creatingInstance = false;
 
         /// <summary>
         /// インスタンス生成処理
@@ -54,6 +57,18 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
         /// <returns>インスタンス</returns>
         public static DataManager GetInstance()
         {
+            if (instance == null && !creatingInstance)
+            {
+                creatingInstance = true;
+                try
+                {
+                    instance = new DataManager();
+                }
+                finally
+                {
+                    creatingInstance = false;
+                }
+            }
             return instance;
         }
         #endregion

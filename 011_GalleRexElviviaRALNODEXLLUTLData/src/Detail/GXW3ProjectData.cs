@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DZClientlib;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common;
 
 namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail

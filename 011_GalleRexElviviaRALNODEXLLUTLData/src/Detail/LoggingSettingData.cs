@@ -1215,7 +1215,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
                     dicFileType.Add(FileType.Csv, Resources.LoggingFileTypeCsvShiftJisText);
                     dicFileType.Add(FileType.Binary, Resources.LoggingFileTypeBinaryText);
                     dicFileType.Add(FileType.Unicode, Resources.LoggingFileTypeUnicodeText);
-                    dicFileType.Add(FileType.CsvUnicode, Resources.LoggingFileTypeCsvUnicodeText);
+                    dicFileType.Add(FileType.Csv_Unicode, Resources.LoggingFileTypeCsvUnicodeText);
                     dicFileType.Add(FileType.Json, Resources.LoggingFileTypeJsonText);
 
                     if (dicFileType.ContainsKey(this._loggingTypeData.FileType) == true)

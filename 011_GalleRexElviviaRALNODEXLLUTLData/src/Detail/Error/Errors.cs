@@ -1,7 +1,6 @@
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Properties;
 
-using Elvivia.CWNS.ProService.LCPU;
 
 
 namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.Error

@@ -1,8 +1,8 @@
 using System;
 using System.Text;
+using StructureDefine = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine;
+using Data = GalleRex.Elvivia.RALNODEX_LLUTL.Data;
 
-namespace GalleRex.Elvivia.RALNODEX_LLUTL.BinaryOutput
-{
     internal partial class Module1
     {
         internal static unsafe StructureDefine.ProjectFileVer19._LOGGINGTYPEDATASTRUCT_19* SetLogTypeStruct(StructureDefine.ProjectFileVer19._LOGGINGTYPEDATASTRUCT_19* qpDest, Data.Detail.LoggingTypeData Src)
@@ -46,16 +46,16 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.BinaryOutput
             StringCopyCharArray(&qpDest->CLoggingName, LoggingSettingData.StrLoggingName);
             for (int i = 0; i < 128; i++)
             {
-                SetDeviceData(&qpDest->struDevice[i], LoggingSettingData.DeviceDataArray[i]);
+                jp(qpDest->struDevice[i], LoggingSettingData.DeviceDataArray[i]);
                 qpDest->IDeviceDataIndexArray[i] = LoggingSettingData.IDeviceDataIndexArray[i];
             }
             SetLogTypeStruct(&qpDest->struLoggingType, LoggingSettingData.LoggingTypeData);
-            SetLoggingIntervalData(&qpDest->struLoggingInterval, LoggingSettingData.LoggingIntervalData);
-            SetLoggingTriggerData(&qpDest->struLoggingTrigger, LoggingSettingData.LoggingTriggerData);
-            SetLoggingLineData(&qpDest->struLoggingLine, LoggingSettingData.LoggingLineData);
-            SetLoggingCsvData(&qpDest->struLoggingCsv, LoggingSettingData.LoggingCsvData);
-            SetLoggingSaveData(&qpDest->struLoggingSave, LoggingSettingData.LoggingSaveData);
-            SetLoggingForwardSetting(&qpDest->struLoggingForward, LoggingSettingData.LoggingForwardSetting);
+            jn(&qpDest->struLoggingInterval, LoggingSettingData.LoggingIntervalData);
+            jl(&qpDest->struLoggingTrigger, LoggingSettingData.LoggingTriggerData);
+            ToLoggingLineDataStructure(&qpDest->struLoggingLine, LoggingSettingData.LoggingLineData);
+            SetLoggingCsvData(ref qpDest->struLoggingCsv, LoggingSettingData.LoggingCsvData);
+            iv(&qpDest->struLoggingSave, LoggingSettingData.LoggingSaveData);
+            GetLoggingForwardSetting(&qpDest->struLoggingForward, LoggingSettingData.LoggingForwardSetting);
             qpDest->bGvlCRC = 0;
             qpDest->bProgramFileCRC = 0;
             qpDest->ui64GvlCRC = 0L;
@@ -63,19 +63,19 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.BinaryOutput
             StringCopyCharArray(&qpDest->CLoggingName, Src.StrLoggingName);
             for (int i = 0; i < 128; i++)
             {
-                SetDeviceData(&qpDest->struDevice[i], Src.DeviceDataArray[i]);
+                jp(qpDest->struDevice[i], Src.DeviceDataArray[i]);
                 qpDest->IDeviceDataIndexArray[i] = Src.IDeviceDataIndexArray[i];
             }
             SetLogTypeStruct(&qpDest->struLoggingType, Src.LoggingTypeData);
-            SetLoggingIntervalData(&qpDest->struLoggingInterval, Src.LoggingIntervalData);
+            jn(&qpDest->struLoggingInterval, Src.LoggingIntervalData);
             if (Src.LoggingTypeData.LoggingType == Data.Common.LoggingType.Trigger)
             {
-                SetLoggingTriggerData(&qpDest->struLoggingTrigger, Src.LoggingTriggerData);
-                SetLoggingLineData(&qpDest->struLoggingLine, Src.LoggingLineData);
+                jl(&qpDest->struLoggingTrigger, Src.LoggingTriggerData);
+                ToLoggingLineDataStructure(&qpDest->struLoggingLine, Src.LoggingLineData);
             }
-            SetLoggingCsvData(&qpDest->struLoggingCsv, Src.LoggingCsvData);
-            SetLoggingSaveData(&qpDest->struLoggingSave, Src.LoggingSaveData);
-            SetLoggingForwardSetting(&qpDest->struLoggingForward, Src.LoggingForwardSetting);
+            SetLoggingCsvData(ref qpDest->struLoggingCsv, Src.LoggingCsvData);
+            iv(&qpDest->struLoggingSave, Src.LoggingSaveData);
+            GetLoggingForwardSetting(&qpDest->struLoggingForward, Src.LoggingForwardSetting);
             qpDest->sBFormatSettingEnable = (sbyte)Src.LoggingSaveData.BFormatSettingEnable;
             StringCopyCharArray(&qpDest->CSaveFileFormat, Src.LoggingSaveData.strSaveFileFormat);
             qpDest->BExtendForwardSetting = Src.LoggingForwardSetting.BExtendForwardSetting;
@@ -109,20 +109,20 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.BinaryOutput
             LoggingSettingData.StrLoggingName = GetCharArrayString(&qpSrc->CLoggingName);
             for (int i = 0; i < 128; i++)
             {
-                Data.Detail.DeviceData DeviceData = GetDeviceData(&qpSrc->struDevice[i]);
+                Data.Detail.DeviceData DeviceData = jq(qpSrc->struDevice[i]);
                 LoggingSettingData.DeviceDataArray[i] = DeviceData;
                 LoggingSettingData.IDeviceDataIndexArray[i] = qpSrc->IDeviceDataIndexArray[i];
             }
             LoggingSettingData.LoggingTypeData = GetLogTypeData(&qpSrc->struLoggingType);
-            LoggingSettingData.LoggingIntervalData = GetLoggingIntervalData(&qpSrc->struLoggingInterval);
-            LoggingSettingData.LoggingTriggerData = GetLoggingTriggerData(&qpSrc->struLoggingTrigger);
+            LoggingSettingData.LoggingIntervalData = jo(&qpSrc->struLoggingInterval);
+            LoggingSettingData.LoggingTriggerData = jm(&qpSrc->struLoggingTrigger);
             Data.Detail.LoggingLineData loggingLineData = new Data.Detail.LoggingLineData();
             loggingLineData.IBeforeTriggerRecordLineValue = (int)qpSrc->struLoggingLine.iBeforeTriggerRecordLineValue;
             loggingLineData.IAfterTriggerRecordLineValue = (int)qpSrc->struLoggingLine.iAfterTriggerRecordLineValue;
             LoggingSettingData.LoggingLineData = loggingLineData;
-            LoggingSettingData.LoggingCsvData = GetLoggingCsvData(&qpSrc->struLoggingCsv);
-            LoggingSettingData.LoggingSaveData = GetLoggingSaveData(&qpSrc->struLoggingSave);
-            LoggingSettingData.LoggingForwardSetting = GetLoggingForwardSetting(&qpSrc->struLoggingForward);
+            LoggingSettingData.LoggingCsvData = GetLoggingCsvData(ref qpSrc->struLoggingCsv);
+            LoggingSettingData.LoggingSaveData = iw(&qpSrc->struLoggingSave);
+            LoggingSettingData.LoggingForwardSetting = CreateLoggingForwardSetting(&qpSrc->struLoggingForward);
             LoggingSettingData.LoggingSaveData.BFormatSettingEnable = (Data.Common.SaveFileSettingType)qpSrc->sBFormatSettingEnable;
             LoggingSettingData.LoggingSaveData.strSaveFileFormat = GetCharArrayString(&qpSrc->CSaveFileFormat);
             LoggingSettingData.LoggingForwardSetting.BExtendForwardSetting = qpSrc->BExtendForwardSetting;
@@ -144,22 +144,22 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.BinaryOutput
             IntPtr forwardStartMemory = qpLoggingForwardSetting->ForwardStartMemory;
             if (forwardStartMemory != default(IntPtr))
             {
-                sq((void*)forwardStartMemory);
+                delete((void*)forwardStartMemory);
             }
             forwardStartMemory = qpLoggingForwardSetting->ForwardErrMemory;
             if (forwardStartMemory != default(IntPtr))
             {
-                sq((void*)forwardStartMemory);
+                delete((void*)forwardStartMemory);
             }
             forwardStartMemory = qpLoggingForwardSetting->ForwardEndMemory;
             if (forwardStartMemory != default(IntPtr))
             {
-                sq((void*)forwardStartMemory);
+                delete((void*)forwardStartMemory);
             }
             forwardStartMemory = qpLoggingForwardSetting->ForwardStepClock;
             if (forwardStartMemory != default(IntPtr))
             {
-                sq((void*)forwardStartMemory);
+                delete((void*)forwardStartMemory);
             }
         }
 
@@ -265,22 +265,22 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.BinaryOutput
             IntPtr forwardStartMemory = qpLoggingForwardSetting->ForwardStartMemory;
             if (forwardStartMemory != default(IntPtr))
             {
-                sq((void*)forwardStartMemory);
+                delete((void*)forwardStartMemory);
             }
             forwardStartMemory = qpLoggingForwardSetting->ForwardErrMemory;
             if (forwardStartMemory != default(IntPtr))
             {
-                sq((void*)forwardStartMemory);
+                delete((void*)forwardStartMemory);
             }
             forwardStartMemory = qpLoggingForwardSetting->ForwardEndMemory;
             if (forwardStartMemory != default(IntPtr))
             {
-                sq((void*)forwardStartMemory);
+                delete((void*)forwardStartMemory);
             }
             forwardStartMemory = qpLoggingForwardSetting->ForwardStepClock;
             if (forwardStartMemory != default(IntPtr))
             {
-                sq((void*)forwardStartMemory);
+                delete((void*)forwardStartMemory);
             }
         }
 
@@ -396,7 +396,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.BinaryOutput
             void* pwTimeBase = qpLoggingInterval->pwTimeBase;
             if (pwTimeBase != null)
             {
-                sq(pwTimeBase);
+                delete(pwTimeBase);
                 qpLoggingInterval->pwTimeBase = null;
             }
         }
@@ -469,4 +469,3 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.BinaryOutput
             return qpDeviceData;
         }
     }
-}

@@ -1,21 +1,10 @@
 using System;
 using System.Text;
 
-using GalleRex.Elvivia.RALNODEX_LLUTL.BinaryArrange;
-using GalleRex.Elvivia.RALNODEX_LLUTL.BinaryArrange.EquipmentDefinition;
-using GalleRex.Elvivia.RALNODEX_LLUTL.BinaryArrange.GeneralDefinition;
-using GalleRex.Elvivia.RALNODEX_LLUTL.BinaryArrange.MonitorDefinition;
-using GalleRex.Elvivia.RALNODEX_LLUTL.BinaryArrange.NetworkDefinition;
-using GalleRex.Elvivia.RALNODEX_LLUTL.BinaryArrange.SpecialFunctionModuleDefinition;
-using GalleRex.Elvivia.RALNODEX_LLUTL.BinaryArrange.SystemSettingDefinition;
-using GalleRex.Elvivia.RALNODEX_LLUTL.BinaryArrange.SystemSettingDefinition.CpuSettingSection;
-using GalleRex.Elvivia.RALNODEX_LLUTL.BinaryArrange.SystemSettingDefinition.Mnet10Definition;
-using GalleRex.Elvivia.RALNODEX_LLUTL.BinaryArrange.SystemSettingDefinition.SystemOptionSection;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer1;
-using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer3;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer6;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8;
@@ -30,8 +19,6 @@ using static GalleRex.Elvivia.RALNODEX_LLUTL.J_Work.Module.WindowsFile;
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
 
 
-namespace GalleRex.Elvivia.RALNODEX_LLUTL.J_Work
-{
     /// <summary>
     /// モジュールクラス
     /// </summary>
@@ -63,7 +50,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.J_Work
             //ロギング対象デバイスデータ
             for (int iIndex = 0; iIndex < 128; ++iIndex)
             {
-                DeviceData d = CreateDeviceData(&s->_SLogDevice[iIndex]);
+                DeviceData d = hp(s->_SLogDevice[iIndex]);
                 loggingSettingData.DeviceDataArray[iIndex] = d;
                 loggingSettingData.IDeviceDataIndexArray[iIndex] = s->IDeviceDataIndex[iIndex];
             }
@@ -77,10 +64,10 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.J_Work
             loggingSettingData.LoggingTypeData = loggingTypeData;
 
             //ロギング間隔
-            loggingSettingData.LoggingIntervalData = CreateLoggingIntervalData(&s->_SLogIntervalSetting);
+            loggingSettingData.LoggingIntervalData = StructToLoggingInterval(&s->_SLogIntervalSetting);
 
             //ロギングトリガ
-            loggingSettingData.LoggingTriggerData = CreateLoggingTriggerData(&s->_SLogTriggerSetting);
+            loggingSettingData.LoggingTriggerData = StructToLoggingTrigger(&s->_SLogTriggerSetting);
 
             //出力ライン数設定
             LoggingLineData loggingLineData = new LoggingLineData();
@@ -91,13 +78,13 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.J_Work
             loggingSettingData.LoggingLineData = loggingLineData;
 
             //CSVデータ
-            loggingSettingData.LoggingCsvData = CreateLoggingCsvData(&s->_SLogCsvSetting);
+            loggingSettingData.LoggingCsvData = ToLoggingCsvData(&s->_SLogCsvSetting);
 
             //保存設定
-            loggingSettingData.LoggingSaveData = CreateLoggingSaveData(&s->_SLogSaveSetting);
+            loggingSettingData.LoggingSaveData = iw(&s->_SLogSaveSetting);
 
             //転送先設定取得
-            loggingSettingData.LoggingForwardSetting = CreateLoggingForwardSetting(&s->_SLogForwardSetting);
+            loggingSettingData.LoggingForwardSetting = hl(&s->_SLogForwardSetting);
 
             //保存設定情報
             loggingSettingData.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)s->BFormatSettingEnable;
@@ -142,33 +129,33 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.J_Work
                 //ロギング対象デバイスデータ
                 for (int i = 0; i < 128; ++i)
                 {
-                    GetDeviceData(&s->_SLogDevice[i],
+                    ih(s->_SLogDevice[i],
                         t.DeviceDataArray[i]);
                     s->IDeviceDataIndex[i] = t.IDeviceDataIndexArray[i];
                 }
 
                 //ロギングタイプ
-                GetLoggingTypeData(&s->_SLogTypeData,
+                SetLoggingTypeData(ref s->_SLogTypeData,
                     t.LoggingTypeData);
 
                 //ロギング間隔
-                GetLoggingIntervalData(&s->_SLogIntervalSetting,
+                SetLoggingIntervalData(ref s->_SLogIntervalSetting,
                     t.LoggingIntervalData);
 
                 //ロギングトリガー
-                GetLoggingTriggerData(&s->_SLogTriggerSetting,
+                SetLoggingTriggerData(ref s->_SLogTriggerSetting,
                     t.LoggingTriggerData);
 
                 //出力ライン数設定
-                GetLoggingLineData(&s->_SLogLinSetting,
+                ToLoggingLineDataStructure(&s->_SLogLinSetting,
                     t.LoggingLineData);
 
                 //CSVデータ設定
-                GetLoggingCsvData(&s->_SLogCsvSetting,
+                SetLoggingCsvData(ref s->_SLogCsvSetting,
                     t.LoggingCsvData);
 
                 //保存設定
-                GetLoggingSaveData(&s->_SLogSaveSetting,
+                iv(&s->_SLogSaveSetting,
                     t.LoggingSaveData);
 
                 //転送先設定
@@ -191,17 +178,17 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.J_Work
             //ロギング対象デバイスデータ
             for (int i = 0; i < 128; ++i)
             {
-                GetDeviceData(&s->_SLogDevice[i],
+                ih(s->_SLogDevice[i],
                     src.DeviceDataArray[i]);
                 s->IDeviceDataIndex[i] = src.IDeviceDataIndexArray[i];
             }
 
             //ロギングタイプ
-            GetLoggingTypeData(&s->_SLogTypeData,
+            SetLoggingTypeData(ref s->_SLogTypeData,
                 src.LoggingTypeData);
 
             //ロギング間隔
-            GetLoggingIntervalData(&s->_SLogIntervalSetting,
+            SetLoggingIntervalData(ref s->_SLogIntervalSetting,
                 src.LoggingIntervalData);
 
             //トリガ指定による記録の場合の設定情報
@@ -209,20 +196,20 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.J_Work
                 LoggingType.LoggingTypeTrigger)
             {
                 //ロギングトリガー
-                GetLoggingTriggerData(&s->_SLogTriggerSetting,
+                SetLoggingTriggerData(ref s->_SLogTriggerSetting,
                     src.LoggingTriggerData);
 
                 //出力ライン数設定
-                GetLoggingLineData(&s->_SLogLinSetting,
+                ToLoggingLineDataStructure(&s->_SLogLinSetting,
                     src.LoggingLineData);
             }
 
             //CSVデータ設定
-            GetLoggingCsvData(&s->_SLogCsvSetting,
+            SetLoggingCsvData(ref s->_SLogCsvSetting,
                 src.LoggingCsvData);
 
             //保存設定
-            GetLoggingSaveData(&s->_SLogSaveSetting,
+            iv(&s->_SLogSaveSetting,
                 src.LoggingSaveData);
 
             //転送先設定
@@ -280,20 +267,20 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.J_Work
             //ロギング対象デバイスデータ
             for (int iIndex = 0; iIndex < 128; ++iIndex)
             {
-                DeviceData d = CreateDeviceData(&s->_SLogDevice[iIndex]);
+                DeviceData d = ii(s->_SLogDevice[iIndex]);
                 loggingSettingData.DeviceDataArray[iIndex] = d;
                 loggingSettingData.IDeviceDataIndexArray[iIndex] = s->IDeviceDataIndex[iIndex];
             }
 
 
             //ロギングタイプ
-            loggingSettingData.LoggingTypeData = CreateLoggingTypeData(&s->_SLogTypeData);
+            loggingSettingData.LoggingTypeData = GetLoggingTypeData(ref s->_SLogTypeData);
 
             //ロギング間隔
-            loggingSettingData.LoggingIntervalData = CreateLoggingIntervalData(&s->_SLogIntervalSetting);
+            loggingSettingData.LoggingIntervalData = GetLoggingIntervalData(ref s->_SLogIntervalSetting);
 
             //ロギングトリガ
-            loggingSettingData.LoggingTriggerData = CreateLoggingTriggerData(&s->_SLogTriggerSetting);
+            loggingSettingData.LoggingTriggerData = GetLoggingTriggerData(ref s->_SLogTriggerSetting);
 
             //出力ライン数設定
             LoggingLineData loggingLineData = new LoggingLineData();
@@ -304,10 +291,10 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.J_Work
             loggingSettingData.LoggingLineData = loggingLineData;
 
             //CSVデータ
-            loggingSettingData.LoggingCsvData = CreateLoggingCsvData(&s->_SLogCsvSetting);
+            loggingSettingData.LoggingCsvData = GetLoggingCsvData(ref s->_SLogCsvSetting);
 
             //保存設定
-            loggingSettingData.LoggingSaveData = CreateLoggingSaveData(&s->_SLogSaveSetting);
+            loggingSettingData.LoggingSaveData = iw(&s->_SLogSaveSetting);
 
             //転送先設定取得
             loggingSettingData.LoggingForwardSetting = CreateLoggingForwardSetting(&s->_SLogForwardSetting);
@@ -458,4 +445,3 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.J_Work
         }
 
     }
-}
