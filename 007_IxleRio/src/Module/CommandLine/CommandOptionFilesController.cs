@@ -42,6 +42,8 @@ namespace IxleRio.Module.CommandLine
         public List<CommandOptionFile> GetFiles()
         {
             var files = _di.GetFiles("*.txt", SearchOption.TopDirectoryOnly);
+            // ファイル名の日時順(古い順)に並べる
+            System.Array.Sort(files, (a, b) => string.CompareOrdinal(a.Name, b.Name));
             var resultList = new List<CommandOptionFile>();
             foreach (var f in files) {
                 resultList.Add(new CommandOptionFile(f));

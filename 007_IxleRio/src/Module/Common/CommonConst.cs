@@ -336,6 +336,8 @@ namespace IxleRio.Module.Common
             RootDirectory = 6,      // ルートディレクトリ
             DiffDrive = 7,
             FileExist = 8,          // ファイルが存在
+            CTL_W = 9,              // フォルダ削除失敗（再帰削除あり）
+            CTL_WO = 10,            // フォルダ削除失敗（再帰削除なし）
         }
         #endregion
 
@@ -449,6 +451,22 @@ namespace IxleRio.Module.Common
             issue,
             document,
             download
+        }
+        #endregion
+
+        #region 文献表示定義
+        public enum EnumDocumentVisibled
+        {
+            invisibled = 0,        // 非表示
+            visibled = 1,          // 表示
+        }
+        #endregion
+
+        #region 文献廃止定義
+        public enum EnumDocumentDiscontinued
+        {
+            none = 0,              // 廃止なし
+            discontinuedMight = 1, // 廃止の可能性あり（1以上は廃止扱い）
         }
         #endregion
 

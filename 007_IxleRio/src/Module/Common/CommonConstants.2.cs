@@ -239,7 +239,8 @@ namespace IxleRio.Module.Common
             {ProcessType.SyriRiaServiceServer, true},
             // 複数起動を許可しないプロセス
             {ProcessType.PrisaVel, false},
-            {ProcessType.SydalixTask, false}            
+            {ProcessType.SydalixTask, false},
+            {ProcessType.Mvdbconv, true}
         };
 
         /// <summary>
@@ -251,7 +252,8 @@ namespace IxleRio.Module.Common
             {ProcessType.SyriRia, "SyriRia"},
             {ProcessType.SyriRiaServiceServer, "mvserver"},
             {ProcessType.PrisaVel, "PrisaVel"},
-            {ProcessType.SydalixTask, "SydalixTask"}
+            {ProcessType.SydalixTask, "SydalixTask"},
+            {ProcessType.Mvdbconv, "mvdbconv"}
         };
 
         /// <summary>

@@ -1836,7 +1836,11 @@ namespace IxleRio.Module.Common
             /// <summary>
             /// SydalixTask
             /// </summary>
-            SydalixTask
+            SydalixTask,
+            /// <summary>
+            /// mvdbconv
+            /// </summary>
+            Mvdbconv
         }
         /// <summary>
         /// NoneProcess is 3 while None=0 is kept for no result, so "no process running" and "not
@@ -1979,7 +1983,8 @@ namespace IxleRio.Module.Common
             WM_CLOSE,               //!< ウィンドウ閉じる要求
             WM_TABLOCK_CLOSE,       //!< ドキュメントタブロック状態通知
             WM_TABLOCK_OPEN,        //!< ドキュメントタブロック状態通知
-            WM_NAVIGATION_DIALOG_CLOSE
+            WM_NAVIGATION_DIALOG_CLOSE,
+            CloseWithBatchExecute   //!< mvdbconv 終了要求
         }
         #endregion WindowsAPI
         #endregion システム

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Documents;
 using static IxleRio.Module.Common.CommonConstants;
 using static IxleRio.Module.Common.CommonConst;
-using static IxleRio.Module.Common.CommonConst.CommonVariables;
 using static IxleRio.Module.Common.InstanceCommonModule;
 using static IxleRio.Module.Common.InstanceCommonManager;
 using static IxleRio.Module.Common.IxleRioUtility;
@@ -16,7 +15,6 @@ using IxleRio.Dialog;
 using System.Linq;
 using IxleRio.Module.Documents;
 using IxleRio.Module.XML.XMLStruct;
-using IxleRio.Module.StructEditor;
 using IxleRio.Module.XML;
 using IxleRio.Properties;
 
@@ -114,7 +112,7 @@ namespace IxleRio.Module.DataSync
                         }
 
                         Module.ProcessControl.ProcessControl processControl = new Module.ProcessControl.ProcessControl();
-                        List<string> taskIdList = processControl.GetProcess(CommonConstants.ProcessType.SydalixTask);
+                        List<string> taskIdList = processControl.GetProcessIDList_string(CommonConstants.ProcessType.SydalixTask);
                         if (taskIdList.Count == 0)
                         {
                             UserDataTaskManager.ExecTask();
@@ -393,7 +391,7 @@ namespace IxleRio.Module.DataSync
                 case UpdateType.Document:
                     DocumentDifference documentDifference = new DocumentDifference();
 
-                    DocumentDifferenceResult documentDifferenceResult =
+                    DocumentDBDifferenceResult documentDifferenceResult =
                         documentDifference.GetDocumentDifference(DocumentDBDiffMode.Comparison_Of_ShareLocalDB_And_ShareDB, "", "", "");
                     if (documentDifferenceResult.CheckDiffExist())
                     {

@@ -1,7 +1,6 @@
 using IxleRio.Module.Common;
 using IxleRio.Module.SydalixShareExclusiveLock;
 using IxleRio.Module.FilesAndDirectories;
-using IxleRio.Module.STREAM;
 using IxleRio.Module.XML.XMLStruct;
 using System;
 using System.Collections.Generic;
@@ -94,7 +93,7 @@ namespace IxleRio.Module.DataSync
                 }
 
                 // ロック取得
-                if (exclusiveLockCheck.ExecExclusiveLock(lockTypeList, CommonConstants.ExecShareExclusiveLockMode.BackgroundTask) == CommonConstants.ExecShareExclusiveLockResultCode.LockNone)
+                if (exclusiveLockCheck.ExecExclusiveLock(lockTypeList, CommonConstants.ExecShareExclusiveLockMode.BackgroundTask) == CommonConstants.ExecExclusiveLockResult.Success)
                 {
                     foreach (CommonConstants.TaskType taskType in taskTypeList)
                     {

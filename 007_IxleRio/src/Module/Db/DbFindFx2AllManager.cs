@@ -1,5 +1,5 @@
 using IxleRio.Module.Common;
-using IxleRio.Module.Common.CommonConst;
+using static IxleRio.Module.Common.CommonConst;
 using System;
 using System.Collections.Generic;
 using System.IO;

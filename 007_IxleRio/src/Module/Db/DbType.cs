@@ -1,4 +1,3 @@
-using IxleRio.Module.Library;
 
 namespace IxleRio.Module.Db {
 	public enum DbType {

@@ -1,7 +1,6 @@
 using static IxleRio.Module.Common.CommonConst;
 using System.Xml.Serialization;
 using IxleRio.Module.FilesAndDirectories;
-using IxleRio.Module.JSON;
 
 namespace IxleRio.Module.Download
 {

@@ -406,11 +406,11 @@ namespace IxleRio.Module.Download
             switch (languageId)
             {
                 case "0009": //en
-                    if (isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.file)
+                    if (isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://www.vendor.example/fa/ssl/list/v121/catalog/en.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.file)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "http://www.vendor.example/fa/list/v121/catalog/en.xml";
                     }
@@ -422,27 +422,27 @@ namespace IxleRio.Module.Download
                     {
                         return "http://www.vendor.example/fa/list_empf/v121/catalog/en.xml";
                     }
-                    else if (isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.file)
+                    else if (isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://www.vendor.example/fa/ssl/list/v121/en.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.file)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "http://www.vendor.example/fa/list/v121/en.xml";
                     }
-                    else if (isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.empf)
+                    else if (isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.empf)
                     {
                         return "https://www.vendor.example/fa/ssl/list_empf/v121/en.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.empf)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.empf)
                     {
                         return "http://www.vendor.example/fa/list_empf/v121/en.xml";
                     }
-                    else if (isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.file)
+                    else if (isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://www.vendor.example/fa/ssl/list/v121/techdata/en.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.file)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "http://www.vendor.example/fa/list/v121/techdata/en.xml";
                     }
@@ -457,25 +457,25 @@ namespace IxleRio.Module.Download
                     break;
 
                 case "0007": //de
-                    if (docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.file)
+                    if (docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://emea.vendor.example/fa/e-manuals/emalist.xml";
                     }
                     break;
 
                 case "0010": //it
-                    if (docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.file)
+                    if (docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://emea.vendor.example/fa/e-manuals/emalist.xml";
                     }
                     break;
 
                 case "0004": //zh-CN
-                    if (isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.file)
+                    if (isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://www.vendor.example/fa/ssl/list/v121/catalog/zh1.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.file)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "http://www.vendor.example/fa/list/v121/catalog/zh1.xml";
                     }
@@ -487,27 +487,27 @@ namespace IxleRio.Module.Download
                     {
                         return "http://www.vendor.example/fa/list_empf/v121/catalog/zh1.xml";
                     }
-                    else if (isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.file)
+                    else if (isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://www.vendor.example/fa/ssl/list/v121/zh1.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.file)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "http://www.vendor.example/fa/list/v121/zh1.xml";
                     }
-                    else if (isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.empf)
+                    else if (isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.empf)
                     {
                         return "https://www.vendor.example/fa/ssl/list_empf/v121/zh1.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.empf)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.empf)
                     {
                         return "http://www.vendor.example/fa/list_empf/v121/zh1.xml";
                     }
-                    else if (isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.file)
+                    else if (isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://www.vendor.example/fa/ssl/list/v121/techdata/zh1.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.file)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "http://www.vendor.example/fa/list/v121/techdata/zh1.xml";
                     }
@@ -522,11 +522,11 @@ namespace IxleRio.Module.Download
                     break;
 
                 case "0404": //zh-TW
-                    if (isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.file)
+                    if (isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://www.vendor.example/fa/ssl/list/v121/catalog/zh2.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.file)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "http://www.vendor.example/fa/list/v121/catalog/zh2.xml";
                     }
@@ -538,27 +538,27 @@ namespace IxleRio.Module.Download
                     {
                         return "http://www.vendor.example/fa/list_empf/v121/catalog/zh2.xml";
                     }
-                    else if (isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.file)
+                    else if (isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://www.vendor.example/fa/ssl/list/v121/zh2.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.file)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "http://www.vendor.example/fa/list/v121/zh2.xml";
                     }
-                    else if (isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.empf)
+                    else if (isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.empf)
                     {
                         return "https://www.vendor.example/fa/ssl/list_empf/v121/zh2.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.empf)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.empf)
                     {
                         return "http://www.vendor.example/fa/list_empf/v121/zh2.xml";
                     }
-                    else if (isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.file)
+                    else if (isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://www.vendor.example/fa/ssl/list/v121/techdata/zh2.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.file)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "http://www.vendor.example/fa/list/v121/techdata/zh2.xml";
                     }
@@ -573,11 +573,11 @@ namespace IxleRio.Module.Download
                     break;
 
                 case "0012": //ko
-                    if (isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.file)
+                    if (isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://www.vendor.example/fa/ssl/list/v121/catalog/ko.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.file)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "http://www.vendor.example/fa/list/v121/catalog/ko.xml";
                     }
@@ -589,27 +589,27 @@ namespace IxleRio.Module.Download
                     {
                         return "http://www.vendor.example/fa/list_empf/v121/catalog/ko.xml";
                     }
-                    else if (isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.file)
+                    else if (isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://www.vendor.example/fa/ssl/list/v121/ko.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.file)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "http://www.vendor.example/fa/list/v121/ko.xml";
                     }
-                    else if (isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.empf)
+                    else if (isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.empf)
                     {
                         return "https://www.vendor.example/fa/ssl/list_empf/v121/ko.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.empf)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.empf)
                     {
                         return "http://www.vendor.example/fa/list_empf/v121/ko.xml";
                     }
-                    else if (isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.file)
+                    else if (isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://www.vendor.example/fa/ssl/list/v121/techdata/ko.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.file)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "http://www.vendor.example/fa/list/v121/techdata/ko.xml";
                     }
@@ -624,11 +624,11 @@ namespace IxleRio.Module.Download
                     break;
 
                 case "0011": //ja
-                    if (isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.file)
+                    if (isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://www.vendor.example/fa/ssl/list/v121/catalog/ja.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.file)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.catalog && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "http://www.vendor.example/fa/list/v121/catalog/ja.xml";
                     }
@@ -640,27 +640,27 @@ namespace IxleRio.Module.Download
                     {
                         return "http://www.vendor.example/fa/list_empf/v121/catalog/ja.xml";
                     }
-                    else if (isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.file)
+                    else if (isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://www.vendor.example/fa/ssl/list/v121/ja.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.file)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "http://www.vendor.example/fa/list/v121/ja.xml";
                     }
-                    else if (isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.empf)
+                    else if (isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.empf)
                     {
                         return "https://www.vendor.example/fa/ssl/list_empf/v121/ja.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.all && fileType == CommonConst.EnumFileType.empf)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.manual && fileType == CommonConst.EnumFileType.empf)
                     {
                         return "http://www.vendor.example/fa/list_empf/v121/ja.xml";
                     }
-                    else if (isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.file)
+                    else if (isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "https://www.vendor.example/fa/ssl/list/v121/techdata/ja.xml";
                     }
-                    else if (!isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.file)
+                    else if (!isSecure && docType == CommonConst.EnumDocType.techdata && fileType == CommonConst.EnumFileType.sydalix)
                     {
                         return "http://www.vendor.example/fa/list/v121/techdata/ja.xml";
                     }

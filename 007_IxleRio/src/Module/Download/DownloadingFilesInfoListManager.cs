@@ -1,4 +1,4 @@
-using IxleRio.Module.Common.CommonConstants;
+using static IxleRio.Module.Common.CommonConstants;
 using IxleRio.Module.Common;
 using System.Xml.Serialization;
 

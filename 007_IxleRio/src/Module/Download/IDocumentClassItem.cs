@@ -1,6 +1,5 @@
 using IxleRio.Module.Common;
 using IxleRio.Module.Documents;
-using IxleRio.Module.Library;
 using IxleRio.Module.XML.XMLStruct;
 using System;
 using System.Data.SQLite;

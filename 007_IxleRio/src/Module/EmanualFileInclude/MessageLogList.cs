@@ -1,4 +1,4 @@
-using IxleRio.Module.Common.CommonConstants;
+using static IxleRio.Module.Common.CommonConstants;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -846,7 +846,7 @@ namespace IxleRio.Module.EmanualRegister
                     foreach (string filePath in Directory.GetFiles(sydalixSourcePath, searchPattern))
                     {
                         string destFilePath = Path.Combine(sydalixDestPath, Path.GetFileName(filePath));
-                        if (!OperateFolder.CopyFile(filePath, destFilePath, overwrite: true, makeDir: true, retry: true))
+                        if (!OperateFolder.CopyFile(filePath, destFilePath, overwrite: true, created: true, forced: true))
                         {
                             isErrorOccured = true;
                         }
@@ -885,7 +885,7 @@ namespace IxleRio.Module.EmanualRegister
                 string pringEmppDestPath = IxleRioUtility.DeleteEscapeUncPath(this._printEmppBackupPath);
                 if (File.Exists(pringEmppSourcePath))
                 {
-                    if (!OperateFolder.CopyFile(pringEmppSourcePath, pringEmppDestPath, overwrite: true, makeDir: true, retry: true))
+                    if (!OperateFolder.CopyFile(pringEmppSourcePath, pringEmppDestPath, overwrite: true, created: true, forced: true))
                     {
                         isErrorOccured = true;
                         InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG, "", GetType().Name, MethodBase.GetCurrentMethod().Name, "", "バックアップ失敗。_printEmppRegisterPath: " + pringEmppSourcePath + " _printEmppBackupPath: " + pringEmppDestPath, "", null);
@@ -896,7 +896,7 @@ namespace IxleRio.Module.EmanualRegister
                 string pringPdfDestPath = IxleRioUtility.DeleteEscapeUncPath(this._printPdfBackupPath);
                 if (File.Exists(pringPdfSourcePath))
                 {
-                    if (!OperateFolder.CopyFile(pringPdfSourcePath, pringPdfDestPath, overwrite: true, makeDir: true, retry: true))
+                    if (!OperateFolder.CopyFile(pringPdfSourcePath, pringPdfDestPath, overwrite: true, created: true, forced: true))
                     {
                         isErrorOccured = true;
                         InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG, "", GetType().Name, MethodBase.GetCurrentMethod().Name, "", "バックアップ失敗。_printPdfRegisterPath: " + pringPdfSourcePath + " _printPdfBackupPath: " + pringPdfDestPath, "", null);
@@ -1111,7 +1111,7 @@ namespace IxleRio.Module.EmanualRegister
                     foreach (string filePath in Directory.GetFiles(this._sydalixBackupPath, searchPattern))
                     {
                         string destFilePath = Path.Combine(this._sydalixRegisterPath, Path.GetFileName(filePath));
-                        if (!OperateFolder.CopyFile(filePath, destFilePath, overwrite: true, makeDir: true, retry: true))
+                        if (!OperateFolder.CopyFile(filePath, destFilePath, overwrite: true, created: true, forced: true))
                         {
                             isErrorOccured = true;
                             InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG, "", GetType().Name, MethodBase.GetCurrentMethod().Name, "", "リストア失敗。filePath: " + filePath + " destFilePath: " + destFilePath, "", null);
@@ -1136,7 +1136,7 @@ namespace IxleRio.Module.EmanualRegister
 
                 // print用empp
                 // print用emppファイルをコピーする
-                if (File.Exists(this._printEmppBackupPath) && !OperateFolder.CopyFile(this._printEmppBackupPath, this._printEmppRegisterPath, overwrite: true, makeDir: true, retry: true))
+                if (File.Exists(this._printEmppBackupPath) && !OperateFolder.CopyFile(this._printEmppBackupPath, this._printEmppRegisterPath, overwrite: true, created: true, forced: true))
                 {
                     isErrorOccured = true;
                     InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG, "", GetType().Name, MethodBase.GetCurrentMethod().Name, "", "リストア失敗。_printEmppBackupPath: " + this._printEmppBackupPath + " _printEmppRegisterPath " + this._printEmppRegisterPath, "", null);
@@ -1144,7 +1144,7 @@ namespace IxleRio.Module.EmanualRegister
 
                 // print用PDF
                 // print用PDFファイルをコピーする
-                if (File.Exists(this._printPdfBackupPath) && !OperateFolder.CopyFile(this._printPdfBackupPath, this._printPdfRegisterPath, overwrite: true, makeDir: true, retry: true))
+                if (File.Exists(this._printPdfBackupPath) && !OperateFolder.CopyFile(this._printPdfBackupPath, this._printPdfRegisterPath, overwrite: true, created: true, forced: true))
                 {
                     isErrorOccured = true;
                     InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG, "", GetType().Name, MethodBase.GetCurrentMethod().Name, "", "リストア失敗。_printPdfBackupPath: " + this._printPdfBackupPath + " _printPdfRegisterPath " + this._printPdfRegisterPath, "", null);
@@ -1228,7 +1228,7 @@ namespace IxleRio.Module.EmanualRegister
                         string dstPath = Path.Combine(quickDestPath, newFileName);
 
 
-                        if (!OperateFolder.CopyFile(srcPath, dstPath, overwrite: true, makeDir: true, retry: true))
+                        if (!OperateFolder.CopyFile(srcPath, dstPath, overwrite: true, created: true, forced: true))
                         {
                             copyFailFileList.Add(file.FullName);
                             isErrorOccured = true;
@@ -1247,7 +1247,7 @@ namespace IxleRio.Module.EmanualRegister
                 string xmlDestPath = IxleRioUtility.DeleteEscapeUncPath(this._xmlRegisterPath);
                 if (File.Exists(xmlSourcePath))
                 {
-                    if (!OperateFolder.CopyFile(xmlSourcePath, xmlDestPath, overwrite: true, makeDir: true, retry: true))
+                    if (!OperateFolder.CopyFile(xmlSourcePath, xmlDestPath, overwrite: true, created: true, forced: true))
                     {
                         copyFailFileList.Add(xmlSourcePath);
                         isErrorOccured = true;
@@ -1272,7 +1272,7 @@ namespace IxleRio.Module.EmanualRegister
                         // コピー先ファイル名にバージョンを付加する
                         string newFileName = file.Name.Substring(0, file.Name.IndexOf(".")) + "_" + docVer + file.Name.Substring(file.Name.IndexOf("."));
 
-                        if (!OperateFolder.CopyFile(pdfSourcePath + "\\" + file.Name, pdfDestPath + "\\" + newFileName, overwrite: true, makeDir: true, retry: true))
+                        if (!OperateFolder.CopyFile(pdfSourcePath + "\\" + file.Name, pdfDestPath + "\\" + newFileName, overwrite: true, created: true, forced: true))
                         {
                             copyFailFileList.Add(file.FullName);
                             isErrorOccured = true;
@@ -1294,7 +1294,7 @@ namespace IxleRio.Module.EmanualRegister
                         string srcPath = file;
                         string dstPath = Path.Combine(movieDestPath, addFile);
                         // e-Manualファイルをコピーする
-                        if (!OperateFolder.CopyFile(srcPath, dstPath, overwrite: true, makeDir: true, retry: true))
+                        if (!OperateFolder.CopyFile(srcPath, dstPath, overwrite: true, created: true, forced: true))
                         {
                             copyFailFileList.Add(addFile);
                             isErrorOccured = true;
@@ -1306,7 +1306,7 @@ namespace IxleRio.Module.EmanualRegister
                 string printEmppDestPath = IxleRioUtility.DeleteEscapeUncPath(this._printEmppRegisterPath);
                 if (File.Exists(printEmppSourcePath))
                 {
-                    if (!OperateFolder.CopyFile(printEmppSourcePath, printEmppDestPath, overwrite: true, makeDir: true, retry: true))
+                    if (!OperateFolder.CopyFile(printEmppSourcePath, printEmppDestPath, overwrite: true, created: true, forced: true))
                     {
                         copyFailFileList.Add(printEmppSourcePath);
                         isErrorOccured = true;
@@ -1318,7 +1318,7 @@ namespace IxleRio.Module.EmanualRegister
                 string printPdfDestPath = IxleRioUtility.DeleteEscapeUncPath(this._printPdfRegisterPath);
                 if (File.Exists(printPdfSourcePath))
                 {
-                    if (!OperateFolder.CopyFile(printPdfSourcePath, printPdfDestPath, overwrite: true, makeDir: true, retry: true))
+                    if (!OperateFolder.CopyFile(printPdfSourcePath, printPdfDestPath, overwrite: true, created: true, forced: true))
                     {
                         copyFailFileList.Add(printPdfSourcePath);
                         isErrorOccured = true;

@@ -121,7 +121,7 @@ namespace IxleRio.Module.EmanualRegister
                     viewerSetting.ShareSetting.ShareData.IsShareDocument)
                 {
                     //共有排他情報のチェック結果が正常だったら
-                    if (exclusiveLockCheckResult == CommonConstants.ExecExclusiveLockResult.OK)
+                    if (exclusiveLockCheckResult == CommonConstants.ExecExclusiveLockResult.Success)
                     {
                         foreach (var sydalixFilePath in sydalixFilePathList)
                         {
@@ -151,7 +151,7 @@ namespace IxleRio.Module.EmanualRegister
 
                 // 共有排他情報を解除する
                 if (useExclusiveLock && viewerSetting.ShareSetting.IsShare && viewerSetting.ShareSetting.ShareData.IsShareDocument &&
-                    exclusiveLockCheckResult == CommonConstants.ExecExclusiveLockResult.OK)
+                    exclusiveLockCheckResult == CommonConstants.ExecExclusiveLockResult.Success)
                 {
                     exclusiveLockCheck.ExclusiveLockForcedRelease(CommonConstants.LockType.Document);
                 }

@@ -1,5 +1,5 @@
 using IxleRio.Module.Common;
-using IxleRio.Module.Common.CommonConstants;
+using static IxleRio.Module.Common.CommonConstants;
 using IxleRio.Module.FilesAndDirectories;
 using IxleRio.Module.XML.XMLStruct;
 using System;

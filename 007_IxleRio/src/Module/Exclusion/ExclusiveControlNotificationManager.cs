@@ -22,7 +22,7 @@ namespace IxleRio.Module.Exclusion
         {
             if (exclusionStatus != CommonConstants.ExclusionStatus.None)
             {
-                if (IxleRioUtility.GetEnvironmentOsType() <= CommonConstants.WindowsOsType.Windows8)
+                if (IxleRioUtility.GetEnvironmentOsType() <= CommonConstants.WindowsOSType.Windows8)
                 {
                     // メッセージボックスを表示
                     ShowExclusionMessageBox(exclusionStatusText);

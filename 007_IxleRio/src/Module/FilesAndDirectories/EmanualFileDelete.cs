@@ -84,8 +84,6 @@ namespace IxleRio.Module.FilesAndDirectories
 						ret = ExecDeleteDocument(docNumber, docVersion, emaindexFilePath, dataAccessMode);
 						break;
 
-					case CommonConstants.ExecExclusiveLockResult.AlreadyUse:
-					case CommonConstants.ExecExclusiveLockResult.ByOtherApplication:
 					case CommonConstants.ExecExclusiveLockResult.Failure:
 						ret = false;
 						break;

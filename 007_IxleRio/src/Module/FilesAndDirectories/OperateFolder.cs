@@ -229,7 +229,7 @@ namespace IxleRio.Module.FilesAndDirectories
             InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG, "", MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, "", actionHsitory);
 
             // 移動元フォルダと移動先フォルダのドライブが一致しているかチェックする
-            if (beforeFolderPath.Substring(0, beforeFolderPath.IndexOf("\\")) != afterFolderPath.Substring(0, afterFolderPath.IndexOf("\\")))
+            if (beforeFolderPath.Substring(0, beforeFolderPath.IndexOf(Path.DirectorySeparatorChar)) != afterFolderPath.Substring(0, afterFolderPath.IndexOf(Path.DirectorySeparatorChar)))
             {
                 reasonId = CommonConst.EnumReasonId.DiffDrive;
 
@@ -240,7 +240,7 @@ namespace IxleRio.Module.FilesAndDirectories
             }
 
             // 移動先フォルダがルートディレクトリではないかチェックする
-            if (afterFolderPath == afterFolderPath.Substring(0, afterFolderPath.IndexOf("\\")))
+            if (afterFolderPath == afterFolderPath.Substring(0, afterFolderPath.IndexOf(Path.DirectorySeparatorChar)))
             {
                 reasonId = CommonConst.EnumReasonId.RootDirectory;
 
@@ -364,7 +364,7 @@ namespace IxleRio.Module.FilesAndDirectories
             InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG, "", MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, "", actionHsitory);
 
             // ルートディレクトリは削除できない
-            if (deleteFolderPath == deleteFolderPath.Substring(0, deleteFolderPath.IndexOf("\\")))
+            if (deleteFolderPath == deleteFolderPath.Substring(0, deleteFolderPath.IndexOf(Path.DirectorySeparatorChar)))
             {
                 reasonId = CommonConst.EnumReasonId.RootDirectory;
 
@@ -501,7 +501,7 @@ namespace IxleRio.Module.FilesAndDirectories
             InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG, "", MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, "", actionHsitory);
 
             // ルートディレクトリは削除できない
-            if (folderPath == folderPath.Substring(0, folderPath.IndexOf("\\")))
+            if (folderPath == folderPath.Substring(0, folderPath.IndexOf(Path.DirectorySeparatorChar)))
             {
                 reasonId = CommonConst.EnumReasonId.RootDirectory;
 

@@ -120,7 +120,8 @@ namespace IxleRio.Module.Log
 
         public void Sql(IxleRio.Module.Common.CommonConstants.EnumLogType logType, string className, string methodName, string sql, string note = "", Exception ex = null)
         {
-
+            ILoggerItem loggerItem = new LoggerItemSql(logType, className, methodName, sql, note, ex);
+            WriteLog(loggerItem, (logType == IxleRio.Module.Common.CommonConstants.EnumLogType.ERROR));
         }
 
 

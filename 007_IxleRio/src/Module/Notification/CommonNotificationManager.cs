@@ -23,7 +23,7 @@ namespace IxleRio.Module.Notification
         public void ShowNotification(string notificationTitle, string notificationText, ToastIconType iconType)
         {
             //Win8.1以下の場合は，MessageBoxでの表示を行うようにする
-            if (IxleRioUtility.GetEnvironmentOsType() <= EnumEnvironmentOsType.Win81)
+            if (IxleRioUtility.GetEnvironmentOsType() <= WindowsOSType.Windows8)
             {
                 this.ShowMessageBox(notificationTitle, notificationText);
             }

@@ -671,7 +671,7 @@ namespace IxleRio.Module.Registry
         /// <returns>int</returns>
         static public int GetGdprAgree()
         {
-            string UserPathCodeValue = Convert.ToString((int)CommonConstants.AgreeStatus.NOT_AGREEMENT);
+            string UserPathCodeValue = Convert.ToString((int)CommonConstants.AgreeStatus.NotAnswer);
             return Convert.ToInt32
                 (RegistryManager.GetRegistryStringValue(RegistryHive.CurrentUser, AppRegistry, CommonConstants.GdprAgreeCodeKey, UserPathCodeValue));
         }

@@ -3,7 +3,6 @@ using System.Windows;
 
 using IxleRio.Module.Common;
 using IxleRio.Module.Db;
-using IxleRio.Module.Interop;
 
 namespace IxleRio.Module.SearchSystem
 {

@@ -56,7 +56,7 @@ namespace IxleRio.Module.SydalixShareExclusiveLockOrder
         {
             bool _Result;
 
-            if (exclusiveLockOrderType == ExclusiveLockOrderType.Non)
+            if (exclusiveLockOrderType == ExclusiveLockOrderType.Null)
             {
                 _Result = false;
             }
@@ -91,7 +91,7 @@ namespace IxleRio.Module.SydalixShareExclusiveLockOrder
         {
             bool _Result = true;
 
-            if (exclusiveLockOrderType == ExclusiveLockOrderType.Non)
+            if (exclusiveLockOrderType == ExclusiveLockOrderType.Null)
             {
                 _Result = false;
             }

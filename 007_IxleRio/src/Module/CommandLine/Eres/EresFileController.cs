@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using IxleRio.Module.Common;
 using System.Reflection;
 using System.Windows;
@@ -146,6 +148,28 @@ namespace IxleRio.Module.CommandLine.Eres
         public bool Save()
         {
             bool result = false;
+
+            fileName = fileNamePrifix + ((long)_windowHandle).ToString("X8") + ".eres";
+            try
+            {
+                List<string> lines = new List<string>();
+                if (headder != "")
+                {
+                    lines.Add(headder);
+                }
+                lines.AddRange(valueList);
+                if (futter != "")
+                {
+                    lines.Add(futter);
+                }
+                Directory.CreateDirectory(_saveDirPath);
+                File.WriteAllLines(Path.Combine(_saveDirPath, fileName), lines, Encoding.GetEncoding(932));
+                result = true;
+            }
+            catch (Exception ex)
+            {
+                IxleRioUtility.WriteApplicationErrorLog("ERESファイル({0})の保存に失敗しました。 {1} : {2}", fileName, ex.GetType().Name, ex.Message);
+            }
 
             return result;
         }

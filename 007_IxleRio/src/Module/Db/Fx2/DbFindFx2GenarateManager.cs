@@ -23,7 +23,7 @@ namespace IxleRio.Module.Db.Fx2 {
             
             var sql = "select * from tbl_manual where man_doccl <> 100;";
             
-            var resultList = dbManager.DbSelect(sql);
+            var resultList = dbManager.DbSelect(sql, null);
             
             _genalateFx2List = new List<DbFx2Info>();
             

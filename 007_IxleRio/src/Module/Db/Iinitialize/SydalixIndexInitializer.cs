@@ -7,7 +7,7 @@ using System.Text;
 using IxleRio.Module.Common;
 
 namespace IxleRio.Module.Db.Iinitialize {
-    class SydalixIndexInitializer {
+    public class SydalixIndexInitializer {
         
         private int _viewerVersion = 0;
         

@@ -6,7 +6,6 @@ using System.Data;
 using System.Windows;
 
 using IxleRio.Module.Common;
-using IxleRio.Module.DataBaseBridge;
 
 namespace IxleRio.Module.SearchSystem.CreateSearchSql
 {

@@ -5,7 +5,6 @@ using System.Text;
 using System.Data;
 
 using IxleRio.Module.Common;
-using IxleRio.Module.DataBaseBridge;
 
 namespace IxleRio.Module.SearchSystem.CreateSearchSql
 {

@@ -147,12 +147,12 @@ namespace IxleRio.Module.XML.XMLStruct
                         List<BookmarkItem> bookmarkItem = new List<BookmarkItem>();
 
                         //フォルダならば配下のアイテムも削除対象とする
-                        if (item[i].Fdr == ((int)CommonConstants.Fdr.TRUE).ToString() && item[i].Item.Count != 0)
+                        if (item[i].Fdr == ((int)CommonConstants.Fdr.Folder).ToString() && item[i].Item.Count != 0)
                         {
                             bookmarkItem.AddRange(item[i].Item);
                         }
                         //ファイルなら自アイテムのみ削除対象とする
-                        else if (item[i].Fdr == ((int)CommonConstants.Fdr.FALSE).ToString())
+                        else if (item[i].Fdr == ((int)CommonConstants.Fdr.Data).ToString())
                         {
                             bookmarkItem.Add(item[i]);
                         }
@@ -509,7 +509,7 @@ namespace IxleRio.Module.XML.XMLStruct
 
                     case CommonConstants.ItemCountType.DataItemOnly:
                         //アイテムの場合はデータ数加算
-                        if(item[i].Fdr == ((int)CommonConstants.Fdr.FALSE).ToString())
+                        if(item[i].Fdr == ((int)CommonConstants.Fdr.Data).ToString())
                         {
                             itemCount += 1;
                         }
@@ -517,7 +517,7 @@ namespace IxleRio.Module.XML.XMLStruct
 
                     case CommonConstants.ItemCountType.FolderItemOnly:
                         //フォルダの場合はデータ数加算
-                        if (item[i].Fdr == ((int)CommonConstants.Fdr.TRUE).ToString())
+                        if (item[i].Fdr == ((int)CommonConstants.Fdr.Folder).ToString())
                         {
                             itemCount += 1;
                         }

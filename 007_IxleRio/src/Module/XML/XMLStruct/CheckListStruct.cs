@@ -86,9 +86,8 @@ namespace IxleRio.Module.XML.XMLStruct
 
             switch (productCategoryStruct.Filter)
             {
-                case EnumHierarchyFilter.category:
                 case EnumHierarchyFilter.product:
-                case EnumHierarchyFilter.docType:
+                case EnumHierarchyFilter.typeAndTitle:
                     type   = this.CreateType(productCategoryStruct);
                     break;
 

@@ -346,7 +346,7 @@ namespace IxleRio.Module.XML.XMLStruct
         {
             for (int i = 0; i < item.Count; i++)
             {
-                if(item[i].Fdr == (int)CommonConstants.Fdr.FALSE)
+                if(item[i].Fdr == (int)CommonConstants.Fdr.Data)
                 {
                     string filePath = Path.Combine(this.GetFolderPath(dataAccessMode), item[i].File);
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using IxleRio.Module.Common;
-using IxleRio.Module.DocumentManagementProcessing.DownloadProcessing.LexFolderProcessing;
 using IxleRio.Module.Registry;
 
 namespace IxleRio.Module.XML.XMLStruct

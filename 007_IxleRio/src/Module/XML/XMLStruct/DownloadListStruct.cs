@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using IxleRio.Module.Download;
 using IxleRio.Module.XML;
 using IxleRio.Module.Common;
-using IxleRio.Module.Common.CommonConst;
+using static IxleRio.Module.Common.CommonConst;
 using IxleRio.Module.Documents;
 
 namespace IxleRio.Module.XML.XMLStruct

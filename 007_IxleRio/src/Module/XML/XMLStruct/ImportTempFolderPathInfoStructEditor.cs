@@ -91,7 +91,7 @@ namespace IxleRio.Module.XML.XMLStruct
                     }
                 }
             }
-            else if (deleteImportTempFolderMode == DeleteImportTempFolderMode.AllImportTempFolderDelete)
+            else if (deleteImportTempFolderMode == DeleteImportTempFolderMode.ALLProcessImportTempFolderDelete)
             {
                 //全プロセスの一時作業フォルダを削除する
                 //プロセスのインデックスを逆順にリストに格納する。

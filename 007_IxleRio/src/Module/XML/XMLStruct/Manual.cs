@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 using IxleRio.Module.Common;
-using IxleRio.Module.Common.CommonConst;
+using static IxleRio.Module.Common.CommonConst;
 using IxleRio.Module.Documents;
 using IxleRio.Module.Download;
 

@@ -25,7 +25,7 @@ namespace IxleRio.Module.XML.XMLStruct {
         [XmlElement("navielm")]
         public Navielm Navielm { get; set; }
         [XmlElement("enum")]
-        public Enum Enum { get; set; }              // メモの位置を決める対象がdocumentElementのときだけ有効
+        public MemoEnum Enum { get; set; }              // メモの位置を決める対象がdocumentElementのときだけ有効
         [XmlElement("prtid")]
         public Prtid Prtid { get; set; }
         [XmlElement("hedid")]
@@ -50,7 +50,7 @@ namespace IxleRio.Module.XML.XMLStruct {
                 Markelm = new Markelm().NewStruct(),
                 Navielm = new Navielm().NewStruct(),
                 Prtid = new Prtid().NewStruct(),
-                Enum = new Enum().NewStruct(),
+                Enum = new MemoEnum().NewStruct(),
                 Hedid = new Hedid().NewStruct(),
                 Prvid = new Prvid().NewStruct(),
                 Nexid = new Nexid().NewStruct()
@@ -136,14 +136,14 @@ namespace IxleRio.Module.XML.XMLStruct {
         }
     }
 
-    public class Enum {
+    public class MemoEnum {
         [XmlAttribute("type")]
         public string Type { get; set; }
         [XmlText]
         public string Value { get; set; }
 
-        public Enum NewStruct() {
-            var newStruct = new Enum() {
+        public MemoEnum NewStruct() {
+            var newStruct = new MemoEnum() {
                 Type = "",
                 Value = ""
             };

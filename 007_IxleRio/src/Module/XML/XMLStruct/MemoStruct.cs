@@ -1,6 +1,5 @@
 using IxleRio.Module.Common;
 using IxleRio.Module.FilesAndDirectories;
-using IxleRio.Module.Common.Logger;
 using IxleRio.Module.DataShare;
 using System;
 using Commons = IxleRio.Module.Common;
@@ -107,7 +106,7 @@ namespace IxleRio.Module.XML.XMLStruct
             rtnStruct.Time = IxleRioUtility.GetUnixTimeHexNow();
             rtnStruct.Data = "";
             rtnStruct.Lang = IxleRioUtility.ConvertLanguageCode(langId);
-            rtnStruct.Fdr = ((int)CommonConst.MemoPictureInformationType.File).ToString();
+            rtnStruct.Fdr = ((int)CommonConstants.Fdr.Data).ToString();
             rtnStruct.Id = "";
             rtnStruct.Cmt = cmt;
             rtnStruct.Nid = nid;
@@ -134,7 +133,7 @@ namespace IxleRio.Module.XML.XMLStruct
                 Time = IxleRioUtility.GetUnixTimeHexNow(),
                 Data = "",
                 Lang = IxleRioUtility.ConvertLanguageCode(langId),
-                Fdr = ((int)CommonConst.MemoPictureInformationType.Folder).ToString(),
+                Fdr = ((int)CommonConstants.Fdr.Folder).ToString(),
                 Id = "",
                 Cmt = "",
                 Nid = "",
@@ -162,7 +161,7 @@ namespace IxleRio.Module.XML.XMLStruct
                 Time = IxleRioUtility.GetUnixTimeHexNow(),
                 Data = "",
                 Lang = "",
-                Fdr = ((int)CommonConst.MemoPictureInformationType.Folder).ToString(),
+                Fdr = ((int)CommonConstants.Fdr.Folder).ToString(),
                 Id = "",
                 Cmt = "",
                 Nid = "",
@@ -189,7 +188,7 @@ namespace IxleRio.Module.XML.XMLStruct
         /// <returns>ルートが有効で且つ、一つでもメモを作成しているか</returns>
         public bool HasMemoData()
         {
-            if (this.Fdr == ((int)CommonConst.MemoPictureInformationType.File).ToString())
+            if (this.Fdr == ((int)CommonConstants.Fdr.Data).ToString())
             {
                 return false;
             }
@@ -203,7 +202,7 @@ namespace IxleRio.Module.XML.XMLStruct
                 {
                     foreach (var w in this.Item)
                     {
-                        if (w.Fdr == ((int)CommonConst.MemoPictureInformationType.File).ToString())
+                        if (w.Fdr == ((int)CommonConstants.Fdr.Data).ToString())
                         {
                             return true;
                         }
@@ -223,7 +222,7 @@ namespace IxleRio.Module.XML.XMLStruct
         public string User = "";
         public string Iid = "";
         public string Lang = "";
-        public string Fdr = CommonConst.MemoPictureInformationType.Undefined.GetHashCode().ToString();
+        public string Fdr = CommonConstants.Fdr.Null.GetHashCode().ToString();
         public string Id = "";
         public string Cmt = "";
         public string Nid = "";
@@ -458,7 +457,7 @@ namespace IxleRio.Module.XML.XMLStruct
                     //ファイルパス情報書き換え
                     MemoManagementItem AddMemoManagementItem = new MemoManagementItem().NewStruct();
                     AddMemoManagementItem.Name = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                    AddMemoManagementItem.Fdr = ((int)CommonConst.MemoPictureInformationType.Folder).ToString();
+                    AddMemoManagementItem.Fdr = ((int)CommonConstants.Fdr.Folder).ToString();
                     AddMemoManagementItem.Item = memoItemList.Item;
 
                     //移動先のメタ情報の取得
@@ -545,7 +544,7 @@ namespace IxleRio.Module.XML.XMLStruct
         {
             for (int i = 0; i < item.Count; i++)
             {
-                if (item[i].Fdr == ((int)CommonConst.MemoPictureInformationType.File).ToString())
+                if (item[i].Fdr == ((int)CommonConstants.Fdr.Data).ToString())
                 {
                     string filePath = System.IO.Path.Combine(GetFolderPath(dataAccessMode), item[i].Id + ".memo");
 

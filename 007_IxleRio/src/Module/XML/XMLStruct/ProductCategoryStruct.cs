@@ -81,7 +81,7 @@ namespace IxleRio.Module.XML.XMLStruct
                 ProductCategoryItem item = parent as ProductCategoryItem;
                 if (item.HasChild)
                 {
-                    if (filter == CommonConst.EnumHierarchyFilter.none || filter == CommonConst.EnumHierarchyFilter.typeAndTitle)
+                    if (filter == CommonConst.EnumHierarchyFilter.typeAndTitle)
                     {
                         if (item.Items.First().Kind == CommonConst.EnumHierarchyType.composite)
                         {

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 using IxleRio.Module.Common;
-using IxleRio.Module.Common.CommonConst;
+using static IxleRio.Module.Common.CommonConst;
 
 namespace IxleRio.Module.XML.XMLStruct
 {

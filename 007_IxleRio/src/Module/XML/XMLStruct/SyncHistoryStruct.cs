@@ -3,7 +3,6 @@ using static IxleRio.Module.Common.CommonConstants;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 using IxleRio.Module.Common;
-using IxleRio.Module.FTP;
 
 namespace IxleRio.Module.XML.XMLStruct
 {

@@ -2,18 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Web.UI;
 using System.Windows.Media.Media3D;
 using System.Xml;
 using System.Xml.Serialization;
 using IxleRio.Module.Common;
 using IxleRio.Module.FilesAndDirectories;
-using IxleRio.UIParts.Common;
-using IxleRio.UIParts.Common.PopupWindows;
 using static IxleRio.Module.Common.CommonConst;
-using IxleRio.Module.FTP;
-using IxleRio.Module.TimaJs;
-using IxleRio.UIParts.Main;
 using System.Windows;
 
 namespace IxleRio.Module.XML.XMLStruct

@@ -2,9 +2,6 @@ using System;
 using System.IO;
 using System.Windows;
 using IxleRio.Module.Common;
-using IxleRio.Module.Common.Interface;
-using IxleRio.Module.PopUpWindow.Interface.Message;
-using IxleRio.Module.SyncProcessing;
 
 namespace IxleRio.Module.XML.XMLStruct
 {

@@ -1172,13 +1172,13 @@ namespace IxleRio.Module.XML.XMLStruct
             ShareSetting shareSetting = viewerSetting.ShareSetting;
             switch (switchSetting.dataChangeMode)
             {
-                case CommonConstants.DataChangeMode.ToLanLocal:
-                case CommonConstants.DataChangeMode.ToNetwork:
+                case CommonConstants.DataChangeMode.ShareDataToLocalData:
                     shareSetting.IsShare = false;
                     break;
-                case CommonConstants.DataChangeMode.ToSharedLan:
-                case CommonConstants.DataChangeMode.ToSharedNetwork:
-                case CommonConstants.DataChangeMode.ToSharedShared:
+                case CommonConstants.DataChangeMode.LocalDataToNewShareData:
+                case CommonConstants.DataChangeMode.LocalDataToShareData:
+                case CommonConstants.DataChangeMode.ShareDataToNewShareData:
+                case CommonConstants.DataChangeMode.ShareDataToAnotherShareData:
                     shareSetting.IsShare = true;
                     break;
             }

@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using IxleRio.Module.XML.XMLStruct.StructTag;
 
 namespace IxleRio.Module.XML.XMLStruct
 {

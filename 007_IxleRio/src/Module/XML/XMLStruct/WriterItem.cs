@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using IxleRio.Module.Common;
-using IxleRio.Module.XML.XMLStruct.StructTag;
 
 namespace IxleRio.Module.XML.XMLStruct
 {
