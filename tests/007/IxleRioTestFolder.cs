@@ -30,6 +30,8 @@ namespace Tests.P007
                         // Paths the library builds once at type initialisation.
                         typeof(CommonConstants).GetField(nameof(CommonConstants.SETTING_DIR)).SetValue(null, Path.Combine(s_root, CommonConstants.ResourceFolderName, CommonConstants.UserSettingFileName));
                         DefaultValue.LocalDataBasePath = Path.Combine(s_root, CommonConstants.EManualDataShareFolderName);
+                        typeof(CommonConst).GetField(nameof(CommonConst.cnsFolderExclusive)).SetValue(null, s_root);
+                        CommonConstants.OutputCashFilePath = Path.Combine(s_root, "cash");
                         // The installer places the template index in <data folder>\database.
                         Directory.CreateDirectory(CommonConstants.TemplateDataBaseFolderPath = Path.Combine(s_root, CommonConstants.DatabaseFolderName));
                         File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, CommonConstants.DatabaseFolderName, CommonConstants.EmaindexFileName),
