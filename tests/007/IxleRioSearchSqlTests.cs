@@ -22,7 +22,7 @@ namespace Tests.P007
             Assert.Contains(") AND (", sql);
             Assert.Contains("%motor%", all.GetParameters().Values);
             Assert.Contains("%データ%", all.GetParameters().Values);
-            Assert.Contains("'0009'", all.GetParameters().Values);
+            Assert.Contains("0009", all.GetParameters().Values);
             Assert.DoesNotContain("motor", sql);
 
             var command = new SearchCondition("X100", CommonConstants.SearchFilter.CMD, CommonConstants.SearchType.AND, false, new List<string>(), CommonConst.EnumLanguageId.English);

@@ -219,7 +219,7 @@ namespace PrisaVel.Windows
         /// <param name="e"></param>
         private void CompleteButton_Click(object sender, RoutedEventArgs e)
         {
-            (new ProcessControl()).CloseALLSetTypeProcess(CommonConstants.ProcessType.DataSwitching, CommonConstants.ProcessCloseMode.DataSwitching);
+            (new ProcessControl()).CloseALLSetTypeProcess(CommonConstants.ProcessType.PrisaVel, CommonConstants.ProcessCloseMode.ProcessClose);
         }
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace PrisaVel.Windows
 
 
             #region 遷移元画面へ復帰
-            new ProcessControl().StartUpProcess(CommonConstants.ProcessType.Home, false);
+            new ProcessControl().StartUpProcess(CommonConstants.ProcessType.SyriRia, false);
             #endregion 遷移元画面へ復帰
 
             #region 排他制御の解除

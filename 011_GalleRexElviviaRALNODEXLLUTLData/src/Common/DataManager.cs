@@ -50,6 +50,10 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
         /// インスタンス生成中(生成中に呼ばれた場合はnullを返す)
         /// </summary>
         private static bool creatingInstance = false;
+        /// <summary>
+        /// インスタンス生成の排他(生成中の他スレッドは生成完了を待つ)
+        /// </summary>
+        private static readonly object instanceLock = new object();
 
         /// <summary>
         /// インスタンス生成処理
@@ -57,19 +61,22 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
         /// <returns>インスタンス</returns>
         public static DataManager GetInstance()
         {
-            if (instance == null && !creatingInstance)
+            lock (instanceLock)
             {
-                creatingInstance = true;
-                try
+                if (instance == null && !creatingInstance)
                 {
-                    instance = new DataManager();
+                    creatingInstance = true;
+                    try
+                    {
+                        instance = new DataManager();
+                    }
+                    finally
+                    {
+                        creatingInstance = false;
+                    }
                 }
-                finally
-                {
-                    creatingInstance = false;
-                }
+                return instance;
             }
-            return instance;
         }
         #endregion
 

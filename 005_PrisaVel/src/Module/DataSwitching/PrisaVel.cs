@@ -17,14 +17,11 @@ using IxleRio.Module.DataShare;
 using IxleRio.Module.Db.Entity;
 using IxleRio.Module.Documents;
 using IxleRio.Module.Download;
-using IxleRio.Module.Download.Windows;
-using IxleRio.Module.SydalixHTML;
 using IxleRio.Module.SydalixShareExclusiveLock;
 using IxleRio.Module.EmanualRegister;
 using IxleRio.Module.FilesAndDirectories;
 using IxleRio.Module.ProcessControl;
 using IxleRio.Module.XML.XMLStruct;
-using IxleRio.Module.XML.XMLStruct.Common;
 using static IxleRio.Module.Common.CommonConstants;
 
 namespace PrisaVel.Module.DataSwitching
@@ -51,7 +48,8 @@ namespace PrisaVel.Module.DataSwitching
             {
                 var log = "「ドキュメント共有設定切替え中」の排他制御の切替えに失敗しました。";
                 IxleRioUtility.WriteApplicationErrorLog(log);
-                new ProcessControl().CloseALLSetTypeProcess(ProcessType.SydalixSettings, ProcessCloseMode.AllMode);
+                new ProcessControl().CloseALLSetTypeProcess(ProcessType.SyriRia, ProcessCloseMode.ProcessClose);
+                Application.Current.Shutdown();
                 return;
             }
 
@@ -69,14 +67,14 @@ namespace PrisaVel.Module.DataSwitching
                         return PrisaVelStatus.Cancel;
                     }
                    
-                    if (messageResultStruct.dataChangeMode == DataChangeMode.PathChange ||
-                        messageResultStruct.dataChangeMode == DataChangeMode.ExclusionSettingsOnlyPush ||
-                        messageResultStruct.dataChangeMode == DataChangeMode.ForceChange ||
-                        messageResultStruct.dataChangeMode == DataChangeMode.ExclusionSettingsOut)
+                    if (messageResultStruct.dataChangeMode == DataChangeMode.LocalDataToNewShareData ||
+                        messageResultStruct.dataChangeMode == DataChangeMode.LocalDataToShareData ||
+                        messageResultStruct.dataChangeMode == DataChangeMode.ShareDataToNewShareData ||
+                        messageResultStruct.dataChangeMode == DataChangeMode.ShareDataToAnotherShareData)
                     {
                         dialog.DispProgressMessageReplace();
                     }
-                    if (messageResultStruct.dataChangeMode == DataChangeMode.ExclusionSettingsOnlyLift)
+                    if (messageResultStruct.dataChangeMode == DataChangeMode.ShareDataToLocalData)
                     {
                         dialog.DispProgressMessageLift();
                     }
@@ -100,7 +98,7 @@ namespace PrisaVel.Module.DataSwitching
                     dialog.ProgressValue++;
 
                     // データ変更準備完了モード
-                    messageResultStruct.PrisaVelResult = DataSwitchingResult.Completed;
+                    messageResultStruct.PrisaVelResult = DataSwitchingResult.Running;
                     InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                         messageResultStruct);
 
@@ -111,11 +109,11 @@ namespace PrisaVel.Module.DataSwitching
 
                     // ① データ切替時に、データの切替えが必要な場合：切替前後で「共有フォルダパスが異なる場合」
                     // ② 排他制御のON/OFFスイッチング：切替前後で「共有フォルダパスがが同じ場合」
-                    if (messageResultStruct.dataChangeMode == DataChangeMode.PathChange ||
-                        messageResultStruct.dataChangeMode == DataChangeMode.ForceChange)
+                    if (messageResultStruct.dataChangeMode == DataChangeMode.LocalDataToNewShareData ||
+                        messageResultStruct.dataChangeMode == DataChangeMode.ShareDataToNewShareData)
                     {
                         // ３．新規共有データ作成処理
-                        messageResultStruct.ExecCreateNewData = DataSwitchingResult.Completed;
+                        messageResultStruct.ExecCreateNewData = DataSwitchingResult.Running;
                         InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                             messageResultStruct);
                         try
@@ -136,21 +134,21 @@ namespace PrisaVel.Module.DataSwitching
                         }
                         catch
                         {
-                            messageResultStruct.ExecCreateNewData = DataSwitchingResult.Failed;
+                            messageResultStruct.ExecCreateNewData = DataSwitchingResult.Failure;
                             InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                                 messageResultStruct);
                         }
 
-                        if (messageResultStruct.ExecCreateNewData != DataSwitchingResult.Failed)
+                        if (messageResultStruct.ExecCreateNewData != DataSwitchingResult.Failure)
                         {
-                            messageResultStruct.ExecCreateNewData = DataSwitchingResult.Done;
+                            messageResultStruct.ExecCreateNewData = DataSwitchingResult.Success;
                             InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                                 messageResultStruct);
                         }
                     }
                     else
                     {
-                        messageResultStruct.ExecCreateNewData = DataSwitchingResult.NoExecute;
+                        messageResultStruct.ExecCreateNewData = DataSwitchingResult.Skip;
                         InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                             messageResultStruct);
                     }
@@ -164,7 +162,7 @@ namespace PrisaVel.Module.DataSwitching
                     {
                         // ４．現在の共有データをバックアップ処理（共有データ変換に失敗するかもしれないため）
                         prisaVelCare.CreateSydalixIndexBackup();
-                        messageResultStruct.ExecConvertShareData = DataSwitchingResult.Completed;
+                        messageResultStruct.ExecConvertShareData = DataSwitchingResult.Running;
                         InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                             messageResultStruct);
 
@@ -173,32 +171,32 @@ namespace PrisaVel.Module.DataSwitching
                         if (dataConverter.ExecShareDataConvert(messageResultStruct.SharePath))
                         {
                             // 共有データ変換に成功した場合
-                            messageResultStruct.ExecConvertShareData = DataSwitchingResult.Done;
+                            messageResultStruct.ExecConvertShareData = DataSwitchingResult.Success;
                             InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                                 messageResultStruct);
                         }
                         else
                         {
                             // 共有データ変換に失敗した場合
-                            messageResultStruct.ExecConvertShareData = DataSwitchingResult.Failed;
+                            messageResultStruct.ExecConvertShareData = DataSwitchingResult.Failure;
                             InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                                 messageResultStruct);
                         }
                     }
                     else
                     {
-                        messageResultStruct.ExecConvertShareData = DataSwitchingResult.NoExecute;
+                        messageResultStruct.ExecConvertShareData = DataSwitchingResult.Skip;
                         InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                             messageResultStruct);
                     }
 
                     // フォルダ名を変更
-                    IxleRioUtility.RenameUnnecessaryDocumentFolder(DataAccessMode.LocalMode);
+                    IxleRioUtility.RenameUnnecessaryDocumentFolder(DataAccessMode.LocalPath);
 
                     dialog.ProgressValue++;
 
                     // ５．共有フォルダ内容のローカルデータへの追加
-                    messageResultStruct.ExecAddData = DataSwitchingResult.Completed;
+                    messageResultStruct.ExecAddData = DataSwitchingResult.Running;
                     InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                         messageResultStruct);
 
@@ -206,64 +204,64 @@ namespace PrisaVel.Module.DataSwitching
                     {
                         switch (messageResultStruct.dataChangeMode)
                         {
-                            case DataChangeMode.PathChange:
-                            case DataChangeMode.ExclusionSettingsOnlyPush:
+                            case DataChangeMode.LocalDataToNewShareData:
+                            case DataChangeMode.LocalDataToShareData:
 
                                 var prisaVelTimerEvent = new PrisaVelTimerEvent();
                                 var exclusiveLockCheck = new ExclusiveLockCheck();
                                 var exclusiveLockResult =
-                                    exclusiveLockCheck.ExecExclusiveLock(LockType.PrisaVel,
-                                        ExecShareExclusiveLockMode.NormalAcquisitionMode); // 排他制御取得
+                                    exclusiveLockCheck.ExecExclusiveLock(LockType.CopyShare,
+                                        ExecShareExclusiveLockMode.OpenTask); // 排他制御取得
 
                                 prisaVelCare.CreateDocumentDataBackup();
                                 prisaVelCare.CreateUserDataBackup();
                                 this.AddLocalData(messageResultStruct);
 
-                                if (exclusiveLockResult == ExecExclusiveLockResult.True)
+                                if (exclusiveLockResult == ExecExclusiveLockResult.Success)
                                 {
-                                    exclusiveLockCheck.ExclusiveLockForcedRelease(LockType.PrisaVel);
+                                    exclusiveLockCheck.ExclusiveLockForcedRelease(LockType.CopyShare);
                                 } // 排他制御解除
 
                                 prisaVelTimerEvent.TimerEventDispose();
                                 break;
 
-                            case DataChangeMode.ExclusionSettingsOnlyLift:
+                            case DataChangeMode.ShareDataToLocalData:
                                 prisaVelCare.CreateDocumentDataBackup();
                                 prisaVelCare.CreateUserDataBackup();
                                 this.OverwriteWithShareData(messageResultStruct);
                                 break;
                         }
 
-                        messageResultStruct.ExecAddData = DataSwitchingResult.Done;
+                        messageResultStruct.ExecAddData = DataSwitchingResult.Success;
                         InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                             messageResultStruct);
                     }
                     else
                     {
-                        messageResultStruct.ExecAddData = DataSwitchingResult.NoExecute;
+                        messageResultStruct.ExecAddData = DataSwitchingResult.Skip;
                         InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                             messageResultStruct);
                     }
                     dialog.ProgressValue++;
 
                     // 切替元の残存データ削除
-                    if (messageResultStruct.dataChangeMode == DataChangeMode.PathChange ||
-                        messageResultStruct.dataChangeMode == DataChangeMode.ExclusionSettingsOnlyPush)
+                    if (messageResultStruct.dataChangeMode == DataChangeMode.LocalDataToNewShareData ||
+                        messageResultStruct.dataChangeMode == DataChangeMode.LocalDataToShareData)
                     {
                         if (messageResultStruct.LocalDataDelete)
                         {
-                            messageResultStruct.ExecDeleteLocalData = DataSwitchingResult.Completed;
+                            messageResultStruct.ExecDeleteLocalData = DataSwitchingResult.Running;
                             InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                                 messageResultStruct);
                             var commonDataSwitching = new CommonDataSwitching();
                             commonDataSwitching.DeleteLocalData(messageResultStruct);
-                            messageResultStruct.ExecDeleteLocalData = DataSwitchingResult.Completed;
+                            messageResultStruct.ExecDeleteLocalData = DataSwitchingResult.Success;
                             InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                                 messageResultStruct);
                         }
                         else
                         {
-                            messageResultStruct.ExecDeleteLocalData = DataSwitchingResult.NoExecute;
+                            messageResultStruct.ExecDeleteLocalData = DataSwitchingResult.Skip;
                             InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                                 messageResultStruct);
                         }
@@ -273,17 +271,17 @@ namespace PrisaVel.Module.DataSwitching
                     // 共有フォルダ直下のデータをすべて削除する。同期履歴ファイルを作成する。
                     switch (messageResultStruct.dataChangeMode)
                     {
-                        case DataChangeMode.PathChange:
-                        case DataChangeMode.ExclusionSettingsOnlyPush:
-                        case DataChangeMode.ForceChange:
-                        case DataChangeMode.ExclusionSettingsOut:
+                        case DataChangeMode.LocalDataToNewShareData:
+                        case DataChangeMode.LocalDataToShareData:
+                        case DataChangeMode.ShareDataToNewShareData:
+                        case DataChangeMode.ShareDataToAnotherShareData:
                             this.DeleteSinkData();
                             InstanceCommonModule.SyncHistoryStructEditor.DeleteSyncHistory();
                             // 切替元の差分同期データが残存してる場合があるため、切替元へ空の差分同期ファイルを書き込む
-                            await new IxleRio.Module.DataSync.SydalixDataSync().DataSync(ExecSyncType.SydalixDataSync, true);
+                            await new IxleRio.Module.DataSync.SydalixDataSync().DataSync(ExecSyncType.BackgroundSync, true);
                             break;
 
-                        case DataChangeMode.ExclusionSettingsOnlyLift:
+                        case DataChangeMode.ShareDataToLocalData:
                             this.DeleteSinkData();
                             InstanceCommonModule.SyncHistoryStructEditor.DeleteSyncHistory();
                             break;
@@ -294,22 +292,22 @@ namespace PrisaVel.Module.DataSwitching
                     // 製品分類表示非表示設定XML作成
                     switch (messageResultStruct.dataChangeMode)
                     {
-                        case DataChangeMode.PathChange:
-                        case DataChangeMode.ExclusionSettingsOnlyPush:
-                        case DataChangeMode.ForceChange:
-                        case DataChangeMode.ExclusionSettingsOut:
+                        case DataChangeMode.LocalDataToNewShareData:
+                        case DataChangeMode.LocalDataToShareData:
+                        case DataChangeMode.ShareDataToNewShareData:
+                        case DataChangeMode.ShareDataToAnotherShareData:
                             await Task.Run(() =>
                             {
                                 // 切替先の製品分類表示非表示設定ファイル作成
-                                InstanceCommonModule.ProductCategoryStructEditor.AllUpdateProductCategory(DocumentDBAccessMode.All, true);
+                                InstanceCommonModule.ProductCategoryStructEditor.AllUpdateProductCategory(DocumentDBAccessMode.Auto, true);
                             });
                             break;
 
-                        case DataChangeMode.ExclusionSettingsOnlyLift:
+                        case DataChangeMode.ShareDataToLocalData:
                             await Task.Run(() =>
                             {
                                 // 切替先の製品分類表示非表示設定ファイル作成
-                                InstanceCommonModule.ProductCategoryStructEditor.AllUpdateProductCategory(DocumentDBAccessMode.LocalMode, true);
+                                InstanceCommonModule.ProductCategoryStructEditor.AllUpdateProductCategory(DocumentDBAccessMode.LocalPath, true);
                             });
                             break;
                     }
@@ -331,25 +329,25 @@ namespace PrisaVel.Module.DataSwitching
                     var dataChangeMode = "";
                     switch (messageResultStruct.dataChangeMode)
                     {
-                        case DataChangeMode.PathChange:
-                        case DataChangeMode.ExclusionSettingsOnlyPush:
-                        case DataChangeMode.ForceChange:
-                        case DataChangeMode.ExclusionSettingsOut:
+                        case DataChangeMode.LocalDataToNewShareData:
+                        case DataChangeMode.LocalDataToShareData:
+                        case DataChangeMode.ShareDataToNewShareData:
+                        case DataChangeMode.ShareDataToAnotherShareData:
                             dataChangeMode = Resources.MSG_AA0052;
                             break;
-                        case DataChangeMode.ExclusionSettingsOnlyLift:
+                        case DataChangeMode.ShareDataToLocalData:
                             dataChangeMode = Resources.MSG_AA0017;
                             break;
                     }
 
                     dialog.DispProgressMessageComplete(dataChangeMode);
-                    messageResultStruct.PrisaVelResult = DataSwitchingResult.Done;
+                    messageResultStruct.PrisaVelResult = DataSwitchingResult.Success;
                     InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                         messageResultStruct);
                     break;
 
                 case PrisaVelStatus.Failure:
-                    messageResultStruct.PrisaVelResult = DataSwitchingResult.Failed;
+                    messageResultStruct.PrisaVelResult = DataSwitchingResult.Failure;
                     InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                         messageResultStruct);
                     break;
@@ -358,7 +356,7 @@ namespace PrisaVel.Module.DataSwitching
                     dialog.DispProgressMessageCancel();
                     if (messageResultStruct != null)
                     {
-                        messageResultStruct.PrisaVelResult = DataSwitchingResult.Canceled;
+                        messageResultStruct.PrisaVelResult = DataSwitchingResult.Cancel;
                         InstanceCommonModule.PrisaVelMessageResultStructEditor.SavePrisaVelMessageResultStruct(
                             messageResultStruct);
                     }
@@ -433,7 +431,7 @@ namespace PrisaVel.Module.DataSwitching
             if (Directory.Exists(rootPath))
             {
                 var log = $"各共有データを格納するフォルダ({rootPath})を削除する。";
-                InstanceCommonModule.Logger.Application(EnumLogType.SaveLog, "", GetType().Name,
+                InstanceCommonModule.Logger.Application(EnumLogType.LOG, "", GetType().Name,
                     MethodBase.GetCurrentMethod().Name, "", log, "");
                 OperateFolder.DeleteFolder(rootPath, true, true);
             }
@@ -452,29 +450,29 @@ namespace PrisaVel.Module.DataSwitching
             //"お気に入り"
             if (messageResultStruct.IsShareBookmark)
             {
-                InstanceCommonModule.BookmarkStructEditor.DataTransfer(DataAccessMode.DirectoryAccess,
-                    DataAccessMode.LocalMode);
+                InstanceCommonModule.BookmarkStructEditor.DataTransfer(DataAccessMode.AutoPath,
+                    DataAccessMode.LocalPath);
             }
 
             //"メモ"
             if (messageResultStruct.IsShareNote)
             {
-                InstanceCommonModule.MemoStructEditor.DataTransfer(DataAccessMode.DirectoryAccess,
-                    DataAccessMode.LocalMode);
+                InstanceCommonModule.MemoStructEditor.DataTransfer(DataAccessMode.AutoPath,
+                    DataAccessMode.LocalPath);
             }
 
             //"検索条件保存リスト"
             if (messageResultStruct.IsShareCheckList)
             {
-                InstanceCommonModule.CheckListStructEditor.DataTransfer(DataAccessMode.DirectoryAccess,
-                    DataAccessMode.LocalMode);
+                InstanceCommonModule.CheckListStructEditor.DataTransfer(DataAccessMode.AutoPath,
+                    DataAccessMode.LocalPath);
             }
 
             //"あいまい用語"
             if (messageResultStruct.IsShareFuzzy)
             {
-                new FuzzyStructEditor().DataTransfer(DataAccessMode.DirectoryAccess,
-                    DataAccessMode.LocalMode);
+                new FuzzyStructEditor().DataTransfer(DataAccessMode.AutoPath,
+                    DataAccessMode.LocalPath);
             }
         }
 
@@ -505,20 +503,20 @@ namespace PrisaVel.Module.DataSwitching
 
             switch (messageResultStruct.dataChangeMode)
             {
-                case DataChangeMode.PathChange:
-                case DataChangeMode.ExclusionSettingsOnlyPush:
+                case DataChangeMode.LocalDataToNewShareData:
+                case DataChangeMode.LocalDataToShareData:
                     myDataSharePath = IxleRioUtility.GetEManualDataSharePath();
                     sharePath = messageResultStruct.SharePath;
                     break;
-                case DataChangeMode.ForceChange:
-                case DataChangeMode.ExclusionSettingsOut:
+                case DataChangeMode.ShareDataToNewShareData:
+                case DataChangeMode.ShareDataToAnotherShareData:
                     myDataSharePath = messageResultStruct.BeforeSharePath;
                     sharePath = messageResultStruct.SharePath;
                     break;
             }
 
             var documentDifferenceResult =
-                new DocumentDifference().GetDocumentDifference(DocumentDBDiffMode.DeleteDocument, "", myDataSharePath,
+                new DocumentDifference().GetDocumentDifference(DocumentDBDiffMode.Comparison_Of_SelectDB, "", myDataSharePath,
                     sharePath);
 
             var deleteDbList = new List<string>();
@@ -529,13 +527,13 @@ namespace PrisaVel.Module.DataSwitching
 
             //減（自DBのドキュメントを、共有DB側の内容で上書きする。）
             regeneratResult = new DocumentRegenerat().ExecDocumentRegenerat(deleteDbList, tempPath,
-                DocumentRegeneratMode.AllData,
+                DocumentRegeneratMode.SelectRootPath,
                 myDataSharePath, false);
 
             mergeResult = this.RegeneratResultMerge(regeneratResult, mergeResult);
             fileList = Directory.GetFiles(tempPath, "*", SearchOption.TopDirectoryOnly).ToList();
-            emanualRegister.RegistrationEmanualFile(fileList, EmanualRegister.RegisterType.HtmlFile, null,
-                CommonConst.EnumRegistrationState.NoUpdate, null, DataAccessMode.LocalMode, true, false);
+            emanualRegister.RegistrationEmanualFile(fileList, EmanualRegister.RegisterType.Include, null,
+                CommonConst.EnumRegistrationState.unregistered, null, DataAccessMode.LocalPath, true, false);
 
             //増（自DBに共有DBのドキュメントを上書きする。（全て））
             var newDocs = new List<string>();
@@ -552,15 +550,15 @@ namespace PrisaVel.Module.DataSwitching
             }
 
             regeneratResult = new DocumentRegenerat().ExecDocumentRegenerat(newDocs, tempPath,
-                DocumentRegeneratMode.AllData,
+                DocumentRegeneratMode.SelectRootPath,
                 myDataSharePath, false);
             mergeResult = this.RegeneratResultMerge(regeneratResult, mergeResult);
             fileList = Directory.GetFiles(tempPath, "*", SearchOption.TopDirectoryOnly).ToList();
-            emanualRegister.RegistrationEmanualFile(fileList, EmanualRegister.RegisterType.HtmlFile, null,
-                CommonConst.EnumRegistrationState.Update, null, DataAccessMode.LocalMode, true, false);
+            emanualRegister.RegistrationEmanualFile(fileList, EmanualRegister.RegisterType.Include, null,
+                CommonConst.EnumRegistrationState.oldVersionRegistered, null, DataAccessMode.LocalPath, true, false);
 
             // 就業資料更新管理ファイル新規作成
-            InstanceCommonModule.UpdateManagementStructEditor.CraeteUpdateManagementFile(UpdateType.All);
+            InstanceCommonModule.UpdateManagementStructEditor.CraeteUpdateManagementFile(UpdateType.Document);
         }
 
         /// <summary>
@@ -586,13 +584,13 @@ namespace PrisaVel.Module.DataSwitching
             // ドキュメント
             if (messageResultStruct.BeforeIsShareDocument)
             {
-                var localDocumentPath = IxleRioUtility.SelectDatabaseFolderPath(DataAccessMode.DirectoryAccess, "");
+                var localDocumentPath = IxleRioUtility.SelectDatabaseFolderPath(DataAccessMode.AutoPath, "");
                 var beforeSharePath =
                     Path.Combine(messageResultStruct.BeforeSharePath, CommonConstants.RootDatabaseFolderName,
                         CommonConstants.DatabaseFolderName);
 
                 var log = $"前回共有していたドキュメントデータをローカルに上書きする。";
-                InstanceCommonModule.Logger.Application(EnumLogType.SaveLog, "", GetType().Name,
+                InstanceCommonModule.Logger.Application(EnumLogType.LOG, "", GetType().Name,
                     MethodBase.GetCurrentMethod().Name, "", log, "");
                 OperateFolder.ReplaceWithTargetFolderData(localDocumentPath, beforeSharePath);
                 new EmanualRegister().HelpDocumentRegistration();
@@ -605,10 +603,10 @@ namespace PrisaVel.Module.DataSwitching
             if (messageResultStruct.BeforeIsShareBookmark)
             {
                 var localBookmarkPath =
-                    new BookmarkStructEditor().GetFolderPath(DataAccessMode.DirectoryAccess);
+                    new BookmarkStructEditor().GetFolderPath(DataAccessMode.AutoPath);
                 var beforeBookmarkPath = Path.Combine(beforeSharePath2, CommonConstants.BookmarkFolderName);
                 var log = $"前回共有していたユーザデータ「お気に入り」をローカルに上書きする。";
-                InstanceCommonModule.Logger.Application(EnumLogType.SaveLog, "", GetType().Name,
+                InstanceCommonModule.Logger.Application(EnumLogType.LOG, "", GetType().Name,
                     MethodBase.GetCurrentMethod().Name, "", log, "");
                 OperateFolder.ReplaceWithTargetFolderData(localBookmarkPath, beforeBookmarkPath);
             }
@@ -616,10 +614,10 @@ namespace PrisaVel.Module.DataSwitching
             if (messageResultStruct.BeforeIsShareNote)
             {
                 var localMemoPath =
-                    InstanceCommonModule.MemoStructEditor.GetFolderPath(DataAccessMode.DirectoryAccess);
+                    InstanceCommonModule.MemoStructEditor.GetFolderPath(DataAccessMode.AutoPath);
                 var beforeMemoPath = Path.Combine(beforeSharePath2, CommonConstants.MemoFolderName);
                 var log = $"前回共有していたユーザデータ「メモ」をローカルに上書きする。";
-                InstanceCommonModule.Logger.Application(EnumLogType.SaveLog, "", GetType().Name,
+                InstanceCommonModule.Logger.Application(EnumLogType.LOG, "", GetType().Name,
                     MethodBase.GetCurrentMethod().Name, "", log, "");
                 OperateFolder.ReplaceWithTargetFolderData(localMemoPath, beforeMemoPath);
             }
@@ -627,10 +625,10 @@ namespace PrisaVel.Module.DataSwitching
             if (messageResultStruct.BeforeIsShareCheckList)
             {
                 var localChkListPath =
-                    InstanceCommonModule.CheckListStructEditor.GetFolderPath(DataAccessMode.DirectoryAccess);
+                    InstanceCommonModule.CheckListStructEditor.GetFolderPath(DataAccessMode.AutoPath);
                 var beforeChkListPath = Path.Combine(beforeSharePath2, CommonConstants.ChklistFolderName);
                 var log = $"前回共有していたユーザデータ「検索条件保存リスト」をローカルに上書きする。";
-                InstanceCommonModule.Logger.Application(EnumLogType.SaveLog, "", GetType().Name,
+                InstanceCommonModule.Logger.Application(EnumLogType.LOG, "", GetType().Name,
                     MethodBase.GetCurrentMethod().Name, "", log, "");
                 OperateFolder.ReplaceWithTargetFolderData(localChkListPath, beforeChkListPath);
             }
@@ -638,10 +636,10 @@ namespace PrisaVel.Module.DataSwitching
             if (messageResultStruct.BeforeIsShareFuzzy)
             {
                 var localFuzzyPath =
-                    new FuzzyStructEditor().GetFolderPath(DataAccessMode.DirectoryAccess);
+                    new FuzzyStructEditor().GetFolderPath(DataAccessMode.AutoPath);
                 var beforeFuzzyPath = Path.Combine(beforeSharePath2, CommonConstants.FuzzyFolderName);
                 var log = $"前回共有していたユーザデータ「あいまい用語」をローカルに上書きする。";
-                InstanceCommonModule.Logger.Application(EnumLogType.SaveLog, "", GetType().Name,
+                InstanceCommonModule.Logger.Application(EnumLogType.LOG, "", GetType().Name,
                     MethodBase.GetCurrentMethod().Name, "", log, "");
                 OperateFolder.ReplaceWithTargetFolderData(localFuzzyPath, beforeFuzzyPath);
             }
@@ -651,39 +649,39 @@ namespace PrisaVel.Module.DataSwitching
         {
             string log;
 
-            var userFolderPath = IxleRioUtility.SelectUserFolderPath(DataAccessMode.ShareMode);
+            var userFolderPath = IxleRioUtility.SelectUserFolderPath(DataAccessMode.ShareLocalPath);
             log = $"共有同期フォルダパス({userFolderPath})直下のデータを全て削除する。";
-            InstanceCommonModule.Logger.Application(EnumLogType.SaveLog, "", GetType().Name,
+            InstanceCommonModule.Logger.Application(EnumLogType.LOG, "", GetType().Name,
                 MethodBase.GetCurrentMethod().Name, "", log, "");
             OperateFolder.DeleteFiles(userFolderPath, SearchOption.TopDirectoryOnly, true);
 
             var bookmarkFolderPath = Path.Combine(userFolderPath, CommonConstants.BookmarkFolderName);
             log = $"共有同期フォルダ({bookmarkFolderPath})内のお気に入りデータを全て削除する。";
-            InstanceCommonModule.Logger.Application(EnumLogType.SaveLog, "", GetType().Name,
+            InstanceCommonModule.Logger.Application(EnumLogType.LOG, "", GetType().Name,
                 MethodBase.GetCurrentMethod().Name, "", log, "");
             OperateFolder.DeleteFiles(bookmarkFolderPath, SearchOption.TopDirectoryOnly, true);
 
             var memoFolderPath = Path.Combine(userFolderPath, CommonConstants.MemoFolderName);
             log = $"共有同期フォルダ({memoFolderPath})内のメモデータを全て削除する。";
-            InstanceCommonModule.Logger.Application(EnumLogType.SaveLog, "", GetType().Name,
+            InstanceCommonModule.Logger.Application(EnumLogType.LOG, "", GetType().Name,
                 MethodBase.GetCurrentMethod().Name, "", log, "");
             OperateFolder.DeleteFiles(memoFolderPath, SearchOption.TopDirectoryOnly, true);
 
             var checkListFolderPath = Path.Combine(userFolderPath, CommonConstants.ChklistFolderName);
             log = $"共有同期フォルダ({checkListFolderPath})内の検索条件保存リストデータを全て削除する。";
-            InstanceCommonModule.Logger.Application(EnumLogType.SaveLog, "", GetType().Name,
+            InstanceCommonModule.Logger.Application(EnumLogType.LOG, "", GetType().Name,
                 MethodBase.GetCurrentMethod().Name, "", log, "");
             OperateFolder.DeleteFiles(checkListFolderPath, SearchOption.TopDirectoryOnly, true);
 
             var fuzzyFolderPath = Path.Combine(userFolderPath, CommonConstants.FuzzyFolderName);
             log = $"共有同期フォルダ({fuzzyFolderPath})内のあいまい用語データを全て削除する。";
-            InstanceCommonModule.Logger.Application(EnumLogType.SaveLog, "", GetType().Name,
+            InstanceCommonModule.Logger.Application(EnumLogType.LOG, "", GetType().Name,
                 MethodBase.GetCurrentMethod().Name, "", log, "");
             OperateFolder.DeleteFiles(fuzzyFolderPath, SearchOption.TopDirectoryOnly, true);
 
             var findsPath = Path.Combine(userFolderPath, CommonConstants.FindsFolderName);
             log = $"共有同期フォルダ({findsPath})内の拡張横断検索DBデータを全て削除する。";
-            InstanceCommonModule.Logger.Application(EnumLogType.SaveLog, "", GetType().Name,
+            InstanceCommonModule.Logger.Application(EnumLogType.LOG, "", GetType().Name,
                 MethodBase.GetCurrentMethod().Name, "", log, "");
             OperateFolder.DeleteFolders(findsPath, true);
         }
@@ -695,10 +693,10 @@ namespace PrisaVel.Module.DataSwitching
             foreach (var docNum in docNumbers)
             {
                 documentEntity.Add(InstanceCommonModule.DocumentManager.GetDocumentEntityFromDocNum(docNum,
-                    DocumentDBAccessMode.DirectoryAccess));
+                    DocumentDBAccessMode.Auto));
             }
 
-            new EmanualFileDelete().DeleteDocument(documentEntity, DataAccessMode.LocalMode, true, true);
+            new EmanualFileDelete().DeleteDocument(documentEntity, DataAccessMode.LocalPath, true, true);
         }
 
         /// <summary>
@@ -709,8 +707,8 @@ namespace PrisaVel.Module.DataSwitching
         {
             if (messageResultStruct != null)
             {
-                if (messageResultStruct.dataChangeMode == DataChangeMode.PathChange ||
-                    messageResultStruct.dataChangeMode == DataChangeMode.ForceChange)
+                if (messageResultStruct.dataChangeMode == DataChangeMode.LocalDataToNewShareData ||
+                    messageResultStruct.dataChangeMode == DataChangeMode.ShareDataToNewShareData)
                 {
                     this.DeleteNewShareData(messageResultStruct.SharePath);
                 }

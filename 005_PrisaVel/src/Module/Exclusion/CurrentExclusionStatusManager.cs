@@ -1,3 +1,4 @@
+using System;
 using IxleRio.Module.Common;
 using IxleRio.Module.Exclusion;
 using static IxleRio.Module.Common.CommonConstants;
@@ -34,7 +35,7 @@ namespace PrisaVel.Module.Exclusion
             string windowHandleString = GetWindowHandleString();
 
             // ロック取得可能？
-            bool result = InstanceCommonModule.ExclusionManager.CanSetLock(ExclusiveCategory.DOCUMENT, windowHandleString);
+            bool result = InstanceCommonModule.ExclusionManager.CanSetLock(ExclusiveCategory.Documents, windowHandleString);
 
             return result;
         }
@@ -44,7 +45,7 @@ namespace PrisaVel.Module.Exclusion
             string windowHandleString = GetWindowHandleString();
 
             // ロック解除可能？
-            bool result = InstanceCommonModule.ExclusionManager.CanReleaseLock(out int elapsedTime, ExclusiveCategory.DOCUMENT, windowHandleString);
+            bool result = InstanceCommonModule.ExclusionManager.CanReleaseLock(out int elapsedTime, ExclusiveCategory.Documents, windowHandleString);
 
             return result;
         }
@@ -53,7 +54,7 @@ namespace PrisaVel.Module.Exclusion
         {
             bool isLocked;
 
-            if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.DOCUMENT))
+            if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.Documents))
             {
                 isLocked = true;
             }
@@ -62,44 +63,8 @@ namespace PrisaVel.Module.Exclusion
                 isLocked = false;
             }
 
-            switch (GetCurrentExclusionStatusForDoc())
-            {
-                case ExclusionStatusForDoc.Enable:
-                    exclusionStatusForDoc = ExclusionStatus.Enable;
-                    break;
-
-                case ExclusionStatusForDoc.UpdateDocument:
-                    exclusionStatusForDoc = ExclusionStatus.UpdateDocument;
-                    break;
-
-                case ExclusionStatusForDoc.UpdateDocumentSecure:
-                    exclusionStatusForDoc = ExclusionStatus.UpdateDocumentSecure;
-                    break;
-
-                case ExclusionStatusForDoc.UpdateDocumentProtect:
-                    exclusionStatusForDoc = ExclusionStatus.UpdateDocumentPersonal;
-                    break;
-
-                case ExclusionStatusForDoc.UpdateDocumentProtectSecure:
-                    exclusionStatusForDoc = ExclusionStatus.UpdateDocumentPersonalSecure;
-                    break;
-
-                case ExclusionStatusForDoc.UpdateDocumentProtectSecureEx:
-                    exclusionStatusForDoc = ExclusionStatus.UpdateDocumentPersonalSecureExFirewallForSettings;
-                    break;
-
-                case ExclusionStatusForDoc.MappingSaveOperation:
-                    exclusionStatusForDoc = ExclusionStatus.MappingSaveOperation;
-                    break;
-
-                case ExclusionStatusForDoc.MappingSaveOperationProtect:
-                    exclusionStatusForDoc = ExclusionStatus.MappingSavePersonalOperation;
-                    break;
-
-                default:
-                    exclusionStatusForDoc = ExclusionStatus.Enable;
-                    break;
-            }
+            // 操作別の進入禁止リストは ExclusionStatus と同じ名前を使うため、名前で変換する
+            exclusionStatusForDoc = (ExclusionStatus)Enum.Parse(typeof(ExclusionStatus), GetCurrentExclusionStatusForDoc().ToString());
 
             return isLocked;
         }
@@ -120,7 +85,7 @@ namespace PrisaVel.Module.Exclusion
             string windowHandleString = GetWindowHandleString();
 
             // ロック取得可能？
-            bool result = InstanceCommonModule.ExclusionManager.CanSetLock(ExclusiveCategory.CHECKLIST, windowHandleString);
+            bool result = InstanceCommonModule.ExclusionManager.CanSetLock(ExclusiveCategory.ChkList, windowHandleString);
 
             return result;
         }
@@ -130,7 +95,7 @@ namespace PrisaVel.Module.Exclusion
             string windowHandleString = GetWindowHandleString();
 
             // ロック解除可能？
-            bool result = InstanceCommonModule.ExclusionManager.CanReleaseLock(out int elapsedTime, ExclusiveCategory.CHECKLIST, windowHandleString);
+            bool result = InstanceCommonModule.ExclusionManager.CanReleaseLock(out int elapsedTime, ExclusiveCategory.ChkList, windowHandleString);
 
             return result;
         }
@@ -139,7 +104,7 @@ namespace PrisaVel.Module.Exclusion
         {
             bool isLocked;
 
-            if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.CHECKLIST))
+            if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.ChkList))
             {
                 isLocked = true;
             }
@@ -148,36 +113,8 @@ namespace PrisaVel.Module.Exclusion
                 isLocked = false;
             }
 
-            switch (GetCurrentExclusionStatusForChkList())
-            {
-                case ExclusionStatusForChkList.ChkListExportOperation:
-                    exclusionStatusForChkList = ExclusionStatus.ChkListExportOperation;
-                    break;
-
-                case ExclusionStatusForChkList.UpdateDocumentProtectSecure:
-                    exclusionStatusForChkList = ExclusionStatus.UpdateDocumentPersonalSecure;
-                    break;
-
-                case ExclusionStatusForChkList.UpdateDocumentProtectSecureEx:
-                    exclusionStatusForChkList = ExclusionStatus.UpdateDocumentPersonalSecureExFirewallForSettings;
-                    break;
-
-                case ExclusionStatusForChkList.MappingSaveOperation:
-                    exclusionStatusForChkList = ExclusionStatus.MappingSaveOperation;
-                    break;
-
-                case ExclusionStatusForChkList.MappingSaveOperationProtect:
-                    exclusionStatusForChkList = ExclusionStatus.MappingSavePersonalOperation;
-                    break;
-
-                case ExclusionStatusForChkList.SettingsUpdateOperation:
-                    exclusionStatusForChkList = ExclusionStatus.SettingsUpdateOperation;
-                    break;
-
-                default:
-                    exclusionStatusForChkList = ExclusionStatus.Enable;
-                    break;
-            }
+            // 操作別の進入禁止リストは ExclusionStatus と同じ名前を使うため、名前で変換する
+            exclusionStatusForChkList = (ExclusionStatus)Enum.Parse(typeof(ExclusionStatus), GetCurrentExclusionStatusForChkList().ToString());
 
             return isLocked;
         }
@@ -198,7 +135,7 @@ namespace PrisaVel.Module.Exclusion
             string windowHandleString = GetWindowHandleString();
 
             // ロック取得可能？
-            bool result = InstanceCommonModule.ExclusionManager.CanSetLock(ExclusiveCategory.BOOKMARK, windowHandleString);
+            bool result = InstanceCommonModule.ExclusionManager.CanSetLock(ExclusiveCategory.Bookmark, windowHandleString);
 
             return result;
         }
@@ -208,7 +145,7 @@ namespace PrisaVel.Module.Exclusion
             string windowHandleString = GetWindowHandleString();
 
             // ロック解除可能？
-            bool result = InstanceCommonModule.ExclusionManager.CanReleaseLock(out int elapsedTime, ExclusiveCategory.BOOKMARK, windowHandleString);
+            bool result = InstanceCommonModule.ExclusionManager.CanReleaseLock(out int elapsedTime, ExclusiveCategory.Bookmark, windowHandleString);
 
             return result;
         }
@@ -217,7 +154,7 @@ namespace PrisaVel.Module.Exclusion
         {
             bool isLocked;
 
-            if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.BOOKMARK))
+            if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.Bookmark))
             {
                 isLocked = true;
             }
@@ -226,36 +163,8 @@ namespace PrisaVel.Module.Exclusion
                 isLocked = false;
             }
 
-            switch (GetCurrentExclusionStatusForBookmark())
-            {
-                case ExclusionStatusForBookmark.BookmarkExportOperation:
-                    exclusionStatusForBookmark = ExclusionStatus.BookmarkExportOperation;
-                    break;
-
-                case ExclusionStatusForBookmark.UpdateDocumentProtectSecure:
-                    exclusionStatusForBookmark = ExclusionStatus.UpdateDocumentPersonalSecure;
-                    break;
-
-                case ExclusionStatusForBookmark.UpdateDocumentProtectSecureEx:
-                    exclusionStatusForBookmark = ExclusionStatus.UpdateDocumentPersonalSecureExFirewallForSettings;
-                    break;
-
-                case ExclusionStatusForBookmark.MappingSaveOperation:
-                    exclusionStatusForBookmark = ExclusionStatus.MappingSaveOperation;
-                    break;
-
-                case ExclusionStatusForBookmark.MappingSaveOperationProtect:
-                    exclusionStatusForBookmark = ExclusionStatus.MappingSavePersonalOperation;
-                    break;
-
-                case ExclusionStatusForBookmark.SettingsUpdateOperation:
-                    exclusionStatusForBookmark = ExclusionStatus.SettingsUpdateOperation;
-                    break;
-
-                default:
-                    exclusionStatusForBookmark = ExclusionStatus.Enable;
-                    break;
-            }
+            // 操作別の進入禁止リストは ExclusionStatus と同じ名前を使うため、名前で変換する
+            exclusionStatusForBookmark = (ExclusionStatus)Enum.Parse(typeof(ExclusionStatus), GetCurrentExclusionStatusForBookmark().ToString());
 
             return isLocked;
         }
@@ -276,7 +185,7 @@ namespace PrisaVel.Module.Exclusion
             string windowHandleString = GetWindowHandleString();
 
             // ロック取得可能？
-            bool result = InstanceCommonModule.ExclusionManager.CanSetLock(ExclusiveCategory.NOTE, windowHandleString);
+            bool result = InstanceCommonModule.ExclusionManager.CanSetLock(ExclusiveCategory.Notes, windowHandleString);
 
             return result;
         }
@@ -286,7 +195,7 @@ namespace PrisaVel.Module.Exclusion
             string windowHandleString = GetWindowHandleString();
 
             // ロック解除可能？
-            bool result = InstanceCommonModule.ExclusionManager.CanReleaseLock(out int elapsedTime, ExclusiveCategory.NOTE, windowHandleString);
+            bool result = InstanceCommonModule.ExclusionManager.CanReleaseLock(out int elapsedTime, ExclusiveCategory.Notes, windowHandleString);
 
             return result;
         }
@@ -295,7 +204,7 @@ namespace PrisaVel.Module.Exclusion
         {
             bool isLocked;
 
-            if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.NOTE))
+            if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.Notes))
             {
                 isLocked = true;
             }
@@ -304,36 +213,8 @@ namespace PrisaVel.Module.Exclusion
                 isLocked = false;
             }
 
-            switch (GetCurrentExclusionStatusForNotes())
-            {
-                case ExclusionStatusForNotes.NoteExportOperation:
-                    exclusionStatusForNotes = ExclusionStatus.NoteExportOperation;
-                    break;
-
-                case ExclusionStatusForNotes.UpdateDocumentProtectSecure:
-                    exclusionStatusForNotes = ExclusionStatus.UpdateDocumentPersonalSecure;
-                    break;
-
-                case ExclusionStatusForNotes.UpdateDocumentProtectSecureEx:
-                    exclusionStatusForNotes = ExclusionStatus.UpdateDocumentPersonalSecureExFirewallForSettings;
-                    break;
-
-                case ExclusionStatusForNotes.MappingSaveOperation:
-                    exclusionStatusForNotes = ExclusionStatus.MappingSaveOperation;
-                    break;
-
-                case ExclusionStatusForNotes.MappingSaveOperationProtect:
-                    exclusionStatusForNotes = ExclusionStatus.MappingSavePersonalOperation;
-                    break;
-
-                case ExclusionStatusForNotes.SettingsUpdateOperation:
-                    exclusionStatusForNotes = ExclusionStatus.SettingsUpdateOperation;
-                    break;
-
-                default:
-                    exclusionStatusForNotes = ExclusionStatus.Enable;
-                    break;
-            }
+            // 操作別の進入禁止リストは ExclusionStatus と同じ名前を使うため、名前で変換する
+            exclusionStatusForNotes = (ExclusionStatus)Enum.Parse(typeof(ExclusionStatus), GetCurrentExclusionStatusForNotes().ToString());
 
             return isLocked;
         }
@@ -354,7 +235,7 @@ namespace PrisaVel.Module.Exclusion
             string windowHandleString = GetWindowHandleString();
 
             // ロック取得可能？
-            bool result = InstanceCommonModule.ExclusionManager.CanSetLock(ExclusiveCategory.SETTINGS, windowHandleString);
+            bool result = InstanceCommonModule.ExclusionManager.CanSetLock(ExclusiveCategory.Settings, windowHandleString);
 
             return result;
         }
@@ -364,7 +245,7 @@ namespace PrisaVel.Module.Exclusion
             string windowHandleString = GetWindowHandleString();
 
             // ロック解除可能？
-            bool result = InstanceCommonModule.ExclusionManager.CanReleaseLock(out int elapsedTime, ExclusiveCategory.SETTINGS, windowHandleString);
+            bool result = InstanceCommonModule.ExclusionManager.CanReleaseLock(out int elapsedTime, ExclusiveCategory.Settings, windowHandleString);
 
             return result;
         }
@@ -373,7 +254,7 @@ namespace PrisaVel.Module.Exclusion
         {
             bool isLocked;
 
-            if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.SETTINGS))
+            if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.Settings))
             {
                 isLocked = true;
             }
@@ -382,36 +263,8 @@ namespace PrisaVel.Module.Exclusion
                 isLocked = false;
             }
 
-            switch (GetCurrentExclusionStatusForSettings())
-            {
-                case ExclusionStatusForSettings.SettingsExportOperation:
-                    exclusionStatusForSettings = ExclusionStatus.NoteExportOperation;
-                    break;
-
-                case ExclusionStatusForSettings.UpdateDocumentProtectSecure:
-                    exclusionStatusForSettings = ExclusionStatus.UpdateDocumentPersonalSecure;
-                    break;
-
-                case ExclusionStatusForSettings.UpdateDocumentProtectSecureEx:
-                    exclusionStatusForSettings = ExclusionStatus.UpdateDocumentPersonalSecureExFirewallForSettings;
-                    break;
-
-                case ExclusionStatusForSettings.FuzzyWordsExportOperation:
-                    exclusionStatusForSettings = ExclusionStatus.FuzzyWordsExportOperation;
-                    break;
-
-                case ExclusionStatusForSettings.MappingSaveOperation:
-                    exclusionStatusForSettings = ExclusionStatus.MappingSaveOperation;
-                    break;
-
-                case ExclusionStatusForSettings.MappingSaveOperationProtect:
-                    exclusionStatusForSettings = ExclusionStatus.MappingSavePersonalOperation;
-                    break;
-
-                default:
-                    exclusionStatusForSettings = ExclusionStatus.Enable;
-                    break;
-            }
+            // 操作別の進入禁止リストは ExclusionStatus と同じ名前を使うため、名前で変換する
+            exclusionStatusForSettings = (ExclusionStatus)Enum.Parse(typeof(ExclusionStatus), GetCurrentExclusionStatusForSettings().ToString());
 
             return isLocked;
         }
@@ -432,7 +285,7 @@ namespace PrisaVel.Module.Exclusion
             string windowHandleString = GetWindowHandleString();
 
             // ロック取得可能？
-            bool result = InstanceCommonModule.ExclusionManager.CanSetLock(ExclusiveCategory.FUZZYWORDS, windowHandleString);
+            bool result = InstanceCommonModule.ExclusionManager.CanSetLock(ExclusiveCategory.FuzzyWords, windowHandleString);
 
             return result;
         }
@@ -442,7 +295,7 @@ namespace PrisaVel.Module.Exclusion
             string windowHandleString = GetWindowHandleString();
 
             // ロック解除可能？
-            bool result = InstanceCommonModule.ExclusionManager.CanReleaseLock(out int elapsedTime, ExclusiveCategory.FUZZYWORDS, windowHandleString);
+            bool result = InstanceCommonModule.ExclusionManager.CanReleaseLock(out int elapsedTime, ExclusiveCategory.FuzzyWords, windowHandleString);
 
             return result;
         }
@@ -451,7 +304,7 @@ namespace PrisaVel.Module.Exclusion
         {
             bool isLocked;
 
-            if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.FUZZYWORDS))
+            if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.FuzzyWords))
             {
                 isLocked = true;
             }
@@ -460,36 +313,8 @@ namespace PrisaVel.Module.Exclusion
                 isLocked = false;
             }
 
-            switch (GetCurrentExclusionStatusForFuzzyWords())
-            {
-                case ExclusionStatusForFuzzyWords.FuzzyWordsExportOperation:
-                    exclusionStatusForFuzzyWords = ExclusionStatus.FuzzyWordsExportOperation;
-                    break;
-
-                case ExclusionStatusForFuzzyWords.UpdateDocumentProtectSecure:
-                    exclusionStatusForFuzzyWords = ExclusionStatus.UpdateDocumentPersonalSecure;
-                    break;
-
-                case ExclusionStatusForFuzzyWords.UpdateDocumentProtectSecureEx:
-                    exclusionStatusForFuzzyWords = ExclusionStatus.UpdateDocumentPersonalSecureExFirewallForSettings;
-                    break;
-
-                case ExclusionStatusForFuzzyWords.MappingSaveOperation:
-                    exclusionStatusForFuzzyWords = ExclusionStatus.MappingSaveOperation;
-                    break;
-
-                case ExclusionStatusForFuzzyWords.MappingSaveOperationProtect:
-                    exclusionStatusForFuzzyWords = ExclusionStatus.MappingSavePersonalOperation;
-                    break;
-
-                case ExclusionStatusForFuzzyWords.SettingsUpdateOperation:
-                    exclusionStatusForFuzzyWords = ExclusionStatus.SettingsUpdateOperation;
-                    break;
-
-                default:
-                    exclusionStatusForFuzzyWords = ExclusionStatus.Enable;
-                    break;
-            }
+            // 操作別の進入禁止リストは ExclusionStatus と同じ名前を使うため、名前で変換する
+            exclusionStatusForFuzzyWords = (ExclusionStatus)Enum.Parse(typeof(ExclusionStatus), GetCurrentExclusionStatusForFuzzyWords().ToString());
 
             return isLocked;
         }
@@ -501,7 +326,7 @@ namespace PrisaVel.Module.Exclusion
         public static bool IsUpdatingSyncingSettings()
         {
             // 排他制御の状態「保存先ドライブ設定の切替え処理実行中」がロックかどうか？
-            return 0 <= InstanceCommonModule.ExclusionManager.GetCurrentLockStatusList().IndexOf(ExclusionStatus.UpdateDocumentPersonalSecureExFirewallForSettings);
+            return 0 <= InstanceCommonModule.ExclusionManager.GetCurrentLockStatusList().IndexOf(ExclusionStatus.UpdatingSyncingSettings);
         }
 
         private static bool IsUpdatableSyncingSettings()
@@ -560,12 +385,12 @@ namespace PrisaVel.Module.Exclusion
             }
             else
             {
-                lockStatus = ExclusionStatus.Enable;
+                lockStatus = ExclusionStatus.None;
             }
 
             bool result;
 
-            if (lockStatus == ExclusionStatus.Enable)
+            if (lockStatus == ExclusionStatus.None)
             {
                 result = true;
             }
@@ -622,7 +447,7 @@ namespace PrisaVel.Module.Exclusion
                 // 解除できたか？
                 if (result)
                 {
-                    new ExclusiveControlNotificationManager().ShowNotification(ExclusionStatus.UpdateDocumentPersonalSecureExFirewallForSettings, exclusionStatusText);
+                    new ExclusiveControlNotificationManager().ShowNotification(ExclusionStatus.UpdatingSyncingSettings, exclusionStatusText);
                 }
             }
 
@@ -660,32 +485,32 @@ namespace PrisaVel.Module.Exclusion
             try
             {
                 // ドキュメント共有がロック中以外である
-                if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.DOCUMENT))
+                if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.Documents))
                 {
                     result = false;
                 }
                 // チェックリストがロック中以外である
-                else if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.CHECKLIST))
+                else if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.ChkList))
                 {
                     result = false;
                 }
                 // 付箋紙がロック中以外である
-                else if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.BOOKMARK))
+                else if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.Bookmark))
                 {
                     result = false;
                 }
                 // メモがロック中以外である
-                else if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.NOTE))
+                else if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.Notes))
                 {
                     result = false;
                 }
                 // 共有設定がロック中以外である
-                else if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.SETTINGS))
+                else if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.Settings))
                 {
                     result = false;
                 }
                 // 定型文がロック中以外である
-                else if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.FUZZYWORDS))
+                else if (InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.FuzzyWords))
                 {
                     result = false;
                 }
@@ -710,7 +535,7 @@ namespace PrisaVel.Module.Exclusion
                     CanLockFuzzyWords();
 
                     // 保存先ドライブ設定の切替え処理の実行中がロック可能かを確認
-                    result = InstanceCommonModule.ExclusionManager.CanSetLock(ExclusiveCategory.UPDATE_DOCUMENT_PERSONAL_SECURE_EX_FIREWALL_FOR_SETTINGS, windowHandleString);
+                    result = InstanceCommonModule.ExclusionManager.CanSetLock(ExclusiveCategory.UpdatingSyncingSettings, windowHandleString);
                 }
             }
             catch (Exception e)
@@ -733,44 +558,44 @@ namespace PrisaVel.Module.Exclusion
             try
             {
                 // 保存先ドライブ設定の切替え処理の実行中がロック中である
-                if (!InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.UPDATE_DOCUMENT_PERSONAL_SECURE_EX_FIREWALL_FOR_SETTINGS))
+                if (!InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.UpdatingSyncingSettings))
                 {
                     result = false;
                 }
                 // ドキュメント共有がロック中以外である
-                else if (!InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.DOCUMENT))
+                else if (!InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.Documents))
                 {
                     result = false;
                 }
                 // チェックリストがロック中以外である
-                else if (!InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.CHECKLIST))
+                else if (!InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.ChkList))
                 {
                     result = false;
                 }
                 // 付箋紙がロック中以外である
-                else if (!InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.BOOKMARK))
+                else if (!InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.Bookmark))
                 {
                     result = false;
                 }
                 // メモがロック中以外である
-                else if (!InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.NOTE))
+                else if (!InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.Notes))
                 {
                     result = false;
                 }
                 // 共有設定がロック中以外である
-                else if (!InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.SETTINGS))
+                else if (!InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.Settings))
                 {
                     result = false;
                 }
                 // 定型文がロック中以外である
-                else if (!InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.FUZZYWORDS))
+                else if (!InstanceCommonModule.ExclusionManager.IsLocked(ExclusiveCategory.FuzzyWords))
                 {
                     result = false;
                 }
                 else
                 {
                     // 保存先ドライブ設定の切替え処理の実行中のロックを解除できるか？
-                    _ = InstanceCommonModule.ExclusionManager.CanReleaseLock(out int elapsed, ExclusiveCategory.UPDATE_DOCUMENT_PERSONAL_SECURE_EX_FIREWALL_FOR_SETTINGS, windowHandleString);
+                    _ = InstanceCommonModule.ExclusionManager.CanReleaseLock(out int elapsed, ExclusiveCategory.UpdatingSyncingSettings, windowHandleString);
 
                     // ドキュメント共有のロックを解除できるか？
                     CanUnlockDocument();

@@ -468,11 +468,11 @@ namespace IxleRio.Module.Common
         public static readonly string LocalMachineViewerRegistry32 = @"SOFTWARE\MELVIRIX\e-Manual Viewer";
         public static readonly string LocalMachineViewerRegistry64 = @"SOFTWARE\WOW6432Node\MELVIRIX\e-Manual Viewer";
         /// <summary>
-        /// Path.Combine joins with a backslash on Windows, which is also the registry key
-        /// separator, so this yields LocalMachineViewerRegistry32 + "\" + "e-ManualDataShare".
+        /// Joined with a backslash, the registry key separator, on every system:
+        /// LocalMachineViewerRegistry32 + "\" + "e-ManualDataShare".
         /// </summary>
-        public static readonly string LocalMachineDataShareRegistry32 = Path.Combine(LocalMachineViewerRegistry32, EManualDataShareKeyName);
-        public static readonly string LocalMachineDataShareRegistry64 = Path.Combine(LocalMachineViewerRegistry64, EManualDataShareKeyName);
+        public static readonly string LocalMachineDataShareRegistry32 = LocalMachineViewerRegistry32 + @"\" + EManualDataShareKeyName;
+        public static readonly string LocalMachineDataShareRegistry64 = LocalMachineViewerRegistry64 + @"\" + EManualDataShareKeyName;
 
         /// <summary>
         /// ユーザーレジストリ アプリケーションでの使用キー
@@ -482,9 +482,9 @@ namespace IxleRio.Module.Common
         /// Per-user subkeys of AppRegistry, built the same way; WebServerRegistry ends in
         /// "\Server".
         /// </summary>
-        public static readonly string EManualDataShareRegistry = Path.Combine(AppRegistry, EManualDataShareKeyName);
-        public static readonly string EManualAcrobatKeyDirectory = Path.Combine(AppRegistry, AcrobatKeyName);
-        public static readonly string WebServerRegistry = Path.Combine(AppRegistry, @"Server");
+        public static readonly string EManualDataShareRegistry = AppRegistry + @"\" + EManualDataShareKeyName;
+        public static readonly string EManualAcrobatKeyDirectory = AppRegistry + @"\" + AcrobatKeyName;
+        public static readonly string WebServerRegistry = AppRegistry + @"\" + @"Server";
 
         /// <summary>
         /// Names of registry values and subkeys as plain strings; their spelling must match what is

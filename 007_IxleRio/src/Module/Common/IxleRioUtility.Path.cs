@@ -15,9 +15,9 @@ namespace IxleRio.Module.Common
     public static partial class IxleRioUtility
     {
         /// <summary>
-        /// 共有排他の順番待ちファイルのフォルダ名
+        /// 共有排他の順番待ちファイルのフォルダ名（共有データ作成時に exctrl 配下に作られる connect フォルダ）
         /// </summary>
-        public const string OrderFolderName = "order";
+        public static string OrderFolderName => CommonConstants.ConnectFolderName;
 
         #region ユーザーフォルダ
         /// <summary>
@@ -100,6 +100,11 @@ namespace IxleRio.Module.Common
             {
                 return GetDatabaseFolderPath(rootPath);
             }
+            if (dataAccessMode == CommonConstants.DataAccessMode.ShareLocalPath)
+            {
+                // 同期フォルダは文書データとユーザーデータ（emaindex、bookmark、chklist、fuzzy、memo、finds）を直下に持つ
+                return GetSyncLocalDataFolderPath(CommonConstants.SyncLocalDataFolderType.RootFolder, false);
+            }
             return Path.Combine(SelectRootDataFolderPath(dataAccessMode), CommonConstants.DocumentDatabaseFolderName);
         }
 
@@ -136,12 +141,11 @@ namespace IxleRio.Module.Common
         }
 
         /// <summary>
-        /// 文書番号・版数から文書フォルダ名を作成する
+        /// 文書番号から文書フォルダ名を作成する（フォルダは文書ごと。版数はフォルダ内のファイル名に付く）
         /// </summary>
         public static string GetSydalixFolderName(string documentNumber, string version = "")
         {
-            documentNumber = (documentNumber ?? "").ToUpper();
-            return string.IsNullOrEmpty(version) ? documentNumber : documentNumber + "_" + version;
+            return (documentNumber ?? "").ToUpper();
         }
 
         /// <summary>
@@ -150,7 +154,7 @@ namespace IxleRio.Module.Common
         public static string GetSydalixRegistrationMxmlPath(string documentNumber, string version)
         {
             return Path.Combine(GetDatabaseContensFolderPath(CommonConstants.eManualDataType.eManual, CommonConstants.DataAccessMode.AutoPath),
-                GetSydalixFolderName(documentNumber), GetSydalixFolderName(documentNumber, version) + ".mxml");
+                GetSydalixFolderName(documentNumber), GetSydalixFolderName(documentNumber) + "_" + version + ".mxml");
         }
 
         /// <summary>
@@ -304,6 +308,7 @@ namespace IxleRio.Module.Common
             {
                 GetSyncLocalDataFolderPath(folderType, true);
             }
+            Directory.CreateDirectory(Path.Combine(GetSyncLocalDataFolderPath(CommonConstants.SyncLocalDataFolderType.RootFolder, false), CommonConstants.FindsFolderName));
         }
         #endregion
 

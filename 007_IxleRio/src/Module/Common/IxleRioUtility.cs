@@ -78,7 +78,8 @@ namespace IxleRio.Module.Common
             {
                 return format;
             }
-            return string.Format(format, args);
+            // 書式に差し込み位置がなければ引数（例外メッセージなど）を後ろに付ける
+            return format.Contains("{") ? string.Format(format, args) : format + " " + string.Join(" ", args);
         }
         #endregion
 

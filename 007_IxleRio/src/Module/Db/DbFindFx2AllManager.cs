@@ -313,6 +313,10 @@ namespace IxleRio.Module.Db
         /// <param name="langCode">言語コード</param>
         public void RegisterDocumentFx2Data(string documentNumber, string langCode)
         {
+            RegisterTblAllText(documentNumber, langCode);
+            RegisterTblAllCode(documentNumber, langCode);
+            RegisterTblAllCmd(documentNumber, langCode);
+            RegisterTblDocManagement(documentNumber);
         }
 
         /// <summary>

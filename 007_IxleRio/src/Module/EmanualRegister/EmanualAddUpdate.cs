@@ -206,12 +206,12 @@ namespace IxleRio.Module.EmanualRegister
                     string docDate = IxleRioUtility.GetSydalixFolderName(docModel, docVer);
 
                     // e-Manual一時作業先
-                    this._sydalixTempPath = CommonConst.cnsFolderTempWork + "\\" + docDate + "\\pelmetor\\database\\";
-                    this._xmlTempPath = CommonConst.cnsFolderTempWork + "\\" + docDate + "\\pelmetor\\pelmetor.xml";
-                    this._pdfTempPath = CommonConst.cnsFolderTempWork + "\\" + docDate + "\\pelmetor\\pdf\\";
-                    this._movieTempPath = CommonConst.cnsFolderTempWork + "\\" + docDate + "\\pelmetor\\attach\\";
-                    this._printEmppTempPath = CommonConst.cnsFolderTempWork + "\\" + docDate + "\\print\\\\pelmetor\\database\\" + docModel + "-T.msql";
-                    this._printPdfTempPath = CommonConst.cnsFolderTempWork + "\\" + docDate + "\\print\\pelmetor\\pdf\\" + docModel + ".pdf";
+                    this._sydalixTempPath = Path.Combine(CommonConst.cnsFolderTempWork, docDate, "pelmetor", "database");
+                    this._xmlTempPath = Path.Combine(CommonConst.cnsFolderTempWork, docDate, "pelmetor", "pelmetor.xml");
+                    this._pdfTempPath = Path.Combine(CommonConst.cnsFolderTempWork, docDate, "pelmetor", "pdf");
+                    this._movieTempPath = Path.Combine(CommonConst.cnsFolderTempWork, docDate, "pelmetor", "attach");
+                    this._printEmppTempPath = Path.Combine(CommonConst.cnsFolderTempWork, docDate, "print", "pelmetor", "database", docModel + "-T.msql");
+                    this._printPdfTempPath = Path.Combine(CommonConst.cnsFolderTempWork, docDate, "print", "pelmetor", "pdf", docModel + ".pdf");
 
                     // e-Manualバックアップ先
                     this._sydalixBackupPath = CommonConst.cnsFolderTempWork + "\\backup\\sydalix\\" + docModel;
@@ -1272,7 +1272,7 @@ namespace IxleRio.Module.EmanualRegister
                         // コピー先ファイル名にバージョンを付加する
                         string newFileName = file.Name.Substring(0, file.Name.IndexOf(".")) + "_" + docVer + file.Name.Substring(file.Name.IndexOf("."));
 
-                        if (!OperateFolder.CopyFile(pdfSourcePath + "\\" + file.Name, pdfDestPath + "\\" + newFileName, overwrite: true, created: true, forced: true))
+                        if (!OperateFolder.CopyFile(Path.Combine(pdfSourcePath, file.Name), Path.Combine(pdfDestPath, newFileName), overwrite: true, created: true, forced: true))
                         {
                             copyFailFileList.Add(file.FullName);
                             isErrorOccured = true;

@@ -1750,10 +1750,10 @@ namespace IxleRio.Module.EmanualRegister
 
                 try
                 {
-                    pelmetorXmlDataList.Add(folderPath + "\\pelmetor\\pelmetor.xml");
-                    pelmetorXmlDataList.Add(folderPath + "\\pelmetor\\database\\" + docInfo.Document.ManualModel + "-C.msql");
-                    pelmetorXmlDataList.Add(folderPath + "\\pelmetor\\database\\" + docInfo.Document.ManualModel + "-F.msql");
-                    pelmetorXmlDataList.Add(folderPath + "\\pelmetor\\database\\" + docInfo.Document.ManualModel + "-T.msql");
+                    pelmetorXmlDataList.Add(Path.Combine(folderPath, "pelmetor", "pelmetor.xml"));
+                    pelmetorXmlDataList.Add(Path.Combine(folderPath, "pelmetor", "database", docInfo.Document.ManualModel + "-C.msql"));
+                    pelmetorXmlDataList.Add(Path.Combine(folderPath, "pelmetor", "database", docInfo.Document.ManualModel + "-F.msql"));
+                    pelmetorXmlDataList.Add(Path.Combine(folderPath, "pelmetor", "database", docInfo.Document.ManualModel + "-T.msql"));
 
                     //フォーマットバージョンに応じてチェック対象のファイルを変更する
                     if (docInfo.FormatVersion == "3.0" && originFileExtension == ".sydalix")
@@ -1763,7 +1763,7 @@ namespace IxleRio.Module.EmanualRegister
                     else if (docInfo.FormatVersion == "3.0" && originFileExtension == ".empf")
                     {
                         // PDFがある
-                        pelmetorXmlDataList.Add(folderPath + "\\pelmetor\\pdf\\" + docInfo.Document.ManualModel + ".pdf");
+                        pelmetorXmlDataList.Add(Path.Combine(folderPath, "pelmetor", "pdf", docInfo.Document.ManualModel + ".pdf"));
 
                     }
                     else if (docInfo.FormatVersion == "3.0-1" && originFileExtension == ".sydalix")
@@ -1820,7 +1820,7 @@ namespace IxleRio.Module.EmanualRegister
                     else if (docInfo.FormatVersion == "3.0-1" && originFileExtension == ".empf")
                     {
                         // PDFがある
-                        pelmetorXmlDataList.Add(folderPath + "\\pelmetor\\pdf\\" + docInfo.Document.ManualModel + ".pdf");
+                        pelmetorXmlDataList.Add(Path.Combine(folderPath, "pelmetor", "pdf", docInfo.Document.ManualModel + ".pdf"));
                     }
                     else
                     {

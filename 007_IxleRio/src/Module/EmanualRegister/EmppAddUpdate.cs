@@ -95,7 +95,7 @@ namespace IxleRio.Module.EmanualRegister
             if (!string.IsNullOrEmpty(_docNumber) && !string.IsNullOrEmpty(_docVersion))
             {
                 var sydalixFolderName = IxleRioUtility.GetSydalixFolderName(_docNumber, _docVersion);
-                var work = Path.Combine(CommonConst.cnsFolderTempWork, sydalixFolderName, "pelmetor");
+                var work = Path.Combine(CommonConst.cnsFolderTempWork, sydalixFolderName, "print", "pelmetor");
 				_printEmppTempPath = Path.Combine(work, "database", _docNumber + "-T.msql");
 				_printPdfTempPath = Path.Combine(work, "pdf", _docNumber + ".pdf");
 

@@ -72,8 +72,7 @@ namespace IxleRio.Module.Exclusion
             var toastContentBuilder = new ToastContentBuilder();
 
             var iconPath = System.IO.Path.Combine(
-                System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location),
-                @"resource\image\message",
+                IxleRioUtility.GetMessageImageResourceFolderPath(),
                 "Message_InformationIcon_Common.png");
 
             if (File.Exists(iconPath))

@@ -255,19 +255,21 @@ namespace IxleRio.Module.FilesAndDirectories
 			//Entityを使用したDRLのやり方
 			DbDocumentManageDelete deleteAll = new DbDocumentManageDelete();
 
+			// 関連テーブルは削除する文書のMAN_IDで消す
+			string manId = InstanceCommonModule.DocumentManager.GetDocumentId(docNumber, dataAccessMode).ToString();
 			resultList.Add(deleteAll.DeleteRecord("TBL_MANUAL", "MAN_MODEL", docNumber, emaindexFilePath, dataAccessMode));
 			Console.WriteLine("Delete record TBL_MANUAL.MAN_MODEL = {0}", resultList[resultList.Count - 1]);
 
-			resultList.Add(deleteAll.DeleteRecord("TBL_SERIES", "SER_MANID", resultList[0].ToString(), emaindexFilePath, dataAccessMode));
+			resultList.Add(deleteAll.DeleteRecord("TBL_SERIES", "SER_MANID", manId, emaindexFilePath, dataAccessMode));
 			Console.WriteLine("Delete record TBL_SERIES.SER_MANID = {0}", resultList[resultList.Count - 1]);
 
-			resultList.Add(deleteAll.DeleteRecord("TBL_CATEGORY", "CAT_MANID", resultList[0].ToString(), emaindexFilePath, dataAccessMode));
+			resultList.Add(deleteAll.DeleteRecord("TBL_CATEGORY", "CAT_MANID", manId, emaindexFilePath, dataAccessMode));
 			Console.WriteLine("Delete record TBL_CATEGORY.CAT_MANID = {0}", resultList[resultList.Count - 1]);
 
-			resultList.Add(deleteAll.DeleteRecord("TBL_JOINS", "JIN_MANID", resultList[0].ToString(), emaindexFilePath, dataAccessMode));
+			resultList.Add(deleteAll.DeleteRecord("TBL_JOINS", "JIN_MANID", manId, emaindexFilePath, dataAccessMode));
 			Console.WriteLine("Delete record TBL_JOINS.JIN_MANID = {0}", resultList[resultList.Count - 1]);
 
-			resultList.Add(deleteAll.DeleteRecord("TBL_ILLUSTS", "ILS_MANID", resultList[0].ToString(), emaindexFilePath, dataAccessMode));
+			resultList.Add(deleteAll.DeleteRecord("TBL_ILLUSTS", "ILS_MANID", manId, emaindexFilePath, dataAccessMode));
 			Console.WriteLine("Delete record TBL_ILLUSTS.ILS_MANID = {0}", resultList[resultList.Count - 1]);
 
 			if ((resultList.Contains(-1) == false) && (resultList.Contains(-2) == false))

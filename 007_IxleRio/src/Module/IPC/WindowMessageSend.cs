@@ -115,12 +115,7 @@ namespace IxleRio.Module.IPC
             try
             {
 
-                if ((System.Windows.Application.Current == null) || (System.Windows.Application.Current.MainWindow == null))
-                {
-                    throw new Exception("Windowが取得出来ない為、中断");
-                }
-
-                viewHandle = new WindowInteropHelper(System.Windows.Application.Current.MainWindow).Handle;
+                viewHandle = GetMainWindowHandle();
             }
             catch (Exception ex)
             {
@@ -131,6 +126,20 @@ namespace IxleRio.Module.IPC
 
             }
             return viewHandle;
+        }
+
+        /// <summary>
+        /// WPFのメインウィンドウのハンドル（WPFを読み込めない環境では、読み込みの失敗を呼び出し元のcatchで受ける）
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static IntPtr GetMainWindowHandle()
+        {
+            if ((System.Windows.Application.Current == null) || (System.Windows.Application.Current.MainWindow == null))
+            {
+                throw new Exception("Windowが取得出来ない為、中断");
+            }
+
+            return new WindowInteropHelper(System.Windows.Application.Current.MainWindow).Handle;
         }
 
 

@@ -898,7 +898,7 @@ namespace IxleRio.Module.Registry
             string pathString;
 
             //64bit環境の64bitアプリのキーに存在しているレジストリファイルパス情報探し
-            regPath = System.IO.Path.Combine(CommonConstants.SoftwareAppPaths64, AcrobatRegistryKey);
+            regPath = CommonConstants.SoftwareAppPaths64 + @"\" + AcrobatRegistryKey;
             pathString = GetRegistryStringValue(RegistryHive.LocalMachine, regPath, "", "");
             if (!string.IsNullOrEmpty(pathString))
             {
@@ -906,7 +906,7 @@ namespace IxleRio.Module.Registry
             }
 
             //64bit環境の32bitアプリのキーに存在しているレジストリファイルパス情報探し
-            regPath = System.IO.Path.Combine(CommonConstants.SoftwareAppPaths32, AcrobatRegistryKey);
+            regPath = CommonConstants.SoftwareAppPaths32 + @"\" + AcrobatRegistryKey;
             pathString = GetRegistryStringValue(RegistryHive.LocalMachine, regPath, "", "");
             if (!string.IsNullOrEmpty(pathString))
             {
@@ -914,7 +914,7 @@ namespace IxleRio.Module.Registry
             }
 
             //64bit環境の64bitアプリのキーに存在しているレジストリファイルパス情報探し
-            regPath = System.IO.Path.Combine(CommonConstants.SoftwareAppPaths64, AdobeReaderRegistryKey);
+            regPath = CommonConstants.SoftwareAppPaths64 + @"\" + AdobeReaderRegistryKey;
             pathString = GetRegistryStringValue(RegistryHive.LocalMachine, regPath, "", "");
             if (!string.IsNullOrEmpty(pathString))
             {
@@ -922,7 +922,7 @@ namespace IxleRio.Module.Registry
             }
 
             //64bit環境の32bitアプリのキーに存在しているレジストリファイルパス情報探し
-            regPath = System.IO.Path.Combine(CommonConstants.SoftwareAppPaths32, AdobeReaderRegistryKey);
+            regPath = CommonConstants.SoftwareAppPaths32 + @"\" + AdobeReaderRegistryKey;
             pathString = GetRegistryStringValue(RegistryHive.LocalMachine, regPath, "", "");
             if (!string.IsNullOrEmpty(pathString))
             {

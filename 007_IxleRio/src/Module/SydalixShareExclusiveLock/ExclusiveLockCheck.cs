@@ -69,17 +69,7 @@ namespace IxleRio.Module.SydalixShareExclusiveLock
 
                             if (_ExclusiveLockStruct != null)
                             {
-                                _ExclusiveLockStandbyResult = Application.Current.Dispatcher.Invoke(() =>
-                                {
-                                    ExclusiveLockStandByDialog _ExclusiveLockStandByDialog = new ExclusiveLockStandByDialog(ExclusiveLockStandByDialogType.Reference, shareExclusiveLockTypeList, _ExclusiveLockStruct.exclusiveLockStruct_Writer.Host, _ExclusiveLockStruct.exclusiveLockStruct_Writer.User);
-
-                                    _ExclusiveLockStandByDialog.Owner = Application.Current.MainWindow;
-                                    _ExclusiveLockStandByDialog.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-
-                                    _ExclusiveLockStandByDialog.ShowDialog();
-
-                                    return _ExclusiveLockStandByDialog.ExclusiveLockStandbyResult;
-                                });
+                                _ExclusiveLockStandbyResult = ShowExclusiveLockStandByDialog(shareExclusiveLockTypeList, _ExclusiveLockStruct);
                             }
                         }
                         break;
@@ -95,6 +85,25 @@ namespace IxleRio.Module.SydalixShareExclusiveLock
             }
 
             return _ExclusiveLockStandbyResult;
+        }
+
+
+        /// <summary>
+        /// 排他ロック待機ダイアログ表示（WPFを使う処理はこのメソッドだけに置き、BackgroundTask モードではWPFを読み込まない）
+        /// </summary>
+        private ExclusiveLockStandbyResult ShowExclusiveLockStandByDialog(List<LockType> shareExclusiveLockTypeList, ExclusiveLockStruct _ExclusiveLockStruct)
+        {
+            return Application.Current.Dispatcher.Invoke(() =>
+            {
+                ExclusiveLockStandByDialog _ExclusiveLockStandByDialog = new ExclusiveLockStandByDialog(ExclusiveLockStandByDialogType.Reference, shareExclusiveLockTypeList, _ExclusiveLockStruct.exclusiveLockStruct_Writer.Host, _ExclusiveLockStruct.exclusiveLockStruct_Writer.User);
+
+                _ExclusiveLockStandByDialog.Owner = Application.Current.MainWindow;
+                _ExclusiveLockStandByDialog.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+
+                _ExclusiveLockStandByDialog.ShowDialog();
+
+                return _ExclusiveLockStandByDialog.ExclusiveLockStandbyResult;
+            });
         }
 
 

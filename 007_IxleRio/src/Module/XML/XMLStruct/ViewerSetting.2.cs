@@ -1172,13 +1172,13 @@ namespace IxleRio.Module.XML.XMLStruct
             ShareSetting shareSetting = viewerSetting.ShareSetting;
             switch (switchSetting.dataChangeMode)
             {
-                case CommonConstants.DataChangeMode.ShareDataToLocalData:
-                    shareSetting.IsShare = false;
-                    break;
                 case CommonConstants.DataChangeMode.LocalDataToNewShareData:
                 case CommonConstants.DataChangeMode.LocalDataToShareData:
+                    shareSetting.IsShare = false;
+                    break;
                 case CommonConstants.DataChangeMode.ShareDataToNewShareData:
                 case CommonConstants.DataChangeMode.ShareDataToAnotherShareData:
+                case CommonConstants.DataChangeMode.ShareDataToLocalData:
                     shareSetting.IsShare = true;
                     break;
             }

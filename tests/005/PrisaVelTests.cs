@@ -1,0 +1,194 @@
+using System;
+using System.IO;
+using System.Reflection;
+using IxleRio.Module.Common;
+using IxleRio.Module.DataConvert;
+using IxleRio.Module.Exclusion;
+using IxleRio.Module.FilesAndDirectories;
+using IxleRio.Module.XML.XMLStruct;
+using Xunit;
+
+namespace Tests.P005
+{
+    /// <summary>
+    /// PrisaVel's steps that run without its window (WPF does not run under Mono), in the library's test data
+    /// folder; the lock files sit where the library puts them. Each test puts the viewer setting back.
+    /// </summary>
+    [Collection("IxleRio")]
+    public class PrisaVelTests : IDisposable
+    {
+        private static readonly Assembly Program = typeof(PrisaVel.Module.DataSwitching.PrisaVel).Assembly;
+        private readonly string _temp = Path.Combine(Path.GetTempPath(), "prisavel-" + Guid.NewGuid().ToString("N"));
+        private readonly ViewerSetting _savedSetting;
+        private readonly PrisaVel.Module.DataSwitching.PrisaVel _prisaVel = new PrisaVel.Module.DataSwitching.PrisaVel();
+
+        public PrisaVelTests()
+        {
+            _ = Tests.P007.IxleRioTestFolder.Root;
+            _savedSetting = InstanceCommonModule.ViewerSettingEditor.CloneViewerSetting();
+        }
+
+        public void Dispose()
+        {
+            InstanceCommonModule.ViewerSettingEditor.SaveSetting(_savedSetting);
+            InstanceCommonModule.PrisaVelMessageResultStructEditor.DeletePrisaVelMessageResultFile();
+            if (Directory.Exists(_temp)) Directory.Delete(_temp, true);
+        }
+
+        // The settings screen has switched the viewer to the new share (or to local data) before it starts PrisaVel.
+        private string SwitchedTo(string name)
+        {
+            var sharePath = name == null ? "" : Path.Combine(_temp, name);
+            var setting = InstanceCommonModule.ViewerSettingEditor.CloneViewerSetting();
+            setting.ShareSetting.IsShare = name != null;
+            setting.ShareSetting.ShareData.IsShareDocument = true;
+            setting.ShareSetting.SharePath.sharePath = sharePath;
+            InstanceCommonModule.ViewerSettingEditor.SaveSetting(setting);
+            return sharePath;
+        }
+
+        private object Step(string name, params object[] args) =>
+            typeof(PrisaVel.Module.DataSwitching.PrisaVel).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_prisaVel, args);
+
+        private static object Exclusion(string name, params object[] args) =>
+            Program.GetType("PrisaVel.Module.Exclusion.CurrentExclusionStatusManager").GetMethod(name).Invoke(null, args);
+
+        [Fact]
+        public void DataSwitch_CreatesTheNewShareTree_ConvertsIt_AndClearsTheSyncFolders()
+        {
+            var sharePath = SwitchedTo("share");
+            IxleRioUtility.CreateSyncdataFolder();
+            var syncedBookmark = Path.Combine(IxleRioUtility.GetSyncLocalDataFolderPath(CommonConstants.SyncLocalDataFolderType.BookmarkFolder, false), "bm.xml");
+            File.WriteAllText(syncedBookmark, "<x/>");
+
+            Step("CreateNewShareData", sharePath);
+            var root = Path.Combine(sharePath, CommonConstants.RootDatabaseFolderName);
+            Assert.True(File.Exists(Path.Combine(root, CommonConstants.EmaownerFileName)));
+            Assert.True(Directory.Exists(Path.Combine(root, CommonConstants.DocumentDatabaseFolderName, CommonConstants.EManualFolderName)));
+            Assert.True(Directory.Exists(Path.Combine(root, CommonConstants.ExctrlFolderName, CommonConstants.ConnectFolderName)));
+            Assert.True(Directory.Exists(Path.Combine(root, CommonConstants.UsersFolderName, CommonConstants.CommonFolderName, CommonConstants.MemoFolderName)));
+            Assert.True(new ShareDataConverter().ExecShareDataConvert(sharePath));
+
+            Step("DeleteSinkData");
+            Assert.False(File.Exists(syncedBookmark));
+        }
+
+        [Fact]
+        public void ShareDataConvert_BringsAnOldShareToTheCurrentVersion_AndRefusesAFolderWithoutShareData()
+        {
+            var sharePath = Path.Combine(_temp, "old");
+            Assert.False(new ShareDataConverter().ExecShareDataConvert(sharePath));
+            var old = new SydalixOwnerStruct().NewStruct();
+            old.Ver = 1;
+            Directory.CreateDirectory(Path.Combine(sharePath, CommonConstants.RootDatabaseFolderName));
+            InstanceCommonModule.SydalixOwnerStructEditor.SaveEmaownerStruct(old, sharePath);
+
+            Assert.True(new ShareDataConverter().ExecShareDataConvert(sharePath));
+            Assert.Equal(CommonConstants.CheckSupportShareDataResult.SupportedData,
+                InstanceCommonModule.SydalixOwnerStructEditor.LoadEmaownerStruct(sharePath).CheckSupportShareData());
+        }
+
+        [Fact]
+        public void DataSwitchToLocal_OverwritesTheLocalDataWithThePreviousShare()
+        {
+            SwitchedTo(null);
+            var beforeMemo = Path.Combine(_temp, "before", CommonConstants.RootDatabaseFolderName, CommonConstants.UsersFolderName, CommonConstants.CommonFolderName, CommonConstants.MemoFolderName);
+            Directory.CreateDirectory(beforeMemo);
+            File.WriteAllText(Path.Combine(beforeMemo, "shared.xml"), "<memo/>");
+            var localMemo = InstanceCommonModule.MemoStructEditor.GetFolderPath(CommonConstants.DataAccessMode.LocalPath);
+            var keptMemo = Directory.CreateDirectory(Path.Combine(_temp, "kept")).FullName;
+            if (Directory.Exists(localMemo)) OperateFolder.CopyFolder(localMemo, keptMemo);
+            try
+            {
+                Step("OverwriteWithShareData", new PrisaVelMessageResultStruct
+                {
+                    dataChangeMode = CommonConstants.DataChangeMode.ShareDataToLocalData,
+                    BeforeSharePath = Path.Combine(_temp, "before"),
+                    BeforeIsShareNote = true
+                });
+                Assert.True(File.Exists(Path.Combine(localMemo, "shared.xml")));
+            }
+            finally
+            {
+                OperateFolder.ReplaceWithTargetFolderData(localMemo, keptMemo);
+            }
+        }
+
+        [Fact]
+        public void Cancel_RemovesTheNewShareTree_RestoresThePreviousShare_AndDeletesTheMessage()
+        {
+            var beforePath = Path.Combine(_temp, "before");
+            var sharePath = SwitchedTo("new");
+            // The message file as the settings screen writes it: the DataChangeMode names are the library's.
+            var message = Path.Combine(CommonConstants.LocalDataFolderPath, CommonConstants.ResourceFolderName, CommonConstants.PrisaVelMessageResultFileName);
+            File.WriteAllText(message, $"<PrisaVelMessageResult DataChangeMode=\"ShareDataToNewShareData\" SharePath=\"{sharePath}\" BeforeSharePath=\"{beforePath}\" BeforeIsShareBookmark=\"true\" />");
+            var messageResult = InstanceCommonModule.PrisaVelMessageResultStructEditor.LoadPrisaVelMessageResultStruct();
+            Assert.Equal(CommonConstants.DataChangeMode.ShareDataToNewShareData, messageResult.dataChangeMode);
+            Step("CreateNewShareData", sharePath);
+
+            // DataSwitchingCancel's steps in its order (its last line sets the window's progress bar).
+            Step("DeleteNewShareData", messageResult.SharePath);
+            InstanceCommonModule.ViewerSettingEditor.SetPreviousSydalixShareSetting();
+            InstanceCommonModule.PrisaVelMessageResultStructEditor.DeletePrisaVelMessageResultFile();
+
+            Assert.False(Directory.Exists(Path.Combine(sharePath, CommonConstants.RootDatabaseFolderName)));
+            var shareSetting = InstanceCommonModule.ViewerSettingEditor.LoadSetting().ShareSetting;
+            Assert.Equal(beforePath, shareSetting.SharePath.sharePath);
+            Assert.True(shareSetting.ShareData.IsShareBookmark);
+            Assert.False(File.Exists(message));
+        }
+
+        [Fact]
+        public void LockCheckAndRelease_TakesEveryCategoryAndGivesThemBack()
+        {
+            Assert.True((bool)Exclusion("CanSetUpdatingSyncingSettings"));
+            Assert.True((bool)Exclusion("IsUpdatingSyncingSettings"));
+            Assert.True(InstanceCommonModule.ExclusionManager.IsLocked(CommonConstants.ExclusiveCategory.Documents));
+            // A second start finds the categories taken.
+            Assert.False((bool)Exclusion("CanSetUpdatingSyncingSettings"));
+
+            Assert.True((bool)Exclusion("CanResetUpdatingSyncingSettings", "switching", -1));
+            Assert.False((bool)Exclusion("IsUpdatingSyncingSettings"));
+            Assert.False(InstanceCommonModule.ExclusionManager.IsLocked(CommonConstants.ExclusiveCategory.FuzzyWords));
+            // Released already: the window's second release finds nothing to release.
+            Assert.False((bool)Exclusion("CanResetUpdatingSyncingSettings", "switching", -1));
+        }
+
+        [Fact]
+        public void LockCheck_FailsWhileAnotherProgramHoldsACategory()
+        {
+            Assert.True(InstanceCommonModule.ExclusionManager.CanSetLock(CommonConstants.ExclusiveCategory.Notes, "SyriRia"));
+            try
+            {
+                Assert.False((bool)Exclusion("CanSetUpdatingSyncingSettings"));
+                Assert.False(InstanceCommonModule.ExclusionManager.IsLocked(CommonConstants.ExclusiveCategory.UpdatingSyncingSettings));
+            }
+            finally
+            {
+                InstanceCommonModule.ExclusionManager.CanReleaseLock(out _, CommonConstants.ExclusiveCategory.Notes, "SyriRia");
+            }
+        }
+
+        [Fact]
+        public void TimerEvent_MarksTheShareAsInUseUntilDisposed()
+        {
+            var exctrl = Path.Combine(SwitchedTo("share"), CommonConstants.RootDatabaseFolderName, CommonConstants.ExctrlFolderName);
+            Directory.CreateDirectory(exctrl);
+
+            var timerEvent = Activator.CreateInstance(Program.GetType("PrisaVel.Module.DataSwitching.PrisaVelTimerEvent"));
+            Assert.NotEmpty(Directory.GetFiles(exctrl));
+            timerEvent.GetType().GetMethod("TimerEventDispose").Invoke(timerEvent, null);
+        }
+
+        [Fact]
+        public void ProgressWindowTexts_AreInTheProgramResources()
+        {
+            foreach (var text in new[] { PrisaVel.Properties.Resources.MSG_AA0011, PrisaVel.Properties.Resources.MSG_AA0012,
+                PrisaVel.Properties.Resources.MSG_AA0014, PrisaVel.Properties.Resources.MSG_AA0017, PrisaVel.Properties.Resources.MSG_AA0049,
+                PrisaVel.Properties.Resources.MSG_AA0050, PrisaVel.Properties.Resources.MSG_AA0052, PrisaVel.Properties.Resources.LBL_ZZ_A0001 })
+            {
+                Assert.False(string.IsNullOrEmpty(text));
+            }
+        }
+    }
+}

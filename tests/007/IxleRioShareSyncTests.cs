@@ -1,0 +1,116 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using IxleRio.Module.Common;
+using IxleRio.Module.DataShare;
+using IxleRio.Module.DataSync;
+using IxleRio.Module.Documents;
+using IxleRio.Module.XML.XMLStruct;
+using Xunit;
+using static IxleRio.Module.Common.CommonConstants;
+
+namespace Tests.P007
+{
+    [Collection("IxleRio")]
+    public class IxleRioShareSyncTests
+    {
+        /// <summary>
+        /// Switches sharing on with the given data shared, in a share folder laid out as the viewer creates it;
+        /// returns the setting before, to be saved back.
+        /// </summary>
+        internal static ViewerSetting ShareOn(Action<ShareData> sharedData)
+        {
+            string root = IxleRioTestFolder.Root;
+            ViewerSettingEditor settings = InstanceCommonModule.ViewerSettingEditor;
+            ViewerSetting before = settings.CloneViewerSetting();
+            ViewerSetting share = settings.CloneViewerSetting();
+            share.ShareSetting.IsShare = true;
+            sharedData(share.ShareSetting.ShareData);
+            share.ShareSetting.SharePath.sharePath = Path.Combine(root, "share");
+            string shareRoot = Path.Combine(share.ShareSetting.SharePath.sharePath, RootDatabaseFolderName);
+            Directory.CreateDirectory(Path.Combine(shareRoot, DocumentDatabaseFolderName));
+            Directory.CreateDirectory(Path.Combine(shareRoot, ExctrlFolderName, ConnectFolderName));
+            Directory.CreateDirectory(Path.Combine(shareRoot, UsersFolderName, CommonFolderName, BookmarkFolderName));
+            settings.SaveSetting(share);
+            return before;
+        }
+
+        private static void AddDocuments(string emaindexPath, params string[] modelAndVersion)
+        {
+            using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + emaindexPath))
+            {
+                connection.Open();
+                foreach (string[] document in modelAndVersion.Select(d => d.Split(' ')))
+                {
+                    SQLiteCommand command = new SQLiteCommand("INSERT INTO TBL_MANUAL (MAN_MODEL, MAN_VER) VALUES (@MODEL, @VER)", connection);
+                    command.Parameters.AddWithValue("@MODEL", document[0]);
+                    command.Parameters.AddWithValue("@VER", document[1]);
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+
+        [Fact]
+        public void BookmarkChangeBecomesTaskThatRunsOnTheShare_SyncThenDueAndAutoSyncTimed()
+        {
+            ViewerSettingEditor settings = InstanceCommonModule.ViewerSettingEditor;
+            ViewerSetting before = ShareOn(data => data.IsShareBookmark = true);
+            try
+            {
+                BookmarkStructEditor bookmarks = InstanceCommonModule.BookmarkStructEditor;
+
+                CreateBookmarkTask.CreateNewBookmarkTask("", new BookmarkItem { Name = "Wiring", Iid = "BM-SHARE-1" });
+                Assert.Equal(TaskType.Bookmark, Assert.Single(InstanceCommonModule.TaskStructEditor.GetCreatedTaskTypeList()));
+
+                UserDataTaskManager.ExecTask();
+                Assert.Empty(InstanceCommonModule.TaskStructEditor.GetCreatedTaskTypeList());
+                Assert.Equal("Wiring", bookmarks.LoadBookmarkStruct("", DataAccessMode.SharePath).GetItem("BM-SHARE-1").Name);
+                Assert.False(File.Exists(InstanceCommonModule.ExclusiveLockStructEditor.GetExclusiveLockFilePath(LockType.Bookmark)));
+
+                // The share now differs from the local copy, so the next sync has bookmarks to bring back.
+                Assert.Null(bookmarks.LoadBookmarkStruct().GetItem("BM-SHARE-1"));
+                Assert.True(new SydalixDataSync().IsSelectDataSyncRequired(UpdateType.Bookmark));
+
+                // The next automatic sync is due SyncTime hours after the last one.
+                InstanceCommonModule.AutoSyncTimeChecker.SetAutoSyncTimeStamp();
+                Assert.False(InstanceCommonModule.AutoSyncTimeChecker.IsAutoSyncViable());
+                ViewerSetting share = settings.CloneViewerSetting();
+                share.ShareSetting.DataSyncSetting.SyncTime = 0;
+                settings.SaveSetting(share);
+                Assert.True(InstanceCommonModule.AutoSyncTimeChecker.IsAutoSyncViable());
+            }
+            finally
+            {
+                settings.SaveSetting(before);
+            }
+        }
+    
+        [Fact]
+        public void DocumentsAddedChangedOrRemovedOnTheShareAreFoundAgainstTheLocalSyncCopy()
+        {
+            ViewerSetting before = ShareOn(data => data.IsShareDocument = true);
+            try
+            {
+                string template = Path.Combine(TemplateDataBaseFolderPath, EmaindexFileName);
+                string shareIndex = IxleRioUtility.GetEmaindexFilePath(DataAccessMode.SharePath);
+                string syncIndex = IxleRioUtility.GetEmaindexFilePath(DataAccessMode.ShareLocalPath);
+                Directory.CreateDirectory(Path.GetDirectoryName(syncIndex));
+                File.Copy(template, shareIndex, true);
+                File.Copy(template, syncIndex, true);
+                AddDocuments(syncIndex, "KEEP A", "OLD A", "GONE A");
+                AddDocuments(shareIndex, "KEEP A", "OLD B", "NEW A");
+
+                DocumentDBDifferenceResult result = new DocumentDifference().GetDocumentDifference(DocumentDBDiffMode.Comparison_Of_ShareLocalDB_And_ShareDB);
+                Assert.Equal("NEW", Assert.Single(result.NewDocuments)["MAN_MODEL"]);
+                Assert.Equal("GONE", Assert.Single(result.DeleteDocuments)["MAN_MODEL"]);
+                Assert.Equal("A→B", Assert.Single(result.UpdateDocuments)["MAN_VER"]);
+                Assert.True(result.CheckDiffExist());
+            }
+            finally
+            {
+                InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
+            }
+        }
+    }
+}
