@@ -58,16 +58,16 @@ namespace SydalixTask
             if (IxleRio.Module.Common.InstanceCommonModule.TaskStructEditor.GetRegistrationNumber() == 0)
             {   // タスクが一つもない場合
                 var processControl = new IxleRio.Module.ProcessControl.ProcessControl();
-                if (processControl.GetProcess(IxleRio.Module.Common.CommonConstants.ProcessType.VIEWER).Count == 0)
+                if (processControl.GetProcess(IxleRio.Module.Common.CommonConstants.ProcessType.SyriRia).Count == 0)
                 {
                     //　collabo_drag&paintプロセスが1つもたっていないなら、全て終了にしておく。
                   //　たっているなら、確認する。
-                    processControl.CloseALLSetTypeProcess(IxleRio.Module.Common.CommonConstants.ProcessType.TASK, IxleRio.Module.Common.CommonConstants.ProcessCloseMode.CloseForce);
+                    processControl.CloseALLSetTypeProcess(IxleRio.Module.Common.CommonConstants.ProcessType.SydalixTask, IxleRio.Module.Common.CommonConstants.ProcessCloseMode.ProcessKill);
                 }
                 else {
                     if (!IxleRio.Module.Common.InstanceCommonModule.ViewerSettingEditor.LoadSetting("",true).ShareSetting.IsShare)
                     {
-                        processControl.CloseALLSetTypeProcess(IxleRio.Module.Common.CommonConstants.ProcessType.TASK, IxleRio.Module.Common.CommonConstants.ProcessCloseMode.CloseForce);
+                        processControl.CloseALLSetTypeProcess(IxleRio.Module.Common.CommonConstants.ProcessType.SydalixTask, IxleRio.Module.Common.CommonConstants.ProcessCloseMode.ProcessKill);
                     }
                     else
                     {

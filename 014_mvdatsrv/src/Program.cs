@@ -196,7 +196,7 @@ namespace mvdatsrv
             String[] fileData;
             using (StreamReader reader = new StreamReader(incdocsFilePath, System.Text.Encoding.UTF8))
             {
-                fileData = reader.ReadToEnd().Replace("\r\n", ";").Split(';');
+                fileData = reader.ReadToEnd().Replace("\r\n", ";").Replace("\n", ";").Split(';');
             }
 
             // 格納ファイル情報数が足りない場合は、空返却
@@ -240,7 +240,7 @@ namespace mvdatsrv
         private static void WriteLog(string message)
         {
             InstanceCommonModule.Logger.Application(
-                CommonConstants.EnumLogType.InfomationLog,
+                CommonConstants.EnumLogType.INFO,
                 "",
                 MethodBase.GetCurrentMethod().DeclaringType.Name,
                 MethodBase.GetCurrentMethod().Name,

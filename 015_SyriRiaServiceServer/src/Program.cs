@@ -3,19 +3,21 @@ using System;
 using System.Reflection;
 using System.Threading;
 using SyriRiaServiceServer.Common;
-using SyriRiaServiceServer.Common.InstanceModule;
+using static SyriRiaServiceServer.Common.InstanceModule;
 
 namespace SyriRiaServiceServer
 {
     internal class Program
     {
         private static Mutex s_mutex = null;
+        private static ConsoleApi.ConsoleCtrlDelegate s_consoleCtrlDelegate = null;
 
         private static void Main(string[] args)
         {
             if (IsSingleProcess())
             {
-                ConsoleApi.SetConsoleCtrlHandler(new ConsoleApi.ConsoleCtrlDelegate(ControlHandler), true);
+                s_consoleCtrlDelegate = new ConsoleApi.ConsoleCtrlDelegate(ControlHandler);
+                ConsoleApi.SetConsoleCtrlHandler(s_consoleCtrlDelegate, true);
                 try
                 {
                     HttpServerManager.InitializeServer();
@@ -28,7 +30,7 @@ namespace SyriRiaServiceServer
             else
             {
                 string message = string.Format("Webサーバは既に起動しているため，本プロセスを終了します。");
-                InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.info, string.Empty, MethodBase.GetCurrentMethod().GetType().Name, MethodBase.GetCurrentMethod().Name, string.Empty, message, string.Empty, null);
+                InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, MethodBase.GetCurrentMethod().GetType().Name, MethodBase.GetCurrentMethod().Name, string.Empty, message, string.Empty, null);
                 FinishWebServer();
             }
         }
@@ -45,7 +47,7 @@ namespace SyriRiaServiceServer
             if (!bCreatedNew)
             {
                 string message = string.Format("Webサーバは既に起動しています。");
-                InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.info, string.Empty, MethodBase.GetCurrentMethod().GetType().Name, MethodBase.GetCurrentMethod().Name, string.Empty, message, string.Empty, null);
+                InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, MethodBase.GetCurrentMethod().GetType().Name, MethodBase.GetCurrentMethod().Name, string.Empty, message, string.Empty, null);
                 s_mutex.Close();
                 result = false;
             }
@@ -64,21 +66,21 @@ namespace SyriRiaServiceServer
             {
                 case ConsoleApi.CtrlTypes.CTRL_C_EVENT:
                     message = string.Format("WebサーバのコンソールでCtrl+Cが押されました");
-                    InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.info, string.Empty, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, string.Empty, message, string.Empty, null);
+                    InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, string.Empty, message, string.Empty, null);
                     Console.WriteLine(message);
                     result = true;
                     break;
 
                 case ConsoleApi.CtrlTypes.CTRL_BREAK_EVENT:
                     message = string.Format("WebサーバのコンソールでCtrl+Breakが押されました");
-                    InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.info, string.Empty, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, string.Empty, message, string.Empty, null);
+                    InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, string.Empty, message, string.Empty, null);
                     Console.WriteLine(message);
                     result = true;
                     break;
 
                 case ConsoleApi.CtrlTypes.CTRL_CLOSE_EVENT:
                     message = string.Format("Webサーバを終了しています...");
-                    InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.info, string.Empty, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, string.Empty, message, string.Empty, null);
+                    InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, string.Empty, message, string.Empty, null);
                     Console.WriteLine(message);
                     HttpServerManager.FinishServer();
                     result = true;
@@ -92,7 +94,7 @@ namespace SyriRiaServiceServer
         private void ExecuteCancelKeyPressEvent(object sender, ConsoleCancelEventArgs e)
         {
             string message = string.Format("Webサーバの[Ctrl] ＋ [C]キー(または ctrl キーを押しながら Break キー)イベントの処理を実行します。");
-            InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.info, string.Empty, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, string.Empty, message, string.Empty, null);
+            InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, string.Empty, message, string.Empty, null);
             HttpServerManager.FinishServer();
             Environment.Exit(0);
         }

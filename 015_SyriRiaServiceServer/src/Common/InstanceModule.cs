@@ -1,4 +1,3 @@
-using SyriRiaServiceServer.App;
 using IxleRio.Module.Registry;
 using SyriRiaServiceServer.ServiceServer;
 using IxleRio.Module.Common;

@@ -87,14 +87,14 @@ namespace SyriRiaServiceServer.ServiceServer
         {
             bool result = false;
             string message = string.Format("リクエストURLを絶対ファイルパスに変換するメソッドを実行。");
-            InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.info, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url != null ? url.ToString() : string.Empty, message, string.Empty, null);
+            InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url != null ? url.ToString() : string.Empty, message, string.Empty, null);
             if (url != null)
             {
                 try
                 {
                     contentsUrl = url.ToString();
                     message = string.Format("リクエストURL {0} の絶対ファイルパスへの変換を開始。", contentsUrl);
-                    InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.info, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
+                    InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
                     string docDirectory = url.Segments.Length >= 2 ? url.Segments[1].Replace("/", "").ToUpperInvariant() : "";
                     if (!string.IsNullOrWhiteSpace(docDirectory))
                     {
@@ -110,16 +110,16 @@ namespace SyriRiaServiceServer.ServiceServer
                     }
                     result = CanGetFilePath(url, docDirectory);
                     message = string.Format("リクエストURL {0} を絶対ファイルパスに変換するメソッドの実行結果 → {1}", contentsUrl, result ? "成功" : "失敗");
-                    InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.info, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
+                    InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
                     return result;
                 }
                 catch (Exception ex)
                 {
                     message = string.Format("リクエストURLを絶対ファイルパスに変換するメソッドを実行。 → {0} : {1}", ex.GetType().Name, ex.Message);
-                    InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.error, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
+                    InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.ERROR, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
                     result = false;
                     message = string.Format("リクエストURL {0} を絶対ファイルパスに変換するメソッドの実行結果 → {1}", contentsUrl, result ? "成功" : "失敗");
-                    InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.info, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
+                    InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
                     return result;
                 }
             }
@@ -145,7 +145,7 @@ namespace SyriRiaServiceServer.ServiceServer
             Uri relativeUri = baseUri.MakeRelativeUri(openUrl);
             _relativePath = relativeUri.ToString();
             string message = string.Format("URL {0} からドキュメント番号フォルダ {1} のファイルパスを取得できたかチェックするメソッドを実行。", baseUrl, docDirectory);
-            InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.info, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
+            InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
             _contentsPath = _relativePath.Replace(docDirectory + "/", string.Empty);
             if (!string.IsNullOrWhiteSpace(_relativePath) && !string.IsNullOrWhiteSpace(_contentsPath))
             {
@@ -154,19 +154,19 @@ namespace SyriRiaServiceServer.ServiceServer
                 SetContentType();
                 result = true;
                 message = string.Format("URL {0} からドキュメント番号フォルダ {1} のファイルパスを取得できたかチェックするメソッドの実行結果 → {2}", baseUrl, docDirectory, result ? "成功" : "失敗");
-                InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.info, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
+                InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
             }
             else if (string.IsNullOrWhiteSpace(baseUrl) == string.IsNullOrWhiteSpace(openUrlString) && string.IsNullOrWhiteSpace(_relativePath))
             {
                 result = true;
                 message = string.Format("URL {0} からドキュメント番号フォルダ {1} のファイルパスを取得できたかチェックするメソッドの実行結果 → {2}", baseUrl, docDirectory, result ? "成功" : "失敗");
-                InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.info, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
+                InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
             }
             else
             {
                 result = false;
                 message = string.Format("URL {0} からドキュメント番号フォルダ {1} のファイルパスを取得できたかチェックするメソッドの実行結果 → {2}", baseUrl, docDirectory, result ? "成功" : "失敗");
-                InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.info, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
+                InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
             }
             return result;
         }

@@ -101,7 +101,7 @@ namespace SyriRiaServiceServer.ServiceServer
         public void Start()
         {
             var logMessage = string.Format("Webサーバを起動するメソッドを実行。");
-            Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Start
+            Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG
                                                                     , "" // 操作者名(サーバは "")
                                                                     , GetType().Name                   // クラス名
                                                                     , MethodBase.GetCurrentMethod().Name      // メソッド名
@@ -116,7 +116,7 @@ namespace SyriRiaServiceServer.ServiceServer
                 if (!HttpListener.IsSupported)
                 {
                     var errorMessage = string.Format("使用中のOSはWebサーバをサポートしていないためWebサーバの起動を中止した");
-                    Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Error
+                    Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.ERROR
                                                                             , "" // 操作者名(サーバは "")
                                                                             , GetType().Name                   // クラス名
                                                                             , MethodBase.GetCurrentMethod().Name      // メソッド名
@@ -139,7 +139,7 @@ namespace SyriRiaServiceServer.ServiceServer
                         if (_listener.IsListening)
                         {
                             logMessage = string.Format("Webサーバは {0} で既に起動済み。", _serverUri);
-                            Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Start
+                            Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG
                                                                                     , "" // 操作者名(サーバは "")
                                                                                     , GetType().Name                   // クラス名
                                                                                     , MethodBase.GetCurrentMethod().Name      // メソッド名
@@ -159,7 +159,7 @@ namespace SyriRiaServiceServer.ServiceServer
 
                             _listener.BeginGetContext(OnRequested, null);
                             logMessage = string.Format("Webサーバを {0} で起動成功。", _serverUri);
-                            Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Start
+                            Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG
                                                                                     , "" // 操作者名(サーバは "")
                                                                                     , GetType().Name                   // クラス名
                                                                                     , MethodBase.GetCurrentMethod().Name      // メソッド名
@@ -171,7 +171,7 @@ namespace SyriRiaServiceServer.ServiceServer
                     catch (Exception ex)
                     {
                         var errorMessage = $"Webサーバを起動するメソッドを実行。 → {ex.GetType().Name}：{ex.Message}";
-                        Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Error
+                        Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.ERROR
                                                                                 , "" // 操作者名(サーバは "")
                                                                                 , GetType().Name                   // クラス名
                                                                                 , MethodBase.GetCurrentMethod().Name      // メソッド名
@@ -183,7 +183,7 @@ namespace SyriRiaServiceServer.ServiceServer
                         if (PortStartRange <= _serverPort && _serverPort < PortEndRange)
                         {
                             logMessage = string.Format($"ポート番号:{_serverPort}は使用されているため次のポート番号({_serverPort + 1})で割り当てを試みる");
-                            Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Start
+                            Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG
                                                                                     , "" // 操作者名(サーバは "")
                                                                                     , GetType().Name                   // クラス名
                                                                                     , MethodBase.GetCurrentMethod().Name      // メソッド名
@@ -195,7 +195,7 @@ namespace SyriRiaServiceServer.ServiceServer
 
                         // インスタンスが使用するポートが見つからなかった
                         errorMessage = $"Webサーバを起動するメソッドを実行。 → 割当可能なポート番号の探索の最大値({_serverPort})に到達した。";
-                        Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Error
+                        Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.ERROR
                                                                                 , "" // 操作者名(サーバは "")
                                                                                 , GetType().Name                   // クラス名
                                                                                 , MethodBase.GetCurrentMethod().Name      // メソッド名
@@ -207,7 +207,7 @@ namespace SyriRiaServiceServer.ServiceServer
                         {
                             // 全ループ回数が設定よりも小さく，割当可能なポート番号の探索を再開できる場合，同インスタンス内で再度初期値から探索を開始する
                             logMessage = string.Format($"割当可能なポート番号の探索の最大値({_serverPort.ToString()})に到達したため，最大探索ループ回数({MaxSearchingForPortCount.ToString()}回)に到達するまで初期値({PortStartRange.ToString()})からポート番号の探索を再開する。現在{_currentSearchingPortLoopCount.ToString()}回目。");
-                            Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Start
+                            Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG
                                                                                     , "" // 操作者名(サーバは "")
                                                                                     , GetType().Name                   // クラス名
                                                                                     , MethodBase.GetCurrentMethod().Name      // メソッド名
@@ -220,7 +220,7 @@ namespace SyriRiaServiceServer.ServiceServer
                         {
                             // 割当可能なポート番号の探索を再開する最大ループ回数に到達したので，再開は諦める。Startメソッドはここで終了し，起動側へ例外をスローする
                             errorMessage = $"割当可能なポート番号の探索の最大値({_serverPort.ToString()})に到達し，最大探索ループ回数({MaxSearchingForPortCount.ToString()}回)に到達しました。Webサーバの起動処理を中断し，例外を throw します。";
-                            Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Error
+                            Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.ERROR
                                                                                     , "" // 操作者名(サーバは "")
                                                                                     , GetType().Name                   // クラス名
                                                                                     , MethodBase.GetCurrentMethod().Name      // メソッド名
@@ -255,8 +255,8 @@ namespace SyriRiaServiceServer.ServiceServer
                 try
                 {
                     var logMessage = $"URL {context.Request.Url} へのリクエストを受信";
-                    Module.Common.InstanceCommonModule.Logger.Http(CommonConstants.EnumLogType.Start
-                                                                    , CommonConstants.EnumHttpHost.Index
+                    Module.Common.InstanceCommonModule.Logger.Http(CommonConstants.EnumLogType.LOG
+                                                                    , CommonConstants.EnumHttpHost.Server
                                                                     , CommonConstants.EnumHttpSendType.Request
                                                                     , "200"
                                                                     , context.Request.Url.ToString()
@@ -265,8 +265,8 @@ namespace SyriRiaServiceServer.ServiceServer
                     if (ProcessHttpRequest(context))
                     {
                         logMessage = $"URL {context.Request.Url} へのリクエストが正常に処理できた";
-                        Module.Common.InstanceCommonModule.Logger.Http(CommonConstants.EnumLogType.Start
-                                                                        , CommonConstants.EnumHttpHost.Index
+                        Module.Common.InstanceCommonModule.Logger.Http(CommonConstants.EnumLogType.LOG
+                                                                        , CommonConstants.EnumHttpHost.Server
                                                                         , CommonConstants.EnumHttpSendType.Request
                                                                         , "200"
                                                                         , context.Request.Url.ToString()
@@ -275,8 +275,8 @@ namespace SyriRiaServiceServer.ServiceServer
                     else
                     {
                         logMessage = $"URL {context.Request.Url} へリクエストされたファイルが見つからない";
-                        Module.Common.InstanceCommonModule.Logger.Http(CommonConstants.EnumLogType.Start
-                                                                        , CommonConstants.EnumHttpHost.Index
+                        Module.Common.InstanceCommonModule.Logger.Http(CommonConstants.EnumLogType.LOG
+                                                                        , CommonConstants.EnumHttpHost.Server
                                                                         , CommonConstants.EnumHttpSendType.Request
                                                                         , "404"
                                                                         , context.Request.Url.ToString()
@@ -289,8 +289,8 @@ namespace SyriRiaServiceServer.ServiceServer
                     ReturnInternalError(context.Response, ex);
 
                     var logMessage = $"URL {context.Request.Url} へのリクエストを受信したが、Webサーバ内で起きたエラーによりリクエストは正常に処理できなかった";
-                    Module.Common.InstanceCommonModule.Logger.Http(CommonConstants.EnumLogType.Start
-                                                                    , CommonConstants.EnumHttpHost.Index
+                    Module.Common.InstanceCommonModule.Logger.Http(CommonConstants.EnumLogType.LOG
+                                                                    , CommonConstants.EnumHttpHost.Server
                                                                     , CommonConstants.EnumHttpSendType.Response
                                                                     , "500"
                                                                     , context.Request.Url.ToString()
@@ -340,17 +340,17 @@ namespace SyriRiaServiceServer.ServiceServer
                     else
                     {
                         var settings = Module.Common.InstanceCommonModule.ViewerSettingEditor.LoadSetting();
-                        var mode = Module.Common.CommonConstants.DocumentDBAccessMode.User;
+                        var mode = Module.Common.CommonConstants.DocumentDBAccessMode.LocalPath;
                         var issharesetting = settings.ShareSetting.IsShare;
                         var issharedata = settings.ShareSetting.ShareData.IsShareDocument;
 
                         if (issharesetting && issharedata)
                         {
-                            mode |= Module.Common.CommonConstants.DocumentDBAccessMode.Share;
+                            mode = Module.Common.CommonConstants.DocumentDBAccessMode.SharePath;
                         }
                         else
                         {
-                            mode &= ~Module.Common.CommonConstants.DocumentDBAccessMode.Share;
+                            mode = Module.Common.CommonConstants.DocumentDBAccessMode.LocalPath;
                         }
 
                         buff = Module.Common.InstanceCommonModule.DocumentManager.GetContents(filInf.DocNumber, filInf.ContentsPath, mode);
@@ -359,8 +359,8 @@ namespace SyriRiaServiceServer.ServiceServer
 
                     if (buff != null)
                     {
-                        outStm.Write(buff, 0, buff.Length);
                         res.ContentType = filInf.ContentType;
+                        outStm.Write(buff, 0, buff.Length);
                         bReturn = true;
                     }
                     else if (string.IsNullOrWhiteSpace(filInf.FileName))
@@ -390,12 +390,13 @@ namespace SyriRiaServiceServer.ServiceServer
                 {
                     // 取得したリクエストからファイルパスに変換できなかった
                     bReturn = false;
-                    Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Error,
+                    Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.ERROR,
                                                                             "", // 操作者名(ビューワは "")
                                                                             GetType().Name,                    // クラス名
                                                                             MethodBase.GetCurrentMethod().Name,      // メソッド名
                                                                             url.ToString(),
                                                                             "リクエストURLのファイルパス変換およびファイル属性の取得に失敗");
+                    res.Close();
                 }
             }
 
@@ -492,7 +493,7 @@ namespace SyriRiaServiceServer.ServiceServer
             catch (Exception ex)
             {
                 response.Abort();
-                Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Start
+                Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG
                                                                         , ""                        // 操作者名(ビューワは "")
                                                                         , System.Reflection.MethodBase.GetCurrentMethod().GetType().Name
                                                                         , System.Reflection.MethodBase.GetCurrentMethod().Name
@@ -521,7 +522,7 @@ namespace SyriRiaServiceServer.ServiceServer
                     _listener.Close();
 
                     logMessage = string.Format("Webサーバ({0})を停止した", _serverUri);
-                    Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Start
+                    Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG
                                                                             , "" // 操作者名(サーバは "")
                                                                             , GetType().Name                   // クラス名
                                                                             , MethodBase.GetCurrentMethod().Name      // メソッド名
@@ -532,7 +533,7 @@ namespace SyriRiaServiceServer.ServiceServer
             else
             {
                 logMessage = string.Format("Webサーバは既に停止済み");
-                Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Start
+                Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG
                                                                         , "" // 操作者名(サーバは "")
                                                                         , GetType().Name                   // クラス名
                                                                         , MethodBase.GetCurrentMethod().Name      // メソッド名

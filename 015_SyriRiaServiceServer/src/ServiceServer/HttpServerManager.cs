@@ -1,7 +1,6 @@
 using System;
 using IxleRio.Module.Registry;
 using System.Net.Sockets;
-using SyriRiaServiceServer.App;
 using IxleRio.Module.Common;
 using System.Reflection;
 using IxleRio.Module.Documents;
@@ -52,7 +51,7 @@ namespace SyriRiaServiceServer.ServiceServer
             try
             {
                 var logMessage = $"Webサーバを初期化するメソッドを実行。";
-                Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Start
+                Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG
                                                                         , "" // 操作者名(サーバは "")
                                                                         , GetType().Name                   // クラス名
                                                                         , MethodBase.GetCurrentMethod().Name      // メソッド名
@@ -64,7 +63,7 @@ namespace SyriRiaServiceServer.ServiceServer
             catch (Exception ex)
             {
                 var errorMessage = $"Webサーバを初期化するメソッドを実行。 → {ex.GetType().Name}：{ex.Message}";
-                Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Error
+                Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.ERROR
                                                                         , "" // 操作者名(サーバは "")
                                                                         , GetType().Name                   // クラス名
                                                                         , MethodBase.GetCurrentMethod().Name      // メソッド名
@@ -85,7 +84,7 @@ namespace SyriRiaServiceServer.ServiceServer
             try
             {
                 var logMessage = $"Webサーバを起動するメソッドを実行。";
-                Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Start
+                Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG
                                                                         , "" // 操作者名(サーバは "")
                                                                         , GetType().Name                   // クラス名
                                                                         , MethodBase.GetCurrentMethod().Name      // メソッド名
@@ -100,7 +99,7 @@ namespace SyriRiaServiceServer.ServiceServer
             catch (Exception ex)
             {
                 var errorMessage = $"Webサーバを起動するメソッドを実行。 → {ex.GetType().Name}：{ex.Message}";
-                Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.Error
+                Module.Common.InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.ERROR
                                                                         , "" // 操作者名(サーバは "")
                                                                         , GetType().Name                   // クラス名
                                                                         , MethodBase.GetCurrentMethod().Name      // メソッド名
