@@ -22,7 +22,7 @@ namespace Tests.P007
         {
             var db = new DatabaseManager();
             db.ExecuteNoneQueryWithTransaction(IxleRioTestFolder.CreateLocalIndex(),
-                "INSERT INTO TBL_MANUAL (MAN_STATUS, MAN_FPATH, MAN_FTIMEX, MAN_UPDATE, MAN_NMB, MAN_MODEL, MAN_VER, MAN_DISPLAY, MAN_LANG, MAN_LANGID, MAN_TITLE, MAN_BOOK, MAN_HNMB, MAN_MAKED, MAN_GENER, MAN_AUTHER, MAN_DOCCL, MAN_MEDIA, MAN_ISSUEY, MAN_ISSUEM, MAN_ATTVER, MAN_RSVS1) " +
+                "INSERT INTO TBL_MANUAL (MAN_STAT, MAN_FPATH, MAN_FTIME, MAN_UPDATE, MAN_NMB, MAN_MODEL, MAN_VER, MAN_DISPLAY, MAN_LANG, MAN_LANGID, MAN_TITLE, MAN_BOOK, MAN_HNMB, MAN_MAKED, MAN_GENER, MAN_AUTHER, MAN_DOCCL, MAN_MEDIA, MAN_ISSUEY, MAN_ISSUEM, MAN_ATTVER, MAN_RSVS1) " +
                 "VALUES (1, @MODEL, '0', 0, '1', @MODEL, @VER, 1, @LANG, @LANGID, @MODEL, '', '', 0, 'test', 1, 1, 1, 2024, 1, '0', '0')",
                 new Dictionary<string, object> { { "@MODEL", model }, { "@VER", version }, { "@LANG", lang }, { "@LANGID", langId } });
             if (contentRows.Length == 0) { return; }
