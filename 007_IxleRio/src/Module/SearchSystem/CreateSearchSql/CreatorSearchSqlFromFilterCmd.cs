@@ -177,7 +177,7 @@ namespace IxleRio.Module.SearchSystem.CreateSearchSql
             excuteSql.Append(SelectWhere);
             excuteSql.Append(SelectWhereFilter);
 
-            string langcode1v = "'" + (_searchCondition.LanguageCode ?? string.Empty).Replace("'", "''") + "'";
+            string langcode1v = _searchCondition.LanguageCode ?? string.Empty;
             excuteSql.Append(Fx2SelectWhereLangage.Replace("@langcode", GetNextParamName(langcode1v)));
 
 

@@ -93,7 +93,7 @@ namespace IxleRio.Module.SearchSystem.CreateSearchSql
             int filterNumber = _searchCondition.GetFndFilterNumber();
             selectAllSql.Append(SelectWhereFilter.Replace("@filter", GetNextParamName(filterNumber.ToString())));
 
-            string languageCode = "'" + _searchCondition.LanguageCode + "'";
+            string languageCode = _searchCondition.LanguageCode;
             selectAllSql.Append(Fx2SelectWhereLangage.Replace("@langcode", GetNextParamName(languageCode)));
 
             selectAllSql.Append(Fx2SelectWhererCodeNotBlank);
