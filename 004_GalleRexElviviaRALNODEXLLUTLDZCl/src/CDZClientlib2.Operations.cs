@@ -587,12 +587,14 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib
 			uint devNo = 0;
 			uint extNo = 0;
 			ushort devMod = 0;
-			uint lret = Result(m_lpESAdapter.ConvertToDeviceCode(strDeviceName, ref devCode, ref devNo, ref devMod, ref extCode, ref extNo));
+			ushort devModInfo = 0;
+			uint lret = Result(m_lpESAdapter.ConvertToDeviceCode(strDeviceName, ref devCode, ref devNo, ref devMod, ref devModInfo, ref extCode, ref extNo));
 			if (lret == CDZClientlibErr.DZCLILIB_SUCCESS)
 			{
 				stEdevName.cDevCode = devCode;
 				stEdevName.wDevNo = devNo;
 				stEdevName.wDevMod = devMod;
+				stEdevName.wDevModInfo = devModInfo;
 				stEdevName.cExtCode = extCode;
 				stEdevName.wExtNo = extNo;
 			}
@@ -605,7 +607,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib
 			{
 				return CDZClientlibErr.DZCLILIB_UNINITIALIZE;
 			}
-			return Result(m_lpESAdapter.ConvertToDeviceString(stEdevName.cDevCode, stEdevName.wDevNo, stEdevName.wDevMod, stEdevName.cExtCode, stEdevName.wExtNo, ref strDeviceName));
+			return Result(m_lpESAdapter.ConvertToDeviceString(stEdevName.cDevCode, stEdevName.wDevNo, stEdevName.wDevMod, stEdevName.wDevModInfo, stEdevName.cExtCode, stEdevName.wExtNo, ref strDeviceName));
 		}
 
 		// ---- FTP転送 ----

@@ -247,24 +247,14 @@ public unsafe struct ESDeviceCodeW
 {
     public ESCommunicationW* lpCommunication;
 
-    /// <summary>"D100", "K4Y0", "D100.F", "U3\G100" into device code, number, modifier and extension.</summary>
+    /// <summary>"D100", "K4Y0", "D100.F", "U3\G100" into device code, number, modifier and extension (older record
+    /// generation: digit flag 0x2000 with the K count - 1 in bits 8-10, bit flag 0x1000 with the bit number in the low byte).</summary>
     public static uint ToCode(string text, ref byte devCode, ref uint devNo, ref ushort devMod, ref byte extCode, ref uint extNo)
     {
-        string dev = text ?? string.Empty;
-        extCode = 0;
-        extNo = 0;
-        int sep = dev.IndexOf('\\');
-        if (sep >= 0)
+        uint err = Parse(PlcSimulator.DeviceTable, PlcSimulator.ExtensionTable, text, ref devCode, ref devNo, out int digits, out int bit, ref extCode, ref extNo);
+        if (err != 0)
         {
-            if (!PlcSimulator.ParseExtension(dev.Substring(0, sep), out extCode, out extNo))
-            {
-                return PlcSimulator.ERR_DEVICE;
-            }
-            dev = dev.Substring(sep + 1);
-        }
-        if (!PlcSimulator.ParseDevice(dev, out devCode, out devNo, out int digits, out int bit))
-        {
-            return PlcSimulator.ERR_DEVICE;
+            return err;
         }
         devMod = 0;
         if (digits > 0)
@@ -278,24 +268,81 @@ public unsafe struct ESDeviceCodeW
         return 0;
     }
 
+    /// <summary>The same for the newer record generation (EDeviceName2): its device codes, digit flag 0x10 with the K count - 1
+    /// in bits 6-9 of devModInfo, bit flag 0x04 with the bit number in bits 0-5 of devModInfo.</summary>
+    public static uint ToCode2(string text, ref byte devCode, ref uint devNo, ref ushort devMod, ref ushort devModInfo, ref byte extCode, ref uint extNo)
+    {
+        uint err = Parse(PlcSimulator.DeviceTable2, PlcSimulator.ExtensionTable2, text, ref devCode, ref devNo, out int digits, out int bit, ref extCode, ref extNo);
+        if (err != 0)
+        {
+            return err;
+        }
+        devMod = 0;
+        devModInfo = 0;
+        if (digits > 0)
+        {
+            devMod = 0x10;
+            devModInfo = (ushort)(((digits - 1) & 0x0F) << 6);
+        }
+        if (bit >= 0)
+        {
+            devMod = 0x04;
+            devModInfo = (ushort)(bit & 0x3F);
+        }
+        return 0;
+    }
+
     public static uint ToText(byte devCode, uint devNo, ushort devMod, byte extCode, uint extNo, ref string text)
     {
-        string dev = PlcSimulator.FormatName(devCode, devNo, false);
+        int digits = (devMod & 0x2000) != 0 ? ((devMod & 0x0700) >> 8) + 1 : 0;
+        int bit = (devMod & 0x1000) != 0 ? devMod & 0xFF : -1;
+        return Format(PlcSimulator.DeviceTable, PlcSimulator.ExtensionTable, devCode, devNo, digits, bit, extCode, extNo, ref text);
+    }
+
+    public static uint ToText2(byte devCode, uint devNo, ushort devMod, ushort devModInfo, byte extCode, uint extNo, ref string text)
+    {
+        int digits = (devMod & 0x30) != 0 ? ((devModInfo & 0x3C0) >> 6) + 1 : 0;
+        int bit = (devMod & 0x0C) != 0 ? devModInfo & 0x3F : -1;
+        return Format(PlcSimulator.DeviceTable2, PlcSimulator.ExtensionTable2, devCode, devNo, digits, bit, extCode, extNo, ref text);
+    }
+
+    private static uint Parse(string[][] devices, string[][] extensions, string text, ref byte devCode, ref uint devNo, out int digits, out int bit, ref byte extCode, ref uint extNo)
+    {
+        string dev = text ?? string.Empty;
+        digits = 0;
+        bit = -1;
+        extCode = 0;
+        extNo = 0;
+        int sep = dev.IndexOf('\\');
+        if (sep >= 0)
+        {
+            if (!PlcSimulator.ParseExtension(extensions, dev.Substring(0, sep), out extCode, out extNo))
+            {
+                return PlcSimulator.ERR_DEVICE;
+            }
+            dev = dev.Substring(sep + 1);
+        }
+        return PlcSimulator.ParseDevice(devices, dev, out devCode, out devNo, out digits, out bit) ? 0 : PlcSimulator.ERR_DEVICE;
+    }
+
+    private static uint Format(string[][] devices, string[][] extensions, byte devCode, uint devNo, int digits, int bit, byte extCode, uint extNo, ref string text)
+    {
+        string dev = PlcSimulator.FormatName(devices, devCode, devNo);
         if (dev == null)
         {
             return PlcSimulator.ERR_DEVICE;
         }
-        if ((devMod & 0x2000) != 0)
+        if (digits > 0)
         {
-            dev = "K" + (((devMod & 0x0700) >> 8) + 1) + dev;
+            dev = "K" + digits + dev;
         }
-        if ((devMod & 0x1000) != 0)
+        if (bit >= 0)
         {
-            dev = dev + "." + (devMod & 0xFF).ToString("X");
+            dev = dev + "." + bit.ToString("X");
         }
         if (extCode != 0)
         {
-            string ext = PlcSimulator.FormatName(extCode, extNo, true);
+            string ext = PlcSimulator.FormatName(extensions, extCode, extNo);
             if (ext == null)
             {
                 return PlcSimulator.ERR_DEVICE;

@@ -290,7 +290,8 @@ public static class PlcSimulator
 
     // ---- Devices ----
 
-    private static readonly string[][] DeviceTable =
+    // Device and extension codes of the older record generation (EDeviceName).
+    internal static readonly string[][] DeviceTable =
     {
         new[] { "90", "M", "D" }, new[] { "91", "SM", "D" }, new[] { "92", "L", "D" }, new[] { "93", "F", "D" },
         new[] { "94", "V", "D" }, new[] { "98", "S", "D" }, new[] { "9C", "X", "X" }, new[] { "9D", "Y", "X" },
@@ -303,13 +304,40 @@ public static class PlcSimulator
         new[] { "D8", "U", "X" }, new[] { "DC", "BL", "D" }, new[] { "E0", "J", "D" },
     };
 
-    private static readonly string[][] ExtensionTable =
+    internal static readonly string[][] ExtensionTable =
     {
         new[] { "F8", "U", "X" }, new[] { "FC", "BL", "D" }, new[] { "F9", "J", "D" },
     };
 
+    // Device and extension codes of the newer record generation (EDeviceName2).
+    internal static readonly string[][] DeviceTable2 =
+    {
+        new[] { "01", "M", "D" }, new[] { "02", "SM", "D" }, new[] { "03", "L", "D" }, new[] { "04", "F", "D" },
+        new[] { "05", "V", "D" }, new[] { "08", "S", "D" }, new[] { "10", "X", "X" }, new[] { "11", "Y", "X" },
+        new[] { "12", "FX", "X" }, new[] { "13", "FY", "X" }, new[] { "14", "B", "X" }, new[] { "15", "SB", "X" },
+        new[] { "16", "DX", "X" }, new[] { "17", "DY", "X" }, new[] { "20", "D", "D" }, new[] { "21", "SD", "D" },
+        new[] { "22", "FD", "D" }, new[] { "23", "G", "D" }, new[] { "27", "R", "D" }, new[] { "28", "ZR", "D" },
+        new[] { "2C", "RD", "D" }, new[] { "2E", "HG", "D" }, new[] { "30", "W", "X" }, new[] { "31", "SW", "X" },
+        new[] { "40", "TC", "D" }, new[] { "41", "TS", "D" }, new[] { "42", "T", "D" }, new[] { "44", "CC", "D" },
+        new[] { "45", "CS", "D" }, new[] { "46", "C", "D" }, new[] { "48", "STC", "D" }, new[] { "49", "STS", "D" },
+        new[] { "4A", "ST", "D" }, new[] { "50", "LTC", "D" }, new[] { "51", "LTS", "D" }, new[] { "52", "LT", "D" },
+        new[] { "54", "LCC", "D" }, new[] { "55", "LCS", "D" }, new[] { "56", "LC", "D" }, new[] { "58", "LSTC", "D" },
+        new[] { "59", "LSTS", "D" }, new[] { "5A", "LST", "D" }, new[] { "60", "Z", "D" }, new[] { "62", "LZ", "D" },
+        new[] { "70", "U", "X" }, new[] { "71", "J", "D" }, new[] { "72", "BL", "D" },
+    };
+
+    internal static readonly string[][] ExtensionTable2 =
+    {
+        new[] { "D0", "U", "X" }, new[] { "D1", "J", "D" }, new[] { "D2", "BL", "D" },
+    };
+
     /// <summary>Parses "D100", "X1F", "K4Y0", "D100.F"; digit = K count (0 when none), bit = bit number (-1 when none).</summary>
     internal static bool ParseDevice(string text, out byte code, out uint number, out int digits, out int bit)
+    {
+        return ParseDevice(DeviceTable, text, out code, out number, out digits, out bit);
+    }
+
+    internal static bool ParseDevice(string[][] table, string text, out byte code, out uint number, out int digits, out int bit)
     {
         code = 0;
         number = 0;
@@ -330,12 +358,12 @@ public static class PlcSimulator
             }
             s = s.Substring(0, dot);
         }
-        return ParseName(DeviceTable, s, out code, out number);
+        return ParseName(table, s, out code, out number);
     }
 
-    internal static bool ParseExtension(string text, out byte code, out uint number)
+    internal static bool ParseExtension(string[][] table, string text, out byte code, out uint number)
     {
-        return ParseName(ExtensionTable, (text ?? string.Empty).Trim().ToUpperInvariant(), out code, out number);
+        return ParseName(table, (text ?? string.Empty).Trim().ToUpperInvariant(), out code, out number);
     }
 
     private static bool ParseName(string[][] table, string s, out byte code, out uint number)
@@ -357,10 +385,10 @@ public static class PlcSimulator
         return false;
     }
 
-    internal static string FormatName(byte code, uint number, bool extension)
+    internal static string FormatName(string[][] table, byte code, uint number)
     {
         string hex = code.ToString("X2", CultureInfo.InvariantCulture);
-        string[] row = (extension ? ExtensionTable : DeviceTable).FirstOrDefault(r => r[0] == hex);
+        string[] row = table.FirstOrDefault(r => r[0] == hex);
         if (row == null)
         {
             return null;

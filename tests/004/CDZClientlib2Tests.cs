@@ -174,7 +174,7 @@ namespace Tests.P004
 
             EDeviceName2 dev = new EDeviceName2();
             Assert.Equal(OK, dz.ConvertToEDevCodeFromString("RCPU", "", "K4Y1F", dev));
-            Assert.Equal((0x9D, 0x1Fu, 0x2300), (dev.cDevCode, dev.wDevNo, dev.wDevMod));
+            Assert.Equal((0x11, 0x1Fu, 0x10, 0xC0), (dev.cDevCode, dev.wDevNo, dev.wDevMod, dev.wDevModInfo));
             string text = "";
             Assert.Equal(OK, dz.ConvertToStringFromEDevCode("RCPU", "", dev, ref text));
             Assert.Equal("K4Y1F", text);

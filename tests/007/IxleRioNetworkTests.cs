@@ -68,11 +68,21 @@ namespace Tests.P007
                 {
                     return;
                 }
-                using (client)
-                using (NetworkStream stream = client.GetStream())
+                new Thread(() => Answer(client)) { IsBackground = true }.Start();
+            }
+        }
+
+        // Answers the requests of one kept-alive connection until the client closes it.
+        private void Answer(TcpClient client)
+        {
+            using (client)
+            using (NetworkStream stream = client.GetStream())
+            {
+                var reader = new StreamReader(stream, Encoding.ASCII);
+                string line;
+                while (!string.IsNullOrEmpty(line = reader.ReadLine()))
                 {
-                    var reader = new StreamReader(stream, Encoding.ASCII);
-                    string[] request = reader.ReadLine().Split(' ');
+                    string[] request = line.Split(' ');
                     while (!string.IsNullOrEmpty(reader.ReadLine()))
                     {
                     }
@@ -80,7 +90,7 @@ namespace Tests.P007
                     string file = uri == null ? null : Path.Combine(_site, uri.Host + uri.AbsolutePath);
                     byte[] body = file != null && File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
                     byte[] head = Encoding.ASCII.GetBytes((body.Length > 0 ? "HTTP/1.1 200 OK" : "HTTP/1.1 404 Not Found")
-                        + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
+                        + "\r\nContent-Length: " + body.Length + "\r\n\r\n");
                     stream.Write(head, 0, head.Length);
                     stream.Write(body, 0, body.Length);
                 }

@@ -527,14 +527,14 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.CommunicationAdapter
             return Done(err);
         }
 
-        public int ConvertToDeviceCode(string lpszDevice, ref byte cDevCode, ref uint dwDevNo, ref ushort wDevMod, ref byte cExtCode, ref uint dwExtNo)
+        public int ConvertToDeviceCode(string lpszDevice, ref byte cDevCode, ref uint dwDevNo, ref ushort wDevMod, ref ushort wDevModInfo, ref byte cExtCode, ref uint dwExtNo)
         {
-            return Done(ESDeviceCodeW.ToCode(lpszDevice, ref cDevCode, ref dwDevNo, ref wDevMod, ref cExtCode, ref dwExtNo));
+            return Done(ESDeviceCodeW.ToCode2(lpszDevice, ref cDevCode, ref dwDevNo, ref wDevMod, ref wDevModInfo, ref cExtCode, ref dwExtNo));
         }
 
-        public int ConvertToDeviceString(byte cDevCode, uint dwDevNo, ushort wDevMod, byte cExtCode, uint dwExtNo, ref string lpszDevice)
+        public int ConvertToDeviceString(byte cDevCode, uint dwDevNo, ushort wDevMod, ushort wDevModInfo, byte cExtCode, uint dwExtNo, ref string lpszDevice)
         {
-            return Done(ESDeviceCodeW.ToText(cDevCode, dwDevNo, wDevMod, cExtCode, dwExtNo, ref lpszDevice));
+            return Done(ESDeviceCodeW.ToText2(cDevCode, dwDevNo, wDevMod, wDevModInfo, cExtCode, dwExtNo, ref lpszDevice));
         }
 
         public unsafe int FTPTransferTest(ushort wLoggingID, string lpszServer, string lpszUser, string lpszPassword, string lpszDir, int lPortNumber, ref ushort wResult)
