@@ -1,6 +1,6 @@
 // Stand-in for the PDF reader program AcroRd32.exe that the viewer starts with "/n /s /o /A "page=N" "<pdf file>"".
-// It records each start as one line of its arguments, separated by tabs, in AcroRd32.log beside itself, the file it was
-// asked to open last, and stays up until it is closed.
+// It records each start as one line of its arguments, separated by tabs, in AcroRd32.log beside itself, and stays up until it is
+// closed.
 using System;
 using System.IO;
 using System.Threading;
