@@ -561,17 +561,17 @@ internal partial class Module1
         hn((o*)pt0, src.StrDeviceStart);  // 開始デバイス（ビッグエンディアンのまま出力する）
         *((sbyte*)t + 21) = (sbyte)(src.DataType);  // データタイプ
 
-        // Size comes from src only for ASCII and ASCII_FILE; other types keep the default size.
-        if (src.DataType == DataType.String || src.DataType == DataType.Array)        // サイズ（データタイプasciiの時に必要）
+        // Size comes from src only for String and Binary; other types keep the default size.
+        if (src.DataType == DataType.String || src.DataType == DataType.Binary)        // サイズ（データタイプasciiの時に必要）
         {
 
             *(short*)((byte*)t + 22) = (short)src.ISize;
         }
 
-        // BytePacked32Align32, ASCII and ASCII_FILE keep the default output type. Bit writes src's
+        // Time, String and Binary keep the default output type. Bit writes src's
         // output type and then resets it to defaults, so only the remaining types store src's
         // output type.
-        if (!(src.DataType == DataType.None || src.DataType == DataType.String || src.DataType == DataType.Array))
+        if (!(src.DataType == DataType.Time || src.DataType == DataType.String || src.DataType == DataType.Binary))
         {
             fa((PFC._OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
 

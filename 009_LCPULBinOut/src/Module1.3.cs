@@ -48,14 +48,14 @@ internal partial class Module1
         *(SByte*)((byte*)t + 37) = (SByte)src.DataType;
         // Only string and byte devices carry their own size. For any other type, offset 38 keeps
         // the default size written above.
-        if (src.DataType == DataType.String | src.DataType == DataType.Array)
+        if (src.DataType == DataType.String | src.DataType == DataType.Binary)
         {
             *(short*)((byte*)t + 38) = (short)src.ISize;
         }
 
-        // None, string and byte devices keep the default output-type block. Every other type
+        // Time, string and byte devices keep the default output-type block. Every other type
         // copies src.OutputTypeData over it.
-        if (src.DataType != DataType.None & src.DataType != DataType.String & src.DataType != DataType.Array)
+        if (src.DataType != DataType.Time & src.DataType != DataType.String & src.DataType != DataType.Binary)
         {
             fa((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
             // Bit devices get the default numeric CSV output type and digit count written back
@@ -378,14 +378,14 @@ internal partial class Module1
         SetStringToBinary32(pDeviceStart, src.StrDeviceStart);
         *(SByte*)((byte*)t + 37) = (SByte)src.DataType;
         // The size is taken from src only for string and byte devices.
-        if (src.DataType == DataType.String | src.DataType == DataType.Array)
+        if (src.DataType == DataType.String | src.DataType == DataType.Binary)
         {
             *(short*)((byte*)t + 38) = (short)src.ISize;
         }
 
-        // The output type is copied for every type except none, string and byte. Bit devices then
+        // The output type is copied for every type except time, string and byte. Bit devices then
         // have it reset to the defaults.
-        if (src.DataType != DataType.None & src.DataType != DataType.String & src.DataType != DataType.Array)
+        if (src.DataType != DataType.Time & src.DataType != DataType.String & src.DataType != DataType.Binary)
         {
             fa((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
             if (src.DataType == DataType.Bit)

@@ -126,12 +126,12 @@ unsafe partial class Module1
         if( null != device )
         {
             // The device name is resolved through DataManager. The resulting DeviceType selects
-            // the edge path for Etc_Device and the match condition path for every other type.
+            // the edge path for Bit and the match condition path for every other type.
             DataManager.GetDeviceInfo(Dst.StrDeviceName, out device);
 
             UnitFileVer1._EXPRESSIONDEVICESTRUCT* triggerinfo = default(UnitFileVer1._EXPRESSIONDEVICESTRUCT*);
 
-            if (device.DeviceType == DeviceType.Etc_Device)
+            if (device.DeviceType == DeviceType.Bit)
             {
                 triggerinfo = &(pDstStruct->device_value.triggerinfo);
                 // Flags are ORed into wDeviceStateChangeCondition, so bits already set in the
@@ -290,7 +290,7 @@ unsafe partial class Module1
 
     /// <summary>
     /// Fills a save block from Src.LoggingSaveData and returns the same pointer; nothing is written
-    /// when Src or its save data is null. Shot-type logging skips the file change fields and stores
+    /// when Src or its save data is null. Trigger logging skips the file change fields and stores
     /// 0 as the excess type.
     /// </summary>
     internal static unsafe UnitFileVer1.tagLoggingSave* ConvertToLoggingSaveStruct(UnitFileVer1.tagLoggingSave* dstStruct, LoggingSettingData Src)
@@ -300,13 +300,13 @@ unsafe partial class Module1
             // The file name is written through stringDecode into a field of 34 bytes.
             stringDecode(Src.LoggingSaveData.StrFileName, dstStruct->szFileName, 34);
             
-            if (Src.LoggingTypeData.LoggingType != LoggingType.ShotType)
+            if (Src.LoggingTypeData.LoggingType != LoggingType.Trigger)
             {
                 dstStruct->wFileChangeType = (byte)Src.LoggingSaveData.FileChangeType;
             }
 
             //日時/ｼｮｯﾄ　宣言　と　ファイルチェンジ
-            if (Src.LoggingTypeData.LoggingType != LoggingType.ShotType)
+            if (Src.LoggingTypeData.LoggingType != LoggingType.Trigger)
             {
                 // The change type just stored selects the limit: 0 switches files by line count
                 // and any other value by byte size. Only one of the two limit fields is written.
@@ -332,7 +332,7 @@ unsafe partial class Module1
             // The file count is copied as is for every logging type.
             dstStruct->iFilseCount = Src.LoggingSaveData.IFileCount;
 
-            if (null != Src.LoggingTypeData && LoggingType.ShotType != Src.LoggingTypeData.LoggingType)
+            if (null != Src.LoggingTypeData && LoggingType.Trigger != Src.LoggingTypeData.LoggingType)
             {
                 dstStruct->hhh = (byte)Src.LoggingSaveData.FileExcessType;
             }
@@ -346,7 +346,7 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// Reverse of ConvertToLoggingSaveStruct. For shot-type logging, the change type and both
+    /// Reverse of ConvertToLoggingSaveStruct. For trigger logging, the change type and both
     /// limits keep the defaults of a new LoggingSaveData, while the excess type is still taken from
     /// the block.
     /// </summary>
@@ -356,7 +356,7 @@ unsafe partial class Module1
 
         dst.StrFileName = new string(pSrc->szFileName);
 
-        if (Src.LoggingTypeData.LoggingType != LoggingType.ShotType)
+        if (Src.LoggingTypeData.LoggingType != LoggingType.Trigger)
         {
             dst.FileChangeType = (FileChangeType)pSrc->wFileChangeType;
 

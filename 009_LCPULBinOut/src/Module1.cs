@@ -232,9 +232,9 @@ internal partial class Module1
     // overwrite it.
     loggingSettingData.LoggingIntervalData.BloggingIntervalStart = (int) *(sbyte*) ((IntPtr) ((void*) t) + 1170) != 0;
     Module1.ToDataTagDeviceDataConStruct((Ver1.tagDeviceDataConStruct*) ((IntPtr) ((void*) t) + 218), loggingSettingData);
-    // Specified-period logging reads the block at offset 230 as period data. Every other type,
-    // including BigDevice, reads the same bytes as trigger data.
-    if (loggingSettingData.LoggingTypeData.LoggingType == LoggingType.BigDevice)
+    // Specified-period logging reads the block at offset 230 as period data. Every other type
+    // reads the same bytes as trigger data.
+    if (loggingSettingData.LoggingTypeData.LoggingType == LoggingType.Trigger)
       loggingSettingData.LoggingTriggerData = Module1.ToDataTagLoggingTriggerDataStruct((Ver1.tagLoggingTriggerDataStruct*) ((IntPtr) ((void*) t) + 230));
     else if (loggingSettingData.LoggingTypeData.LoggingType == LoggingType.SpecifiedPeriod)
       loggingSettingData.LoggingSpecifiedPeriodData = Module1.convertToLoggingSpecifiedPeriodData((Ver1.tagLoggingTriggerDataStruct*) ((IntPtr) ((void*) t) + 230));

@@ -168,14 +168,14 @@ internal partial class Module1
 		Module1.fa((_OUTPUTTYPEDATASTRUCT*)t, deviceData.OutputTypeData);
 		Module1.hl((n*)ptr, src.StrDeviceStart);
 		*(sbyte*)((byte*)t + 37L) = (sbyte)src.DataType;
-		// Only Array and String entries store their own size. Every other type keeps the size from
+		// Only Binary and String entries store their own size. Every other type keeps the size from
 		// the fresh object written above.
-		if (src.DataType == DataType.Array || src.DataType == DataType.String)
+		if (src.DataType == DataType.Binary || src.DataType == DataType.String)
 		{
 			*(short*)((byte*)t + 38L) = (short)src.ISize;
 		}
-		// Output settings from src apply only to types other than Device, Array and String.
-		if (src.DataType != DataType.None && src.DataType != DataType.Array && src.DataType != DataType.String)
+		// Output settings from src apply only to types other than Time, Binary and String.
+		if (src.DataType != DataType.Time && src.DataType != DataType.Binary && src.DataType != DataType.String)
 		{
 			Module1.fa((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
 			// Number entries then overwrite the output type and digit with fresh defaults. The

@@ -51,7 +51,7 @@ internal partial class Module1
 		}
 		SetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), src.LoggingTypeData);
 		SetLoggingIntervalData(ref *(_LOGGINGINTERVALDATASTRUCT_12*)(b + 91004), src.LoggingIntervalData);
-		if (src.LoggingTypeData.LoggingType == LoggingType.LoggingChecking)
+		if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
 		{
 			SetLoggingTriggerData(ref *(_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395), src.LoggingTriggerData);
 			ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), src.LoggingLineData);
@@ -153,7 +153,7 @@ internal partial class Module1
 		}
 		SetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), src.LoggingTypeData);
 		SetLoggingIntervalData(ref *(_LOGGINGINTERVALDATASTRUCT_12*)(b + 91004), src.LoggingIntervalData);
-		if (src.LoggingTypeData.LoggingType == LoggingType.LoggingChecking)
+		if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
 		{
 			SetLoggingTriggerData(ref *(_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395), src.LoggingTriggerData);
 			ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), src.LoggingLineData);

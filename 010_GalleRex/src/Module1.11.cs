@@ -153,7 +153,7 @@ internal partial class Module1
         if (executionCondition != 0) {
             _loggingTriggerData.ExecutionCondition = (Data.Common.CollectionCondition)executionCondition;
         } else {
-            _loggingTriggerData.ExecutionCondition = Data.Common.CollectionCondition.Start | Data.Common.CollectionCondition.TriggerOn;
+            _loggingTriggerData.ExecutionCondition = Data.Common.CollectionCondition.Always;
         }
         if ("" != _loggingTriggerData.StrDeviceName && Data.Common.DataType.None == _loggingTriggerData.DataType) {
             _loggingTriggerData.DataType = Data.Common.DataType.Bit;
@@ -265,7 +265,7 @@ internal partial class Module1
         if (num6 != 0) {
             _loggingIntervalData.ExecutionCondition = (Data.Common.CollectionCondition)num6;
         } else {
-            _loggingIntervalData.ExecutionCondition = Data.Common.CollectionCondition.Start | Data.Common.CollectionCondition.TriggerOn;
+            _loggingIntervalData.ExecutionCondition = Data.Common.CollectionCondition.Always;
         }
         byte num7 = (byte)(*(sbyte*)((byte*)s + 1544) == 0 ? 0 : 1);
         b = (byte)num7;

@@ -67,7 +67,7 @@ internal partial class Module1
 		SetLoggingTypeData(ref s->stLoggingSettingData.stLoggingTypeData, src.LoggingTypeData);
 		jn(&s->stLoggingSettingData.stLoggingIntervalData, src.LoggingIntervalData);
 
-		if (src.LoggingTypeData.LoggingType == LoggingType.TRIGGER)
+		if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
 		{
 			// Trigger
 			jl(&s->stLoggingSettingData.stLoggingTriggerData, src.LoggingTriggerData);
@@ -218,7 +218,7 @@ internal partial class Module1
 
 		LoggingIntervalToStruct(&s->stLoggingSettingData.stLoggingIntervalData, src.LoggingIntervalData);
 
-		if (src.LoggingTypeData.LoggingType == LoggingType.TRIGGER)
+		if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
 		{
 			// Trigger
 			LoggingTriggerToStruct(&s->stLoggingSettingData.stLoggingTriggerData, src.LoggingTriggerData);

@@ -119,9 +119,9 @@ unsafe partial class Module1
         d.StrConditionValue = (lf(&s->StrConditionValue));
         d.StrProgram = (ld(&s->StrProgram));
         d.IStepNumber = s->IStepNumber;
-        // A stored 0 is read as `ExternalCondition`, and any other value is cast directly. For
-        // example, 0 becomes `ExternalCondition` and 2 becomes `(CollectionCondition)2`.
-        d.ExecutionCondition = (s->ExecutionCondition == 0) ? CollectionCondition.ExternalCondition : (CollectionCondition)(Int32)s->ExecutionCondition;
+        // A stored 0 is read as `Always`, and any other value is cast directly. For
+        // example, 0 becomes `Always` and 2 becomes `(CollectionCondition)2`.
+        d.ExecutionCondition = (s->ExecutionCondition == 0) ? CollectionCondition.Always : (CollectionCondition)(Int32)s->ExecutionCondition;
         d.BloggingIntervalStart = ((Byte)(s->BloggingIntervalStart == 0 ? 0 : 1) != 0);
         d.BInterrupt = ((Byte)(s->BInterrupt == 0 ? 0 : 1) != 0);
         d.IInterruptPointerNo = s->IInterruptPointerNo;
@@ -129,11 +129,11 @@ unsafe partial class Module1
         d.DataType = (DataType)(Int32)s->DataType;
         d.ISize = s->ISize;
 
-        // When a device expression is present but the stored type reads back as `Position_Speed`,
-        // the type is replaced by `CPULocalDevice`. With an empty expression, `Position_Speed` is
+        // When a device expression is present but the stored type reads back as `None`,
+        // the type is replaced by `Bit`. With an empty expression, `None` is
         // kept.
-        if (d.StrExpressionDevice != "" && d.DataType == DataType.Position_Speed)
-        	d.DataType = DataType.CPULocalDevice;
+        if (d.StrExpressionDevice != "" && d.DataType == DataType.None)
+        	d.DataType = DataType.Bit;
 
         return d;
     }
@@ -203,15 +203,15 @@ unsafe partial class Module1
         d.StrConditionValue = (lf(&s->StrConditionValue));
         d.StrProgram = (ld(&s->StrProgram));
         d.IStepNumber = s->IStepNumber;
-        // As in `fp`, a stored 0 condition maps to `ExternalCondition` rather than to the enum
+        // As in `fp`, a stored 0 condition maps to `Always` rather than to the enum
         // member whose value is 0.
-        d.ExecutionCondition = (s->ExecutionCondition == 0) ? CollectionCondition.ExternalCondition : (CollectionCondition)(Int32)s->ExecutionCondition;
+        d.ExecutionCondition = (s->ExecutionCondition == 0) ? CollectionCondition.Always : (CollectionCondition)(Int32)s->ExecutionCondition;
         d.BTriggerOperation = ((Byte)(s->BTriggerOperation == 0 ? 0 : 1) != 0);
 
-        // Mirrors the `fp` correction: a named device whose type reads back as `Position_Speed` is
-        // treated as `CPULocalDevice`.
-        if (d.StrDeviceName != "" && d.DataType == DataType.Position_Speed)
-        	d.DataType = DataType.CPULocalDevice;
+        // Mirrors the `fp` correction: a named device whose type reads back as `None` is
+        // treated as `Bit`.
+        if (d.StrDeviceName != "" && d.DataType == DataType.None)
+        	d.DataType = DataType.Bit;
 
         return d;
     }
@@ -258,9 +258,9 @@ unsafe partial class Module1
         s->BDateOutput = (SByte)(d.BDateOutput ? 1 : 0);
         var p3 = &s->StrDateFormat;
         // The default date format depends on the globally held interval type. With
-        // `HighSpeedInterval` the default carries three fractional second digits; any other type
+        // `HighSpeed` the default carries three fractional second digits; any other type
         // gets one digit.
-        if (CSettingBinary2.loggingSettingData.LoggingIntervalData.LoggingIntervalType == LoggingIntervalType.HighSpeedInterval)
+        if (CSettingBinary2.loggingSettingData.LoggingIntervalData.LoggingIntervalType == LoggingIntervalType.HighSpeed)
         {
             li(p3, "YYYY/MM/DD hh:mm:ss.sss");
         }
@@ -391,18 +391,18 @@ unsafe partial class Module1
         // to struct
         ky(&s->StrFileName, src.StrFileName);
         s->FileChangeType = (SByte)src.FileChangeType;
-        // Only the size that matches the change type is taken from `src`. With `Size`, `IFileSize`
+        // Only the size that matches the change type is taken from `src`. With `FileSize`, `IFileSize`
         // comes from `src` while `ILineSize` keeps the default from `d`. Any other change type
         // leaves both at their defaults.
         switch (src.FileChangeType)
         {
-            case FileChangeType.LineTime:
+            case FileChangeType.Line:
             {
                 s->ILineSize = (Int32)src.ILineSize;
             }
             break;
 
-            case FileChangeType.Size:
+            case FileChangeType.FileSize:
             {
                 s->IFileSize = (Int32)src.IFileSize;
             }

@@ -85,14 +85,14 @@ internal partial class Module1
 		SetOutputTypeData(&s->OutputTypeData, deviceData.OutputTypeData);
 		li(&s->StrDeviceStart, src.StrDeviceStart);
 		s->DataType = (sbyte)src.DataType;
-		if(src.DataType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.BinaryCharacterString || src.DataType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.CharacterString)
+		if(src.DataType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.Binary || src.DataType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.String)
 		{
 			s->ISize = (short)src.ISize;
 		}
-		if(src.DataType != GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.Unspecified && src.DataType != GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.BinaryCharacterString && src.DataType != GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.CharacterString)
+		if(src.DataType != GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.Time && src.DataType != GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.Binary && src.DataType != GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.String)
 		{
 			SetOutputTypeData(&s->OutputTypeData, src.OutputTypeData);
-			if(src.DataType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.NumberCsv)
+			if(src.DataType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataType.Bit)
 			{
 				GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.OutputTypeData outputTypeData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.OutputTypeData();
 				s->OutputTypeData.NumberCsvOutputType = (sbyte)outputTypeData.NumberCsvOutputType;

@@ -321,9 +321,9 @@ internal partial class Module1
         LoggingCsvData classData = new LoggingCsvData();
         structure->m_bDateOutput = (sbyte)((classData.BDateOutput) ? 1 : 0);
         // Reads the static CSettingBinary2.loggingSettingData, so the interval setting must
-        // already be loaded. LoggingTime gets a pattern with three fractional second digits; any
+        // already be loaded. HighSpeed gets a pattern with three fractional second digits; any
         // other type gets one.
-        if (GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary2.loggingSettingData.LoggingIntervalData.LoggingIntervalType == LoggingIntervalType.LoggingTime)
+        if (GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary2.loggingSettingData.LoggingIntervalData.LoggingIntervalType == LoggingIntervalType.HighSpeed)
         {
             structure->m_PatternString.SetData("YYYY/MM/DD hh:mm:ss.sss");
         }
@@ -352,7 +352,7 @@ internal partial class Module1
         // logging-parameter setting with a Trigger logging type writes src's trigger flag, and any
         // other combination writes 0.
         var st = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary2._setttingType;
-        if (SettingType.LoggingParameter == st)
+        if (SettingType.Logging == st)
         {//ロギング設定
             if (LoggingType.Trigger == GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary2.loggingSettingData.LoggingTypeData.LoggingType)
             {
@@ -372,7 +372,7 @@ internal partial class Module1
         }
         else
         {
-            // For any setting type other than LoggingParameter, an assert record is added through
+            // For any setting type other than Logging, an assert record is added through
             // the DataManager singleton before the trigger flag is forced to 0.
             GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.AssertInfo __assertinfo = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.AssertInfo("LOGGINGCSVDATASTRUCT", "this setting is Trigger ", "", "not logging");
             GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.DataManager.GetInstance().AddAssertInfo(__assertinfo);

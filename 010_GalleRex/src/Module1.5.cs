@@ -45,12 +45,12 @@ unsafe partial class Module1
 		Module1.kq((q*)s, src.StrFileName);
 		*((sbyte*)s + 120) = (sbyte)src.FileChangeType;
 		// Only the size that matches the change type is taken from src. For example, with
-		// FILE_SIZE and ILineSize 500, offset 121 keeps the default line size, not 500.
-		if (src.FileChangeType == FileChangeType.LINE_SIZE)
+		// FileSize and ILineSize 500, offset 121 keeps the default line size, not 500.
+		if (src.FileChangeType == FileChangeType.Line)
 		{
 			*(int*)((sbyte*)s + 121) = src.ILineSize;
 		}
-		else if (src.FileChangeType == FileChangeType.FILE_SIZE)
+		else if (src.FileChangeType == FileChangeType.FileSize)
 		{
 			*(int*)((sbyte*)s + 125) = src.IFileSize;
 		}
@@ -171,20 +171,20 @@ unsafe partial class Module1
 		Module1.hm((ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9*)s, t.OutputTypeData);
 		Module1.ku((u*)p, src.StrDeviceStart);
 		*((sbyte*)s + 38) = (sbyte)src.DataType;
-		// The size comes from src only for DATA_SBIN32 and HEX_STRING, so all other types keep the
+		// The size comes from src only for Binary and String, so all other types keep the
 		// default size.
-		if (src.DataType == DataType.DATA_SBIN32 || src.DataType == DataType.HEX_STRING)
+		if (src.DataType == DataType.Binary || src.DataType == DataType.String)
 		{
 			*(short*)((sbyte*)s + 39) = (short)src.ISize;
 		}
-		// The output type comes from src only for types other than DEVICE, DATA_SBIN32 and
-		// HEX_STRING.
-		if (src.DataType != DataType.DEVICE && src.DataType != DataType.DATA_SBIN32 && src.DataType != DataType.HEX_STRING)
+		// The output type comes from src only for types other than Time, Binary and
+		// String.
+		if (src.DataType != DataType.Time && src.DataType != DataType.Binary && src.DataType != DataType.String)
 		{
 			Module1.hm((ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9*)s, src.OutputTypeData);
-			// For DATA_BCD8 the CSV type and digit count are reset to defaults, while byte 5 keeps
+			// For Bit the CSV type and digit count are reset to defaults, while byte 5 keeps
 			// the binary type from src.
-			if (src.DataType == DataType.DATA_BCD8)
+			if (src.DataType == DataType.Bit)
 			{
 				OutputTypeData outputTypeData = new OutputTypeData();
 				*((sbyte*)s + 0) = (sbyte)outputTypeData.NumberCsvOutputType;
@@ -279,7 +279,7 @@ unsafe partial class Module1
 		Module1.ToLoggingIntervalDataStructure((ProjectFileVer9._LOGGINGINTERVALDATASTRUCT_9*)((byte*)s + 5378), src.LoggingIntervalData);
 		// Trigger and line data come from src only for TRIGGER logging; for other logging types
 		// those blocks keep their defaults.
-		if (src.LoggingTypeData.LoggingType == LoggingType.TRIGGER)
+		if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
 		{
 			Module1.ToLoggingTriggerDataStructure((ProjectFileVer9._LOGGINGTRIGGERDATASTRUCT_9*)((byte*)s + 6090), src.LoggingTriggerData);
 			Module1.ToLoggingLineDataStructure((ProjectFileVer9._LOGGINGLINEDATASTRUCT_9*)((byte*)s + 6270), src.LoggingLineData);

@@ -208,10 +208,10 @@ internal unsafe partial class Module1
         // 未設定→立上りに変更（初期値と同じにするため）
         if (((CollectionCondition)s->ExecutionCondition) == 0)
         {
-            // A stored 0 means no condition was set, so it reads back as ToRising. Writing the
-            // object back then stores ToRising's value rather than 0, so a record left unset and
-            // one holding ToRising load the same way.
-            t.ExecutionCondition = CollectionCondition.ToRising;
+            // A stored 0 means no condition was set, so it reads back as Always. Writing the
+            // object back then stores Always's value rather than 0, so a record left unset and
+            // one holding Always load the same way.
+            t.ExecutionCondition = CollectionCondition.Always;
         }
         else
         {
@@ -239,12 +239,12 @@ internal unsafe partial class Module1
         t.ISize = s->ISize;
 
         // ビット指定されてたら、データ型もビットデバイスに補正する
-        if ("" != t.StrExpressionDevice && DataType.Bit == t.DataType)
+        if ("" != t.StrExpressionDevice && DataType.None == t.DataType)
         {
             // This runs after the last assignment to DataType so that the correction is not
-            // overwritten. A non-empty expression device string with DataType.Bit yields
-            // DataType.Device. An empty string keeps Bit.
-            t.DataType = DataType.Device;
+            // overwritten. A non-empty expression device string with DataType.None yields
+            // DataType.Bit. An empty string keeps None.
+            t.DataType = DataType.Bit;
         }
 
         return t;
@@ -383,8 +383,8 @@ internal unsafe partial class Module1
         // 未設定→立上りに変更（初期値と同じにするため）
         if (((CollectionCondition)s->ExecutionCondition) == 0)
         {
-            // Same rule as the interval section: an unset condition of 0 reads back as ToRising.
-            t.ExecutionCondition = CollectionCondition.ToRising;
+            // Same rule as the interval section: an unset condition of 0 reads back as Always.
+            t.ExecutionCondition = CollectionCondition.Always;
         }
         else
         {
@@ -395,11 +395,11 @@ internal unsafe partial class Module1
         t.BTriggerOperation = (s->BTriggerOperation != (sbyte)0);
 
         // ビット指定されてたら、データ型もビットデバイスに補正する
-        if ("" != t.StrDeviceName && DataType.Bit == t.DataType)
+        if ("" != t.StrDeviceName && DataType.None == t.DataType)
         {
-            // Same Bit-to-Device correction as the interval section, keyed on StrDeviceName and
+            // Same None-to-Bit correction as the interval section, keyed on StrDeviceName and
             // applied after every other field is set.
-            t.DataType = DataType.Device;
+            t.DataType = DataType.Bit;
         }
 
         return t;
@@ -487,7 +487,7 @@ internal unsafe partial class Module1
         }
         LoggingIntervalToStruct(&s->LoggingIntervalData, src.LoggingIntervalData);
         //---トリガーロギング以外はトリガ収集条件データは転送しない---
-        if ((src.LoggingTypeData.LoggingType == LoggingType.LoggingTrigger2))
+        if ((src.LoggingTypeData.LoggingType == LoggingType.Trigger))
         {
             // Trigger and line-count sections come from src only when the type is LoggingTrigger2.
             // For any other type the record keeps the default values written above, so a

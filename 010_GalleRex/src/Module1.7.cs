@@ -158,7 +158,7 @@ internal unsafe partial class Module1
         *(sbyte*)(bytes + 5377) = (sbyte)loggingTypeData.FileType;
         *(sbyte*)(bytes + 5378) = (sbyte)loggingTypeData.MemoryType;
         LoggingIntervalToStruct((_LOGGINGINTERVALDATASTRUCT_10*)(bytes + 5379), _src.LoggingIntervalData);
-        if (_src.LoggingTypeData.LoggingType == LoggingType.TriggerLogging)
+        if (_src.LoggingTypeData.LoggingType == LoggingType.Trigger)
         {
             LoggingTriggerToStruct((_LOGGINGTRIGGERDATASTRUCT_10*)(bytes + 6102), _src.LoggingTriggerData);
             ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(bytes + 6293), _src.LoggingLineData);
@@ -224,14 +224,14 @@ internal unsafe partial class Module1
         km((o*)(bytes + 6), _src.StrLabelName);
         ke(ptr, _src.StrDeviceStart);
         *(sbyte*)(bytes + 706) = (sbyte)_src.DataType;
-        if (_src.DataType == DataType.Text || _src.DataType == DataType.StrList)
+        if (_src.DataType == DataType.String || _src.DataType == DataType.Binary)
         {
             *(short*)(bytes + 707) = (short)_src.ISize;
         }
-        if (_src.DataType != DataType.Bit && _src.DataType != DataType.Text && _src.DataType != DataType.StrList)
+        if (_src.DataType != DataType.Time && _src.DataType != DataType.String && _src.DataType != DataType.Binary)
         {
             hm((_OUTPUTTYPEDATASTRUCT_9*)_s, _src.OutputTypeData);
-            if (_src.DataType == DataType.Number)
+            if (_src.DataType == DataType.Bit)
             {
                 OutputTypeData outputTypeData = new OutputTypeData();
                 *(sbyte*)bytes = (sbyte)outputTypeData.NumberCsvOutputType;

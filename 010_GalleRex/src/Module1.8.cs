@@ -113,7 +113,7 @@ internal partial class Module1
         tmp.IStepNumber = s.IStepNumber;
         sbyte v = s.ExecutionCondition;
         if ((sbyte)0 == v)
-            tmp.ExecutionCondition = CollectionCondition.CONDITION_EXEC_BEFORE;
+            tmp.ExecutionCondition = CollectionCondition.Always;
         else
             tmp.ExecutionCondition = (CollectionCondition)v;
         if ((sbyte)0 == s.BloggingIntervalStart)
@@ -131,8 +131,8 @@ internal partial class Module1
         tmp.DataType = (DataType)s.DataType;
         tmp.ISize = s.ISize;
 
-        if ("" != tmp.StrExpressionDevice && DataType.CONST_NONE == tmp.DataType)
-            tmp.DataType = DataType.CONST_WORD;
+        if ("" != tmp.StrExpressionDevice && DataType.None == tmp.DataType)
+            tmp.DataType = DataType.Bit;
 
         return tmp;
     }
@@ -211,7 +211,7 @@ internal partial class Module1
         tmp.IStepNumber = s.IStepNumber;
         sbyte v = s.ExecutionCondition;
         if ((sbyte)0 == v)
-            tmp.ExecutionCondition = CollectionCondition.CONDITION_EXEC_BEFORE;
+            tmp.ExecutionCondition = CollectionCondition.Always;
         else
             tmp.ExecutionCondition = (CollectionCondition)v;
         if ((sbyte)0 == s.BTriggerOperation)
@@ -220,8 +220,8 @@ internal partial class Module1
             u = (byte)1;
         tmp.BTriggerOperation = u != 0;
 
-        if ("" != tmp.StrDeviceName && DataType.CONST_NONE == tmp.DataType)
-            tmp.DataType = DataType.CONST_WORD;
+        if ("" != tmp.StrDeviceName && DataType.None == tmp.DataType)
+            tmp.DataType = DataType.Bit;
 
         return tmp;
     }
@@ -231,7 +231,7 @@ internal partial class Module1
         LoggingCsvData tmp = new LoggingCsvData();
 
         s.BDateOutput = tmp.BDateOutput ? (sbyte)1 : (sbyte)0;
-        if(CSettingBinary2.loggingSettingData.LoggingIntervalData.LoggingIntervalType == LoggingIntervalType.INTERVAL_HIGH)
+        if(CSettingBinary2.loggingSettingData.LoggingIntervalData.LoggingIntervalType == LoggingIntervalType.HighSpeed)
             SetData(ref s.StrDateFormat, "YYYY/MM/DD hh:mm:ss.sss");
         else
             SetData(ref s.StrDateFormat, "YYYY/MM/DD hh:mm:ss.s");
@@ -246,10 +246,10 @@ internal partial class Module1
         if (src.BDateOutput)
             SetData(ref s.StrDateFormat, src.StrDateFormat);
 
-        if((int)SettingType.SETTING_LOGGING == (int)CSettingBinary2._setttingType)
+        if((int)SettingType.Logging == (int)CSettingBinary2._setttingType)
         {
             //データロギング設定
-            if(CSettingBinary2.loggingSettingData.LoggingTypeData.LoggingType == LoggingType.LOGGINGTYPE_TRG)
+            if(CSettingBinary2.loggingSettingData.LoggingTypeData.LoggingType == LoggingType.Trigger)
             {
                 // トリガの場合
 

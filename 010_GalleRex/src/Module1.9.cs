@@ -61,7 +61,7 @@ internal partial class Module1
         }
         Module1.SetLoggingTypeData(ref s->LoggingTypeData, src.LoggingTypeData);
         Module1.SetLoggingIntervalData(ref s->LoggingIntervalData, src.LoggingIntervalData);
-        if (src.LoggingTypeData.LoggingType == LoggingType.TRIGGER)
+        if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
         {
             Module1.SetLoggingTriggerData(ref s->LoggingTriggerData, src.LoggingTriggerData);
             Module1.ToLoggingLineDataStructure(&s->LoggingLineData, src.LoggingLineData);
@@ -178,10 +178,10 @@ internal partial class Module1
         s->FileChangeType = (sbyte)src.FileChangeType;
         switch (src.FileChangeType)
         {
-            case FileChangeType.LINECONDITION:
+            case FileChangeType.Line:
                 s->ILineSize = src.ILineSize;
                 break;
-            case FileChangeType.SIZECONDITION:
+            case FileChangeType.FileSize:
                 s->IFileSize = src.IFileSize;
                 break;
         }
@@ -296,7 +296,7 @@ internal partial class Module1
 
         Module1.LoggingIntervalToStruct(&s->LoggingIntervalData, src.LoggingIntervalData);
 
-        if (src.LoggingTypeData.LoggingType == LoggingType.TRIGGER)
+        if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
         {
             Module1.LoggingTriggerToStruct(&s->LoggingTriggerData, src.LoggingTriggerData);
             Module1.ToLoggingLineDataStructure(&s->LoggingLineData, src.LoggingLineData);

@@ -216,11 +216,11 @@ internal partial class Module1
 
         *(sbyte*)((long)s + 22) = (sbyte)src.DataType;
 
-        if (src.DataType == RALNODEX_LLUTL.Data.Common.DataType.Device || src.DataType == RALNODEX_LLUTL.Data.Common.DataType.Text)
+        if (src.DataType == RALNODEX_LLUTL.Data.Common.DataType.Binary || src.DataType == RALNODEX_LLUTL.Data.Common.DataType.String)
         {
             *(short*)((long)s + 23) = (short)src.ISize;
         }
-        if (src.DataType != RALNODEX_LLUTL.Data.Common.DataType.Timer && src.DataType != RALNODEX_LLUTL.Data.Common.DataType.Text && src.DataType != RALNODEX_LLUTL.Data.Common.DataType.Device)
+        if (src.DataType != RALNODEX_LLUTL.Data.Common.DataType.Time && src.DataType != RALNODEX_LLUTL.Data.Common.DataType.String && src.DataType != RALNODEX_LLUTL.Data.Common.DataType.Binary)
         {
             SetOutputTypeData((ProjectFileVer1._OUTPUTTYPEDATASTRUCT*)s, src.OutputTypeData);
             if (src.DataType == RALNODEX_LLUTL.Data.Common.DataType.Bit)

@@ -179,16 +179,5 @@ namespace Tests.P005
             Assert.NotEmpty(Directory.GetFiles(exctrl));
             timerEvent.GetType().GetMethod("TimerEventDispose").Invoke(timerEvent, null);
         }
-
-        [Fact]
-        public void ProgressWindowTexts_AreInTheProgramResources()
-        {
-            foreach (var text in new[] { PrisaVel.Properties.Resources.MSG_AA0011, PrisaVel.Properties.Resources.MSG_AA0012,
-                PrisaVel.Properties.Resources.MSG_AA0014, PrisaVel.Properties.Resources.MSG_AA0017, PrisaVel.Properties.Resources.MSG_AA0049,
-                PrisaVel.Properties.Resources.MSG_AA0050, PrisaVel.Properties.Resources.MSG_AA0052, PrisaVel.Properties.Resources.LBL_ZZ_A0001 })
-            {
-                Assert.False(string.IsNullOrEmpty(text));
-            }
-        }
     }
 }

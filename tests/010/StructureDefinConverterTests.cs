@@ -28,12 +28,12 @@ namespace Tests.P010
         {
             var s = new LoggingSettingData { ICodePage = 932, StrLoggingName = "ライン1" };
             s.DeviceDataArray[0] = new DeviceData { StrDeviceStart = "D100", DataType = DataType.Word };
-            s.DeviceDataArray[1] = new DeviceData { StrDeviceStart = "D200", DataType = DataType.STRING, ISize = 10 };
+            s.DeviceDataArray[1] = new DeviceData { StrDeviceStart = "D200", DataType = DataType.String, ISize = 10 };
             s.IDeviceDataIndexArray[0] = 0;
             s.IDeviceDataIndexArray[1] = 1;
             s.LoggingTypeData.LoggingType = LoggingType.Trigger;
             s.LoggingIntervalData.IMilliSecond = 250;
-            s.LoggingTriggerData.StrDeviceName = "M0";
+            s.LoggingTriggerData.StrDeviceName = "M0"; s.LoggingTriggerData.DataType = DataType.Bit;
             s.LoggingLineData.IBeforeTriggerRecordLineValue = 7;
             s.LoggingCsvData.BDateOutput = true;
             s.LoggingCsvData.StrDateFormat = "YYYY/MM/DD";
@@ -95,8 +95,8 @@ namespace Tests.P010
             Assert.Null(CConvStructureDefinVer7_SetDevice.ToCSharp(d));
 
             var i = Record<_LOGGINGINTERVALDATASTRUCT_7>();
-            CConvStructureDefinVer7_SetLoggingInterval.ToCLoggingIntervalData(i, new LoggingIntervalData { ExecutionCondition = CollectionCondition.OFF });
-            Assert.Equal(CollectionCondition.ON, CConvStructureDefinVer7_SetLoggingInterval.ToCSharpLoggingIntervalData(i).ExecutionCondition);
+            CConvStructureDefinVer7_SetLoggingInterval.ToCLoggingIntervalData(i, new LoggingIntervalData { ExecutionCondition = CollectionCondition.Off });
+            Assert.Equal(CollectionCondition.On, CConvStructureDefinVer7_SetLoggingInterval.ToCSharpLoggingIntervalData(i).ExecutionCondition);
             Marshal.FreeHGlobal((IntPtr)d);
             Marshal.FreeHGlobal((IntPtr)i);
         }

@@ -49,22 +49,22 @@ namespace StructureDefinVer6
             //データ種別
             s->DataType = ( sbyte )src.DataType;
             //Sizes
-            if ( src.DataType == DataType.STRING || src.DataType == DataType.UNICODE )
+            if ( src.DataType == DataType.String || src.DataType == DataType.Binary )
             {
-                // The size is taken from the source only for STRING and UNICODE. For example, a
+                // The size is taken from the source only for String and Binary. For example, a
                 // WORD device with size 10 still stores the default size. The cast to short wraps
                 // values above 32767.
                 s->ISize = ( short )src.ISize;
             }
             //計算結果出力
-            if ( src.DataType != DataType.DEVICEDATA && src.DataType != DataType.STRING && src.DataType != DataType.UNICODE )
+            if ( src.DataType != DataType.Time && src.DataType != DataType.String && src.DataType != DataType.Binary )
             {                
-                // Output settings are copied only for types other than DEVICEDATA, STRING and
-                // UNICODE; those three keep the default output settings.
+                // Output settings are copied only for types other than Time, String and
+                // Binary; those three keep the default output settings.
                 CConvStructureDefinVer1_SetOutputTypeData.ToCOutputDataType( ( _OUTPUTTYPEDATASTRUCT* )s, src.OutputTypeData );
-                if ( src.DataType == DataType.FLOAT )
+                if ( src.DataType == DataType.Bit )
                 {
-                    // For FLOAT, the number format and digit count are reset to a new
+                    // For Bit, the number format and digit count are reset to a new
                     // OutputTypeData's values after the copy, so the source's choices for these
                     // two fields never reach the record.
                     OutputTypeData o = new OutputTypeData();

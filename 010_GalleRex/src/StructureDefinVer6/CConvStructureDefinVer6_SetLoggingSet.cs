@@ -110,7 +110,7 @@ namespace StructureDefinVer6
             CConvStructureDefinVer1_SetLoggingIntervalData.ToCLoggingIntervalData( ( _LOGGINGINTERVALDATASTRUCT* )( &( s->stLoggingIntervalData ) ), src.LoggingIntervalData );
 
             //トリガ設定
-            if ( src.LoggingTypeData.LoggingType == LoggingType.LOGGING_TYPE_TRIGGER )
+            if ( src.LoggingTypeData.LoggingType == LoggingType.Trigger )
             {
                 // For example, with interval logging the source's trigger and line settings are
                 // ignored, and the record keeps the defaults written above.

@@ -49,22 +49,22 @@ namespace StructureDefinVer7
             //データ種別
             s->DataType = ( sbyte )src.DataType;
             //Sizes
-            if ( src.DataType == DataType.STRING || src.DataType == DataType.UNICODE )
+            if ( src.DataType == DataType.String || src.DataType == DataType.Binary )
             {
-                // The source size is kept only for STRING and UNICODE. Other types store the
+                // The source size is kept only for String and Binary. Other types store the
                 // default size from the first pass, and the cast to short wraps values above
                 // 32767.
                 s->ISize = ( short )src.ISize;
             }
             //計算結果出力
-            if ( src.DataType != DataType.DEVICEDATA && src.DataType != DataType.STRING && src.DataType != DataType.UNICODE )
+            if ( src.DataType != DataType.Time && src.DataType != DataType.String && src.DataType != DataType.Binary )
             {                
-                // Output settings come from the source for every type except DEVICEDATA, STRING
-                // and UNICODE, which keep the defaults.
+                // Output settings come from the source for every type except Time, String
+                // and Binary, which keep the defaults.
                 CConvStructureDefinVer1_SetOutputTypeData.ToCOutputDataType( ( _OUTPUTTYPEDATASTRUCT* )s, src.OutputTypeData );
-                if ( src.DataType == DataType.FLOAT )
+                if ( src.DataType == DataType.Bit )
                 {
-                    // For FLOAT, the number format and digit count are taken from a new
+                    // For Bit, the number format and digit count are taken from a new
                     // OutputTypeData, which discards the source's values for these two fields.
                     OutputTypeData o = new OutputTypeData();
                     s->OutputTypeData._n10OutputFormat = ( sbyte )o.NumberCsvOutputType;

@@ -129,9 +129,9 @@ namespace StructureDefinVer7
             t.ExecutionCondition = ( CollectionCondition )( s->ExecutionCondition );
             // An OFF execution condition never survives a load: a record holding OFF yields ON,
             // and saving that object stores ON.
-            if ( t.ExecutionCondition == CollectionCondition.OFF )
+            if ( t.ExecutionCondition == CollectionCondition.Off )
             {
-                t.ExecutionCondition = CollectionCondition.ON;
+                t.ExecutionCondition = CollectionCondition.On;
             }
 
             t.BloggingIntervalStart = s->BloggingIntervalStart != 0;

@@ -121,7 +121,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
             string nextDevice;
             DeviceInfo deviceInfo;
 
-            DataManagerCheckResult error = CheckDevice(device, 1, DeviceCheckMode.InPut, out nextDevice, out deviceInfo);
+            DataManagerCheckResult error = CheckDevice(device, 1, DeviceCheckMode.None, out nextDevice, out deviceInfo);
 
             return deviceInfo.DeviceType;
         }
@@ -132,7 +132,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
             string nextDevice;
             DeviceInfo deviceInfo;
 
-            DataManagerCheckResult error = CheckDevice(device, 1, DeviceCheckMode.InPut, out nextDevice, out deviceInfo);
+            DataManagerCheckResult error = CheckDevice(device, 1, DeviceCheckMode.None, out nextDevice, out deviceInfo);
 
             return deviceInfo.BTimerCounterType;
 
@@ -142,7 +142,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
             string nextDevice;
             DeviceInfo deviceInfo;
 
-            DataManagerCheckResult error = CheckDevice(device, 1, DeviceCheckMode.InPut, out nextDevice, out deviceInfo);
+            DataManagerCheckResult error = CheckDevice(device, 1, DeviceCheckMode.None, out nextDevice, out deviceInfo);
 
             return deviceInfo.IDeviceDegit;
         }
@@ -150,7 +150,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
         public static void GetDeviceInfo(string device, out DeviceInfo deviceInfo)
         {
             string nextDevice;
-            DataManagerCheckResult error = CheckDevice(device, 1, DeviceCheckMode.InPut, out nextDevice, out deviceInfo);
+            DataManagerCheckResult error = CheckDevice(device, 1, DeviceCheckMode.None, out nextDevice, out deviceInfo);
         }
 
         #region EDevCode변환(m_DZClient 사용)

@@ -48,7 +48,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
                                 DataType enType = deviceData.DataType;
                                 string strDeviceStart = string.Empty;
                                 int strDeviceSize = 0;
-                                bool chkOk = CheckConsistencyLabel(loggingSettingDataArray, strDevLabelName, enType, DeviceCheckMode.DeviceCheckMode_POS, out strDeviceStart, out strDeviceSize);
+                                bool chkOk = CheckConsistencyLabel(loggingSettingDataArray, strDevLabelName, enType, DeviceCheckMode.Mid, out strDeviceStart, out strDeviceSize);
                                 if (!chkOk)
                                 {
                                     return new DataManagerCheckResult(new NumberCheckError(DataManagerErrorCode.UNMATCH_COMMENT_ERROR));
@@ -108,7 +108,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
                                     DataType enType = deviceData.DataType;
                                     string strDeviceStart = string.Empty;
                                     int strDeviceSize = 0;
-                                    bool chkOk = CheckConsistencyLabel(loggingSettingDataArray, strDevLabelName, enType, DeviceCheckMode.DeviceCheckMode_POS, out strDeviceStart, out strDeviceSize);
+                                    bool chkOk = CheckConsistencyLabel(loggingSettingDataArray, strDevLabelName, enType, DeviceCheckMode.Mid, out strDeviceStart, out strDeviceSize);
                                     if (!chkOk)
                                     {
                                         return new DataManagerCheckResult(new NumberCheckError(DataManagerErrorCode.UNMATCH_COMMENT_ERROR));
@@ -192,7 +192,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
                                 DataType enType = loggingSettingDataArray.LoggingTriggerDataArray[index].DataType;
                                 string strDeviceName = string.Empty;
                                 int strDeviceSize = 0;
-                                bool chkOk = CheckConsistencyLabel(loggingSettingDataArray, strtrigLabelNmae, enType, DeviceCheckMode.DeviceCheckMode_TRG, out strDeviceName, out strDeviceSize);
+                                bool chkOk = CheckConsistencyLabel(loggingSettingDataArray, strtrigLabelNmae, enType, DeviceCheckMode.High, out strDeviceName, out strDeviceSize);
                                 if (!chkOk)
                                 {
                                     return new DataManagerCheckResult(new NumberCheckError(DataManagerErrorCode.UNMATCH_COMMENT_ERROR));
@@ -206,7 +206,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
                         {
                             //デバイス指定の場合
                             if (loggingSettingDataArray.LoggingTriggerDataArray[index].StrDeviceName == null/* 未入力（空）*/ ||
-                                CheckDevice(loggingSettingDataArray.LoggingTriggerDataArray[index].StrDeviceName.ToString(), DeviceCheckMode.DeviceCheckMode_TRG).IsError/*範囲ﾁｪｯｸ*/)
+                                CheckDevice(loggingSettingDataArray.LoggingTriggerDataArray[index].StrDeviceName.ToString(), DeviceCheckMode.High).IsError/*範囲ﾁｪｯｸ*/)
                             {
                                 return new DataManagerCheckResult(new NumberCheckError(DataManagerErrorCode.CHECK_DEVICE_ERROR));
                             }
@@ -222,7 +222,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
                                 DataType enType = loggingSettingDataArray.LoggingTriggerDataArray[index].DataType;
                                 string strDeviceName = string.Empty;
                                 int strDeviceSize = 0;
-                                bool chkOk = CheckConsistencyLabel(loggingSettingDataArray, strConditionLabelName, enType, DeviceCheckMode.DeviceCheckMode_TRG, out strDeviceName, out strDeviceSize);
+                                bool chkOk = CheckConsistencyLabel(loggingSettingDataArray, strConditionLabelName, enType, DeviceCheckMode.High, out strDeviceName, out strDeviceSize);
                                 if (!chkOk)
                                 {
                                     return new DataManagerCheckResult(new NumberCheckError(DataManagerErrorCode.UNMATCH_COMMENT_ERROR));
@@ -236,7 +236,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
                             //デバイス指定の場合
                             // 条件値判定がデバイス指定の場合チェック
                             if (loggingSettingDataArray.LoggingTriggerDataArray[index].StrConditionDevice == null/* 未入力（空）*/ ||
-                                CheckDevice(loggingSettingDataArray.LoggingTriggerDataArray[index].StrConditionDevice.ToString(), DeviceCheckMode.DeviceCheckMode_TRG).IsError/*範囲ﾁｪｯｸ*/)
+                                CheckDevice(loggingSettingDataArray.LoggingTriggerDataArray[index].StrConditionDevice.ToString(), DeviceCheckMode.High).IsError/*範囲ﾁｪｯｸ*/)
                             {
                                 return new DataManagerCheckResult(new NumberCheckError(DataManagerErrorCode.CHECK_DEVICE_ERROR));
                             }
@@ -253,7 +253,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
                         {
                             case LoggingTargetType.Device:// デバイス名を指定
                                 if (loggingSettingDataArray.LoggingTriggerData.StrDeviceName == null/* 未入力（空）*/ ||
-                                    CheckDevice(loggingSettingDataArray.LoggingTriggerData.StrDeviceName.ToString(), DeviceCheckMode.DeviceCheckMode_TRG).IsError/*範囲ﾁｪｯｸ*/)
+                                    CheckDevice(loggingSettingDataArray.LoggingTriggerData.StrDeviceName.ToString(), DeviceCheckMode.High).IsError/*範囲ﾁｪｯｸ*/)
                                 {
                                     return new DataManagerCheckResult(new NumberCheckError(DataManagerErrorCode.CHECK_DEVICE_ERROR));
                                 }
@@ -267,7 +267,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
                                     DataType enType = loggingSettingDataArray.LoggingTriggerData.DataType;
                                     string strDeviceName = string.Empty;
                                     int strDeviceSize = 0;
-                                    bool chkOk = CheckConsistencyLabel(loggingSettingDataArray, strConditionLabelName, enType, DeviceCheckMode.DeviceCheckMode_TRG, out strDeviceName, out strDeviceSize);
+                                    bool chkOk = CheckConsistencyLabel(loggingSettingDataArray, strConditionLabelName, enType, DeviceCheckMode.High, out strDeviceName, out strDeviceSize);
                                     if (!chkOk)
                                     {
                                         return new DataManagerCheckResult(new NumberCheckError(DataManagerErrorCode.UNMATCH_COMMENT_ERROR));
@@ -303,7 +303,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
             {
                 // 周期判定デバイスの未入力（空）、範囲ﾁｪｯｸ
                 if ((loggingSettingDataArray.LoggingSpecifiedPeriodData.StrDeviceName == null)
-                  ||(CheckDevice(loggingSettingDataArray.LoggingSpecifiedPeriodData.StrDeviceName.ToString(), DeviceCheckMode.DeviceCheckMode_TRG).IsError))
+                  ||(CheckDevice(loggingSettingDataArray.LoggingSpecifiedPeriodData.StrDeviceName.ToString(), DeviceCheckMode.High).IsError))
                 {
                     return new DataManagerCheckResult(new NumberCheckError(DataManagerErrorCode.CHECK_DEVICE_ERROR));
                 }

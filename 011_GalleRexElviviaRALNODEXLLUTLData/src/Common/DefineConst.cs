@@ -257,14 +257,6 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
         Mid = 2,
         /// <summary>High</summary>
         High = 3,
-        /// <summary>トリガ・周期判定デバイス(High)</summary>
-        DeviceCheckMode_TRG = High,
-        /// <summary>データ(ラベル)デバイス(Mid)</summary>
-        DeviceCheckMode_POS = Mid,
-        /// <summary>データデバイス(Mid)</summary>
-        Device = Mid,
-        /// <summary>入力補助(チェックなし)</summary>
-        InPut = None,
     }
     #endregion サンプリング定義
     #region 取込方式定義
@@ -278,26 +270,6 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
         Trigger = 2,
         /// <summary>指定期間設定</summary>
         SpecifiedPeriod = 3,
-        /// <summary>トリガ</summary>
-        LOGGING_TYPE_TRIGGER = Trigger,
-        /// <summary>トリガ</summary>
-        LoggingTrigger2 = Trigger,
-        /// <summary>トリガ</summary>
-        TriggerLogging = Trigger,
-        /// <summary>トリガ</summary>
-        LOGGINGTYPE_TRG = Trigger,
-        /// <summary>トリガ</summary>
-        LoggingTypeTrigger = Trigger,
-        /// <summary>トリガ</summary>
-        LoggingChecking = Trigger,
-        /// <summary>常時取込み</summary>
-        Time = Always,
-        /// <summary>トリガ</summary>
-        TRIGGER = Trigger,
-        /// <summary>ショット</summary>
-        ShotType = 4,
-        /// <summary>大容量デバイス</summary>
-        BigDevice = 5,
     }
     /// <summary>条件式（デバイス用）</summary>
     public enum ConditionalExpression : sbyte {
@@ -371,52 +343,8 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
         Binary = 9,
         /// <summary>TIME型</summary>
         Time = 10,
-        /// <summary>UNICODE文字列型</summary>
-        UNICODE = 11,
-        /// <summary>デバイスデータ型</summary>
-        DEVICEDATA = 12,
-        /// <summary>位置・速度型</summary>
-        Position_Speed = 13,
-        /// <summary>CPUローカルデバイス</summary>
-        CPULocalDevice = 14,
         /// <summary>終端</summary>
-        End = 15,
-        /// <summary>配列(バイト列)型</summary>
-        Array = 16,
-        /// <summary>STRING型</summary>
-        STRING = String,
-        /// <summary>BIT型</summary>
-        FLOAT = Bit,
-        /// <summary>STRING型</summary>
-        Text = String,
-        /// <summary>UNICODE文字列型</summary>
-        Device = UNICODE,
-        /// <summary>デバイスデータ型</summary>
-        Timer = DEVICEDATA,
-        /// <summary>STRING型</summary>
-        BinaryCharacterString = STRING,
-        /// <summary>UNICODE文字列型</summary>
-        CharacterString = UNICODE,
-        /// <summary>デバイスデータ型</summary>
-        Unspecified = DEVICEDATA,
-        /// <summary>BIT型</summary>
-        NumberCsv = Bit,
-        /// <summary>STRING型</summary>
-        DATA_SBIN32 = STRING,
-        /// <summary>UNICODE文字列型</summary>
-        HEX_STRING = UNICODE,
-        /// <summary>デバイスデータ型</summary>
-        DEVICE = DEVICEDATA,
-        /// <summary>BIT型</summary>
-        DATA_BCD8 = Bit,
-        /// <summary>UNICODE文字列型</summary>
-        StrList = UNICODE,
-        /// <summary>BIT型</summary>
-        Number = Bit,
-        /// <summary>＜未定義＞</summary>
-        CONST_NONE = None,
-        /// <summary>WORD型</summary>
-        CONST_WORD = Word,
+        End = 11,
     }
     /// <summary>デバイス型</summary>
     public enum DeviceType : sbyte {
@@ -428,8 +356,6 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
         Word = 2,
         /// <summary>ダブルワード</summary>
         DWord = 3,
-        /// <summary>その他デバイス</summary>
-        Etc_Device = 4,
     }
 #endregion トリガ定義
     #region ファイル定義
@@ -461,18 +387,6 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
         FileSize = 1,
         /// <summary>条件指定</summary>
         Condition = 2,
-        /// <summary>行数指定</summary>
-        LineTime = Line,
-        /// <summary>ファイルサイズ</summary>
-        Size = FileSize,
-        /// <summary>行数指定</summary>
-        LINE_SIZE = Line,
-        /// <summary>ファイルサイズ</summary>
-        FILE_SIZE = FileSize,
-        /// <summary>行数指定</summary>
-        LINECONDITION = Line,
-        /// <summary>ファイルサイズ</summary>
-        SIZECONDITION = FileSize,
     }
     /// <summary>条件指定</summary>
     public enum SaveFileSettingType : sbyte {
@@ -546,10 +460,6 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
         None = 0,
         /// <summary>設定対象(ロギング)</summary>
         Logging = 1,
-        /// <summary>設定対象(ロギング)</summary>
-        LoggingParameter = Logging,
-        /// <summary>設定対象(ロギング)</summary>
-        SETTING_LOGGING = Logging,
     }
     #endregion 設定対象定義
     #region 任意の文字情報定義
@@ -641,20 +551,6 @@ public enum NetworkComCycleSync : int
         Approval = 4,
         /// <summary>非承認</summary>
         NonApproval = 5,
-        /// <summary>常時</summary>
-        ExternalCondition = Always,
-        /// <summary>常時</summary>
-        ToRising = Always,
-        /// <summary>常時</summary>
-        CONDITION_EXEC_BEFORE = Always,
-        /// <summary>常時</summary>
-        Start = Always,
-        /// <summary>常時</summary>
-        TriggerOn = Always,
-        /// <summary>ON</summary>
-        ON = On,
-        /// <summary>OFF</summary>
-        OFF = Off,
     }
 
     /// <summary>結合条件</summary>
@@ -672,12 +568,6 @@ public enum NetworkComCycleSync : int
         HighSpeed = 0,
         /// <summary>標準</summary>
         Normal = 1,
-        /// <summary>高速</summary>
-        HighSpeedInterval = HighSpeed,
-        /// <summary>高速</summary>
-        LoggingTime = HighSpeed,
-        /// <summary>高速</summary>
-        INTERVAL_HIGH = HighSpeed,
     }
     #endregion 取込周期
 

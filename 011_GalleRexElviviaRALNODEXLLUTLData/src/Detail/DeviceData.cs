@@ -564,7 +564,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
             }
 
             // ラベルかどうか判定する
-            DataManagerCheckResult checkResult = DataManager.CheckDevice(strings[(int)ParamOrder.Device_Label], DeviceCheckMode.Device);
+            DataManagerCheckResult checkResult = DataManager.CheckDevice(strings[(int)ParamOrder.Device_Label], DeviceCheckMode.Mid);
 
             if (checkResult.IsError)
             {

@@ -363,13 +363,13 @@ using Data = GalleRex.Elvivia.RALNODEX_LLUTL.Data;
             switch (qpUnitLoggingTypeData->wLoggingType)
             {
                 case 0:
-                    LoggingTypeData.LoggingType = Data.Common.LoggingType.Time;
+                    LoggingTypeData.LoggingType = Data.Common.LoggingType.Always;
                     break;
                 case 1:
                     LoggingTypeData.LoggingType = Data.Common.LoggingType.Trigger;
                     break;
                 case 128:
-                    LoggingTypeData.LoggingType = Data.Common.LoggingType.Time;
+                    LoggingTypeData.LoggingType = Data.Common.LoggingType.Always;
                     break;
                 case 129:
                     LoggingTypeData.LoggingType = Data.Common.LoggingType.Trigger;

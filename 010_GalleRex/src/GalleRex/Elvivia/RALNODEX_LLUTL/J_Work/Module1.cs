@@ -193,7 +193,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
 
             //トリガ指定による記録の場合の設定情報
             if (src.LoggingTypeData.LoggingType ==
-                LoggingType.LoggingTypeTrigger)
+                LoggingType.Trigger)
             {
                 //ロギングトリガー
                 SetLoggingTriggerData(ref s->_SLogTriggerSetting,
