@@ -12,7 +12,7 @@ namespace Tests.P007
     public class IxleRioCareTests
     {
         [Fact]
-        public void IndexFileCareRestoresADamagedIndexFromTheTemplateAndEmptiesTheDocumentFolders()
+        public void IndexFileCareRestoresADamagedIndexFromTheTemplate_EmptiesTheDocumentFolders_DocumentsRegisterIntoIt()
         {
             string emaindex = IxleRioTestFolder.CreateLocalIndex();
             string database = Path.GetDirectoryName(emaindex);
@@ -25,15 +25,20 @@ namespace Tests.P007
             Assert.NotEqual(CommonConstants.MsqlFileCorruptedCheckResult.NotCorruptedFile, new MsqlFileChecker().CheckMsqlFileCorrupted(emaindex));
 
             CommonConstants.ExecSydalixIndexFileCareResult result = CommonConstants.ExecSydalixIndexFileCareResult.Failure_DefaultFileNone;
-            IxleRioHelpFolder.Run(helpFolder => result = new SydalixIndexFileCare().ExecSydalixIndexFileCare());
+            IxleRioHelpFolder.Run(helpFolder =>
+            {
+                // The help documents shipped in the help folder are registered again into the restored index.
+                File.Copy(IxleRioDocumentPackage.Make("HLPCR", "A"), Path.Combine(helpFolder, "HLPCR.sydalix"), true);
+                result = new SydalixIndexFileCare().ExecSydalixIndexFileCare();
+                File.Delete(Path.Combine(helpFolder, "HLPCR.sydalix"));
+            });
 
             Assert.Equal(CommonConstants.ExecSydalixIndexFileCareResult.Success, result);
             Assert.Equal(CommonConstants.MsqlFileCorruptedCheckResult.NotCorruptedFile, new MsqlFileChecker().CheckMsqlFileCorrupted(emaindex));
-            Assert.Equal(File.ReadAllBytes(Path.Combine(CommonConstants.TemplateDataBaseFolderPath, CommonConstants.EmaindexFileName)), File.ReadAllBytes(emaindex));
-            Assert.True(Directory.Exists(Path.Combine(database, CommonConstants.EManualFolderName)));
-            Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(database, CommonConstants.EManualFolderName)));
-            // The next start brings the restored template to the current index version.
-            Assert.True(new SydalixIndexInitializer().InitializeSydalixIndexDb());
+            Assert.False(Directory.Exists(Path.GetDirectoryName(page)));
+            Assert.Equal("A", Assert.Single(IxleRioDocumentPackage.Manual("HLPCR"))["MAN_VER"]);
+            Assert.True(IxleRioDocumentPackage.Register("CR001", "A"));
+            Assert.Equal("A", Assert.Single(IxleRioDocumentPackage.Manual("CR001"))["MAN_VER"]);
         }
 
         [Fact]

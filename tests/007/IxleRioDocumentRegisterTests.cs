@@ -13,7 +13,7 @@ namespace Tests.P007
     /// <summary>Small document packages (.sydalix: a zip of pelmetor\pelmetor.xml and the document's databases).</summary>
     internal static class IxleRioDocumentPackage
     {
-        public static string Make(string model, string version, bool withTocs = true, string format = "3.0")
+        public static string Make(string model, string version, bool withTocs = true, string format = "3.0", string text = "The motor turns")
         {
             _ = IxleRioTestFolder.Root;
             foreach (string name in new[] { "cnsFolderTempWork", "cnsSoftwareFolderTempWork", "cnsFolderDownload", "cnsFolderTempDownload" })
@@ -32,7 +32,7 @@ namespace Tests.P007
             Sql(Path.Combine(database, model + "-C.msql"), "CREATE TABLE tbl_content (CON_ID INTEGER PRIMARY KEY, CON_TEXT TEXT)");
             // One chapter "1" with one paragraph "1.1", and one error-code entry for the suggestions.
             Sql(Path.Combine(database, model + "-F.msql"), "CREATE TABLE tbl_find (FND_ID INTEGER PRIMARY KEY, FND_NAVID TEXT, FND_HTML TEXT, FND_HEAD TEXT, FND_FILTER INTEGER, FND_LDR INTEGER, FND_FLCODE TEXT, FND_FLTYPE TEXT, FND_TEXT TEXT);" +
-                "INSERT INTO tbl_find VALUES (1, '1', 'p1', '', 0, 0, '', '', 'Motor guide'), (2, '1.1', 'p1', '', 0, 0, '', '', 'The motor turns')");
+                "INSERT INTO tbl_find VALUES (1, '1', 'p1', '', 0, 0, '', '', 'Motor guide'), (2, '1.1', 'p1', '', 0, 0, '', '', '" + text + "')");
             if (withTocs) Sql(Path.Combine(database, model + "-T.msql"), "CREATE TABLE tbl_tocs (TOC_ID INTEGER PRIMARY KEY, TOC_LEVEL INTEGER, TOC_TEXT TEXT, TOC_NAVID TEXT, TOC_MURL TEXT, TOC_TOCID TEXT);" +
                 "CREATE TABLE tbl_indices (IND_ID INTEGER PRIMARY KEY, IND_LEVEL INTEGER, IND_FILTER INTEGER, IND_TEXT TEXT, IND_FINDS TEXT, IND_NAVID TEXT, IND_TITLE TEXT, IND_SHOW TEXT, IND_DOC TEXT);" +
                 "INSERT INTO tbl_tocs VALUES (1, 1, 'Motor guide', '1', 'p1', '1'); INSERT INTO tbl_indices VALUES (1, 2, 1, 'E100', '', '1.1', 'MotorError E100', '', '')");
@@ -42,9 +42,9 @@ namespace Tests.P007
             return package;
         }
 
-        public static bool Register(string model, string version, DownloadDocumentQueue queue = null)
+        public static bool Register(string model, string version, DownloadDocumentQueue queue = null, string text = "The motor turns")
         {
-            return new EmanualRegister().RegistrationEmanualFile(Make(model, version), EmanualRegister.RegisterType.Include, null, queue: queue,
+            return new EmanualRegister().RegistrationEmanualFile(Make(model, version, text: text), EmanualRegister.RegisterType.Include, null, queue: queue,
                 dataAccessMode: CommonConstants.DataAccessMode.LocalPath, useExclusiveLock: false);
         }
 

@@ -18,7 +18,7 @@ namespace Tests.P007
         public void SearchDatabasesComeFromTheRegisteredDocument_KeywordFindsThePage_SuggestionsOfferTheEntry()
         {
             Assert.True(IxleRioDocumentPackage.Register("SR001", "A"));
-            // Registration builds the document's FX2 database and the suggestions in the background.
+            // Registration builds the suggestions in the background.
             string fx2 = Path.Combine(IxleRioUtility.GetFindsFolderPath(CommonConstants.DataAccessMode.LocalPath, "SR001"), "SR001_A-FX2.msql");
             var suggest = new SuggestManager();
             for (int i = 0; i < 100 && !(File.Exists(fx2) && suggest.GetSuggestList("E10", CommonConstants.SearchFilter.ALL).Contains("E100")); i++) Thread.Sleep(100);
@@ -28,16 +28,38 @@ namespace Tests.P007
             Assert.True(validator.IsValid, string.Join(" ", validator.ValidMessages));
             Assert.Contains("E100", suggest.GetSuggestList("E10", CommonConstants.SearchFilter.ALL));
 
-            var fx2All = new DbFindFx2AllManager();
-            fx2All.DeleteDocumentFx2Data("SR001");
-            fx2All.RegisterDocumentFx2Data("SR001", IxleRioUtility.ConvertLanguageCode(CommonConst.EnumLanguageId.Japanese));
-            var condition = new SearchCondition("motor turns", CommonConstants.SearchFilter.ALL, CommonConstants.SearchType.AND, false, new List<string>(), CommonConst.EnumLanguageId.Japanese);
-            var creator = new CreatorSearchSqlFromFilterAll(condition);
-            var pages = new DatabaseManager().DbSelect(creator.CreateSearchSqlFromFx2All(), creator.GetParameters(), "", "", DbType.FINDALLFX2);
-            Assert.Equal("1.1", Assert.Single(pages, row => (string)row["model"] == "SR001")["navid"]);
-
             Assert.True(new DbFindAllManager().RegistDocument("SR001"));
             Assert.Equal(2, new DatabaseManager().DbSelect("SELECT * FROM TBL_FINDALL WHERE FNA_MANMODEL = @M", new Dictionary<string, object> { { "@M", "SR001" } }, "", "", DbType.FINDALL).Count);
+        }
+
+        [Fact]
+        public void AllDocumentsSearchRightAfterRegisteringFindsThePagesOfEachDocumentThatHoldTheWord()
+        {
+            Assert.True(IxleRioDocumentPackage.Register("SA001", "A", text: "The gearbox turns clockwise"));
+            Assert.True(IxleRioDocumentPackage.Register("SB001", "A", text: "The gearbox stops"));
+            Assert.Equal(new[] { "SA001 1.1", "SB001 1.1" }, SearchAllDocuments("gearbox"));
+            Assert.Equal(new[] { "SA001 1.1" }, SearchAllDocuments("clockwise"));
+            // The catch-up registration of documents missing from the all-documents database fills it the same way.
+            new DbFindFx2AllManager().DeleteDocumentFx2Data("SA001");
+            new DbFindFx2AllManager().DiffRegistDocument2Fx2AllDatabase(null);
+            Assert.Equal(new[] { "SA001 1.1" }, SearchAllDocuments("clockwise"));
+        }
+
+        [Fact]
+        public void SearchLimitedToChosenDocumentsFindsOnlyTheirPages()
+        {
+            Assert.True(IxleRioDocumentPackage.Register("SC001", "A", text: "The brake holds"));
+            Assert.True(IxleRioDocumentPackage.Register("SD001", "A", text: "The brake holds"));
+            // The range names the chosen documents by their index row id.
+            Assert.Equal(new[] { "SD001 1.1" }, SearchAllDocuments("brake", IxleRioDocumentPackage.Manual("SD001")[0]["MAN_ID"].ToString()));
+        }
+
+        private static IEnumerable<string> SearchAllDocuments(string words, params string[] range)
+        {
+            var condition = new SearchCondition(words, CommonConstants.SearchFilter.ALL, CommonConstants.SearchType.AND, false, range.ToList(), CommonConst.EnumLanguageId.Japanese);
+            var creator = new CreatorSearchSqlFromFilterAll(condition);
+            return new DatabaseManager().DbSelect(creator.CreateSearchSqlFromFx2All(), creator.GetParameters(), "", "", DbType.FINDALLFX2)
+                .Select(row => row["model"] + " " + row["navid"]).OrderBy(page => page);
         }
     }
 }

@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 using System.IO;
 using IxleRio.Module.Common;
 using IxleRio.Module.Db;
+using IxleRio.Module.Db.Iinitialize;
 using IxleRio.Module.DataSync;
 using IxleRio.Module.EmanualRegister;
 using IxleRio.Module.FilesAndDirectories;
@@ -100,6 +101,8 @@ namespace IxleRio.Module.Care
                         retResult = ExecSydalixIndexFileCareResult.Failure_DefaultFileCopyError;
                         return retResult;
                     }
+                    // コピーしたテンプレートを現在の版のレイアウトにする（文書の登録はその列を書く）
+                    new SydalixIndexInitializer().InitializeSydalixIndexDb(Path.GetDirectoryName(dataPath));
                 }
                 else
                 {

@@ -205,7 +205,7 @@ namespace IxleRio.Module.Db
             foreach (Dictionary<string, object> row in countTblManualData)
             {
                 string documentNumber = row["MAN_MODEL"].ToString();
-                string langCode = IxleRioUtility.ConvertToLanguageCodeFromCountryCode(row["MAN_LANG"].ToString());
+                string langCode = IxleRioUtility.ConvertLanguageCode(IxleRioUtility.ConvertLanguageCodeFromLanguageId(row["MAN_LANGID"].ToString()));
                 string docType = row["MAN_DOCCL"].ToString();
                 // ヘルプ文書ではない の場合は登録処理を行う
                 if (EnumDocType.help != (EnumDocType)Enum.Parse(typeof(EnumDocType), docType) &&
@@ -278,7 +278,7 @@ namespace IxleRio.Module.Db
             foreach (Dictionary<string, object> row in countTblManualData)
             {
                 string documentNumber = row["MAN_MODEL"].ToString();
-                string langCode = IxleRioUtility.ConvertToLanguageCodeFromCountryCode(row["MAN_LANG"].ToString());
+                string langCode = IxleRioUtility.ConvertLanguageCode(IxleRioUtility.ConvertLanguageCodeFromLanguageId(row["MAN_LANGID"].ToString()));
                 string docType = row["MAN_DOCCL"].ToString();
                 // ヘルプ文書ではない の場合は登録処理を行う
                 if (EnumDocType.help != (EnumDocType)Enum.Parse(typeof(EnumDocType), docType) &&

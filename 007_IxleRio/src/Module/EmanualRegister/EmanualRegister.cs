@@ -489,24 +489,22 @@ namespace IxleRio.Module.EmanualRegister
                     }
 
                     var findFx2Manager = new DbFindFx2GenarateManager();
-                    Task.Run(() =>
-                    {
-                        // hpdbを消去
-                        findFx2Manager.DeleteDatabaseFx2File(docNumber);
-                    });
-                    Task.Run(() =>
-                    {
-                        // hpdbの作成を行う
-                        findFx2Manager.GenarateDatabaseFx2File(docNumber, docVersion, mainDocInfo.Document.LanguageId, "");
-                    });
-
                     var langCode = IxleRioUtility.ConvertLanguageCode(mainDocInfo.Document.LanguageId);
                     var findFx2Manger = new DbFindFx2AllManager();
                     findFx2Manger.DeleteDocumentFx2Data(docNumber);
-                    Task.Run(() =>
+                    // hpdbの消去・作成、検索集約DBへの登録（hpdbを読む）を順に行い、終えてから登録を完了する
+                    try
                     {
+                        // hpdbを消去
+                        findFx2Manager.DeleteDatabaseFx2File(docNumber);
+                        // hpdbの作成を行う
+                        findFx2Manager.GenarateDatabaseFx2File(docNumber, docVersion, mainDocInfo.Document.LanguageId, "");
                         findFx2Manger.RegisterDocumentFx2Data(docNumber, langCode);
-                    });
+                    }
+                    catch (Exception exception)
+                    {
+                        IxleRioUtility.WriteApplicationErrorLog("★検索用DBの作成・検索集約DBへの登録に失敗。", exception.Message);
+                    }
                     var suggestManager = new SuggestManager();
                     Task.Run(() =>
                     {

@@ -195,7 +195,7 @@ namespace IxleRio.Module.SearchSystem.CreateSearchSql
                 }
                 string docRangeJoin = String.Join(" OR ", docRangeORList.ToArray());
 
-                Fx2SelectDocumentNumbers = Fx2SelectDocumentNumbers.Replace("@documentRange", GetNextParamName(docRangeJoin));
+                Fx2SelectDocumentNumbers = Fx2SelectDocumentNumbers.Replace("@documentRange", docRangeJoin);
 
                 excuteSql.Append(Fx2SelectDocumentNumbers);
             }

@@ -109,7 +109,7 @@ namespace IxleRio.Module.SearchSystem.CreateSearchSql
                 }
 
                 string whereRangeDocumentNumbers = string.Join(" OR ", listRangeDocumentNumbers.ToArray());
-                Fx2SelectDocumentNumbers = Fx2SelectDocumentNumbers.Replace(@"@documentRange", GetNextParamName(whereRangeDocumentNumbers));
+                Fx2SelectDocumentNumbers = Fx2SelectDocumentNumbers.Replace(@"@documentRange", whereRangeDocumentNumbers);
                 selectAllSql.Append(Fx2SelectDocumentNumbers);
 
 

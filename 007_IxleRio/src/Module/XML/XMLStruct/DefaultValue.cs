@@ -214,7 +214,7 @@ namespace IxleRio.Module.XML.XMLStruct
         {
             string commonApplicationData = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
 
-            return commonApplicationData + @"\ELVIVIA\e-Manual Viewer\e-Manual DataShare";
+            return System.IO.Path.Combine(commonApplicationData, "ELVIVIA", "e-Manual Viewer", "e-Manual DataShare");
         }
 
         /// <summary>
