@@ -63,8 +63,44 @@ namespace PrisaVel.Module.Exclusion
                 isLocked = false;
             }
 
-            // 操作別の進入禁止リストは ExclusionStatus と同じ名前を使うため、名前で変換する
-            exclusionStatusForDoc = (ExclusionStatus)Enum.Parse(typeof(ExclusionStatus), GetCurrentExclusionStatusForDoc().ToString());
+            switch (GetCurrentExclusionStatusForDoc())
+            {
+                case ExclusionStatusForDoc.None:
+                    exclusionStatusForDoc = ExclusionStatus.None;
+                    break;
+
+                case ExclusionStatusForDoc.Downloading:
+                    exclusionStatusForDoc = ExclusionStatus.Downloading;
+                    break;
+
+                case ExclusionStatusForDoc.Including:
+                    exclusionStatusForDoc = ExclusionStatus.Including;
+                    break;
+
+                case ExclusionStatusForDoc.DeletingDocuments:
+                    exclusionStatusForDoc = ExclusionStatus.DeletingDocuments;
+                    break;
+
+                case ExclusionStatusForDoc.UpdatingSwitchingDriveSettings:
+                    exclusionStatusForDoc = ExclusionStatus.UpdatingSwitchingDriveSettings;
+                    break;
+
+                case ExclusionStatusForDoc.UpdatingSyncingSettings:
+                    exclusionStatusForDoc = ExclusionStatus.UpdatingSyncingSettings;
+                    break;
+
+                case ExclusionStatusForDoc.Exporting:
+                    exclusionStatusForDoc = ExclusionStatus.Exporting;
+                    break;
+
+                case ExclusionStatusForDoc.Importing:
+                    exclusionStatusForDoc = ExclusionStatus.Importing;
+                    break;
+
+                default:
+                    exclusionStatusForDoc = ExclusionStatus.None;
+                    break;
+            }
 
             return isLocked;
         }
@@ -113,8 +149,36 @@ namespace PrisaVel.Module.Exclusion
                 isLocked = false;
             }
 
-            // 操作別の進入禁止リストは ExclusionStatus と同じ名前を使うため、名前で変換する
-            exclusionStatusForChkList = (ExclusionStatus)Enum.Parse(typeof(ExclusionStatus), GetCurrentExclusionStatusForChkList().ToString());
+            switch (GetCurrentExclusionStatusForChkList())
+            {
+                case ExclusionStatusForChkList.UpdatingChkList:
+                    exclusionStatusForChkList = ExclusionStatus.UpdatingChkList;
+                    break;
+
+                case ExclusionStatusForChkList.UpdatingSwitchingDriveSettings:
+                    exclusionStatusForChkList = ExclusionStatus.UpdatingSwitchingDriveSettings;
+                    break;
+
+                case ExclusionStatusForChkList.UpdatingSyncingSettings:
+                    exclusionStatusForChkList = ExclusionStatus.UpdatingSyncingSettings;
+                    break;
+
+                case ExclusionStatusForChkList.Exporting:
+                    exclusionStatusForChkList = ExclusionStatus.Exporting;
+                    break;
+
+                case ExclusionStatusForChkList.Importing:
+                    exclusionStatusForChkList = ExclusionStatus.Importing;
+                    break;
+
+                case ExclusionStatusForChkList.Syncing:
+                    exclusionStatusForChkList = ExclusionStatus.Syncing;
+                    break;
+
+                default:
+                    exclusionStatusForChkList = ExclusionStatus.None;
+                    break;
+            }
 
             return isLocked;
         }
@@ -163,8 +227,36 @@ namespace PrisaVel.Module.Exclusion
                 isLocked = false;
             }
 
-            // 操作別の進入禁止リストは ExclusionStatus と同じ名前を使うため、名前で変換する
-            exclusionStatusForBookmark = (ExclusionStatus)Enum.Parse(typeof(ExclusionStatus), GetCurrentExclusionStatusForBookmark().ToString());
+            switch (GetCurrentExclusionStatusForBookmark())
+            {
+                case ExclusionStatusForBookmark.Bookmarking:
+                    exclusionStatusForBookmark = ExclusionStatus.Bookmarking;
+                    break;
+
+                case ExclusionStatusForBookmark.UpdatingSwitchingDriveSettings:
+                    exclusionStatusForBookmark = ExclusionStatus.UpdatingSwitchingDriveSettings;
+                    break;
+
+                case ExclusionStatusForBookmark.UpdatingSyncingSettings:
+                    exclusionStatusForBookmark = ExclusionStatus.UpdatingSyncingSettings;
+                    break;
+
+                case ExclusionStatusForBookmark.Exporting:
+                    exclusionStatusForBookmark = ExclusionStatus.Exporting;
+                    break;
+
+                case ExclusionStatusForBookmark.Importing:
+                    exclusionStatusForBookmark = ExclusionStatus.Importing;
+                    break;
+
+                case ExclusionStatusForBookmark.Syncing:
+                    exclusionStatusForBookmark = ExclusionStatus.Syncing;
+                    break;
+
+                default:
+                    exclusionStatusForBookmark = ExclusionStatus.None;
+                    break;
+            }
 
             return isLocked;
         }
@@ -213,8 +305,36 @@ namespace PrisaVel.Module.Exclusion
                 isLocked = false;
             }
 
-            // 操作別の進入禁止リストは ExclusionStatus と同じ名前を使うため、名前で変換する
-            exclusionStatusForNotes = (ExclusionStatus)Enum.Parse(typeof(ExclusionStatus), GetCurrentExclusionStatusForNotes().ToString());
+            switch (GetCurrentExclusionStatusForNotes())
+            {
+                case ExclusionStatusForNotes.UpdatingNotes:
+                    exclusionStatusForNotes = ExclusionStatus.UpdatingNotes;
+                    break;
+
+                case ExclusionStatusForNotes.UpdatingSwitchingDriveSettings:
+                    exclusionStatusForNotes = ExclusionStatus.UpdatingSwitchingDriveSettings;
+                    break;
+
+                case ExclusionStatusForNotes.UpdatingSyncingSettings:
+                    exclusionStatusForNotes = ExclusionStatus.UpdatingSyncingSettings;
+                    break;
+
+                case ExclusionStatusForNotes.Exporting:
+                    exclusionStatusForNotes = ExclusionStatus.Exporting;
+                    break;
+
+                case ExclusionStatusForNotes.Importing:
+                    exclusionStatusForNotes = ExclusionStatus.Importing;
+                    break;
+
+                case ExclusionStatusForNotes.Syncing:
+                    exclusionStatusForNotes = ExclusionStatus.Syncing;
+                    break;
+
+                default:
+                    exclusionStatusForNotes = ExclusionStatus.None;
+                    break;
+            }
 
             return isLocked;
         }
@@ -263,8 +383,36 @@ namespace PrisaVel.Module.Exclusion
                 isLocked = false;
             }
 
-            // 操作別の進入禁止リストは ExclusionStatus と同じ名前を使うため、名前で変換する
-            exclusionStatusForSettings = (ExclusionStatus)Enum.Parse(typeof(ExclusionStatus), GetCurrentExclusionStatusForSettings().ToString());
+            switch (GetCurrentExclusionStatusForSettings())
+            {
+                case ExclusionStatusForSettings.UpdatingSettings:
+                    exclusionStatusForSettings = ExclusionStatus.UpdatingNotes;
+                    break;
+
+                case ExclusionStatusForSettings.UpdatingSwitchingDriveSettings:
+                    exclusionStatusForSettings = ExclusionStatus.UpdatingSwitchingDriveSettings;
+                    break;
+
+                case ExclusionStatusForSettings.UpdatingSyncingSettings:
+                    exclusionStatusForSettings = ExclusionStatus.UpdatingSyncingSettings;
+                    break;
+
+                case ExclusionStatusForSettings.UpdatingFuzzyWords:
+                    exclusionStatusForSettings = ExclusionStatus.UpdatingFuzzyWords;
+                    break;
+
+                case ExclusionStatusForSettings.Exporting:
+                    exclusionStatusForSettings = ExclusionStatus.Exporting;
+                    break;
+
+                case ExclusionStatusForSettings.Importing:
+                    exclusionStatusForSettings = ExclusionStatus.Importing;
+                    break;
+
+                default:
+                    exclusionStatusForSettings = ExclusionStatus.None;
+                    break;
+            }
 
             return isLocked;
         }
@@ -313,8 +461,36 @@ namespace PrisaVel.Module.Exclusion
                 isLocked = false;
             }
 
-            // 操作別の進入禁止リストは ExclusionStatus と同じ名前を使うため、名前で変換する
-            exclusionStatusForFuzzyWords = (ExclusionStatus)Enum.Parse(typeof(ExclusionStatus), GetCurrentExclusionStatusForFuzzyWords().ToString());
+            switch (GetCurrentExclusionStatusForFuzzyWords())
+            {
+                case ExclusionStatusForFuzzyWords.UpdatingFuzzyWords:
+                    exclusionStatusForFuzzyWords = ExclusionStatus.UpdatingFuzzyWords;
+                    break;
+
+                case ExclusionStatusForFuzzyWords.UpdatingSwitchingDriveSettings:
+                    exclusionStatusForFuzzyWords = ExclusionStatus.UpdatingSwitchingDriveSettings;
+                    break;
+
+                case ExclusionStatusForFuzzyWords.UpdatingSyncingSettings:
+                    exclusionStatusForFuzzyWords = ExclusionStatus.UpdatingSyncingSettings;
+                    break;
+
+                case ExclusionStatusForFuzzyWords.Exporting:
+                    exclusionStatusForFuzzyWords = ExclusionStatus.Exporting;
+                    break;
+
+                case ExclusionStatusForFuzzyWords.Importing:
+                    exclusionStatusForFuzzyWords = ExclusionStatus.Importing;
+                    break;
+
+                case ExclusionStatusForFuzzyWords.Syncing:
+                    exclusionStatusForFuzzyWords = ExclusionStatus.Syncing;
+                    break;
+
+                default:
+                    exclusionStatusForFuzzyWords = ExclusionStatus.None;
+                    break;
+            }
 
             return isLocked;
         }
