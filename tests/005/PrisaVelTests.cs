@@ -1,10 +1,14 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using IxleRio.Module.Common;
 using IxleRio.Module.DataConvert;
+using IxleRio.Module.DataShare;
+using IxleRio.Module.Db;
 using IxleRio.Module.Exclusion;
 using IxleRio.Module.FilesAndDirectories;
+using IxleRio.Module.SydalixShareExclusiveLock;
 using IxleRio.Module.XML.XMLStruct;
 using Xunit;
 
@@ -54,23 +58,43 @@ namespace Tests.P005
             Program.GetType("PrisaVel.Module.Exclusion.CurrentExclusionStatusManager").GetMethod(name).Invoke(null, args);
 
         [Fact]
-        public void DataSwitch_CreatesTheNewShareTree_ConvertsIt_AndClearsTheSyncFolders()
+        public void DataSwitchToNewShare_PutsTheLocalDocumentsIntoTheShare_AndClearsTheSyncFolders()
         {
+            Assert.True(Tests.P007.IxleRioDocumentPackage.Register("AB100", "A"));
+            Assert.True(Tests.P007.IxleRioDocumentPackage.Register("CD200", "B"));
             var sharePath = SwitchedTo("share");
+            var message = Path.Combine(CommonConstants.LocalDataFolderPath, CommonConstants.ResourceFolderName, CommonConstants.PrisaVelMessageResultFileName);
+            File.WriteAllText(message, $"<PrisaVelMessageResult DataChangeMode=\"LocalDataToNewShareData\" SharePath=\"{sharePath}\" IsShareDocument=\"true\" DataAdd=\"true\" ConvertShareData=\"true\" LocalDataDelete=\"true\" />");
+            var messageResult = InstanceCommonModule.PrisaVelMessageResultStructEditor.LoadPrisaVelMessageResultStruct();
             IxleRioUtility.CreateSyncdataFolder();
             var syncedBookmark = Path.Combine(IxleRioUtility.GetSyncLocalDataFolderPath(CommonConstants.SyncLocalDataFolderType.BookmarkFolder, false), "bm.xml");
             File.WriteAllText(syncedBookmark, "<x/>");
 
-            Step("CreateNewShareData", sharePath);
+            // ExecPrisaVel's steps for this mode in its order (the window, backups, timer and the sync, which opens WPF types, left out).
+            Step("CreateNewShareData", messageResult.SharePath);
+            Assert.True(new ShareDataConverter().ExecShareDataConvert(messageResult.SharePath));
+            IxleRioUtility.RenameUnnecessaryDocumentFolder(CommonConstants.DataAccessMode.LocalPath);
+            var shareLock = new ExclusiveLockCheck();
+            Assert.Equal(CommonConstants.ExecExclusiveLockResult.Success, shareLock.ExecExclusiveLock(CommonConstants.LockType.CopyShare, CommonConstants.ExecShareExclusiveLockMode.OpenTask));
+            Step("AddLocalData", messageResult);
+            shareLock.ExclusiveLockForcedRelease(CommonConstants.LockType.CopyShare);
+            // Deleting the local documents registers the help documents again from the installed viewer's folder.
+            Tests.P007.IxleRioHelpFolder.Run(_ => new CommonDataSwitching().DeleteLocalData(messageResult));
+            Step("DeleteSinkData");
+            InstanceCommonModule.SyncHistoryStructEditor.DeleteSyncHistory();
+
             var root = Path.Combine(sharePath, CommonConstants.RootDatabaseFolderName);
             Assert.True(File.Exists(Path.Combine(root, CommonConstants.EmaownerFileName)));
-            Assert.True(Directory.Exists(Path.Combine(root, CommonConstants.DocumentDatabaseFolderName, CommonConstants.EManualFolderName)));
             Assert.True(Directory.Exists(Path.Combine(root, CommonConstants.ExctrlFolderName, CommonConstants.ConnectFolderName)));
             Assert.True(Directory.Exists(Path.Combine(root, CommonConstants.UsersFolderName, CommonConstants.CommonFolderName, CommonConstants.MemoFolderName)));
-            Assert.True(new ShareDataConverter().ExecShareDataConvert(sharePath));
-
-            Step("DeleteSinkData");
+            var shared = new DatabaseManager().IndexDbSelect("SELECT MAN_MODEL FROM TBL_MANUAL", null, CommonConstants.DocumentDBAccessMode.SharePath);
+            Assert.Equal(new[] { "AB100", "CD200" }, shared.Select(row => row["MAN_MODEL"].ToString()).OrderBy(model => model));
+            var shareDocuments = Path.Combine(root, CommonConstants.DocumentDatabaseFolderName, CommonConstants.EManualFolderName);
+            Assert.True(File.Exists(Path.Combine(shareDocuments, "AB100", "AB100_A.mxml")));
+            Assert.True(File.Exists(Path.Combine(shareDocuments, "CD200", "CD200_B.mxml")));
             Assert.False(File.Exists(syncedBookmark));
+            // The emptied local index still takes documents (the help documents are registered there).
+            Assert.True(Tests.P007.IxleRioDocumentPackage.Register("EF300", "A"));
         }
 
         [Fact]

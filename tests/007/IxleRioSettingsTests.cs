@@ -22,7 +22,7 @@ namespace Tests.P007
             changed.ShareSetting.SharePath.sharePath = Path.Combine(root, "share");
             editor.SaveSetting(changed);
             Assert.Equal(Path.Combine(root, "share"), editor.LoadSetting().ShareSetting.SharePath.sharePath);
-            Assert.Equal(Path.Combine(root, "share"), IxleRioUtility.GetEManualDataSharePath());
+            Assert.Equal(Path.Combine(root, "share", CommonConstants.RootDatabaseFolderName), IxleRioUtility.SelectRootDataFolderPath(CommonConstants.DataAccessMode.SharePath));
 
             BookmarkStructEditor bookmarks = InstanceCommonModule.BookmarkStructEditor;
             BookmarkStruct bookmarkStruct = bookmarks.LoadBookmarkStruct();

@@ -206,6 +206,8 @@ namespace PrisaVel.Module.DataSwitching
                         {
                             case DataChangeMode.LocalDataToNewShareData:
                             case DataChangeMode.LocalDataToShareData:
+                            case DataChangeMode.ShareDataToNewShareData:
+                            case DataChangeMode.ShareDataToAnotherShareData:
 
                                 var prisaVelTimerEvent = new PrisaVelTimerEvent();
                                 var exclusiveLockCheck = new ExclusiveLockCheck();
@@ -403,6 +405,7 @@ namespace PrisaVel.Module.DataSwitching
             if (File.Exists(localEmaindexPath))
             {
                 File.Copy(localEmaindexPath, emaindexPath);
+                new IxleRio.Module.Db.Iinitialize.SydalixIndexInitializer().InitializeSydalixIndexDb(sharePath);
             }
 
             var exctrlPath = Path.Combine(rootPath, CommonConstants.ExctrlFolderName);
@@ -477,7 +480,7 @@ namespace PrisaVel.Module.DataSwitching
         }
 
         /// <summary>
-        /// 「ドキュメント」の共有切替時、ローカルにドキュメントデータを追加する。
+        /// 「ドキュメント」の共有切替時、共有先にドキュメントデータを追加する。
         /// </summary>
         private void AddDocument(PrisaVelMessageResultStruct messageResultStruct)
         {
@@ -525,7 +528,7 @@ namespace PrisaVel.Module.DataSwitching
                 deleteDbList.Add(dic["MAN_MODEL"].ToString());
             }
 
-            //減（自DBのドキュメントを、共有DB側の内容で上書きする。）
+            //減（共有DB側の内容を、自DBのドキュメントで上書きする。）
             regeneratResult = new DocumentRegenerat().ExecDocumentRegenerat(deleteDbList, tempPath,
                 DocumentRegeneratMode.SelectRootPath,
                 myDataSharePath, false);
@@ -533,9 +536,9 @@ namespace PrisaVel.Module.DataSwitching
             mergeResult = this.RegeneratResultMerge(regeneratResult, mergeResult);
             fileList = Directory.GetFiles(tempPath, "*", SearchOption.TopDirectoryOnly).ToList();
             emanualRegister.RegistrationEmanualFile(fileList, EmanualRegister.RegisterType.Include, null,
-                CommonConst.EnumRegistrationState.unregistered, null, DataAccessMode.LocalPath, true, false);
+                CommonConst.EnumRegistrationState.unregistered, null, DataAccessMode.SharePath, true, false);
 
-            //増（自DBに共有DBのドキュメントを上書きする。（全て））
+            //増（共有DBに自DBのドキュメントを上書きする。（全て））
             var newDocs = new List<string>();
             foreach (var dic in documentDifferenceResult.GetOldDocuments(false))
             {
@@ -551,11 +554,11 @@ namespace PrisaVel.Module.DataSwitching
 
             regeneratResult = new DocumentRegenerat().ExecDocumentRegenerat(newDocs, tempPath,
                 DocumentRegeneratMode.SelectRootPath,
-                myDataSharePath, false);
+                myDataSharePath, true);
             mergeResult = this.RegeneratResultMerge(regeneratResult, mergeResult);
             fileList = Directory.GetFiles(tempPath, "*", SearchOption.TopDirectoryOnly).ToList();
             emanualRegister.RegistrationEmanualFile(fileList, EmanualRegister.RegisterType.Include, null,
-                CommonConst.EnumRegistrationState.oldVersionRegistered, null, DataAccessMode.LocalPath, true, false);
+                CommonConst.EnumRegistrationState.oldVersionRegistered, null, DataAccessMode.SharePath, true, false);
 
             // 就業資料更新管理ファイル新規作成
             InstanceCommonModule.UpdateManagementStructEditor.CraeteUpdateManagementFile(UpdateType.Document);

@@ -56,11 +56,12 @@ namespace IxleRio.Module.Common
 
         #region データフォルダ
         /// <summary>
-        /// 共有フォルダのパス（ビューワ設定）
+        /// ローカルのデータベース保存場所（e-Manual DataShare、ビューワ設定）。共有フォルダと同じく直下に e-Manual Database を持つ
         /// </summary>
         public static string GetEManualDataSharePath()
         {
-            return InstanceCommonModule.ViewerSettingEditor.LoadSetting().ShareSetting.SharePath.sharePath ?? "";
+            string localDataBasePath = InstanceCommonModule.ViewerSettingEditor.LoadSetting().DatabaseSetting.LocalDataBasePath;
+            return string.IsNullOrEmpty(localDataBasePath) ? CreateDataBaseFolderPath("") : localDataBasePath;
         }
 
         /// <summary>
@@ -83,7 +84,7 @@ namespace IxleRio.Module.Common
             switch (ResolveAutoPath(dataAccessMode, true))
             {
                 case CommonConstants.DataAccessMode.SharePath:
-                    return Path.Combine(GetEManualDataSharePath(), CommonConstants.RootDatabaseFolderName);
+                    return Path.Combine(InstanceCommonModule.ViewerSettingEditor.LoadSetting().ShareSetting.SharePath.sharePath ?? "", CommonConstants.RootDatabaseFolderName);
                 case CommonConstants.DataAccessMode.ShareLocalPath:
                     return GetSyncLocalDataFolderPath(CommonConstants.SyncLocalDataFolderType.RootFolder, false);
                 default:
@@ -117,11 +118,11 @@ namespace IxleRio.Module.Common
         }
 
         /// <summary>
-        /// 指定したルートフォルダの文書データベースフォルダ
+        /// 指定したルートフォルダ（共有フォルダと同じく直下に e-Manual Database を持つフォルダ）の文書データベースフォルダ
         /// </summary>
         public static string GetDatabaseFolderPath(string rootPath)
         {
-            return Path.Combine(rootPath ?? "", CommonConstants.DocumentDatabaseFolderName);
+            return Path.Combine(rootPath ?? "", CommonConstants.RootDatabaseFolderName, CommonConstants.DocumentDatabaseFolderName);
         }
 
         /// <summary>
@@ -454,12 +455,7 @@ namespace IxleRio.Module.Common
 
         private static string GetLocalRootDataFolderPath()
         {
-            string localDataBasePath = InstanceCommonModule.ViewerSettingEditor.LoadSetting().DatabaseSetting.LocalDataBasePath;
-            if (string.IsNullOrEmpty(localDataBasePath))
-            {
-                localDataBasePath = CreateDataBaseFolderPath("");
-            }
-            return Path.Combine(localDataBasePath, CommonConstants.RootDatabaseFolderName);
+            return Path.Combine(GetEManualDataSharePath(), CommonConstants.RootDatabaseFolderName);
         }
 
         private static string GetContentsFolderName(CommonConstants.eManualDataType manualDataType)

@@ -93,7 +93,7 @@ namespace IxleRio.Module.Documents
         {
             if (!string.IsNullOrEmpty(sourceRootPath))
             {
-                return IxleRioUtility.GetDatabaseContensFolderPath(dataType, Path.Combine(sourceRootPath, CommonConstants.RootDatabaseFolderName));
+                return IxleRioUtility.GetDatabaseContensFolderPath(dataType, sourceRootPath);
             }
             switch (regeneratMode)
             {

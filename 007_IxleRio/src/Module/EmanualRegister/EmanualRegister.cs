@@ -760,6 +760,7 @@ namespace IxleRio.Module.EmanualRegister
                     {
                         // 排他フォルダ側のemaindex.xmlをコピーして処理を続行する。
                         File.Copy(emaindexFilePathExclusive, emaindexFilePath);
+                        new IxleRio.Module.Db.Iinitialize.SydalixIndexInitializer().InitializeSydalixIndexDb(IxleRioUtility.GetEManualDataSharePath());
                     }
                 }
 
