@@ -102,7 +102,7 @@ namespace IxleRio.Module.Care
                         return retResult;
                     }
                     // コピーしたテンプレートを現在の版のレイアウトにする（文書の登録はその列を書く）
-                    new SydalixIndexInitializer().InitializeSydalixIndexDb(Path.GetDirectoryName(dataPath));
+                    new SydalixIndexInitializer().InitializeSydalixIndexDb(Path.GetDirectoryName(Path.GetDirectoryName(dataPath)));
                 }
                 else
                 {
