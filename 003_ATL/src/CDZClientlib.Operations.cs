@@ -484,7 +484,8 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib
 			ushort drive = 0;
 			string[] paths = new string[10];
 			ushort[] states = new ushort[10];
-			lret = Result(ESDataLoggingW.GetStates(&m_lpdzClient->stDataLogging, ref drive, paths, states));
+			ushort[] types = new ushort[10];
+			lret = Result(ESDataLoggingW.GetStates(&m_lpdzClient->stDataLogging, ref drive, paths, states, types));
 			if (lret == CDZClientlibErr.DZCLILIB_SUCCESS)
 			{
 				stWorkDevice65.cCommonData.wDriveNo = drive;
@@ -494,7 +495,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib
 					STWORKDEVICE_NO65_INDIVIDUAL st = stWorkDevice65.acIndividualData[i];
 					st.strFilePath = paths[i];
 					st.strFileTitle = System.IO.Path.GetFileName(paths[i]);
-					st.wLoggingType = (ushort)(states[i] != 0 ? 1 : 0);
+					st.wLoggingType = (ushort)(states[i] != 0 ? types[i] : 0);
 					st.wLoggingStatus = states[i];
 					st.wProgres = (ushort)(states[i] != 0 ? 100 : 0);
 				}

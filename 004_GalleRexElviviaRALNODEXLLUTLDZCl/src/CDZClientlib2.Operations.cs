@@ -376,14 +376,14 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib
 			return lret;
 		}
 
-		// 各ロギングIDの設定フォルダと状態
-		private uint GetLoggingStates(ref ushort wDriveNo, string[] paths, ushort[] states)
+		// 各ロギングIDの設定フォルダ、状態と書き込まれた設定のロギング種別
+		private uint GetLoggingStates(ref ushort wDriveNo, string[] paths, ushort[] states, ushort[] types = null)
 		{
 			if (m_lpESAdapter == null)
 			{
 				return CDZClientlibErr.DZCLILIB_UNINITIALIZE;
 			}
-			return Result(m_lpESAdapter.DataLoggingGetState(ref wDriveNo, paths, states));
+			return Result(m_lpESAdapter.DataLoggingGetState(ref wDriveNo, paths, states, types ?? new ushort[states.Length]));
 		}
 
 		public uint WorkDevice085Read(string plcSerieString, ref STWORKDEVICE_NO85 stWorkDevice85)
@@ -391,7 +391,8 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib
 			ushort drive = 0;
 			string[] paths = new string[LoggingIDCount];
 			ushort[] states = new ushort[LoggingIDCount];
-			uint lret = GetLoggingStates(ref drive, paths, states);
+			ushort[] types = new ushort[LoggingIDCount];
+			uint lret = GetLoggingStates(ref drive, paths, states, types);
 			if (lret == CDZClientlibErr.DZCLILIB_SUCCESS)
 			{
 				stWorkDevice85.cCommonData.wDriveNo = drive;
@@ -401,7 +402,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib
 					STWORKDEVICE_NO85_INDIVIDUAL st = stWorkDevice85.acIndividualData[i];
 					st.strFilePath = paths[i];
 					st.strFileTitle = System.IO.Path.GetFileName(paths[i]);
-					st.wLoggingType = (ushort)(states[i] != (ushort)PlcLoggingState.None ? 1 : 0);
+					st.wLoggingType = (ushort)(states[i] != (ushort)PlcLoggingState.None ? types[i] : 0);
 					st.wLoggingStatus = states[i];
 					st.wProgres = (ushort)(states[i] != (ushort)PlcLoggingState.None ? 100 : 0);
 					st.wPreservation = (ushort)(states[i] == (ushort)PlcLoggingState.Running || states[i] == (ushort)PlcLoggingState.Triggered ? 1 : 0);

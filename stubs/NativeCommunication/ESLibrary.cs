@@ -412,6 +412,7 @@ public unsafe struct ESDataLoggingW
             }
             PlcSimulator.PendingTotal = names.Length;
             PlcSimulator.PendingId = id;
+            PlcSimulator.PendingType = PlcSimulator.LoggingTypeOf(datas);
             return 0;
         }
     }
@@ -505,8 +506,8 @@ public unsafe struct ESDataLoggingW
         }
     }
 
-    /// <summary>State of every logging ID: setting folder, state and written-file progress.</summary>
-    public static uint GetStates(ESDataLoggingW* p, ref ushort drive, string[] paths, ushort[] states)
+    /// <summary>State of every logging ID: setting folder, state and logging type of the written setting.</summary>
+    public static uint GetStates(ESDataLoggingW* p, ref ushort drive, string[] paths, ushort[] states, ushort[] types)
     {
         lock (PlcSimulator.Sync)
         {
@@ -518,6 +519,7 @@ public unsafe struct ESDataLoggingW
                 {
                     paths[i] = PlcSimulator.SlotPaths[i] ?? string.Empty;
                     states[i] = (ushort)PlcSimulator.SlotStates[i];
+                    types[i] = PlcSimulator.SlotTypes[i];
                 }
             }
             return err;

@@ -74,12 +74,14 @@ public static class PlcSimulator
     private static uint s_failNext;
     private static Dictionary<string, ushort> s_devices;
     internal static PlcLoggingState[] SlotStates;
+    internal static ushort[] SlotTypes;
     internal static string[] SlotPaths;
     internal static int[] SlotErrors;
     internal static ushort SlotDrive;
     internal static List<KeyValuePair<string, byte[]>> PendingWrite;
     internal static int PendingTotal;
     internal static ushort PendingId;
+    internal static ushort PendingType;
     internal static Dictionary<ushort, PlcForwardState> ForwardStates;
     internal static List<PlcForwardHistory> ForwardHistory;
     internal static string SessionUser;
@@ -145,6 +147,7 @@ public static class PlcSimulator
             }
         }
         SlotStates = new PlcLoggingState[SlotCount];
+        SlotTypes = new ushort[SlotCount];
         SlotPaths = new string[SlotCount];
         SlotErrors = new int[SlotCount];
         PendingWrite = null;
@@ -446,10 +449,22 @@ public static class PlcSimulator
         {
             int slot = PendingId - 1;
             SlotStates[slot] = PlcLoggingState.Written;
+            SlotTypes[slot] = PendingType;
             SlotPaths[slot] = SettingFolder(SlotDrive, PendingId);
             SlotErrors[slot] = 0;
         }
         return PendingTotal == 0 ? 100 : (PendingTotal - PendingWrite.Count) * 100 / PendingTotal;
+    }
+
+    /// <summary>
+    /// Logging type of a written setting, taken from its setting record (the first file holding the 1172-byte fixed
+    /// part of a logging setting): the byte after the 64-byte common header and the 4-byte unit-file information,
+    /// 0 continuous, 1 trigger, 2 specified period (bit 7 marks the newer format). 0 when no file holds a record.
+    /// </summary>
+    internal static ushort LoggingTypeOf(byte[][] files)
+    {
+        byte[] record = files.FirstOrDefault(f => f != null && f.Length >= 1172);
+        return (ushort)(record == null ? 0 : record[68] & 0x7F);
     }
 
     internal static ushort SlotMask(Func<PlcLoggingState, bool> test)

@@ -66,9 +66,10 @@ namespace Tests.P004
             Assert.Equal(("R-TEST", 0x4801u, 5u, "RCPU"), (type, code, func, series));
         }
 
-        private static void WriteSetting(CDZClientlib2 dz, ushort id)
+        private static void WriteSetting(CDZClientlib2 dz, ushort id, byte[] data = null)
         {
-            STLOGGINGPARAFILEDUM file = new STLOGGINGPARAFILEDUM { strFileName = "SETTING.CSV", lpbFileData = new byte[] { 1, 2, 3 }, lFileDataSize = 3 };
+            data = data ?? new byte[] { 1, 2, 3 };
+            STLOGGINGPARAFILEDUM file = new STLOGGINGPARAFILEDUM { strFileName = "SETTING.CSV", lpbFileData = data, lFileDataSize = data.Length };
             Assert.Equal(OK, dz.SetDriveData(2));
             Assert.Equal(OK, dz.DataLoggingOpen());
             Assert.Equal(OK, dz.DataLoggingWrite(0, 0, id, new[] { file, file }));
@@ -106,7 +107,11 @@ namespace Tests.P004
         public void MonitorLogging_WorkDevicesReportSlotStates()
         {
             CDZClientlib2 dz = Connect();
-            WriteSetting(dz, 3);
+            // Logging-setting records (type byte after the header and unit-file information): continuous, then trigger.
+            byte[] continuous = new byte[1172], trigger = new byte[1172];
+            trigger[68] = 1;
+            WriteSetting(dz, 3, continuous);
+            WriteSetting(dz, 4, trigger);
             ushort sts = 0;
             int[] errors = null;
             dz.DataLoggingRegist(3, ref sts, ref errors);
@@ -120,6 +125,7 @@ namespace Tests.P004
             Assert.Equal((ushort)PlcLoggingState.Running, no85.acIndividualData[2].wLoggingStatus);
             Assert.Equal("LOG03", no85.acIndividualData[2].strFileTitle);
             Assert.Equal((ushort)PlcLoggingState.None, no85.acIndividualData[0].wLoggingStatus);
+            Assert.Equal(((ushort)0, (ushort)1), (no85.acIndividualData[2].wLoggingType, no85.acIndividualData[3].wLoggingType));
             Assert.Equal((2, 1, 4), (no85.cCommonData.wDriveNo, no90.wState, no104.wDirectStateFlg));
         }
 

@@ -379,13 +379,13 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.CommunicationAdapter
             return Call(() => ESDataLoggingW.Control(m_pOnlineDataLogging, "Delete", wLoggingID));
         }
 
-        // 各ロギングIDの設定フォルダと状態を取得する
-        public unsafe int DataLoggingGetState(ref ushort wDriveNo, string[] lpszPaths, ushort[] wStates)
+        // 各ロギングIDの設定フォルダ、状態とロギング種別を取得する
+        public unsafe int DataLoggingGetState(ref ushort wDriveNo, string[] lpszPaths, ushort[] wStates, ushort[] wTypes)
         {
             uint err = Connect();
             if (err == 0)
             {
-                err = ESDataLoggingW.GetStates(m_pOnlineDataLogging, ref wDriveNo, lpszPaths, wStates);
+                err = ESDataLoggingW.GetStates(m_pOnlineDataLogging, ref wDriveNo, lpszPaths, wStates, wTypes);
             }
             return Done(err);
         }
