@@ -259,9 +259,16 @@ internal partial class Module1
         {
             DeviceData device = new DeviceData();
             device.DataType = (DataType)(devices[i].wDataType + 1);
-            device.ISize = devices[i].sSize;
-            device.OutputTypeData.NumberCsvOutputType = (NumberCsvOutputType)(devices[i].wOutputType & 0xFF);
-            device.OutputTypeData.IDigit = devices[i].wOutputType >> 8;
+            // As WriteDeviceData stores them: the size of the sized types, the output word of codes 1 to 6.
+            if (devices[i].wDataType > 6)
+            {
+                device.ISize = devices[i].sSize;
+            }
+            if (devices[i].wDataType > 0 && devices[i].wDataType < 7)
+            {
+                device.OutputTypeData.NumberCsvOutputType = (NumberCsvOutputType)(devices[i].wOutputType & 0xFF);
+                device.OutputTypeData.IDigit = devices[i].wOutputType >> 8;
+            }
             EDeviceName name = new EDeviceName();
             name.cDevCode = expressions[i].eDevCode.cDevCode;
             name.cExtCode = expressions[i].eDevCode.cExtCode;

@@ -36,13 +36,46 @@ internal partial class Module1
   internal static bool progressFlag;
   internal static b.Progress progress4;
 
-  internal static unsafe void delete(void* p0) => Marshal.FreeHGlobal((IntPtr)p0);
+  [DllImport("libc")]
+  private static extern IntPtr mmap(IntPtr addr, UIntPtr length, int prot, int flags, int fd, IntPtr offset);
+
+  [DllImport("libc")]
+  private static extern int munmap(IntPtr addr, UIntPtr length);
+
+  private static long lowBlockHint = 0x10000000;
+
+  internal static unsafe void delete(void* p0)
+  {
+    if (IntPtr.Size == 4 || p0 == null)
+      Marshal.FreeHGlobal((IntPtr)p0);
+    else
+      munmap((IntPtr)((byte*)p0 - 16), (UIntPtr)(*(ulong*)((byte*)p0 - 16)));
+  }
 
   /// <summary>
-  /// Native allocation: a zero-filled block of p0 bytes, or null when none can be had.
+  /// Native allocation: a zero-filled block of p0 bytes, or null when none can be had. The unit-file
+  /// records keep block addresses in 32-bit slots, so a 64-bit process maps each block below 2 GB
+  /// (32-bit mapping on x86-64, a low address hint elsewhere), its mapped length in the 16 bytes
+  /// before it.
   /// </summary>
   internal static unsafe void* @new(uint p0)
   {
+    for (ulong size = p0 + 16UL; IntPtr.Size == 8 && lowBlockHint < int.MaxValue; lowBlockHint += 0x100000)
+    {
+      // Read and write; private, anonymous (zero-filled) and 32-bit (x86-64 only, ignored elsewhere).
+      byte* low = (byte*)mmap((IntPtr)lowBlockHint, (UIntPtr)size, 3, 0x02 | 0x20 | 0x40, -1, IntPtr.Zero);
+      if (low == (byte*)-1)
+        return null;
+      if ((ulong)low + size <= int.MaxValue)
+      {
+        lowBlockHint = (long)low + (long)size;
+        *(ulong*)low = size;
+        return low + 16;
+      }
+      munmap((IntPtr)low, (UIntPtr)size);
+    }
+    if (IntPtr.Size == 8)
+      return null;
     IntPtr block;
     try
     {
@@ -61,7 +94,7 @@ internal partial class Module1
   /// Native array free: it pairs with NewArray and is what ClearTagDeviceDataConStruct uses on the
   /// device array slots.
   /// </summary>
-  internal static unsafe void DeleteArray(void* p0) => Marshal.FreeHGlobal((IntPtr)p0);
+  internal static unsafe void DeleteArray(void* p0) => Module1.delete(p0);
 
   internal static unsafe void* NewArray(uint p0) => Module1.@new(p0);
 

@@ -7,7 +7,10 @@ using Xunit;
 using PF1 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer1;
 using PF6 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer6;
 using PF7 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7;
+using UF1 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1;
+using UF4 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer4;
 using UF7 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer7;
+using UF8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer8;
 
 namespace Tests.P009
 {
@@ -72,6 +75,52 @@ namespace Tests.P009
             byte* ext = Zeroed(98);
             Module1.ToNativeTagExtendFunction((UF7.tagExtendFunction*)ext, src.LoggingForwardSetting);
             Assert.True(src.LoggingForwardSetting.Compare(Module1.ToDataTagExtendFunction((UF7.tagExtendFunction*)ext)), "extend function");
+        }
+
+        [Fact]
+        public void EachUnitFileVersionGivesBackTheSettingItWasGiven()
+        {
+            // The unit-file records name devices through the communication library of an LCPU project.
+            DataManager dm = DataManager.GetInstance();
+            dm.ProjectData.ProjectFileData.PCSeriesData = ProjectPLCSeriesNo.ePLCSeries_LCPU;
+            dm.ChangePcSeriese();
+            dm.InitilizeDZ(System.IntPtr.Zero, 932, "test");
+            var s = new LoggingSettingData { StrLoggingName = "UNIT01", ICodePage = 932 };
+            s.LoggingTypeData.LoggingType = LoggingType.Always;
+            s.DeviceDataArray[0] = new DeviceData { StrDeviceStart = "D100", DataType = DataType.Word };
+            s.DeviceDataArray[0].OutputTypeData.NumberCsvOutputType = NumberCsvOutputType.Hex;
+            s.DeviceDataArray[0].OutputTypeData.IDigit = 4;
+            s.DeviceDataArray[1] = new DeviceData { StrDeviceStart = "M20", DataType = DataType.Bit };
+            s.DeviceDataArray[2] = new DeviceData { StrDeviceStart = "D200", DataType = DataType.String, ISize = 10 };
+            s.DeviceDataArray[3] = new DeviceData { StrDeviceStart = "D300", DataType = DataType.DInt };
+            s.DeviceDataArray[3].OutputTypeData.IDigit = 7;
+            for (int i = 0; i < 4; i++) s.IDeviceDataIndexArray[i] = i;
+            s.LoggingIntervalData.IMilliSecond = 250; s.LoggingIntervalData.ISecond = 3; s.LoggingIntervalData.BloggingIntervalStart = true;
+            var t = s.LoggingTriggerData;
+            t.BDeviceCondition = true; t.StrDeviceName = "X5"; t.DeviceConditionalExpression = ConditionalExpression.OffOn;
+            s.LoggingLineData.IBeforeTriggerRecordLineValue = 30; s.LoggingLineData.IAfterTriggerRecordLineValue = 40;
+            var c = s.LoggingCsvData;
+            c.StrDateFormat = "YYYY/MM/DD"; c.BTriggerOutput = false; c.BDeviceCommentOutput = true; c.StrDeviceCommentFileName = "CMT"; c.StrFileComment = "unit";
+            var v = s.LoggingSaveData;
+            v.StrFileName = "UNITLOG"; v.ILineSize = 700; v.IFileCount = 5; v.BFileAddDate = true; v.FileExcessType = FileExcessType.Stop;
+
+            byte* v1 = Zeroed(1172);
+            Module1.ToNativeTagLoggingSettingDataStruct((UF1.tagLoggingSettingDataStruct*)v1, s);
+            Assert.True(s.Compare(Module1.ToDataTagLoggingSettingDataStruct((UF1.tagLoggingSettingDataStruct*)v1)), "Ver1");
+
+            var f = s.LoggingForwardSetting;
+            f.BTransferEnable = true; f.ITimeOut = 30; f.FtpSetting.StrFtpServerName = "srv"; f.FtpSetting.StrDirectry = "/log";
+            byte* v7 = Zeroed(1270);
+            Module1.ToNativeTagLoggingSettingDataForWrapperStructVer7((UF7.tagLoggingSettingDataStructVer4*)v7, s);
+            Assert.True(s.Compare(Module1.ToDataTagLoggingSettingDataForWrapperStructVer7OrVer4((UF7.tagLoggingSettingDataStructVer4*)v7)), "Ver7");
+            Assert.True(s.Compare(Module1.ToDataTagLoggingSettingDataForWrapperStructVer4((UF4.tagLoggingSettingDataStructVer4*)v7)), "Ver4");
+
+            v.BFormatSettingEnable = SaveFileSettingType.UserSetting; v.strSaveFileFormat = "LOGYYMMDD"; f.BExtendForwardSetting = 1;
+            byte* v8 = Zeroed(1270);
+            Module1.ef((UF8.tagLoggingSettingDataStructVer8*)v8, s);
+            LoggingSettingData back = Module1.eg((UF8.tagLoggingSettingDataStructVer8*)v8);
+            Assert.True(s.Compare(back), "Ver8");
+            Assert.Equal("LOGYYMMDD", back.LoggingSaveData.strSaveFileFormat);
         }
 
         [Fact]

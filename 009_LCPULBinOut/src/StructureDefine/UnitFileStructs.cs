@@ -100,12 +100,13 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1
         public sbyte device_value_write_code4;
     }
 
-    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    /// <summary>Setting target @0, the line counts of the setting @2 and @6, condition flags @10, device value @12, up to the CSV block.</summary>
+    [StructLayout(LayoutKind.Explicit, Pack = 1, Size = 122)]
     internal struct tagLoggingTriggerDataStruct
     {
-        public byte byLoggingTriggerSettingTarget;
-        public ushort wDeviceStateChangeCondition;
-        public _DEVICEVALUESTRUCT device_value;
+        [FieldOffset(0)] public byte byLoggingTriggerSettingTarget;
+        [FieldOffset(10)] public ushort wDeviceStateChangeCondition;
+        [FieldOffset(12)] public _DEVICEVALUESTRUCT device_value;
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1, Size = 772)]
@@ -119,16 +120,17 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1
         public fixed sbyte szFileComment[514];
     }
 
-    [StructLayout(LayoutKind.Sequential, Pack = 1, Size = 46)]
+    /// <summary>Name @0, change type @34, line count or byte size (one field) @35, name additions @39, file count @40, excess type @44.</summary>
+    [StructLayout(LayoutKind.Explicit, Pack = 1, Size = 46)]
     internal unsafe struct tagLoggingSave
     {
-        public fixed sbyte szFileName[34];
-        public byte wFileChangeType;
-        public int iFileChangeLine;
-        public uint dwFileChangeByte;
-        public byte wFileAddContents;
-        public int iFilseCount;
-        public byte hhh;
+        [FieldOffset(0)] public fixed sbyte szFileName[34];
+        [FieldOffset(34)] public byte wFileChangeType;
+        [FieldOffset(35)] public int iFileChangeLine;
+        [FieldOffset(35)] public uint dwFileChangeByte;
+        [FieldOffset(39)] public byte wFileAddContents;
+        [FieldOffset(40)] public int iFilseCount;
+        [FieldOffset(44)] public byte hhh;
     }
 
     /// <summary>Header @0, unit file information @64 (code page @66), type @68, interval @104, device data @218, trigger @230, CSV @352, save @1124, option @1170.</summary>

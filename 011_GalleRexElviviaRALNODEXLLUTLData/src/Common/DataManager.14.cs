@@ -99,10 +99,23 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
                 return CheckDevice_FX5CPU(device, points, mode, out deviceEnd, out deviceInfo);
             }
 
-            // デバイスチェックのないCPUシリーズ
+            // デバイスチェックのないCPUシリーズ(Q/LCPU): デバイス情報は通信ライブラリのデバイスコード(EDeviceName)から
             deviceEnd = null;
             deviceInfo = new DeviceInfo();
             deviceInfo.StrDevice = device;
+            DZClientlib.DZStruct.EDeviceName code = new DZClientlib.DZStruct.EDeviceName();
+            if (GetInstance().ConvertToEDevCodeFromString(device, ref code) == 0)
+            {
+                deviceInfo.IIntermediateCodeDevice = code.cDevCode;
+                deviceInfo.IDeviceNo = code.wDevNo;
+                deviceInfo.IDeviceModification = code.wDevMod;
+                deviceInfo.IIntermediateCodeExtension = code.cExtCode;
+                deviceInfo.IExtensionDeviceNo = code.wExtNo;
+                deviceInfo.IExtensionModification = code.wExtMod;
+                // ビット: M～DY(0xA8未満)、TC/TS/CC/CS/SC/SS、ワードのビット指定。桁指定(K)はワード
+                bool bit = code.cDevCode < 0xA8 || (code.cDevCode >= 0xC0 && code.cDevCode <= 0xC7 && code.cDevCode != 0xC2 && code.cDevCode != 0xC5);
+                deviceInfo.DeviceType = (code.wDevMod & 0x1000) != 0 || (bit && (code.wDevMod & 0x2000) == 0) ? DeviceType.Bit : DeviceType.Word;
+            }
             return new DataManagerCheckResult(new DeviceCheckError(new DataManagerErrorCode(0, 0)));
         }
 
