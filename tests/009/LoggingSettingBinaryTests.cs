@@ -121,6 +121,9 @@ namespace Tests.P009
             LoggingSettingData back = Module1.eg((UF8.tagLoggingSettingDataStructVer8*)v8);
             Assert.True(s.Compare(back), "Ver8");
             Assert.Equal("LOGYYMMDD", back.LoggingSaveData.strSaveFileFormat);
+            // The other parts' tests connect through a client of the newer series.
+            dm.ProjectData.ProjectFileData.PCSeriesData = ProjectPLCSeriesNo.ePLCSeries_RCPU;
+            dm.ChangePcSeriese();
         }
 
         [Fact]
