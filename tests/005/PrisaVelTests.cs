@@ -6,6 +6,7 @@ using IxleRio.Module.Common;
 using IxleRio.Module.DataConvert;
 using IxleRio.Module.DataShare;
 using IxleRio.Module.Db;
+using IxleRio.Module.EmanualRegister;
 using IxleRio.Module.Exclusion;
 using IxleRio.Module.FilesAndDirectories;
 using IxleRio.Module.SydalixShareExclusiveLock;
@@ -95,6 +96,26 @@ namespace Tests.P005
             Assert.False(File.Exists(syncedBookmark));
             // The emptied local index still takes documents (the help documents are registered there).
             Assert.True(Tests.P007.IxleRioDocumentPackage.Register("EF300", "A"));
+        }
+
+        [Fact]
+        public void DataSwitchToAnotherShare_ReplacesTheOlderVersionThatShareHolds()
+        {
+            // The previous share holds GH400 B; the share switched to already holds its version A.
+            foreach (var (name, package) in new[] { ("before", Tests.P007.IxleRioDocumentPackage.Make("GH400", "B")), ("another", Tests.P007.IxleRioDocumentPackage.Make("GH400", "A")) })
+            {
+                Step("CreateNewShareData", SwitchedTo(name));
+                Assert.True(new EmanualRegister().RegistrationEmanualFile(package, EmanualRegister.RegisterType.Include, null,
+                    dataAccessMode: CommonConstants.DataAccessMode.SharePath, useExclusiveLock: false));
+            }
+            var messageResult = new PrisaVelMessageResultStruct { dataChangeMode = CommonConstants.DataChangeMode.ShareDataToAnotherShareData,
+                SharePath = Path.Combine(_temp, "another"), BeforeSharePath = Path.Combine(_temp, "before"), IsShareDocument = true };
+
+            Step("AddLocalData", messageResult);
+
+            var shared = new DatabaseManager().IndexDbSelect("SELECT MAN_VER FROM TBL_MANUAL WHERE MAN_MODEL = 'GH400'", null, CommonConstants.DocumentDBAccessMode.SharePath);
+            Assert.Equal("B", Assert.Single(shared)["MAN_VER"]);
+            Assert.True(File.Exists(Path.Combine(messageResult.SharePath, CommonConstants.RootDatabaseFolderName, CommonConstants.DocumentDatabaseFolderName, CommonConstants.EManualFolderName, "GH400", "GH400_B.mxml")));
         }
 
         [Fact]

@@ -214,7 +214,7 @@ namespace IxleRio.Module.EmanualRegister
                     this._printPdfTempPath = Path.Combine(CommonConst.cnsFolderTempWork, docDate, "print", "pelmetor", "pdf", docModel + ".pdf");
 
                     // e-Manualバックアップ先
-                    this._sydalixBackupPath = CommonConst.cnsFolderTempWork + "\\backup\\sydalix\\" + docModel;
+                    this._sydalixBackupPath = Path.Combine(CommonConst.cnsFolderTempWork, "backup", "sydalix", docModel);
                     this._pdfBackupPath = CommonConst.cnsFolderTempWork + "\\backup\\pdf\\" + docModel;
                     this._movieBackupPath = CommonConst.cnsFolderTempWork + "\\backup\\movie\\" + docModel;
                     this._printEmppBackupPath = CommonConst.cnsFolderTempWork + "\\backup\\print\\pelmetor\\database\\" + docModel + "-T.msql";
@@ -554,7 +554,7 @@ namespace IxleRio.Module.EmanualRegister
                     else
                     {
                         EmanualFileDelete fileDelete = new EmanualFileDelete();
-                        fileDelete.DeleteDocument(docInfo.Document.ManualModel, docInfo.Document.ManualVer, emaindexFilePath, dataAccessMode, useExclusiveLock, true);
+                        fileDelete.DeleteDocument(docInfo.Document.ManualModel, docInfo.Document.ManualVer, emaindexFilePath, dataAccessMode, false, true);
                         result = false;
                     }
                 }
@@ -728,9 +728,9 @@ namespace IxleRio.Module.EmanualRegister
             // メインドキュメント（共有ドキュメント）を新規登録する
             try
             {
-                // 登録先をクリアする
+                // 登録先をクリアする（共有の排他ロックは呼び出し元の登録処理が取得済み）
                 EmanualFileDelete fileDelete = new EmanualFileDelete();
-                fileDelete.DeleteDocument(docInfo.Document.ManualModel, docInfo.Document.ManualVer, emaindexFilePath, dataAccessMode, useExclusiveLock, true);
+                fileDelete.DeleteDocument(docInfo.Document.ManualModel, docInfo.Document.ManualVer, emaindexFilePath, dataAccessMode, false, true);
 
                 result = AddEmanual(docInfo, emaindexFilePath, dataAccessMode, useExclusiveLock);
                 if (!result)
@@ -744,7 +744,7 @@ namespace IxleRio.Module.EmanualRegister
                 bool isRestore = false;
                 // 更新登録失敗の時は登録先を再度クリアする
                 EmanualFileDelete fileDelete = new EmanualFileDelete();
-                fileDelete.DeleteDocument(docInfo.Document.ManualModel, docInfo.Document.ManualVer, emaindexFilePath, dataAccessMode, useExclusiveLock, true);
+                fileDelete.DeleteDocument(docInfo.Document.ManualModel, docInfo.Document.ManualVer, emaindexFilePath, dataAccessMode, false, true);
 
                 if (DeleteEmanual(docInfo))
                 {
