@@ -104,11 +104,16 @@ namespace Tests.P007
             File.WriteAllText(path, text);
         }
 
-        /// <summary>Publishes the English lists with one manual in the given revision.</summary>
-        private void PublishEnglishLists(string revision)
+        private static string ManualElement(string name, string revision, string more = "")
         {
-            string list = "<download update=\"2026/12/01\"><manual lang=\"en\" name=\"SH-080001\" ver=\"" + revision + "\" url=\"http://www.fa-vendor.example/dl/sh080001.ema\">"
-                + "<model>SH-080001</model><title>Manual A</title><issueDate>2026/11</issueDate></manual></download>";
+            return "<manual lang=\"en\" name=\"" + name + "\" ver=\"" + revision + "\" url=\"http://www.fa-vendor.example/dl/sh080001.ema\">"
+                + "<model>" + name + "</model><title>Manual A</title><issueDate>2026/11</issueDate>" + more + "</manual>";
+        }
+
+        /// <summary>Publishes the English lists with one manual in the given revision, then the further manuals given.</summary>
+        private void PublishEnglishLists(string revision, string moreManuals = "")
+        {
+            string list = "<download update=\"2026/12/01\">" + ManualElement("SH-080001", revision) + moreManuals + "</download>";
             foreach (string listPath in s_englishLists)
             {
                 Publish("www.fa-vendor.example/fa/" + listPath + "/en.xml", list);
@@ -148,15 +153,16 @@ namespace Tests.P007
         }
 
         [Fact]
-        public void ChangedListsBecomeNews_NewInstallerVersionIsReportedOnce()
+        public void ChangedListsBecomeNews_DiscontinuedMarkIsRead_NewInstallerVersionIsReportedOnce()
         {
             var controller = new DiffNewsController();
-            // Yesterday's lists, then today's: the manual is in revision C and installer 2.07A is out.
-            PublishEnglishLists("B");
+            // Yesterday's lists, then today's: the manual is in revision C, SH-080002 is marked discontinued
+            // (SH-080003 marked 0 is not) and installer 2.07A is out.
+            PublishEnglishLists("B", ManualElement("SH-080002", "A") + ManualElement("SH-080003", "A"));
             var downloader = new SimpleFaSiteXmlDonwloader();
             downloader.SetDownloadList(CommonConst.EnumLanguageId.English, controller.OldDownloadXmlFolderPath);
             downloader.ExcecDownload();
-            PublishEnglishLists("C");
+            PublishEnglishLists("C", ManualElement("SH-080002", "A", "<isDiscontinued>1</isDiscontinued>") + ManualElement("SH-080003", "A", "<isDiscontinued>0</isDiscontinued>"));
             Publish("www.fa-vendor.example/dl/fa/software/update/eManualViewerVerlist.xml",
                 "<ver-list><software-version>2.07A</software-version><file-path>update/setup207A.zip</file-path><file-size>3</file-size></ver-list>");
             for (int run = 0; run < 2; run++)
@@ -174,6 +180,8 @@ namespace Tests.P007
             var news = new DbNewsManager().SelectAllEntityList();
             Assert.Single(news, entry => entry.InstallerVersion == "2.07A");
             Assert.Contains(news, entry => entry.DocumentNumber == "SH-080001" && entry.DocumentVersion == "C" && entry.NewsClass == (int)CommonConst.EnumNewsType.UpdateDocument);
+            Assert.Contains(news, entry => entry.DocumentNumber == "SH-080002" && entry.DocumentVersion == "A" && entry.NewsClass == (int)CommonConst.EnumNewsType.DiscontinuedDocument);
+            Assert.DoesNotContain(news, entry => entry.DocumentNumber == "SH-080003");
             Assert.Empty(Directory.GetFiles(controller.NewDownloadXmlFolderPath));
         }
     }

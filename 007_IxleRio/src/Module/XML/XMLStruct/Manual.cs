@@ -186,8 +186,17 @@ namespace IxleRio.Module.XML.XMLStruct
 			set;
 		}
 
-		[XmlElement("isDiscontinued", IsNullable = true)]
 		private string _isDiscontinued;
+
+		/// <summary>
+		/// 廃止フラグ（一覧の値）
+		/// </summary>
+		[XmlElement("isDiscontinued", IsNullable = true)]
+		public string IsDiscontinuedFlag
+		{
+			get { return _isDiscontinued; }
+			set { _isDiscontinued = value; }
+		}
 
 		/// <summary>
 		/// 他文書からのみ参照／廃止フラグ
