@@ -2,6 +2,7 @@
    kept in files under <temp folder>/desktop/ so that all processes see one desktop. See desktop.h. */
 #include "desktop.h"
 
+#include <errno.h>
 #include <stdarg.h>
 #include <stdlib.h>
 #include <string.h>
@@ -97,4 +98,16 @@ void desktop_log(const char *format, ...)
     va_end(args);
     fputc('\n', file);
     desktop_close(file);
+}
+
+BOOL desktop_deliver(const char *function, HWND hWnd, UINT Msg, WPARAM wParam, LPARAM lParam)
+{
+    BOOL sent = hWnd == HWND_BROADCAST || desktop_window_exists(hWnd);
+    char name[512];
+    desktop_message_name(Msg, name, sizeof name);
+    desktop_log("%s hwnd=0x%lX msg=0x%04X %s wParam=0x%lX lParam=0x%lX sent=%d",
+                function, (unsigned long)hWnd, Msg, name, (unsigned long)wParam, (unsigned long)lParam, sent);
+    if (!sent)
+        errno = ERROR_INVALID_WINDOW_HANDLE;
+    return sent;
 }

@@ -41,4 +41,8 @@ void desktop_message_name(UINT msg, char *buffer, size_t size);
 /* Appends one line (printf format, line end added) to messages.log, led by the process id. */
 void desktop_log(const char *format, ...);
 
+/* Hands msg to hWnd (a window of windows.txt, or HWND_BROADCAST) without waiting: logs it as function, with
+   sent=1 or sent=0; FALSE and ERROR_INVALID_WINDOW_HANDLE when there is no such window. */
+BOOL desktop_deliver(const char *function, HWND hWnd, UINT Msg, WPARAM wParam, LPARAM lParam);
+
 #endif

@@ -39,14 +39,7 @@ UINT RegisterWindowMessage(const char *lpString)
 
 BOOL SendNotifyMessage(HWND hWnd, UINT Msg, WPARAM wParam, LPARAM lParam)
 {
-    BOOL sent = hWnd == HWND_BROADCAST || desktop_window_exists(hWnd);
-    char name[512];
-    desktop_message_name(Msg, name, sizeof name);
-    desktop_log("SendNotifyMessage hwnd=0x%lX msg=0x%04X %s wParam=0x%lX lParam=0x%lX sent=%d",
-                (unsigned long)hWnd, Msg, name, (unsigned long)wParam, (unsigned long)lParam, sent);
-    if (!sent)
-        errno = ERROR_INVALID_WINDOW_HANDLE;
-    return sent;
+    return desktop_deliver("SendNotifyMessage", hWnd, Msg, wParam, lParam);
 }
 
 BOOL SendNotifyMessageA(HWND hWnd, UINT Msg, WPARAM wParam, LPARAM lParam)

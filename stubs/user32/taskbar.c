@@ -65,14 +65,7 @@ static void set_topmost(HWND hwnd, BOOL topmost)
 
 BOOL PostMessage(HWND hWnd, UINT Msg, WPARAM wParam, LPARAM lParam)
 {
-    BOOL posted = hWnd == HWND_BROADCAST || desktop_window_exists(hWnd);
-    char name[512];
-    desktop_message_name(Msg, name, sizeof name);
-    desktop_log("PostMessage hwnd=0x%lX msg=0x%04X %s wParam=0x%lX lParam=0x%lX sent=%d",
-                (unsigned long)hWnd, Msg, name, (unsigned long)wParam, (unsigned long)lParam, posted);
-    if (!posted)
-        errno = ERROR_INVALID_WINDOW_HANDLE;
-    return posted;
+    return desktop_deliver("PostMessage", hWnd, Msg, wParam, lParam);
 }
 
 BOOL SetWindowPos(HWND hWnd, HWND hWndInsertAfter, int X, int Y, int cx, int cy, UINT uFlags)
