@@ -26,6 +26,12 @@ namespace SyriRiaStoredDocument.CommandLine
         protected override void CheckCommandValue()
         {
             string[] split = Command.Split(':');
+            if (split.Length < 2)
+            {
+                // エラー処理
+                SetErrorCode(-1);
+                return;
+            }
             Handle = split[1];
 
             string hex = Handle.Replace("H", "");
@@ -38,7 +44,17 @@ namespace SyriRiaStoredDocument.CommandLine
                 return;
             }
 
-            int value = (int)Convert.ToInt64(hex, 16);
+            int value;
+            try
+            {
+                value = (int)Convert.ToInt64(hex, 16);
+            }
+            catch (Exception e) when (e is FormatException || e is ArgumentException)
+            {
+                // エラー処理
+                SetErrorCode(-1);
+                return;
+            }
 
             // 値が0の場合
             if (value == 0)
