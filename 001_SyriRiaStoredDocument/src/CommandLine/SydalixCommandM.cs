@@ -17,7 +17,14 @@ namespace SyriRiaStoredDocument.CommandLine
 
         protected override void CheckCommandValue()
         {
-            string split = Command.Split(':')[1];
+            string[] parts = Command.Split(':');
+            if (parts.Length < 2)
+            {
+                // エラー処理
+                SetErrorCode(100);
+                return;
+            }
+            string split = parts[1];
             split = split.ToLower();
 
             if (split == "regfile")
