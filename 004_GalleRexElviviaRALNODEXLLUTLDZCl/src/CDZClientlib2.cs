@@ -61,6 +61,10 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.DZClientlib
 			uint lret = CDZClientlibErr.DZCLILIB_SUCCESS;
 
 			m_lCodePage = lCodePage;
+			if (m_lpESAdapter != null)
+			{
+				((IDisposable)m_lpESAdapter).Dispose();
+			}
 			m_lpESAdapter = new ESAdapter();
 
 			// シリーズがFX5CPUの場合
