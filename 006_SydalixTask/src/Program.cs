@@ -82,9 +82,15 @@ namespace SydalixTask
             }
 
             _inProgress = true;
-            // ユーザデータタスク実行
-            IxleRio.Module.DataSync.UserDataTaskManager.ExecTask();
-            _inProgress = false;
+            try
+            {
+                // ユーザデータタスク実行
+                IxleRio.Module.DataSync.UserDataTaskManager.ExecTask();
+            }
+            finally
+            {
+                _inProgress = false;
+            }
 
             Console.WriteLine("→タイマーイベント終了");
             Console.WriteLine(" ");
