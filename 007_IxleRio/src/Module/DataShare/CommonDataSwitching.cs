@@ -44,7 +44,7 @@ namespace IxleRio.Module.DataShare
                 InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG, "", GetType().Name, MethodBase.GetCurrentMethod().Name, "", context, "", null);
                 OperateFolder.DeleteAllInTheSelectDirectory(attachFolder, out rId, true);
                 string findsFolder = Path.Combine(dbFolder, CommonConstants.FindsFolderName);
-                context = string.Format("拡張横断検索で使用するFX2ファイルを格納するフォルダ内のデータを全て削除する。", findsFolder);
+                context = string.Format("拡張横断検索で使用するFX2ファイルを格納するフォルダ({0})内のデータを全て削除する。", findsFolder);
                 InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG, "", GetType().Name, MethodBase.GetCurrentMethod().Name, "", context, "", null);
                 OperateFolder.DeleteAllInTheSelectDirectory(findsFolder, out rId, true);
                 // 辞書登録
