@@ -211,7 +211,11 @@ namespace IxleRio.Module.DataSync
             ViewerSetting viewerSetting = new ViewerSetting();
             viewerSetting.ShareSetting.ShareData = shareData;
 
-            CreateLocalSyncDataBackup(viewerSetting);
+            if (!CreateLocalSyncDataBackup(viewerSetting))
+            {
+                syncResult.SyncResultStatus = SyncResultStatus.ExceptionError;
+                return syncResult;
+            }
 
             ExecCopyShareData(viewerSetting, ref syncResult, true);
 
@@ -226,7 +230,11 @@ namespace IxleRio.Module.DataSync
 
             ViewerSetting viewerSetting = InstanceCommonModule.ViewerSettingEditor.LoadSetting("", false);
 
-            CreateLocalSyncDataBackup(viewerSetting);
+            if (!CreateLocalSyncDataBackup(viewerSetting))
+            {
+                syncResult.SyncResultStatus = SyncResultStatus.ExceptionError;
+                return syncResult;
+            }
 
             ExecCopyShareData(viewerSetting, ref syncResult, forceSyncExecution);
 
@@ -410,6 +418,9 @@ namespace IxleRio.Module.DataSync
                     UserDataXMLComparer chklistComparer = new UserDataXMLComparer();
                     isSyncRequired = chklistComparer.CheckXMLDiffExist(CheckXMLDiffExistType.CheckList);
                     break;
+                case UpdateType.Fuzzy:
+                    isSyncRequired = true;
+                    break;
             }
 
             return isSyncRequired;
@@ -479,6 +490,7 @@ namespace IxleRio.Module.DataSync
                     break;
                 case SyncResultStatus.ExceptionError:
                     message = Resources.MSG_AA0034;
+                    MessageBox.Show(message, Resources.LBL_ZZ_A0001, MessageBoxButton.OK, MessageBoxImage.Error);
                     break;
             }
         }
@@ -773,7 +785,7 @@ namespace IxleRio.Module.DataSync
                 {
                     string bookmarkLocalSyncFolderPath = GetSyncLocalDataFolderPath(SyncLocalDataFolderType.BookmarkFolder, true);
                     string bookmarkLocalSyncFolderBackupPath = GetSyncLocalDataBackupFolderPath(SyncLocalDataFolderType.BookmarkFolder, true);
-                    CopyFiles(bookmarkLocalSyncFolderPath,
+                    result &= CopyFiles(bookmarkLocalSyncFolderPath,
                         bookmarkLocalSyncFolderBackupPath,
                         SearchOption.TopDirectoryOnly, true, true, true);
                 }
@@ -787,7 +799,7 @@ namespace IxleRio.Module.DataSync
                 {
                     string chklistLocalSyncFolderPath = GetSyncLocalDataFolderPath(SyncLocalDataFolderType.ChklistFolder, true);
                     string chklistLocalSyncFolderBackupPath = GetSyncLocalDataBackupFolderPath(SyncLocalDataFolderType.ChklistFolder, true);
-                    CopyFiles(chklistLocalSyncFolderPath,
+                    result &= CopyFiles(chklistLocalSyncFolderPath,
                         chklistLocalSyncFolderBackupPath,
                         SearchOption.TopDirectoryOnly, true, true, true);
                 }
@@ -801,7 +813,7 @@ namespace IxleRio.Module.DataSync
                 {
                     string memoLocalSyncFolderPath = GetSyncLocalDataFolderPath(SyncLocalDataFolderType.MemoFolder, true);
                     string memoLocalSyncFolderBackupPath = GetSyncLocalDataBackupFolderPath(SyncLocalDataFolderType.MemoFolder, true);
-                    CopyFiles(memoLocalSyncFolderPath,
+                    result &= CopyFiles(memoLocalSyncFolderPath,
                         memoLocalSyncFolderBackupPath,
                         SearchOption.TopDirectoryOnly, true, true, true);
                 }
@@ -815,7 +827,7 @@ namespace IxleRio.Module.DataSync
                 {
                     string fuzzyLocalSyncFolderPath = GetSyncLocalDataFolderPath(SyncLocalDataFolderType.FuzzyFolder, true);
                     string fuzzyLocalSyncFolderBackupPath = GetSyncLocalDataBackupFolderPath(SyncLocalDataFolderType.FuzzyFolder, true);
-                    CopyFiles(fuzzyLocalSyncFolderPath,
+                    result &= CopyFiles(fuzzyLocalSyncFolderPath,
                         fuzzyLocalSyncFolderBackupPath,
                         SearchOption.TopDirectoryOnly, true, true, true);
                 }
@@ -829,7 +841,7 @@ namespace IxleRio.Module.DataSync
                 {
                     string emaindexLocalSyncFolderPath = GetSyncLocalDataFolderPath(SyncLocalDataFolderType.RootFolder, true);
                     string emaindexLocalSyncFolderBackupPath = GetSyncLocalDataBackupFolderPath(SyncLocalDataFolderType.RootFolder, true);
-                    CopyFiles(emaindexLocalSyncFolderPath,
+                    result &= CopyFiles(emaindexLocalSyncFolderPath,
                         emaindexLocalSyncFolderBackupPath,
                         SearchOption.TopDirectoryOnly, true, true, true);
                 }
