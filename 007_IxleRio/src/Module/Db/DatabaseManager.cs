@@ -179,7 +179,7 @@ namespace IxleRio.Module.Db
                 FileStream fs = null;
                 try
                 {
-                    fs = new FileStream(_connectionDbFilePath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+                    fs = new FileStream(_connectionDbFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 }
                 catch (Exception)
                 {
@@ -483,7 +483,8 @@ namespace IxleRio.Module.Db
             string createTableSql = string.Format("create table {0} ({1})", tableName, columnsStr);
             try
             {
-                List<Dictionary<string, object>> selectRes = DbSelect(hasTableSql, hasTableParameters, "", "", dbType, getPathMode);
+                DataTable hasTableData = GetData(dbFilePath, hasTableSql, hasTableParameters);
+                List<Dictionary<string, object>> selectRes = hasTableData.Rows.Cast<DataRow>().Select(r => new Dictionary<string, object> { { "HasTable", r["HasTable"] } }).ToList();
 
                 if (selectRes.Count > 0)
                 {
@@ -828,7 +829,10 @@ namespace IxleRio.Module.Db
 
             try
             {
-                OpenDbWriteMode(ref _isConnect, ref _isWrite, ref _writeCount, false, 0, documentNo, dbFileName, dbType, getPathMode);
+                while (!OpenDbWriteMode(ref _isConnect, ref _isWrite, ref _writeCount, false, 0, documentNo, dbFileName, dbType, getPathMode))
+                {
+                    // 既存の接続を閉じた後に再度接続する
+                }
             }
             catch (Exception)
             {
@@ -876,6 +880,7 @@ namespace IxleRio.Module.Db
             catch (Exception)
             {
                 tran.Rollback();
+                DbClose(ref _writeCount, ref _readCount, ref _isConnect, ref _isWrite);
                 throw;
             }
 
@@ -983,7 +988,7 @@ namespace IxleRio.Module.Db
             // ドキュメント番号からDBファイル名を取ってくる
             string dbFileName = GetDbFileName(documentNo, dbType, getPathMode);
 
-            if (dbFileName == "") return "";
+            if (string.IsNullOrEmpty(dbFileName)) return "";
 
             string dbFolder = "";
             CommonConstants.eManualDataType manualDataType = CommonConstants.eManualDataType.eManual;
@@ -1121,10 +1126,10 @@ namespace IxleRio.Module.Db
                     int index = 0;
                     foreach (string sql in sqlList)
                     {
+                        cmd.CommandText = sql;
                         if (parametersList != null)
                         {
                             Dictionary<string, object> parameters = parametersList[index];
-                            cmd.CommandText = sql;
 
                             // パラメータ付きのｓｑｌコマンドの場合はセットする
                             if (parameters != null)
