@@ -873,6 +873,7 @@ namespace IxleRio.Module.Db
         {
             StringBuilder Query = new StringBuilder();
             Dictionary<string, object> parameter = new Dictionary<string, object>();
+            int retValue = 0;
             try
             {
                 for (int i = 0; i < dbInfoStruct.TableRelated.Docoument.Count; i++)
@@ -881,6 +882,7 @@ namespace IxleRio.Module.Db
                     Query.Append("INSERT INTO TBL_RELATED(RTD_ID,RTD_MASMODEL, RTD_LANGID, RTD_MANMODEL)");
                     Query.Append(" VALUES(@RTDID, @MASMODEL, @LANGID, @MANMODEL)");                    
 
+                    parameter.Clear();
                     parameter.Add("@RTDID", null);
                     parameter.Add("@MASMODEL", dbInfoStruct.DocumentNumber);
                     parameter.Add("@LANGID", dbInfoStruct.TableRelated.Docoument[i].LangId);
@@ -889,7 +891,7 @@ namespace IxleRio.Module.Db
                     DataTable dt = dbManager.InsertGetRowid(IxleRioUtility.GetEmaindexFilePath(dataAccessMode, true), Query.ToString(), parameter);
                     if (dt.Rows.Count > 0)
                     {
-                        return (int.Parse(dt.Rows[0][0].ToString()));
+                        retValue = int.Parse(dt.Rows[0][0].ToString());
                     }
                 }
 
@@ -899,7 +901,7 @@ namespace IxleRio.Module.Db
                 Console.WriteLine("DbDocumentManageInsert.InsertRelatedDocument: {0}", e.ToString());
                 return -2;
             }
-            return 0;
+            return retValue;
 
         }
 
