@@ -118,6 +118,10 @@ namespace IxleRio.Module.Db
                 {
                     id = documentInfo.ManualId;
                 }
+                else
+                {
+                    id = -2;
+                }
             }
             catch (Exception ex)
             {
@@ -187,7 +191,7 @@ namespace IxleRio.Module.Db
                     parms.Add("@MakedTimeUnix", master.MakedTimeUnix);
                     parms.Add("@MAS_RSVI", ConstReserverInt);
                     parms.Add("@MAS_RSVS", ConstReserverStr);
-                    parms.Add("@MasterId", master.MasterId);
+                    parms.Add("@MasterId", id_tmp);
 
                     if (db.ExecuteNoneQueryWithTransaction(emaindexFilePath, sql.ToString(), parms))
                     {
@@ -257,7 +261,7 @@ namespace IxleRio.Module.Db
             sql.Append("SELECT NAM_ID, NAM_NAME FROM TBL_NAMES ");
             sql.Append("WHERE (NAM_NAME LIKE @NamNamePattern ESCAPE '$')");
 
-            parms.Add("@NamNamePattern", "%" + escapeCategoryName.ToString() + "%");
+            parms.Add("@NamNamePattern", escapeCategoryName.ToString());
 
             dt = db.GetData(emaindexFilePath, sql.ToString(), parms);
 
@@ -415,8 +419,7 @@ namespace IxleRio.Module.Db
                 sql.Append("RTD_MANID = @RTDMODEL ");
                 sql.Append("WHERE RTD_MASMODEL = @MASMODEL AND RTD_LANGID = @LANGID");
 
-                dt = db.InsertGetRowid(emaindexFilePath, sql.ToString(), parms);
-                if (dt.Rows.Count > 0)
+                if (db.ExecuteNoneQueryWithTransaction(emaindexFilePath, sql.ToString(), parms))
                 {
                     return int.Parse(dt.Rows[0][0].ToString());
                 }
