@@ -43,10 +43,7 @@ namespace IxleRio.Module.Db
             var sydalix = GetTblManualDocumentNumberList();
             var findAll = GetRegistDocumentNumberList();
 
-            if (sydalix.Count == findAll.Count)
-            {
-                _canFindAllDb = true;
-            }
+            _canFindAllDb = sydalix.Count == findAll.Count;
         }
         public string GetConnectionString()
         {
@@ -155,7 +152,7 @@ namespace IxleRio.Module.Db
 
             bool r = InsertData(documentNumber, data);
 
-            return true;
+            return r;
 
         }
 
@@ -169,8 +166,7 @@ namespace IxleRio.Module.Db
                 CreateInsertSql(documentNumber, rowData, ref sqlList, ref parametersList);
             }
 
-            InsertDataList(sqlList, parametersList);
-            return true;
+            return InsertDataList(sqlList, parametersList);
         }
 
         public string CreateInsertSql(string documentNumber, Dictionary<string, object> tblFindRowData)
@@ -182,16 +178,21 @@ namespace IxleRio.Module.Db
 
             var sql = sb.ToString();
 
-            return sql.Replace("@id", "null")
-                      .Replace("@model", "\'" + EscapeSqlText(documentNumber) + "\'")
-                      .Replace("@naviId", "\'" + EscapeSqlText(tblFindRowData["FND_NAVID"].ToString()) + "\'")
-                      .Replace("@html", "\'" + EscapeSqlText(tblFindRowData["FND_HTML"].ToString()) + "\'")
-                      .Replace("@head", "\'" + EscapeSqlText(tblFindRowData["FND_HEAD"].ToString()) + "\'")
-                      .Replace("@filter", Convert.ToInt32(tblFindRowData["FND_FILTER"]).ToString())
-                      .Replace("@ldr", Convert.ToInt32(tblFindRowData["FND_LDR"]).ToString())
-                      .Replace("@flcode", "\'" + EscapeSqlText(tblFindRowData["FND_FLCODE"].ToString()) + "\'")
-                      .Replace("@fltype", "\'" + EscapeSqlText(tblFindRowData["FND_FLTYPE"].ToString()) + "\'")
-                      .Replace("@text", "\'" + EscapeSqlText(tblFindRowData["FND_TEXT"].ToString()) + "\'");
+            var values = new Dictionary<string, string>()
+            {
+                {"@id", "null"},
+                {"@model", "\'" + EscapeSqlText(documentNumber) + "\'"},
+                {"@naviId", "\'" + EscapeSqlText(tblFindRowData["FND_NAVID"].ToString()) + "\'"},
+                {"@html", "\'" + EscapeSqlText(tblFindRowData["FND_HTML"].ToString()) + "\'"},
+                {"@head", "\'" + EscapeSqlText(tblFindRowData["FND_HEAD"].ToString()) + "\'"},
+                {"@filter", Convert.ToInt32(tblFindRowData["FND_FILTER"]).ToString()},
+                {"@ldr", Convert.ToInt32(tblFindRowData["FND_LDR"]).ToString()},
+                {"@flcode", "\'" + EscapeSqlText(tblFindRowData["FND_FLCODE"].ToString()) + "\'"},
+                {"@fltype", "\'" + EscapeSqlText(tblFindRowData["FND_FLTYPE"].ToString()) + "\'"},
+                {"@text", "\'" + EscapeSqlText(tblFindRowData["FND_TEXT"].ToString()) + "\'"},
+            };
+
+            return System.Text.RegularExpressions.Regex.Replace(sql, @"@\w+", m => values[m.Value]);
 
         }
 
@@ -223,11 +224,11 @@ namespace IxleRio.Module.Db
             parameters.Add("@flcode", tblFindRowData["FND_FLCODE"].ToString());
             parameters.Add("@fltype", tblFindRowData["FND_FLTYPE"].ToString());
             var t = tblFindRowData["FND_TEXT"].ToString();
-            t = t.Replace("&amp;", "&");
             t = t.Replace("&quot;", "\"");
             t= t.Replace("&lt;", "<");
             t = t.Replace("&gt;", ">");
             t= t.Replace("&nbsp;", " ");
+            t = t.Replace("&amp;", "&");
 
             parameters.Add("@text", t);
             parametersList.Add(parameters);
