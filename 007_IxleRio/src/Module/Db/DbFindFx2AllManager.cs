@@ -215,6 +215,8 @@ namespace IxleRio.Module.Db
                     Dictionary<string, object> countTblDocManagement = countTblDocManagementData.Find(row2 => row2["DMG_ID"].ToString() == documentNumber);
                     if (countTblDocManagement == null)
                     {
+                        int sqlCount = sqlList.Count;
+                        int parametersCount = parametersList.Count;
                         try
                         {
                             // FX-2.msql TBL_TITLE
@@ -228,6 +230,8 @@ namespace IxleRio.Module.Db
                         }
                         catch (Exception e)
                         {
+                            sqlList.RemoveRange(sqlCount, sqlList.Count - sqlCount);
+                            parametersList.RemoveRange(parametersCount, parametersList.Count - parametersCount);
                             _exceptionDocumentList.Add(documentNumber);
                             Log.Logger.GetInstance().Application(CommonConstants.EnumLogType.ERROR, "", "DbFindFx2AllManager", "MigrationFx2AllDatabase"
                                 , documentNumber, "検索集約データベースのマイグレーション処理", "処理失敗/スキップ", e);
@@ -252,6 +256,7 @@ namespace IxleRio.Module.Db
             {
                 Log.Logger.GetInstance().Application(CommonConstants.EnumLogType.ERROR, "", "DbFindFx2AllManager", "MigrationFx2AllDatabase"
                     , "", "検索集約データベースのマイグレーション処理", "SQL実行時エラー", e);
+                throw;
             }
         }
 
