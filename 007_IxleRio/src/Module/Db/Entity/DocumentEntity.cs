@@ -548,7 +548,7 @@ namespace IxleRio.Module.Db.Entity
                 sqlStr.Append("FROM TBL_RELATED ");
                 sqlStr.Append("INNER JOIN TBL_MANUAL MASTER ON RTD_MASMODEL = MASTER.MAN_MODEL ");
                 sqlStr.Append("INNER JOIN TBL_MANUAL RELATED ON RTD_MANMODEL = RELATED.MAN_MODEL ");
-                sqlStr.Append("WHERE RTD_MASTERID = @MASID");
+                sqlStr.Append("WHERE MASTER.MAN_ID = @MASID");
                 paramitaerDictionary.Add("@MASID", _manualId);
 
                 if (langId == CommonConst.EnumLanguageId.Other)
@@ -588,7 +588,7 @@ namespace IxleRio.Module.Db.Entity
                         sqlStr.Append("FROM TBL_MASTER ");
                         sqlStr.Append("INNER JOIN TBL_MANUAL MASTER ON MAS_MASTER = MASTER.MAN_MODEL ");
                         sqlStr.Append("INNER JOIN TBL_MANUAL RELATED ON MAS_MODEL = RELATED.MAN_MODEL ");
-                        sqlStr.Append("WHERE RTD_MASTERID = @MASID");
+                        sqlStr.Append("WHERE MASTER.MAN_ID = @MASID");
 
                         if (langId == CommonConst.EnumLanguageId.Other)
                         {
@@ -601,7 +601,7 @@ namespace IxleRio.Module.Db.Entity
 
                         var results = dbManager.DbSelect(
                             sqlStr.ToString(),
-                            null,
+                            paramitaerDictionary,
                             "",
                             "",
                             DbType.ENA_INDEX);
@@ -862,7 +862,7 @@ namespace IxleRio.Module.Db.Entity
                             else
                             {
                                 // 既に追加済みだが、ILS_TYPEの場合はイラスト分類タイプの或るドキュメントが該当の可能が高いので追記
-                                if (key == "ILS_TYPE")
+                                if (key == "ILS_TYPE" && !("\t" + item[key] + "\t").Contains("\t" + dic[key] + "\t"))
                                 {
                                     item[key] = item[key] + "\t" + dic[key].ToString();
                                 }
@@ -1693,9 +1693,11 @@ namespace IxleRio.Module.Db.Entity
 
                     if (cashData != null)
                     {
-                        FileStream file = new FileStream(cashFile, FileMode.Create, FileAccess.Write);
-                        file.Write(cashData, 0, cashData.Length);
-                        file.Close();
+                        using (FileStream file = new FileStream(cashFile, FileMode.Create, FileAccess.Write))
+                        {
+                            file.Write(cashData, 0, cashData.Length);
+                            file.Close();
+                        }
                     }
                 }
             }
@@ -1727,9 +1729,11 @@ namespace IxleRio.Module.Db.Entity
 
                     if (cashData != null)
                     {
-                        FileStream file = new FileStream(cashFile, FileMode.Create, FileAccess.Write);
-                        file.Write(cashData, 0, cashData.Length);
-                        file.Close();
+                        using (FileStream file = new FileStream(cashFile, FileMode.Create, FileAccess.Write))
+                        {
+                            file.Write(cashData, 0, cashData.Length);
+                            file.Close();
+                        }
                     }
                 }
             }
