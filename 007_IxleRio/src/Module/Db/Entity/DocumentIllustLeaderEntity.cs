@@ -53,6 +53,7 @@ namespace IxleRio.Module.Db.Entity
             catch (Exception ex)
             {
                 Console.WriteLine("DocumentIllustImageEntity.GetIllustTypePages: {0}", ex.Message);
+                throw;
             }
             return illustTypes;
         }
