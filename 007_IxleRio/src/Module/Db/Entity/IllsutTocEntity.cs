@@ -53,6 +53,7 @@ namespace IxleRio.Module.Db.Entity
                 catch(Exception ex)
                 {
                     Console.WriteLine("IllsutTocEntity.InitEntity: {0}", ex.Message);
+                    throw;
                 }
             }
         }
