@@ -71,6 +71,7 @@ namespace IxleRio.Module.Db.Entity
                 catch (Exception ex)
                 {
                     Console.WriteLine("JoinEntity.InitEntity: {0}", ex.Message);
+                    throw;
                 }
             }
         }
