@@ -38,6 +38,7 @@ namespace IxleRio.Module.Db.Entity
 				catch (Exception ex)
 				{
 					Console.WriteLine("MasterDocumentEntity.InitEntity: {0}", ex.Message);
+					throw;
 				}
 			}
 		}
