@@ -74,6 +74,8 @@ namespace IxleRio.Module.Db.Fx2 {
             try {
                 this.CheckWorkingDirPath(workingDirPath);
                 
+                Exception firstError = null;
+                
                 foreach (DbFx2Info dbFx2Info in this._genalateFx2List) {
                     DbFindFx2Genarator dbFind2Genarator = new DbFindFx2Genarator(
                                                                 dbFx2Info,
@@ -84,7 +86,14 @@ namespace IxleRio.Module.Db.Fx2 {
                     }
                     catch (Exception ex) {
                         var errMsg = ex.Message;
+                        if (firstError == null) {
+                            firstError = ex;
+                        }
                     }
+                }
+                
+                if (firstError != null) {
+                    throw firstError;
                 }
             }
             catch (Exception ex) {
