@@ -181,7 +181,7 @@ namespace IxleRio.Module.Db.Fx2
                 var vmCode = row.FLcode;
                 var head = row.Head;
                 var text = row.Text;
-                vmCode.Trim(',');
+                vmCode = vmCode.Trim(',');
 
                 //tbl_findを見る
                 string searchHead = ReplaceFx2Text(head);
@@ -297,6 +297,13 @@ namespace IxleRio.Module.Db.Fx2
                             hdText = ReplaceFx2Text(row.Text);
                             ultimateHeadList = new List<string>();
                             ultimateHeadList.Add(row.Text);
+                        }
+                        else if (row.Head != "" && row.Text != "" && row.Head == row.Text)
+                        {
+                            // head,text共に値があり、同じ値の時
+                            var kind = tblTitleEntity.TTL_KIND;
+                            tblTitleEntity = new TblTitleEntity();
+                            tblTitleEntity.TTL_KIND = kind;
                         }
 
                         tblTitleEntity.TTL_HEAD = row.Text;
