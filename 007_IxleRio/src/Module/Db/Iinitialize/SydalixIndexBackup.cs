@@ -73,9 +73,9 @@ namespace IxleRio.Module.Db.Iinitialize {
         /// ロールバック処理
         /// </summary>
         public void RollbackEmaindex() {
-            OperateFolder.CopyFile(this.backupFilePath, this.targetFilePath);
-            
-            this.DeleteBackupEmaindex();
+            if (OperateFolder.CopyFile(this.backupFilePath, this.targetFilePath)) {
+                this.DeleteBackupEmaindex();
+            }
         }
         
         /// <summary>
