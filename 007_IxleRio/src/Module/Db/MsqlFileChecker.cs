@@ -66,7 +66,7 @@ namespace IxleRio.Module.Db
             }
 
             // ゼロデータチェック
-            if (IsAllZeroData(msqlFilePath, out wkErr))
+            if (IsAllZeroData(msqlFilePath, out wkErr) || wkErr != null)
             {
                 Common.IxleRioUtility.WriteApplicationLog($"　→ Error：対象のmsqlファイルのデータ定義ない空データです。");
                 checkResult = MsqlFileCorruptedCheckResult.CorruptedFile_ALLZeroData;
