@@ -69,6 +69,8 @@ namespace IxleRio.Module.Db.TableData
         // 削除対象となる型番を除外するメソッド
         public void Remove(string documentNumber)
         {
+            if (_tblManualData == null) { return; }
+
             List<Dictionary<string, object>> removeTargetList = _tblManualData.FindAll(a => a["MAN_MODEL"].ToString() == documentNumber);
 
             if (removeTargetList == null) { return; }
