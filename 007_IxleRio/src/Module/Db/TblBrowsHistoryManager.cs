@@ -1,6 +1,7 @@
 using IxleRio.Module.Common;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 
 namespace IxleRio.Module.Db
@@ -100,10 +101,11 @@ namespace IxleRio.Module.Db
                     dic[navId]++;
                 }
                 
-                if (dic.Count == listCount)
-                {
-                    break;
-                }
+            }
+
+            if (dic.Count > listCount)
+            {
+                dic = dic.OrderByDescending(x => x.Value).Take(listCount).ToDictionary(x => x.Key, x => x.Value);
             }
             
             return dic;
