@@ -368,13 +368,13 @@ namespace IxleRio.Module.Db
             StringBuilder sb = new StringBuilder();
             sb.Append("update INC_INDEX_TBL ");
             sb.Append("set IND_PRIORITY = IND_PRIORITY + 1 ");
-            sb.Append("where IND_NAVID = @NavId AND IND_TYPE = @Type AND IND_KEY LIKE @Keyword;");
+            sb.Append("where IND_NAVID = @NavId AND IND_TYPE = @Type AND IND_KEY = @Keyword;");
             string updateSql = sb.ToString();
 
             Dictionary<string, object> param = new Dictionary<string, object>();
             param.Add("@NavId", documentNumber);
             param.Add("@Type", filter);
-            param.Add("@Keyword", "%" + keyword + "%");
+            param.Add("@Keyword", keyword);
 
             var db = new DatabaseManager();
 
