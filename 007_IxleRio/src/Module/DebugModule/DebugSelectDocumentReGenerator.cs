@@ -61,6 +61,8 @@ namespace IxleRio.Module.DebugModule {
             using (var folderDialog = new FolderBrowserDialog()) {
                 if (folderDialog.ShowDialog() == DialogResult.OK) {
                     rootCratedata = folderDialog.SelectedPath;
+                } else {
+                    return;
                 }
             }
             /// 開発のテストデータ用のフォルダ作成
