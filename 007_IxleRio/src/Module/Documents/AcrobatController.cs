@@ -153,10 +153,12 @@ namespace IxleRio.Module.Documents
                         try
                         {
                             this._acrobatProcessDirectory[key].Kill();
+                            this._acrobatProcessDirectory[key].Dispose();
                             this._acrobatProcessDirectory.Remove(key);
                         }
                         catch
                         {
+                            this._acrobatProcessDirectory[key].Dispose();
                             this._acrobatProcessDirectory.Remove(key);
                         }
                     }
