@@ -16,7 +16,7 @@ namespace IxleRio.Module.Documents
         {
             get
             {
-                return this.Date.ToString(format);
+                return this.Date.ToString(format, DateTimeFormatInfo.InvariantInfo);
             }
         }
 
