@@ -252,7 +252,7 @@ namespace IxleRio.Module.Documents.Validate
                 var openDbClass = new DatabaseManager("");
                 isOpen = openDbClass.OpenDbReadMode(ref result,ref isSummaryMode,ref sharedListNo,_documentEntity.ManualModel,"", dbType);
 
-                if (_isValid && !isOpen) 
+                if (!isOpen) 
                 {
                     _isValid = isOpen;
                     SetValidInfo(false , string.Format("{0}:{1} データベースの読み込みに失敗", _documentEntity.ManualModel, dbType.ToString()));
