@@ -307,7 +307,7 @@ namespace IxleRio.Module.Download
                 if (File.Exists(filePath))
                 {
                     target = (SoftwareVersion)(new SoftwareVersion().DeserializeFromFile(filePath));
-                    target.State = IxleRioUtility.ValidateInstallerDeployState(_softwareVersion);
+                    target.State = IxleRioUtility.ValidateInstallerDeployState(target);
                 }
             }
             catch (Exception e)
