@@ -167,7 +167,7 @@ namespace IxleRio.Module.EmanualRegister
                 if (_isInited)
                 {
                     //古い印刷用ファイルの削除
-                    var isDeleted = DeletePrintFiles();
+                    var isDeleted = !(File.Exists(_printEmppTempPath) && File.Exists(_printPdfTempPath)) || DeletePrintFiles();
                     if (isDeleted)
                     {
                         //一時フォルダから運用フォルダへ印刷用ファイルを移動
