@@ -525,7 +525,7 @@ namespace IxleRio.Module.Exclusion
 
             if (!OperateFolder.ExistsFile(lockFilePath))
             {
-                elapsedTime = (int)(DateTime.Now - System.DateTime.MinValue).TotalMilliseconds;
+                elapsedTime = (int)Math.Min(int.MaxValue, (DateTime.Now - System.DateTime.MinValue).TotalMilliseconds);
                 return false;
             }
 
