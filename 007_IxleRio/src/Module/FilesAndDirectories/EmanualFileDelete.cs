@@ -28,14 +28,20 @@ namespace IxleRio.Module.FilesAndDirectories
 			bool ret = false;
 			ViewerSetting viewerSetting = InstanceCommonModule.ViewerSettingEditor.LoadSetting("", false);
 			ExclusiveLockCheck exclusiveLockCheck = new ExclusiveLockCheck();
+			CommonConstants.ExecExclusiveLockResult execResult = CommonConstants.ExecExclusiveLockResult.Success;
 			if (useExclusiveLock && viewerSetting.ShareSetting.IsShare && viewerSetting.ShareSetting.ShareData.IsShareDocument)
 			{
-				exclusiveLockCheck.ExecExclusiveLock(CommonConstants.LockType.Document, CommonConstants.ExecShareExclusiveLockMode.BackgroundTask);
+				execResult = exclusiveLockCheck.ExecExclusiveLock(CommonConstants.LockType.Document, CommonConstants.ExecShareExclusiveLockMode.BackgroundTask);
+			}
+			if (execResult != CommonConstants.ExecExclusiveLockResult.Success)
+			{
+				return false;
 			}
 
+			ret = documents.Count > 0;
 			foreach (DocumentEntity doc in documents)
 			{
-				ret = DeleteDocument(doc.ManualModel, doc.ManualVer, "", dataAccessMode, false, false);
+				ret = DeleteDocument(doc.ManualModel, doc.ManualVer, "", dataAccessMode, false, false) && ret;
 			}
 			if (isDeletedRelatedDataUpdate)
 			{
