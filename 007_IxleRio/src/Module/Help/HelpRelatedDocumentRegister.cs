@@ -15,6 +15,7 @@ namespace IxleRio.Module.Help
 		private List<string> _DocumentNoList;
 		private string _SqlWhereOr = "";
 		private Dictionary<string, object> _SqlWhereParameters = new Dictionary<string, object>();
+		private bool _DeleteFailed = false;
 		public HelpRelatedDocumentRegister()
 		{
 			_HelpInfoList = HelpDocumentStructEditor.GetInstance().GetHelpDocumentInfoList();
@@ -37,6 +38,10 @@ namespace IxleRio.Module.Help
 				return;
 			}
 			DeleteHelpRelatedData();
+			if (_DeleteFailed)
+			{
+				return;
+			}
 			InsertHelpRelatedData();
 			IxleRioUtility.WriteApplicationLog("ヘルプドキュメントの関連言語データを登録しました。");
 		}
@@ -58,6 +63,7 @@ namespace IxleRio.Module.Help
 
 		private void DeleteHelpRelatedData()
 		{
+			_DeleteFailed = false;
 			IxleRioUtility.WriteApplicationLog("ヘルプドキュメントの関連データの削除します。");
 			string query = "delete from tbl_related where " + _SqlWhereOr.Replace("man_model", "rtd_masmodel") + ";";
 			DatabaseManager dbm = new DatabaseManager("");
@@ -75,6 +81,7 @@ namespace IxleRio.Module.Help
 			{
 				IxleRioUtility.WriteApplicationErrorLog("{0} : {1}", new string[] { e.GetType().Name, e.Message });
 				IxleRioUtility.WriteApplicationErrorLog("ヘルプドキュメントの関連データの削除できませんでした。");
+				_DeleteFailed = true;
 			}
 		}
 
