@@ -78,7 +78,10 @@ namespace IxleRio.Module.Log
             _emergencyLogFilePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, _emergencyLogFileName);
 
 
-            _queLogItem = new BlockingCollection<ILoggerItem>(MAX_QUE);
+            if ( _queLogItem == null )
+            {
+                _queLogItem = new BlockingCollection<ILoggerItem>(MAX_QUE);
+            }
         }
 
 
@@ -233,7 +236,7 @@ namespace IxleRio.Module.Log
         {
 
             System.IO.DirectoryInfo logDateDi = new System.IO.DirectoryInfo(_logDateDirctoryPath);
-            string findLogFileName = "log" + DateTime.Now.ToString("yyyyMMdd");
+            string findLogFileName = "log" + System.Diagnostics.Process.GetCurrentProcess().ProcessName + DateTime.Now.ToString("yyyyMMdd");
             System.IO.FileInfo[] logFileInfo = logDateDi.GetFiles(findLogFileName + "_*");
 
             _logSequeNumber = logFileInfo.Length;
@@ -292,13 +295,13 @@ namespace IxleRio.Module.Log
 
             string[] fileInfo = logFileName.Replace(".log", "").Split('_');
 
-            if ( fileInfo[1] == "000" )
+            if ( fileInfo[fileInfo.Length - 1] == "000" )
             {
                 logSequeNumber = 0;
             }
             else
             {
-                logSequeNumber = int.Parse(fileInfo[1].TrimStart('0'));
+                logSequeNumber = int.Parse(fileInfo[fileInfo.Length - 1].TrimStart('0'));
             }
             return logSequeNumber;
         }
