@@ -111,7 +111,7 @@ namespace IxleRio.Module.ProcessControl
 
                 //再度チェック
                 var processActive = Process.GetProcessesByName(processName).ToList();
-                if (processActive.Count > 1)
+                if (processActive.Count(p => p.Id != Process.GetCurrentProcess().Id) > 0)
                 {
                     WindowMessageSend windowMessageSend = new WindowMessageSend();
                     windowMessageSend.SendMessage(WM_Type.WM_CLOSE);
