@@ -41,7 +41,10 @@ namespace IxleRio.Module.Registry
             {
                 if (HasRegistryKey(hive, keyName, variableName))
                 {
-                    value = (string)regKey.OpenSubKey(keyName).GetValue(variableName, defaultValue);
+                    using (RegistryKey child = regKey.OpenSubKey(keyName))
+                    {
+                        value = (string)child.GetValue(variableName, defaultValue);
+                    }
                 }
                 else
                 {
@@ -51,6 +54,10 @@ namespace IxleRio.Module.Registry
             catch
             {
                 value = defaultValue;
+            }
+            finally
+            {
+                regKey.Dispose();
             }
 
             return value;
@@ -83,7 +90,10 @@ namespace IxleRio.Module.Registry
             {
                 if (HasRegistryKey(hive, keyDirectory, variableName))
                 {
-                    value = (int)regKey.OpenSubKey(keyDirectory).GetValue(variableName, defaultValue);
+                    using (RegistryKey child = regKey.OpenSubKey(keyDirectory))
+                    {
+                        value = (int)child.GetValue(variableName, defaultValue);
+                    }
                 }
                 else
                 {
@@ -93,6 +103,10 @@ namespace IxleRio.Module.Registry
             catch
             {
                 value = defaultValue;
+            }
+            finally
+            {
+                regKey.Dispose();
             }
 
             return value;
@@ -124,7 +138,10 @@ namespace IxleRio.Module.Registry
             {
                 if (HasRegistryKey(hive, keyDirectory, variableName))
                 {
-                    value = (long)regKey.OpenSubKey(keyDirectory).GetValue(variableName, IxleRioUtility.ToUnixTime(IxleRioUtility.UNIX_EPOCH, CommonConstants.TimeScale.Seconds));
+                    using (RegistryKey child = regKey.OpenSubKey(keyDirectory))
+                    {
+                        value = Convert.ToInt64(child.GetValue(variableName, IxleRioUtility.ToUnixTime(IxleRioUtility.UNIX_EPOCH, CommonConstants.TimeScale.Seconds)));
+                    }
                 }
                 else
                 {
@@ -134,6 +151,10 @@ namespace IxleRio.Module.Registry
             catch
             {
                 value = -1;
+            }
+            finally
+            {
+                regKey.Dispose();
             }
 
             return value;
@@ -162,10 +183,17 @@ namespace IxleRio.Module.Registry
 
             try
             {
-                regKey.CreateSubKey(keyDirectory).SetValue(variableName, value);
+                using (RegistryKey child = regKey.CreateSubKey(keyDirectory))
+                {
+                    child.SetValue(variableName, value);
+                }
             }
             catch
             {
+            }
+            finally
+            {
+                regKey.Dispose();
             }
         }
         #endregion
@@ -190,9 +218,10 @@ namespace IxleRio.Module.Registry
                 regKey = RegistryKey.OpenBaseKey(hive, RegistryView.Registry32);
             }
 
+            RegistryKey child = null;
             try
             {
-                RegistryKey child = regKey.OpenSubKey(keyDirectory);
+                child = regKey.OpenSubKey(keyDirectory);
 
                 if (child != null)
                 {
@@ -219,6 +248,11 @@ namespace IxleRio.Module.Registry
             }
             catch
             {
+            }
+            finally
+            {
+                child?.Dispose();
+                regKey.Dispose();
             }
 
             return result;
@@ -248,9 +282,10 @@ namespace IxleRio.Module.Registry
                 regKey = RegistryKey.OpenBaseKey(hive, RegistryView.Registry32);
             }
 
+            RegistryKey child = null;
             try
             {
-                RegistryKey child = regKey.OpenSubKey(keyDirectory, true);
+                child = regKey.OpenSubKey(keyDirectory, true);
 
                 if (child != null)
                 {
@@ -293,6 +328,9 @@ namespace IxleRio.Module.Registry
             }
             finally
             {
+                child?.Dispose();
+                regKey.Dispose();
+
                 if (!string.IsNullOrWhiteSpace(logMessage))
                 {
                     //GDRアプリケーションログ書き込み
@@ -344,6 +382,10 @@ namespace IxleRio.Module.Registry
             catch (Exception)
             {
                 result = false;
+            }
+            finally
+            {
+                regKey.Dispose();
             }
 
             return result;
