@@ -105,7 +105,7 @@ namespace IxleRio.Module.SearchSystem
             }
             if (intLangageId < 0) //Other Language
             {
-                addTextOfLanguageId = "AND MAN_LANG <> 'ja' AND MAN_LANGID <> 'en' AND MAN_LANGID <> 'de' AND MAN_LANGID <> 'it' AND MAN_LANGID <> 'ko' AND MAN_LANGID <> 'zh-CN' AND MAN_LANGID <> 'zh-TW' ";
+                addTextOfLanguageId = "AND MAN_LANGID NOT IN (" + string.Join(",", (int)CommonConst.EnumLanguageId.Japanese, (int)CommonConst.EnumLanguageId.English, (int)CommonConst.EnumLanguageId.German, (int)CommonConst.EnumLanguageId.Italian, (int)CommonConst.EnumLanguageId.Korea, (int)CommonConst.EnumLanguageId.ChineseSimplified, (int)CommonConst.EnumLanguageId.ChineseTraditional) + ") ";
             }
 
             sb.AppendLine("select MAN_MODEL, MAN_VER, MAN_TITLE ,MAN_DISPLAY ,MAN_BOOK, MAN_MEDIA, MAN_DOCCL from TBL_MANUAL where MAN_DOCCL <> 100 AND MAN_VISIBLED = 1 " + addTextOfLanguageId);
@@ -688,23 +688,23 @@ namespace IxleRio.Module.SearchSystem
                 {
                     AddKeyWithCanma(keyword, suffix);
 
-                    int code = int.Parse(keyword);
+                    int code = int.Parse(keyword, System.Globalization.NumberStyles.HexNumber);
 
                     if (keyword.Length <= 3)
                     {
-                        string s = string.Format("{0:D4}", code);
+                        string s = string.Format("{0:X4}", code);
                         AddKeyWithCanma(s, suffix);
                     }
 
                     if (keyword.Length <= 2)
                     {
-                        string s = string.Format("{0:D3}", code);
+                        string s = string.Format("{0:X3}", code);
                         AddKeyWithCanma(s, suffix);
                     }
 
                     if (keyword.Length <= 1)
                     {
-                        string s = string.Format("{0:D2}", code);
+                        string s = string.Format("{0:X2}", code);
                         AddKeyWithCanma(s, suffix);
                     }
                 }
