@@ -60,7 +60,7 @@ namespace IxleRio.Module.SearchSystem
             CheckCanSuggestDb();
 
             // サジェストが無ければ、更新していないことにする。分析ツールの場合について。
-            return _canSuggestDb ? false : true;
+            return _canSuggestDb;
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace IxleRio.Module.SearchSystem
                 dataLists.Add(dataList);
             }
 
-            List<SuggestViewData> combinData = CombinSuggestViewLists(dataLists);
+            List<SuggestViewData> combinData = CombinSuggestViewLists(dataLists) ?? new List<SuggestViewData>();
 
             // 複数キーワードの全文検索キーワード
             List<SuggestViewData> fullTxtData = GetSuggestViewDataList(keyword, filter);
@@ -283,6 +283,7 @@ namespace IxleRio.Module.SearchSystem
             int count = 0;
             foreach (var dataA in listA)
             {
+                count = 0;
                 foreach (var dataB in listB)
                 {
                     if (dataA.Keyword == dataB.Keyword ||
@@ -594,7 +595,7 @@ namespace IxleRio.Module.SearchSystem
 
                     // 重複排除
                     if (datas.Find(a => a.DocumentNumber == documentNumber && a.Lagunage == language
-                        && a.Filter == SearchFilter.CMD && a.Keyword == flCode) != null)
+                        && a.Filter == filter && a.Keyword == flCode) != null)
                     {
                         continue;
                     }
