@@ -65,7 +65,7 @@ namespace IxleRio.Module.SydalixShareExclusiveLock
                         if (IsLocked(shareExclusiveLockTypeList).Count(n => n) > 0 && execExclusiveLockMode == ExecShareExclusiveLockMode.OpenTask)
                         {
                             // ロックファイルの読込
-                            ExclusiveLockStruct _ExclusiveLockStruct = InstanceCommonModule.ExclusiveLockStructEditor.LoadExclusiveLockFile(shareExclusiveLockTypeList[0]);
+                            ExclusiveLockStruct _ExclusiveLockStruct = shareExclusiveLockTypeList.Select(t => InstanceCommonModule.ExclusiveLockStructEditor.LoadExclusiveLockFile(t)).FirstOrDefault(s => s != null);
 
                             if (_ExclusiveLockStruct != null)
                             {
@@ -114,13 +114,20 @@ namespace IxleRio.Module.SydalixShareExclusiveLock
             //  オーダーファイル作成
             _ExclusiveLockStandbyResult.CreateExclusiveLockOrderTypeList = CreateOrderFiles(shareExclusiveLockTypeList);
 
-            //  オーダーファイル待機
-            _ExclusiveLockStandbyResult.ExecExclusiveLockResult = WaitForExclusiveLockFilePermission(_ExclusiveLockStandbyResult.CreateExclusiveLockOrderTypeList);
-
-            if (_ExclusiveLockStandbyResult.ExecExclusiveLockResult != ExecExclusiveLockResult.Cancel)
+            try
             {
-                //  ロック待機
-                _ExclusiveLockStandbyResult.ExecExclusiveLockResult = WaitForExclusiveLock(shareExclusiveLockTypeList);
+                //  オーダーファイル待機
+                _ExclusiveLockStandbyResult.ExecExclusiveLockResult = WaitForExclusiveLockFilePermission(_ExclusiveLockStandbyResult.CreateExclusiveLockOrderTypeList);
+
+                if (_ExclusiveLockStandbyResult.ExecExclusiveLockResult != ExecExclusiveLockResult.Cancel)
+                {
+                    //  ロック待機
+                    _ExclusiveLockStandbyResult.ExecExclusiveLockResult = WaitForExclusiveLock(shareExclusiveLockTypeList);
+                }
+            }
+            catch (System.Exception)
+            {
+                _ExclusiveLockStandbyResult.ExecExclusiveLockResult = ExecExclusiveLockResult.Failure;
             }
 
             return _ExclusiveLockStandbyResult;
@@ -252,7 +259,10 @@ namespace IxleRio.Module.SydalixShareExclusiveLock
                 {
                     // チェック対象が（ロック無し）と（使用者としてチェック対象だがクラッシュ等により使用されていないロック)で揃っているのでロックを解除し終了
 
-                    ExclusiveLockForcedRelease(shareExclusiveLockTypeList);
+                    if (!ExclusiveLockForcedRelease(shareExclusiveLockTypeList))
+                    {
+                        _ExecExclusiveLockResult = ExecExclusiveLockResult.Failure;
+                    }
 
                     loopFlg = false;
                 }
@@ -345,7 +355,10 @@ namespace IxleRio.Module.SydalixShareExclusiveLock
 
                     IncrementFileSearchInfo _IncrementFileSearchInfo = new IncrementFileSearchInfo(_MacAddress, _OperateWindowsUser);
 
-                    ExclusiveLockFileDelete(_LockType, _IncrementFileSearchInfo);
+                    if (!ExclusiveLockFileDelete(_LockType, _IncrementFileSearchInfo))
+                    {
+                        _ReturnValue = false;
+                    }
                 }
             }
 
@@ -369,6 +382,9 @@ namespace IxleRio.Module.SydalixShareExclusiveLock
             try
             {
                 _ExclusiveLockStructEditor.DeleteExclusiveLockFile(shareExclusiveLockType);
+
+                // 削除できずに残っていれば失敗
+                result = !_ExclusiveLockStructEditor.ExclusiveLockStructExists(shareExclusiveLockType);
             }
             catch
             {
