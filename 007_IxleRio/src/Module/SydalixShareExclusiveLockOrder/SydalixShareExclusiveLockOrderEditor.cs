@@ -121,7 +121,7 @@ namespace IxleRio.Module.SydalixShareExclusiveLockOrder
             bool _Result = true;
             foreach (ExclusiveLockOrderType _ExclusiveLockOrderType in createExclusiveLockOrderTypeList)
             {
-                _Result = InstanceCommonModule.SydalixShareExclusiveLockOrderEditor.DeleteOrderFile(_ExclusiveLockOrderType);
+                _Result &= InstanceCommonModule.SydalixShareExclusiveLockOrderEditor.DeleteOrderFile(_ExclusiveLockOrderType);
             }
 
             return _Result;
@@ -139,7 +139,7 @@ namespace IxleRio.Module.SydalixShareExclusiveLockOrder
             {
                 if (File.Exists(_Path))
                 {
-                    OperateFolder.DeleteFile(_Path, true);
+                    _Result = OperateFolder.DeleteFile(_Path, true);
                 }
             }
             catch
@@ -161,7 +161,12 @@ namespace IxleRio.Module.SydalixShareExclusiveLockOrder
 
             foreach (FileSystemInfo _FileSystemInfo in _DirectoryInfo.GetFileSystemInfos(_SearchPattern, SearchOption.TopDirectoryOnly).ToList())
             {
-                _SortedDictionary.Add(_FileSystemInfo.CreationTime, _FileSystemInfo.Name);
+                DateTime _CreationTime = _FileSystemInfo.CreationTime;
+                while (_SortedDictionary.ContainsKey(_CreationTime))
+                {
+                    _CreationTime = _CreationTime.AddTicks(1);
+                }
+                _SortedDictionary.Add(_CreationTime, _FileSystemInfo.Name);
             }
 
             return _SortedDictionary;
@@ -177,7 +182,13 @@ namespace IxleRio.Module.SydalixShareExclusiveLockOrder
             string _MyFileName = CreateFileName(exclusiveLockOrderType);
             int _IndexOfMyFile = _OrderFileList.IndexOf(_MyFileName);
 
-            if (_IndexOfMyFile == 0)
+            if (_IndexOfMyFile < 0)
+            {
+                // 自分のオーダーファイルが無い（削除された）ので、並び直す
+                CreateOrderFile(exclusiveLockOrderType);
+                _Result = false;
+            }
+            else if (_IndexOfMyFile == 0)
             {
                 _Result = true;
             }
