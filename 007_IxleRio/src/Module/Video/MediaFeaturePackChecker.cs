@@ -11,6 +11,9 @@ namespace IxleRio.Module.Video
 
         private static extern void MFStartup(int version, int flags);
 
+        [DllImport("mfplat.dll", PreserveSig = false)]
+        private static extern void MFShutdown();
+
         public bool IsMediaFoundationAvailable()
         {
             if (!File.Exists(Path.Combine(Environment.SystemDirectory, "mfplat.dll")))
@@ -21,6 +24,7 @@ namespace IxleRio.Module.Video
             try
             {    // バージョン定数(MF_VERSION)は Windows Vista:0x00010070 / Windows 7以降:0x00020070
                 MFStartup(0x00020070, 0);
+                MFShutdown();
             }
             catch
             {
