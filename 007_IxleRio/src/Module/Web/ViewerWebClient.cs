@@ -35,6 +35,7 @@ namespace IxleRio.Module.Web
 
 			//ダウンロード進捗通信のイベント設定
 			DownloadProgressChanged += new System.Net.DownloadProgressChangedEventHandler(WebDownloader_DownloadProgressChanged);
+			UploadProgressChanged += new System.Net.UploadProgressChangedEventHandler(WebDownloader_UploadProgressChanged);
 
 			//セキュアプロトコルの設定
 			System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls
@@ -56,6 +57,15 @@ namespace IxleRio.Module.Web
 		private void WebDownloader_DownloadProgressChanged(object sender, System.Net.DownloadProgressChangedEventArgs e)
 		{
 			if (e.BytesReceived != 0)
+			{
+				_timeoutCounter = 0;
+			}
+		}
+
+		//***アップロード進捗イベント***********************************************************************************************************
+		private void WebDownloader_UploadProgressChanged(object? sender, System.Net.UploadProgressChangedEventArgs e)
+		{
+			if (e.BytesSent != 0 || e.BytesReceived != 0)
 			{
 				_timeoutCounter = 0;
 			}
