@@ -226,6 +226,14 @@ namespace IxleRio.Module.WinOS
             ["Pro"] = "48",          // Windows 10/11 Pro / Pro for Workstations
             ["Education"] = "8D",          // Windows 10/11 Education
             ["Enterprise N"] = "A0",          // “N” = メディア機能なしの Enterprise
+            // --- レジストリ EditionID の表記 ---
+            ["Core"] = "12",          // Windows 10/11 Home
+            ["Professional"] = "48",          // Windows 10/11 Pro
+            ["ServerDatacenter"] = "04",          // Windows Server Datacenter
+            ["ServerStandard"] = "08",          // Windows Server Standard
+            ["ServerStorage"] = "0B",          // Windows Storage Server
+            ["HomePremium"] = "30",          // Windows 7 Home Premium
+            ["EnterpriseN"] = "A0",          // “N” = メディア機能なしの Enterprise
         };
 
 		private static void GetOSInfo(out string productName, out string edition, out string displayVersion, out string uiLcid, out string geoId)
