@@ -225,6 +225,8 @@ namespace IxleRio.Module.XML
 
             var local = GetSelectXmlLine(shareLocalFilePath, iid);
             var share = GetSelectXmlLine(shareFilePath, iid);
+            if (local.ReadError != null) throw new IOException(local.ReadError.Message, local.ReadError);
+            if (share.ReadError != null) throw new IOException(share.ReadError.Message, share.ReadError);
 
             if (string.IsNullOrWhiteSpace(local.SelectXmlLineText) == false
                 && string.IsNullOrWhiteSpace(share.SelectXmlLineText))
@@ -426,6 +428,11 @@ namespace IxleRio.Module.XML
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                //ファイルが無い場合は該当行なしとして扱う
+                if (!(ex is FileNotFoundException || ex is DirectoryNotFoundException))
+                {
+                    getSelectXmlLineResult.ReadError = ex;
+                }
             }
 
             return getSelectXmlLineResult;
@@ -439,5 +446,6 @@ namespace IxleRio.Module.XML
     {
         public int SelectLineNumber = 0;
         public string SelectXmlLineText = "";
+        public Exception ReadError = null;
     }
 }
