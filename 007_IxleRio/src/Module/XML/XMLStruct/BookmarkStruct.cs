@@ -348,6 +348,12 @@ namespace IxleRio.Module.XML.XMLStruct
             //移動元のアイテムを取得
             BookmarkItem bookmarkMovingItem = this.GetItem(movingIid);
 
+            //移動先が存在しない、または移動元の配下である場合は何もしない
+            if (this.GetItem(destinationIid) == null || (bookmarkMovingItem != null && this.LinearSearchGetItem(new List<BookmarkItem> { bookmarkMovingItem }, destinationIid) != null))
+            {
+                return;
+            }
+
             //移動元のアイテム削除(メモリ情報のみ)
             this.DeleteItem(movingIid, CommonConstants.DeleteMode.StructDelete, CommonConstants.DataAccessMode.AutoPath, "MoveItem");
 
