@@ -159,7 +159,8 @@ namespace IxleRio.Module.XML.XMLStruct
                 addbookmark.Name = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 addbookmark.Fdr = 1.ToString();
                 addbookmark.Item = bookmarkStruct.Item;
-                BookmarkStruct saveBookmarkStructZYK = LoadBookmarkStruct(FromPath);
+                string fromFilePath = GetFilePath(FromDataAccessMode, FromPath);
+                BookmarkStruct saveBookmarkStructZYK = File.Exists(fromFilePath) ? new BookmarkStruct().DeserializeFromFile(fromFilePath) as BookmarkStruct : new BookmarkStruct();
                 saveBookmarkStructZYK.AddItem(addbookmark, "", "DataTransfer");
                 SaveBookmarkStruct(saveBookmarkStructZYK, FromDataAccessMode);
             }
