@@ -297,6 +297,10 @@ namespace IxleRio.Module.XML.XMLStruct
         {
             // 移動中ののアイテムを取得
             ChecklistManagementItem movingItem = GetItem(movingIid);
+            if (GetItem(destinationIid) == null || (movingItem != null && LinearSearchGetItem(new List<ChecklistManagementItem> { movingItem }, destinationIid) != null))
+            {
+                return;
+            }
 
             // 移動中のアイテムを元あった場所から削除
             DeleteItem(movingIid, DeleteMode.StructDelete, DataAccessMode.AutoPath, nameof(MoveItem));
