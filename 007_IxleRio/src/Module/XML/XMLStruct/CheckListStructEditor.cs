@@ -75,14 +75,17 @@ namespace IxleRio.Module.XML.XMLStruct
                 {
                     checkListManagementStruct = (CheckListManagementStruct)checkListManagementStruct.DeserializeFromFile(filePath);
                 }
-                else
+                else if (string.IsNullOrEmpty(folderPath))
                 {
                     this.SaveCheckListManagementStruct(checkListManagementStruct, dataAccessMode);
                 }
             }
             catch
             {
-                this.SaveCheckListManagementStruct(checkListManagementStruct, dataAccessMode);
+                if (string.IsNullOrEmpty(folderPath))
+                {
+                    this.SaveCheckListManagementStruct(checkListManagementStruct, dataAccessMode);
+                }
             }
 
             return checkListManagementStruct;
@@ -138,9 +141,12 @@ namespace IxleRio.Module.XML.XMLStruct
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                this.SaveCheckListStruct(checkListStruct, dataAccessMode);
+                checkListStruct.FilePath = path;
+
+                string log = string.Format("検索条件保存リストデータ({0})の読み込みに失敗した。{1}", path, ex.Message);
+                InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG, "", this.GetType().Name, MethodBase.GetCurrentMethod().Name, "", log);
             }
 
             return checkListStruct;
