@@ -276,6 +276,7 @@ namespace IxleRio.Module.XML.XMLStruct
                     switch (osLanguage[1])
                     {
                         case "CN":
+                        default:
                             result = "Microsoft YaHei UI";
                             if (windowsOsType == CommonConstants.WindowsOSType.Windows7)
                             {
