@@ -75,7 +75,7 @@ namespace IxleRio.Module.XML.XMLStruct
                 {
                     if (File.Exists(filePath))
                     {
-                        exclusiveLockStruct_Reader = (ExclusiveLockStruct)exclusiveLockStruct_Reader.DeserializeFromFile(filePath);
+                        exclusiveLockStruct_Reader = (ExclusiveLockStruct)new ExclusiveLockStruct().DeserializeFromFile(filePath);
                     }
                     else
                     {
@@ -85,6 +85,8 @@ namespace IxleRio.Module.XML.XMLStruct
                 catch
                 {
                     exclusiveLockStruct_Reader = null;
+                    //読み込み失敗時は少し待ってから再試行する
+                    System.Threading.Thread.Sleep(100);
                 }
                 if (exclusiveLockStruct_Reader != null)
                 {
@@ -131,7 +133,8 @@ namespace IxleRio.Module.XML.XMLStruct
             {
                 ExclusiveLockStruct exclusiveLockStruct_Reader = this.LoadExclusiveLockFile(lockType);
 
-                if (exclusiveLockStruct_Reader.exclusiveLockStruct_Writer.MacAddress == IxleRioUtility.GetMacAddress()
+                if (exclusiveLockStruct_Reader != null
+                    && exclusiveLockStruct_Reader.exclusiveLockStruct_Writer.MacAddress == IxleRioUtility.GetMacAddress()
                     && exclusiveLockStruct_Reader.exclusiveLockStruct_Writer.Host == Environment.MachineName
                     && exclusiveLockStruct_Reader.exclusiveLockStruct_Writer.User == Environment.UserName)
                 {
