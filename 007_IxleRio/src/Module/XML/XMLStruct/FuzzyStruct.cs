@@ -340,7 +340,7 @@ namespace IxleRio.Module.XML.XMLStruct
             bool result = true;
             if (rowItemList.Count < 2)
             {
-                result = false;
+                return false;
             }
 
             List<string> sentenceList = new List<string>();
