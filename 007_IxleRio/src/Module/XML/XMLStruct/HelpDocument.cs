@@ -141,6 +141,10 @@ namespace IxleRio.Module.XML.XMLStruct
 		/// </summary>
 		public List<string> GetHelpSydalixFilePathList()
 		{
+			if (string.IsNullOrEmpty(this._helpDocumentFolderPath))
+			{
+				return new List<string>();
+			}
 			DirectoryInfo dirInfo = new DirectoryInfo(this._helpDocumentFolderPath);
 			List<string> filePathList = new List<string>();
 			foreach(FileInfo info in dirInfo.GetFiles("*.sydalix"))
