@@ -59,6 +59,27 @@ namespace IxleRio.Module.XML.XMLStruct
         }
 
         /// <summary>
+        /// インポート一時作業フォルダパス記録ファイルを読み込む(読み込みエラー時はfalseを返す)
+        /// </summary>
+        private bool TryLoadImportTempFolderPathInfoStruct(out ImportTempFolderPathInfoStruct result)
+        {
+            result = new ImportTempFolderPathInfoStruct();
+            string filePath = GetFilePath();
+            try
+            {
+                if (File.Exists(filePath))
+                {
+                    result = (ImportTempFolderPathInfoStruct)result.DeserializeFromFile(filePath);
+                }
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
         /// インポートで作成する一時作業フォルダのパスを記録するファイル(ユーザフォルダ配下に1ユーザにつき1つ作成)を保存する
         /// </summary>
         /// <param name="saveImportTempFolderPathInfoStruct"></param>
@@ -75,7 +96,12 @@ namespace IxleRio.Module.XML.XMLStruct
         {
             IxleRioUtility.WriteApplicationLog("インポート作業フォルダパス情報XMLファイルを読み込んでインポートで作成された一時作業フォルダを削除するメソッドを実行。");
             //インポートで作成する一時作業フォルダのパスを記録するファイル(ユーザフォルダ配下に1ユーザにつき1つ作成)を読み込む
-            var loadImportTempFolderPathInfoStruct = LoadImportTempFolderPathInfoStruct();
+            ImportTempFolderPathInfoStruct loadImportTempFolderPathInfoStruct;
+            if (!TryLoadImportTempFolderPathInfoStruct(out loadImportTempFolderPathInfoStruct))
+            {
+                IxleRioUtility.WriteApplicationLog("インポート作業フォルダパス情報XMLファイルの読み込みに失敗したため処理を中止。");
+                return;
+            }
             //削除処理を実行するプロセスのインデックス
             var deleteProgressIndics = new List<int>();
             if (deleteImportTempFolderMode == DeleteImportTempFolderMode.CurrentProcessImportTempFolderDelete)
