@@ -56,7 +56,7 @@ namespace IxleRio.Module.XML.XMLStruct
                 {
                     IncrementStruct incrementStruct = new IncrementStruct();
                     incrementStruct.UpdateTime = IxleRioUtility.GetUnixTimeNow(CommonConstants.TimeScale.Seconds);
-                    SaveIncrementStruct(incrementStruct);
+                    result = SaveIncrementStruct(incrementStruct);
                 }
                 else
                 {
