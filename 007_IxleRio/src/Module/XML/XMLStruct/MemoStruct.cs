@@ -274,17 +274,28 @@ namespace IxleRio.Module.XML.XMLStruct
                 {
                     loadMemoManagementStruct = (new MemoManagementStruct()).NewStruct();
                     //新規の場合登録する
-                    SaveMemoManagementStruct(loadMemoManagementStruct, dataAccessMode);
+                    loadMemoManagementStruct.SerializeToFile(filePath);
                 }
             }
             catch
             {
                 loadMemoManagementStruct = (new MemoManagementStruct()).NewStruct();
                 //新規の場合登録する
-                SaveMemoManagementStruct(loadMemoManagementStruct, dataAccessMode);
+                string filePath = GetFilePathForMemoManagement(dataAccessMode, folderPath);
+                loadMemoManagementStruct.SerializeToFile(filePath);
 
                 //全削除実行
-                ALLDeleteMemoItemStructFile();
+                if (string.IsNullOrEmpty(folderPath))
+                {
+                    ALLDeleteMemoItemStructFile(dataAccessMode);
+                }
+                else
+                {
+                    foreach (string file in System.IO.Directory.GetFiles(System.IO.Path.GetDirectoryName(filePath), "*.memo", System.IO.SearchOption.TopDirectoryOnly))
+                    {
+                        OperateFolder.DeleteFile(file, true);
+                    }
+                }
             }
             return loadMemoManagementStruct;
         }
@@ -311,17 +322,24 @@ namespace IxleRio.Module.XML.XMLStruct
 
             string filePath = System.IO.Path.Combine(GetFolderPath(dataAccessMode), id + ".memo");
             string stFilePath = System.IO.Path.ChangeExtension(filePath, "xml");
+            bool isMoved = false;
 
             try
             {
                 System.IO.File.Move(filePath, stFilePath);
+                isMoved = true;
                 loadMemoItemStruct = (MemoItemStruct)loadMemoItemStruct.DeserializeFromFile(stFilePath);
                 System.IO.File.Move(stFilePath, filePath);
+                isMoved = false;
                 loadMemoItemStruct.FilePath = filePath;
 
             }
             catch
             {
+                if (isMoved)
+                {
+                    System.IO.File.Move(stFilePath, filePath);
+                }
                 //消失している場合はこちらを実行する
                 loadMemoItemStruct = null;
             }
