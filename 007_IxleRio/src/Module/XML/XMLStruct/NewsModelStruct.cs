@@ -44,7 +44,7 @@ namespace IxleRio.Module.XML.XMLStruct
         }
         public void Sort()
         {
-            _modellist.Sort();
+            _modellist.Sort((a, b) => string.CompareOrdinal(a.Name, b.Name));
             foreach (NewsModel modelStruct in _modellist)
             {
                 modelStruct.Sort();
@@ -82,7 +82,7 @@ namespace IxleRio.Module.XML.XMLStruct
         }
         public void Sort()
         {
-            _seriesList.Sort();
+            _seriesList.Sort((a, b) => string.CompareOrdinal(a.Name, b.Name));
         }
     }
 
@@ -154,7 +154,7 @@ namespace IxleRio.Module.XML.XMLStruct
                 strTmp = xmlStruct;
             }
 
-            strTmp.SerializeToFile(_xmlFilePath);
+            strTmp.SerializeToFile(string.IsNullOrEmpty(xmlFilePath) ? _xmlFilePath : xmlFilePath);
         }
     }
 }
