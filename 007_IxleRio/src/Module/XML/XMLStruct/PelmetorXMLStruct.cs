@@ -45,7 +45,7 @@ namespace IxleRio.Module.XML.XMLStruct
                 dic.Add("VER_FORMAT", this.GetPelmetorAttributeValue<string>(Version, "3.0"));                      // バージョン情報
                 foreach (Headnmb headnmb in this.Headnmb)
                 {
-                    dic.Add("MAN_HNMB", this.GetPelmetorAttributeValue<string>(headnmb.Text, ""));                  // 保守情報管理番号
+                    dic["MAN_HNMB"] = this.GetPelmetorAttributeValue<string>(headnmb.Text, "");                  // 保守情報管理番号
                 }
                 dic.Add("MAN_MODEL", GetModel());
                 dic.Add("MAN_ID", -1);
@@ -62,7 +62,7 @@ namespace IxleRio.Module.XML.XMLStruct
                 {
                     visibled = 0;
                 }
-                else if (System.Text.RegularExpressions.Regex.IsMatch(this.Manual.Version, @"[A-Z]{1}"))
+                else if (this.Manual.Version != null && System.Text.RegularExpressions.Regex.IsMatch(this.Manual.Version, @"[A-Z]{1}"))
                 {
                     visibled = 1;
                     nmbValue = IxleRioUtility.ConvertAlphabetToInt(this.Manual.Version);
