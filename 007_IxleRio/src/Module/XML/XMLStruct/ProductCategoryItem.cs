@@ -638,7 +638,7 @@ namespace IxleRio.Module.XML.XMLStruct
                 // ルートからの階層、種別が同一の場合のみ移動を許可する
                 if ((movingItem.Kind == destinationItem.Kind) && (movingItem.Depth == destinationItem.Depth))
                 {
-                    this.RemoveChildByIid(movingIid);
+                    this.Items.Remove(movingItem);
                     var items = this.Items;
 
                     if (LinearSearchMoveItem(ref items, movingItem, destinationIid) == true)
@@ -664,13 +664,14 @@ namespace IxleRio.Module.XML.XMLStruct
                     {
                         case CommonConst.EnumHierarchyType.composite:
                             {
+                                movingItem.Parent = items[i];
                                 items[i].Items.Add(movingItem);
                             }
                             break;
 
                         case CommonConst.EnumHierarchyType.simplex:
                             {
-                                int newMovedIndex = IxleRioUtility.Clamp(i - 1, 0, items.Count);
+                                int newMovedIndex = IxleRioUtility.Clamp(i, 0, items.Count);
                                 items.Insert(newMovedIndex, movingItem);
                             }
                             break;
