@@ -298,6 +298,8 @@ namespace IxleRio.Module.XML.XMLStruct
             catch (Exception e)
             {
                 Console.WriteLine(String.Format("ProductCategoryStructEditor.CreateHierarchy: {0}", e.Message));
+                InstanceCommonModule.Logger.Application(EnumLogType.LOG, "", GetType().Name, MethodBase.GetCurrentMethod().Name, "", String.Format("製品分類情報の作成に失敗した。({0})", e.Message), "");
+                productCategoryStruct = null;
             }
 
             return productCategoryStruct;
