@@ -75,6 +75,10 @@ namespace IxleRio.Module.XML.XMLStruct
                     taskStruct = (TaskStruct)taskStruct.DeserializeFromFile(xmlPath);
                     IxleRioUtility.ConversionExtension(xmlPath, CommonConstants.TaskFileTypeDictionary[changeTaskFileType]);
                 }
+                catch (IOException)
+                {
+                    throw;
+                }
                 catch
                 {
                     IxleRioUtility.WriteApplicationErrorLog($"タスクファイル({xmlPath})の読み込みに失敗しました。");
