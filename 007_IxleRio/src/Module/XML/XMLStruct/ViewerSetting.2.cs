@@ -994,6 +994,7 @@ namespace IxleRio.Module.XML.XMLStruct
             return new SystemSetting()
             {
                 GraphicRenderingMode = this.GraphicRenderingMode,
+                Uuid = this.Uuid,
             };
         }
 
@@ -1121,7 +1122,8 @@ namespace IxleRio.Module.XML.XMLStruct
                 if (!File.Exists(viewerSettingFilePath))
                 {
                     viewerSetting = viewerSetting.GetDefaultSetting();
-                    SaveSetting(viewerSetting);
+                    if (string.IsNullOrEmpty(folderPath)) SaveSetting(viewerSetting);
+                    else viewerSetting.SerializeToFile(viewerSettingFilePath);
                 }
                 else
                 {
@@ -1131,7 +1133,8 @@ namespace IxleRio.Module.XML.XMLStruct
             catch
             {
                 viewerSetting = viewerSetting.GetDefaultSetting();
-                SaveSetting(viewerSetting);
+                if (string.IsNullOrEmpty(folderPath)) SaveSetting(viewerSetting);
+                else viewerSetting.SerializeToFile(viewerSettingFilePath);
             }
 
             return viewerSetting;
