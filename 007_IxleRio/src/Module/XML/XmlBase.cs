@@ -76,6 +76,7 @@ namespace IxleRio.Module.XML
             {
                 string logMessage = "XmlBase.SerializeToFileメソッドでトライ失敗。filePath: " + filePath + " | e.Message: " + e.Message;
                 Module.Common.InstanceCommonModule.Logger.Application(Module.Common.CommonConstants.EnumLogType.ERROR, "", this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, "", logMessage, "");
+                throw;
             }
         }
 
