@@ -150,6 +150,11 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.CommunicationAdapter
 
         public unsafe void SetRemotePassword(string strRmtPass)
         {
+            if (m_lpszRemotePassword != null)
+            {
+                Marshal.ZeroFreeGlobalAllocUnicode(new IntPtr(m_lpszRemotePassword));
+                m_lpszRemotePassword = null;
+            }
             IntPtr intPtr = Marshal.StringToHGlobalUni(strRmtPass);
             m_lpszRemotePassword = (char*)intPtr.ToPointer();
             m_bRmtFlag = true;
@@ -239,10 +244,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.CommunicationAdapter
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (!disposing)
-            {
-                Terminate();
-            }
+            Terminate();
         }
 
         public void Dispose()
