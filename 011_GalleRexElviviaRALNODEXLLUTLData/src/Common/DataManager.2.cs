@@ -856,7 +856,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
 
                 ConvertDeviceNameInfo moduleInfo = convertSmallModuleList[device.cExtCode];
                 moduleName = moduleInfo._deviceName;
-                moduleNumber = String.Format(moduleInfo._format, device.wExtNo & 0xFFFFFF);
+                moduleNumber = String.Format(moduleInfo._format, device.wExtNo & 0x0FFF);
             }
             else
             {
@@ -910,7 +910,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
 
                 ConvertDeviceNameInfo moduleInfo = mapLocalDeviceName[device.cExtCode];
                 moduleName = moduleInfo._deviceName;
-                moduleNumber = String.Format(moduleInfo._format, device.wExtNo & 0xFFFFFF);
+                moduleNumber = String.Format(moduleInfo._format, device.wExtNo & 0x0FFF);
             }
             else
             {
