@@ -2730,7 +2730,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
                     deviceInfo.StrDevicePartsNo = m1.Groups[6].Value + m1.Groups[7].Value;
                     deviceInfo.StrDevicePartsBit = "";
 
-                    if ( nTemp < DataManagerCheck2Define.JSB_INDEX_MIN || nTemp > DataManagerCheck2Define.JSB_INDEX_MAX )
+                    if ( nTemp < DataManagerCheck2Define.JB_INDEX_MIN || nTemp > DataManagerCheck2Define.JB_INDEX_MAX )
                     {
                         return new DataManagerCheckResult( new DeviceCheckError( new DataManagerErrorCode( DataManagerErrorType.BadDeviceCheck2E3, DataManagerErrorLevel.Critical ) ) );
                     }
