@@ -627,7 +627,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
             strBit = "";
             if ((device.wExtMod & 0x1000) > 0)
             {
-                strBit = string.Format(".{0:X}", (device.wDevMod & 0x00FF));
+                strBit = string.Format(".{0:X}", (device.wExtMod & 0x00FF));
             }
 
             extDev = extDev + strBit;
