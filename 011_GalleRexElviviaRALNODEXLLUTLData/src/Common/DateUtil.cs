@@ -181,7 +181,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
         {
             if (dt == new DateTime() || dt == new DateTime().AddYears(1))
             {
-                return DateUtil.InvalidTimeString;
+                return invalidDateString + " " + DateUtil.InvalidTimeString;
             }
             try
             {
