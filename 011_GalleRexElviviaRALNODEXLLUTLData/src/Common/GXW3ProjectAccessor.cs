@@ -52,6 +52,8 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
             }
             catch (Exception)
             {
+                // 初期化に失敗したインスタンスは破棄し、次回呼び出し時に再初期化する
+                this.m_gxw3Project = null;
             }
         }
 
@@ -394,16 +396,16 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common
                     {
                         return false;
                     }
-                    foreach (var ele in resultXml2)
+                    string typeStr = string.Empty;
+                    if (resultXml2.Count > 0)
                     {
-                        string typeStr;
-                        GetXmlAttributeValue(ele, "safety", out typeStr);
+                        GetXmlAttributeValue(resultXml2[0], "safety", out typeStr);
                         if (string.IsNullOrEmpty(typeStr))
                         {
                             typeStr = string.Empty;
                         }
-                        programTypels.Add(typeStr);
                     }
+                    programTypels.Add(typeStr);
                 }
                 programFileList = programFileLs;
                 programBlockDic = programBlockDc;
