@@ -439,15 +439,28 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
             temporary.StrDeviceFormat = this._strDeviceFormat;
             temporary.BNormalOnly = this._bNormalOnly;
             temporary.BBitExpression = this._bBitExpression;
+            temporary.BIndexQualification = this._bIndexQualification;
+            temporary.BDeviceDegit = this._bDeviceDegit;
+            temporary.BIndirectAssignment = this._bIndirectAssignment;
             temporary.IDeviceNo = this._iDeviceNo;
             temporary.IDeviceBit = this._iDeviceBit;
             temporary.IDeviceDegit = this._iDeviceDegit;
             temporary.DeviceType = this._deviceType;
             temporary.IDeviceMax = this._iDeviceMax;
+            temporary.IExtensionDeviceNo = this._iExtensionDeviceNo;
+            temporary.IIntermediateCodeDevice = this._iIntermediateCodeDevice;
+            temporary.IIntermediateCodeExtension = this._iIntermediateCodeExtension;
+            temporary.IDeviceModification = this._iDeviceModification;
+            temporary.IExtensionModification = this._iExtensionModification;
             temporary.StrDevicePartsLink = this._strDevicePartsLink;
             temporary.StrDevicePartsDegit = this._strDevicePartsDegit;
             temporary.StrDevicePartsNo = this._strDevicePartsNo;
             temporary.StrDevicePartsBit = this._strDevicePartsBit;
+            temporary.IExtensionDeviceNo2 = this._iExtensionDeviceNo2;
+            temporary.IDeviceModification2 = this._iDeviceModification2;
+            temporary.IDeviceModificationInfo2 = this._iDeviceModificationInfo2;
+            temporary.IExtensionModification2 = this._iExtensionModification2;
+            temporary.IExtensionModificationInfo2 = this._iExtensionModificationInfo2;
             temporary.BTimerCounterType = this._bTimerCounterType;
 
             return temporary;
