@@ -56,6 +56,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
             {
                 BFormatSettingEnable = _bSaveFileSettingType,
                 strSaveFileFormat = _strSaveFileFormat,
+                ucSaveFileName = _ucSaveFileName == null ? null : (byte[])_ucSaveFileName.Clone(),
             };
         }
     }
