@@ -187,12 +187,12 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
         {
             return new GXW3ProjectData()
             {
-                _callID = this._callID,
-                _programFileInfoList = this._programFileInfoList,
+                _callID = this._callID == null ? null : (byte[])this._callID.Clone(),
+                _programFileInfoList = this._programFileInfoList == null ? null : new List<STGXW3PROGRAMFILEINFO>(this._programFileInfoList),
                 _gvlCRC = this._gvlCRC,
                 _cpuParamCRC = this._cpuParamCRC,
-                _programBlockDic = this._programBlockDic,
-                _programNos = this._programNos,
+                _programBlockDic = this._programBlockDic == null ? null : new Dictionary<string, STGXW3PROGRAMFILEINFO>(this._programBlockDic, this._programBlockDic.Comparer),
+                _programNos = this._programNos == null ? null : new Dictionary<string, ushort>(this._programNos, this._programNos.Comparer),
                 _gxw3ProjectPath = this._gxw3ProjectPath,
                 _isSFCPU = this._isSFCPU
             };
