@@ -975,9 +975,10 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
             if (HasLocalDevice())
             {
                 string entire = string.Empty;
+                string device = DataManager.IsLocalDevice(StrExpressionDevice) ? StrExpressionDevice : StrConditionValue;
 
                 // ローカルデバイスの情報を取得
-                if (DataManager.GetProgramFileName(StrExpressionDevice, out entire))
+                if (DataManager.GetProgramFileName(device, out entire))
                 {
                     // プログラム名を返却
                     return entire;
