@@ -458,7 +458,8 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
                 StrConditionValue = _strConditionValue,
                 DataType = _dataType,
                 ISize = _iSize,
-                DeviceConditionalExpression2 = _conditionalExpression2
+                DeviceConditionalExpression2 = _conditionalExpression2,
+                ucSaveFileName = _ucSaveFileName == null ? null : (byte[])_ucSaveFileName.Clone()
             };
         }
 
@@ -504,6 +505,14 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
                 isSame = false;
             }
             else if (src._strSaveFilePrefix != _strSaveFilePrefix)
+            {
+                isSame = false;
+            }
+            else if (src.SaveFileSettingType != this._bSaveFileSettingType)
+            {
+                isSame = false;
+            }
+            else if (src.strSaveFileFormat != this._strSaveFileFormat)
             {
                 isSame = false;
             }
