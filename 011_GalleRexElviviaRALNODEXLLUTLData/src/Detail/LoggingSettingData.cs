@@ -173,6 +173,10 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
             {
                 result = false;
             }
+            else if (!this.CompareTriggerDataArray(src.LoggingTriggerDataArray))
+            {
+                result = false;
+            }
             else if (!this._loggingSpecifiedPeriodData.Compare(src.LoggingSpecifiedPeriodData))
             {
                 result = false;
@@ -204,7 +208,8 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
             }
             else
             {
-                for (int iDDIAIndex = 0; iDDIAIndex < 128; ++iDDIAIndex)
+                int iDDIACount = Math.Min(this._iDeviceDataIndexArray.Length, src.IDeviceDataIndexArray.Length);
+                for (int iDDIAIndex = 0; iDDIAIndex < iDDIACount; ++iDDIAIndex)
                 {
                     if (this._iDeviceDataIndexArray[iDDIAIndex] != src.IDeviceDataIndexArray[iDDIAIndex])
                     {
@@ -228,6 +233,33 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
                 }
             }
             return result;
+        }
+
+        private bool CompareTriggerDataArray(LoggingTriggerData[] srcArray)
+        {
+            if (this._loggingTriggerDataArray == null || srcArray == null)
+            {
+                return (this._loggingTriggerDataArray == null) && (srcArray == null);
+            }
+            if (this._loggingTriggerDataArray.Length != srcArray.Length)
+            {
+                return false;
+            }
+            for (int i = 0; i < srcArray.Length; i++)
+            {
+                if (this._loggingTriggerDataArray[i] == null || srcArray[i] == null)
+                {
+                    if ((this._loggingTriggerDataArray[i] == null) != (srcArray[i] == null))
+                    {
+                        return false;
+                    }
+                }
+                else if (!this._loggingTriggerDataArray[i].Compare(srcArray[i]))
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         /// <summary>
@@ -576,6 +608,15 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
                 loggingSettingData.LoggingForwardSetting = null;
             }
 
+            if (m_cExtendSaveSetting != null)
+            {
+                loggingSettingData.cExtendSaveSetting = (ExtendSaveSetting)this.m_cExtendSaveSetting.Clone();
+            }
+            if (m_cExtendloggingForwardSetting != null)
+            {
+                loggingSettingData.cExtendLoggingForwardSetting = (ExtendLoggingForwardSetting)this.m_cExtendloggingForwardSetting.Clone();
+            }
+
             loggingSettingData.GvlCRC = this._gvlCRC;
             loggingSettingData.ProgramFileCRC = this._programFileCRC;
             return loggingSettingData;
@@ -662,7 +703,10 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
                 // ラベルを使用しているか判定する
                 if (this._loggingIntervalData.HasLabel() && this._loggingIntervalData.HasLocalLabel())
                 {
-                    used_program_block_name_lists.Add(this._loggingTypeData.TargetProgramName);
+                    if (used_program_block_name_lists.Contains(this._loggingTypeData.TargetProgramName) == false)
+                    {
+                        used_program_block_name_lists.Add(this._loggingTypeData.TargetProgramName);
+                    }
                 }
                 else
                 {
@@ -672,7 +716,8 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
                         for (int i = 0; i < this._loggingTriggerDataArray.Length; i++)
                         {
                             if ((this._loggingTriggerDataArray[i] != null)
-                                && this._loggingTriggerDataArray[i].HasLabel() && this._loggingTriggerDataArray[i].HasLocalLabel())
+                                && this._loggingTriggerDataArray[i].HasLabel() && this._loggingTriggerDataArray[i].HasLocalLabel()
+                                && (used_program_block_name_lists.Contains(this._loggingTypeData.TargetProgramName) == false))
                             {
                                 used_program_block_name_lists.Add(this._loggingTypeData.TargetProgramName);
                                 break;
@@ -682,7 +727,8 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
                     else
                     {
                         // 条件収集設定
-                        if (this._loggingTriggerData.HasLabel() && this._loggingTriggerData.HasLocalLabel())
+                        if (this._loggingTriggerData.HasLabel() && this._loggingTriggerData.HasLocalLabel()
+                            && (used_program_block_name_lists.Contains(this._loggingTypeData.TargetProgramName) == false))
                         {
                             used_program_block_name_lists.Add(this._loggingTypeData.TargetProgramName);
                         }
@@ -692,7 +738,8 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
                     for (int i = 0; i < this._deviceDataArray.Length; i++)
                     {
                         if ((this._deviceDataArray[i] != null)
-                            && this._deviceDataArray[i].IsLabel() && (this._deviceDataArray[i].IsGlobalLabel() == false))
+                            && this._deviceDataArray[i].IsLabel() && (this._deviceDataArray[i].IsGlobalLabel() == false)
+                            && (used_program_block_name_lists.Contains(this._loggingTypeData.TargetProgramName) == false))
                         {
                             used_program_block_name_lists.Add(this._loggingTypeData.TargetProgramName);
                             break;
