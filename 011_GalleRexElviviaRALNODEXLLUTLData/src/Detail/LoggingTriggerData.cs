@@ -537,7 +537,36 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
             {
                 result = false;
             }
+            else if (!this.CompareEventCodeDataArray(src.EventCodeDataArray))
+            {
+                result = false;
+            }
             return result;
+        }
+
+        /// <summary>
+        /// イベントコード配列の比較
+        /// </summary>
+        /// <param name="srcArray">比較するイベントコード配列</param>
+        /// <returns>同一ならtrue、異なるならfalse</returns>
+        private bool CompareEventCodeDataArray(EventCodeData[] srcArray)
+        {
+            if (this._eventCodeDataArray == null || srcArray == null)
+            {
+                return this._eventCodeDataArray == srcArray;
+            }
+            if (this._eventCodeDataArray.Length != srcArray.Length)
+            {
+                return false;
+            }
+            for (int i = 0; i < srcArray.Length; i++)
+            {
+                if ((this._eventCodeDataArray[i] == null) ? (srcArray[i] != null) : !this._eventCodeDataArray[i].Compare(srcArray[i]))
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 		
         /// <summary>
@@ -586,7 +615,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
             {
                 string programFileName = string.Empty;
                 // メイン画面設定のプログラム取得（条件式が使用するプログラム）
-                if (DataManager.GetProgramFileName(_strDeviceName, out programFileName))
+                if (DataManager.GetProgramFileName(DataManager.IsLocalDevice(_strDeviceName) ? _strDeviceName : _strConditionDevice, out programFileName))
                 {
                     return programFileName;
                 }
