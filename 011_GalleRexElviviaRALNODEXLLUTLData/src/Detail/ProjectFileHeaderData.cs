@@ -123,7 +123,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
 
         public object Clone()
         {
-            ProjectFileHeaderData copy = new ProjectFileHeaderData();
+            ProjectFileHeaderData copy = (ProjectFileHeaderData)MemberwiseClone();
 
             copy.StrModelName = _strModelName;
             copy.UsSettingVersion = _usSettingVersion;
