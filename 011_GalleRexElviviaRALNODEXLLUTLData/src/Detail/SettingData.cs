@@ -105,6 +105,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
                 }
             }
             newSettingData.StrComment = this._strComment;
+            newSettingData.projectPLCSeriesNo = this.projectPLCSeriesNo;
 
             return newSettingData;
         }
