@@ -284,7 +284,7 @@ namespace GalleRex.Elvivia.LoggingToolAutoComplete.Dialog
                 int headerWidth = (dataGridView.RowHeadersVisible ? dataGridView.RowHeadersWidth : 0) - dataGridView.HorizontalScrollingOffset;
                 int columnsWidth = dataGridView.Columns.GetColumnsWidth(DataGridViewElementStates.Visible);
                 Rectangle rowBounds = new Rectangle(headerWidth, e.RowBounds.Top, columnsWidth - 1, e.RowBounds.Height - 2);
-                e.Graphics.DrawRectangle(new Pen(Color.DarkGray), rowBounds);
+                e.Graphics.DrawRectangle(Pens.DarkGray, rowBounds);
             }
         }
 
