@@ -11,8 +11,8 @@ namespace GalleRex.Elvivia.LoggingToolAutoComplete.Dialog
             {
                 Point loc = s.Bounds.Location;
                 Size size = s.Bounds.Size;
-                if ((loc.X <= pos.X) && (pos.X <= loc.X + size.Width)
-                     && (loc.Y <= pos.Y) && (pos.Y <= loc.Y + size.Height))
+                if ((loc.X <= pos.X) && (pos.X < loc.X + size.Width)
+                     && (loc.Y <= pos.Y) && (pos.Y < loc.Y + size.Height))
                 {
                     return s;
                 }
