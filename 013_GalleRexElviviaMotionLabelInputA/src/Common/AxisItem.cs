@@ -115,7 +115,7 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist.Common
             {
                 if (data.m_path == this.m_path && this.m_axisNameList.Count == data.m_axisNameList.Count)
                 {
-                    rtn = this.m_axisNameList.All(s => data.m_axisNameList.Contains(s));
+                    rtn = this.m_axisNameList.OrderBy(s => s, StringComparer.Ordinal).SequenceEqual(data.m_axisNameList.OrderBy(s => s, StringComparer.Ordinal));
                     if (rtn)
                     {
                         rtn = true;
