@@ -292,7 +292,7 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist.Common
         /// <returns>結果</returns>
         public bool ErrCheck()
         {
-            bool result = true;
+            bool result = false;
 
             if (m_instancelist.ErrCheck())
             {
