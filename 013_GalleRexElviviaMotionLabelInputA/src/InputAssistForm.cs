@@ -26,6 +26,7 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist
         private int m_PVDerror;
         private byte[] m_callID;
         private IInputAssistCallback m_callback;
+        private bool m_closing;
 
         public struct TableAxisType
         {
@@ -281,8 +282,11 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist
         /// <param name="e">送信データ <see cref="System.Windows.Forms.FormClosingEventArgs"/></param>
         private void InputAssistForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = true;
-            HideInputAssist();
+            if (!m_closing && e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                HideInputAssist();
+            }
         }
         /// <summary>
         /// グリッドテーブルダブルクリック時に発生するイベントハンドラ
@@ -459,6 +463,7 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist
                 strAxisName = strFocus.Split('.')[0];
                 strPath = strFocus.Split('.')[1];
 
+                int prevAxisType = m_indexAxisType;
                 foreach (TableAxisType item in tableFileType)
                 {
                     if (item.axisList.AxisNames.Contains(strAxisName, StringComparer.OrdinalIgnoreCase))
@@ -497,6 +502,10 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist
                     {
                         DataGrid_Item.CurrentCell = DataGrid_Item[0, gridIndex];
                     }
+                }
+                else
+                {
+                    m_indexAxisType = prevAxisType;
                 }
             }
         }
@@ -637,6 +646,7 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist
         {
             int rtn = 0;
             AxisItemGroup axisData;
+            bool reloaded = false;
 
             if (m_PVDerror != 0)
             {
@@ -647,6 +657,7 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist
             {
                 tableFileType = new List<TableAxisType>();
                 axisData = new AxisItemGroup();
+                reloaded = true;
 
                 if (callID == null || !Array.Exists(callID, x => x != (byte)0))
                 {
@@ -658,10 +669,10 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist
                 {
                     if (Array.Exists(callID, x => x != (byte)0))
                     {
-                        m_callID = callID;
-
                         // G(X) シミュで追加データを入力した場合に、データを反映させるためこの位置で読込
                         rtn = DataManager.GetInstance().GetAxisDataGXW(callID, out axisData);
+                        // 読込失敗時は、同じインスタンスIDでも次回読み直すよう複製を保持する
+                        m_callID = (rtn == 0) ? callID : (byte[])callID.Clone();
                     }
                 }
 
@@ -705,12 +716,19 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist
             if (tableFileType.Count > 0)
             {
                 this.Show((IWin32Window)m_callback);
+                if (reloaded)
+                {
+                    UpdataComboBoxAxisType();
+                    UpdataComboBoxAxisName();
+                    UpdataComboBoxStruct();
+                    UpdataListItem();
+                }
                 FocusChange(strFocus);
                 FormPosition(rectParent);
             }
             else
             {
-                m_PVDerror = -999;
+                return -999;
             }
 
             return m_PVDerror;
@@ -730,6 +748,7 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist
         /// </summary>
         public void CloseInputAssist()
         {
+            m_closing = true;
             this.Close();
         }
 
