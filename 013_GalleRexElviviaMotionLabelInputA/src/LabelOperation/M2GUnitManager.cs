@@ -58,6 +58,7 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist.LabelOperation
             dz = new CDZClientlib2();
             if (!Initialize(M2GModel))
             {
+                dz.Dispose();
                 dz = null;
             }
         }
@@ -153,6 +154,10 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist.LabelOperation
             if (String.IsNullOrEmpty(fileName))
             {
                 comRslt = InputAssistEnums.CommResult.ArgsError;
+            }
+            else if (dz == null)
+            {
+                comRslt = InputAssistEnums.CommResult.SystemError;
             }
             else
             {
