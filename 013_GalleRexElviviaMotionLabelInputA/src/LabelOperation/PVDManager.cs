@@ -388,9 +388,9 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist.LabelOperation
                                     if (InputAssistEnums.DataType.Bit != type)
                                     {
                                         Dictionary<string, string> map = null;
-                                        ret = (int)m_pvdAccessor.GetData(info.dwPathId, info.dwDataId, string.Empty, out map);
+                                        int dataRet = (int)m_pvdAccessor.GetData(info.dwPathId, info.dwDataId, string.Empty, out map);
 
-                                        if (ret == 0 && null != map && 0 < map.Count)
+                                        if (dataRet == 0 && null != map && 0 < map.Count)
                                         {
                                             // モーション単位の属性を調査
                                             foreach (string key in map.Keys)
@@ -419,8 +419,8 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist.LabelOperation
                                         if (motionUnit.Equals("TORQUE"))
                                         {
                                             // 単位情報取得
-                                            ret = (int)m_pvdAccessor.GetUnitString(info.dwPathId, info.dwDataId, out unit);
-                                            if (ret != 0)
+                                            int unitRet = (int)m_pvdAccessor.GetUnitString(info.dwPathId, info.dwDataId, out unit);
+                                            if (unitRet != 0)
                                             {
                                                 unit = string.Empty;
                                             }
@@ -428,9 +428,9 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist.LabelOperation
                                     }
 
                                     // 現在のネスト位置以降の親項目名を削除
-                                    for (uint i = (uint)dicNest.Count; i >= info.dwNest; i--)
+                                    foreach (uint i in new List<uint>(dicNest.Keys))
                                     {
-                                        if (dicNest.ContainsKey(i))
+                                        if (i >= info.dwNest)
                                         {
                                             dicNest.Remove(i);
                                         }
