@@ -108,7 +108,7 @@ namespace SyriRiaServiceServer.ServiceServer
                             _docNumber = docDirectory;
                         }
                     }
-                    result = CanGetFilePath(url, docDirectory);
+                    result = CanGetFilePath(url, url.Segments.Length >= 2 ? url.Segments[1].Replace("/", "") : "");
                     message = string.Format("リクエストURL {0} を絶対ファイルパスに変換するメソッドの実行結果 → {1}", contentsUrl, result ? "成功" : "失敗");
                     InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
                     return result;
