@@ -116,6 +116,7 @@ namespace SyriRiaServiceServer.ServiceServer
             if (_server != null)
             {
                 _server.Stop();
+                _server = null;
             }
         }
 
