@@ -140,7 +140,7 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist.Common
                 && m_path == data.m_path
                 && m_itemList.Count == data.m_itemList.Count)
             {
-                isSame = m_itemList.All(item => data.m_itemList.Any(item2 => item2.Compare(item)));
+                isSame = m_itemList.All(item => m_itemList.Count(item2 => item2.Compare(item)) == data.m_itemList.Count(item2 => item2.Compare(item)));
 
                 if (isSame)
                 {
