@@ -123,6 +123,21 @@ namespace Tests.P013
                 UsePlugins(Path.Combine(Here(), "..", "016"), 4100);
             }
         }
+
+        [Fact]
+        public void ItemAfterNestedStructureHasItsOwnName()
+        {
+            try
+            {
+                UsePlugins(Path.Combine(Here(), "NoSystem"), 4101);
+                Assert.Equal(new[] { "Limit.Upper", "Override" },
+                    LabelManager.Instance.PvdAxisType_LabelList["AXIS_REAL"].StructList[1].ItemList.Select(i => i.Name));
+            }
+            finally
+            {
+                UsePlugins(Path.Combine(Here(), "..", "016"), 4100);
+            }
+        }
     }
 
     [Collection("PlcSimulator")]
