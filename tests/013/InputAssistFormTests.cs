@@ -107,6 +107,43 @@ namespace Tests.P013
         }
 
         [Fact]
+        public void ProjectWithoutAxesShowsMotionSystemPage()
+        {
+            File.WriteAllLines(m_labels, new[] { "2048\tGlobal\tCounter\tVAR_GLOBAL\tINT\tD0" });
+            InputAssistForm form = Show(CallID, "");
+            Assert.True(form.Visible);
+            Assert.Equal("Motion system|Motion system", Combo(form, "comboBox_AxisType"));
+            form.Dispose();
+        }
+
+        [Fact]
+        public void AnotherProjectRefreshesTheLists()
+        {
+            InputAssistForm form = Show(CallID, "");
+            File.WriteAllLines(m_labels, new[] { "2048\tAx+Global\tAxis3\tVAR_GLOBAL\tAXIS_REAL\t" });
+            Assert.Equal(0, form.ShowInputAssist(new byte[] { 2 }, 4100, 0, "127.0.0.1", 0, 30000, 5, 0, 5001, 0, 0, "", m_host.Bounds));
+            Assert.Equal("Motion system,Real axis|Motion system", Combo(form, "comboBox_AxisType"));
+            form.Dispose();
+        }
+
+        [Fact]
+        public void UnknownStructureInFocusKeepsTheShownAxisType()
+        {
+            InputAssistForm form = Show(CallID, "Axis2.Xx");
+            ((Button)form.Controls["button_Register"]).PerformClick();
+            Assert.Equal("MT_SYSTEM", m_host.Decided.AxisTypeName);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void CloseInputAssistClosesTheWindow()
+        {
+            InputAssistForm form = Show(CallID, "");
+            form.CloseInputAssist();
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
         public void NoAxisDataReturnsErrorAndShowsNothing()
         {
             try
@@ -116,6 +153,25 @@ namespace Tests.P013
                 File.WriteAllLines(m_labels, new[] { "2048\tGlobal\tCounter\tVAR_GLOBAL\tINT\tD0" });
                 InputAssistForm form = Show(CallID, "", -999);
                 Assert.False(form.Visible);
+                form.Dispose();
+            }
+            finally
+            {
+                UsePlugins(Path.Combine(Here(), "..", "016"), 4100);
+            }
+        }
+
+        [Fact]
+        public void NoAxesErrorIsNotKeptOnceTheProjectHasAxes()
+        {
+            try
+            {
+                UsePlugins(Path.Combine(Here(), "NoSystem"), 4101);
+                File.WriteAllLines(m_labels, new[] { "2048\tGlobal\tCounter\tVAR_GLOBAL\tINT\tD0" });
+                InputAssistForm form = Show(CallID, "", -999);
+                File.WriteAllLines(m_labels, new[] { "2048\tAx+Global\tAxis1\tVAR_GLOBAL\tAXIS_REAL\t" });
+                Assert.Equal(0, form.ShowInputAssist(CallID, 4100, 0, "127.0.0.1", 0, 30000, 5, 0, 5001, 0, 0, "", m_host.Bounds));
+                Assert.True(form.Visible);
                 form.Dispose();
             }
             finally
