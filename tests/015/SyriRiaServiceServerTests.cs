@@ -99,6 +99,24 @@ namespace Tests.P015
         }
 
         [Fact]
+        public void ServesADocumentPageWhoseFolderIsInLowerCase()
+        {
+            IxleRioContentTests.AddDocument("SRV2", "A", (int)CommonConst.EnumLanguageId.Japanese, "ja",
+                "text/page1.html", "text/html", "<html><body>Seite2</body></html>");
+            int port = SetTestPort();
+            var server = new HttpServer();
+            server.Start();
+            try
+            {
+                Assert.Contains("Seite2", Get("http://127.0.0.1:" + port + "/srv2_a/text/page1.html").Body);
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        [Fact]
         public void ClosingTheConsoleStopsTheServer()
         {
             int port = SetTestPort();
