@@ -120,8 +120,12 @@ namespace Tests.P013
         public void AnotherProjectRefreshesTheLists()
         {
             InputAssistForm form = Show(CallID, "");
-            File.WriteAllLines(m_labels, new[] { "2048\tAx+Global\tAxis3\tVAR_GLOBAL\tAXIS_REAL\t" });
+            File.WriteAllLines(m_labels, new[] { "2048\tGlobal\tCounter\tVAR_GLOBAL\tINT\tD0" });
             Assert.Equal(0, form.ShowInputAssist(new byte[] { 2 }, 4100, 0, "127.0.0.1", 0, 30000, 5, 0, 5001, 0, 0, "", m_host.Bounds));
+            Assert.Equal("Motion system|Motion system", Combo(form, "comboBox_AxisType"));
+            // back to the first project, whose axes changed meanwhile
+            File.WriteAllLines(m_labels, new[] { "2048\tAx+Global\tAxis3\tVAR_GLOBAL\tAXIS_REAL\t" });
+            Assert.Equal(0, form.ShowInputAssist(CallID, 4100, 0, "127.0.0.1", 0, 30000, 5, 0, 5001, 0, 0, "", m_host.Bounds));
             Assert.Equal("Motion system,Real axis|Motion system", Combo(form, "comboBox_AxisType"));
             form.Dispose();
         }
