@@ -1585,7 +1585,7 @@ namespace IxleRio.Module.Documents
             manual.Add("VER_FORMAT", GetPelmetorAttrValue<string>("version", xmlDocument, "3.0"));
             foreach (XElement head in xmlDocument.Elements("headnmb"))
             {
-                manual.Add("MAN_HNMB", GetPelmetorAttrValue<string>("text", head, string.Empty));
+                manual["MAN_HNMB"] = GetPelmetorAttrValue<string>("text", head, string.Empty);
             }
 
             foreach (XElement manual2 in xmlDocument.Elements("manual"))
