@@ -25,5 +25,26 @@ namespace Tests.P007
             Assert.Equal("Series1", information.ProjectSeries.SeriesNames);
             Assert.Equal("LS002", Assert.Single(document.GetRelatedDocumentDatas()).RelatedManualModel);
         }
+
+        [Fact]
+        public void CategoryTreeMove_KeepsTheMovedSubtree_AndPutsAnItemBeforeTheDestination()
+        {
+            var tree = new ProductCategoryStruct(CommonConst.EnumLanguageId.Japanese, CommonConst.EnumHierarchyFilter.product);
+            var source = new TreeStructSource { Type = CommonConst.EnumDocType.manual, Filter = CommonConst.EnumHierarchyFilter.product };
+            foreach (string path in new[] { "Top\tPLC\tCPU\tSH-1", "Top\tNET\tETH\tSH-2", "Top\tA", "Top\tB", "Top\tC" })
+            {
+                tree.AddChild(path, source);
+            }
+            var top = tree.GetChildByPath("Top");
+            var plc = top.GetChildByPath("PLC");
+            var net = top.GetChildByPath("NET");
+
+            Assert.True(top.MoveItem(plc.Iid, net.Iid));
+            Assert.NotNull(tree.GetChildByPath("Top\tNET\tPLC\tCPU\tSH-1"));
+            Assert.Same(net, plc.Parent);
+
+            Assert.True(top.MoveItem(top.GetChildByPath("A").Iid, top.GetChildByPath("C").Iid));
+            Assert.Equal(new[] { "NET", "B", "A", "C" }, top.Items.Select(i => i.Name));
+        }
     }
 }
