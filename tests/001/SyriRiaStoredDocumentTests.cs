@@ -66,6 +66,10 @@ namespace Tests.P001
         [InlineData("-h:1A2B", "-m:regpath", "-e:missing")]
         [InlineData("-h:1A2B", "-m:regfile", "-e:docs")]
         [InlineData("-h:1A2B", "-m:regpath", "-e:docs/a.pdf")]
+        [InlineData("-h", "-m:regpath", "-e:missing")]
+        [InlineData("-h:zz", "-m:regpath", "-e:missing")]
+        [InlineData("-h:-1", "-m:regpath", "-e:missing")]
+        [InlineData("-h:1A2B", "-m", "-e:docs")]
         public void RefusesBadInputWithoutWriting(params string[] args)
         {
             Run(args.Select(a => a.Replace("-e:", "-e:" + _workDir + "/")).ToArray());
