@@ -87,6 +87,22 @@ namespace Tests.P007
         }
     
         [Fact]
+        public void FuzzyTermsUpdatedOnTheShareByAnotherWriterNeedASync()
+        {
+            ViewerSetting before = ShareOn(data => data.IsShareFuzzyTerm = true);
+            try
+            {
+                InstanceCommonModule.UpdateManagementStructEditor.CraeteUpdateManagementFile(UpdateType.Fuzzy);
+
+                Assert.True(new SydalixDataSync().IsSelectDataSyncRequired(UpdateType.Fuzzy));
+            }
+            finally
+            {
+                InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
+            }
+        }
+
+        [Fact]
         public void DocumentsAddedChangedOrRemovedOnTheShareAreFoundAgainstTheLocalSyncCopy()
         {
             ViewerSetting before = ShareOn(data => data.IsShareDocument = true);
