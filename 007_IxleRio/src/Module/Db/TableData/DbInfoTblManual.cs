@@ -178,7 +178,7 @@ namespace IxleRio.Module.Db.TableData
                         }
 
                          // 値がある場合は重複しないように表現する
-                        if (key == "ILS_TYPE")
+                        if (key == "ILS_TYPE" && !("\t" + results[key] + "\t").Contains("\t" + row[key] + "\t"))
                         {
                             results[key] = results[key]?.ToString() + "\t" + row[key].ToString();
                         }
