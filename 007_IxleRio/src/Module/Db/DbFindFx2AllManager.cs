@@ -510,11 +510,11 @@ namespace IxleRio.Module.Db
             parameterValus.Add("@flcode", tblCodeRowData["FND_FLCODE"].ToString());
             parameterValus.Add("@fltype", tblCodeRowData["FND_FLTYPE"].ToString());
             string findText = tblCodeRowData["FND_TEXT"].ToString();
-            findText = findText.Replace("&amp;", "&");
             findText = findText.Replace("&quot;", "\"");
             findText = findText.Replace("&lt;", "<");
             findText = findText.Replace("&gt;", ">");
             findText = findText.Replace("&nbsp;", " ");
+            findText = findText.Replace("&amp;", "&");
             parameterValus.Add("@text", findText);
             parameterValus.Add("@vmcode", tblCodeRowData["FND_VWCODE"].ToString());
             parameterValus.Add("@omdocs", tblCodeRowData["FND_OMDOCS"].ToString());
