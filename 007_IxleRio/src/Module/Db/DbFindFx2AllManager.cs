@@ -153,10 +153,7 @@ namespace IxleRio.Module.Db
                 List<Dictionary<string, object>> countTblDocManagementData = databaseManager.DbSelect(sql, null, "", "", DbType.FINDALLFX2, CommonConstants.DocumentDBAccessMode.Auto);
 
                 // 大項目数と検索集約書の登録数が不一致の場合は未登録とみなす
-                if (countTblManualData.Count != countTblDocManagementData.Count)
-                {
-                    _isNotRegistrationDocument = true;
-                }
+                _isNotRegistrationDocument = countTblManualData.Count != countTblDocManagementData.Count;
             }
             catch (Exception)
             {
