@@ -36,5 +36,14 @@ namespace Tests.P007
             Assert.NotEqual(CommonConstants.MsqlFileCorruptedCheckResult.NotCorruptedFile, checker.CheckMsqlFileCorrupted(damaged));
             Assert.Equal(CommonConstants.MsqlFileCorruptedCheckResult.FileNotExist, checker.CheckMsqlFileCorrupted(damaged + ".none"));
         }
+
+        [Fact]
+        public void AFailedIndexUpdateLeavesTheNextUpdateWorking()
+        {
+            IxleRioTestFolder.CreateLocalIndex();
+            var db = new DatabaseManager();
+            Assert.ThrowsAny<System.Exception>(() => db.IndexDbUpdate("UPDATE TBL_VERSION SET NO_SUCH_COLUMN = 1", null, CommonConstants.DocumentDBAccessMode.LocalPath));
+            Assert.True(db.IndexDbUpdate("UPDATE TBL_VERSION SET VER_RSVS2 = VER_RSVS2", null, CommonConstants.DocumentDBAccessMode.LocalPath));
+        }
     }
 }
