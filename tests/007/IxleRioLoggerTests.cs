@@ -22,5 +22,25 @@ namespace Tests.P007
             Assert.Contains("Sql\tERROR\tIxleRioLoggerTests\tApplicationHttpAndSqlEntriesGoToTheUserLogFolder\tSQLiteException : no such table", log);
             Assert.Contains("Http\tERROR\tServer\tResponse\t404\thttp://127.0.0.1/none", log);
         }
+
+        [Fact]
+        public void EntriesQueuedBeforeTheLogFolderChangesAreWrittenToTheNewFolder()
+        {
+            string folder = Path.Combine(IxleRioTestFolder.Root, "moved-logs");
+            IxleRioUtility.WriteApplicationErrorLog("{0}", "empties the queue");
+            IxleRioUtility.WriteApplicationLog("pending {0}", "entry");
+            try
+            {
+                InstanceCommonModule.Logger.SetLogDirectory(folder);
+                IxleRioUtility.WriteApplicationErrorLog("{0}", "writes the queue");
+
+                string log = string.Concat(Directory.GetFiles(folder, "*.log", SearchOption.AllDirectories).Select(File.ReadAllText));
+                Assert.Contains("pending entry", log);
+            }
+            finally
+            {
+                InstanceCommonModule.Logger.ResetLogDirectory();
+            }
+        }
     }
 }
