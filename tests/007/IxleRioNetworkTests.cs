@@ -153,6 +153,15 @@ namespace Tests.P007
         }
 
         [Fact]
+        public void InstallerStateIsThatOfTheLoadedVersionList()
+        {
+            string verlist = Path.Combine(IxleRioTestFolder.Root, "eManualViewerVerlist-new.xml");
+            File.WriteAllText(verlist, "<ver-list><software-version>2.08A</software-version><file-path>update/setup208A-" + Guid.NewGuid().ToString("N") + ".zip</file-path><file-size>3</file-size></ver-list>");
+
+            Assert.Equal(CommonConst.EnumInstallerDeployState.notDownloaded, new DownloadListManager().LoadSoftwareVersionXml(verlist).State);
+        }
+
+        [Fact]
         public void ChangedListsBecomeNews_DiscontinuedMarkIsRead_NewInstallerVersionIsReportedOnce()
         {
             var controller = new DiffNewsController();
