@@ -33,6 +33,22 @@ namespace Tests.P007
         }
 
         [Fact]
+        public void ValidatorReportsEachDatabaseThatCannotBeRead()
+        {
+            Assert.True(IxleRioDocumentPackage.Register("VD001", "A"));
+            string folder = Path.Combine(IxleRioUtility.GetDatabaseContensFolderPath(CommonConstants.eManualDataType.eManual, CommonConstants.DataAccessMode.LocalPath), "VD001");
+            foreach (string db in Directory.GetFiles(folder, "*.msql"))
+            {
+                File.Delete(db);
+                // A folder in its place: the suggestion registration that runs on after Register cannot create it again.
+                Directory.CreateDirectory(db);
+            }
+            var validator = new eManualDataValidator(InstanceCommonModule.DocumentManager.GetDocumentEntityFromDocNum("VD001"));
+            validator.Run();
+            Assert.Equal(new[] { "CONTENTS", "TOCS", "FIND" }, validator.ValidMessages.Where(m => m.EndsWith(" データベースの読み込みに失敗")).Select(m => m.Split(':', ' ')[4]));
+        }
+
+        [Fact]
         public void AllDocumentsSearchRightAfterRegisteringFindsThePagesOfEachDocumentThatHoldTheWord()
         {
             Assert.True(IxleRioDocumentPackage.Register("SA001", "A", text: "The gearbox turns clockwise"));
