@@ -264,7 +264,8 @@ namespace IxleRio.Module.XML.XMLStruct
                     managementItem.Fdr = 1;
                     managementItem.Item = checkListManagementStruct.Item;
 
-                    CheckListManagementStruct item = this.LoadCheckListManagementStruct(CommonConstants.DataAccessMode.AutoPath, fromFolderPath);
+                    string fromFilePath = Path.Combine(fromFolderPath, CommonConstants.CheckListManagementStructFileName);
+                    CheckListManagementStruct item = File.Exists(fromFilePath) ? (CheckListManagementStruct)new CheckListManagementStruct().DeserializeFromFile(fromFilePath) : new CheckListManagementStruct();
                     item.AddItem(managementItem,"", null, "DataTransfer");
                     this.SaveCheckListManagementStruct(item, FromDataAccessMode);
                 }
