@@ -479,7 +479,8 @@ namespace IxleRio.Module.XML.XMLStruct
                     AddMemoManagementItem.Item = memoItemList.Item;
 
                     //移動先のメタ情報の取得
-                    MemoManagementStruct LocaldataMemoItemList = LoadMemoManagementStruct(SaveFolderPath, CommonConstants.DataAccessMode.AutoPath);
+                    string saveFilePath = GetFilePathForMemoManagement(FromDataAccessMode, SaveFolderPath);
+                    MemoManagementStruct LocaldataMemoItemList = System.IO.File.Exists(saveFilePath) ? (MemoManagementStruct)new MemoManagementStruct().DeserializeFromFile(saveFilePath) : (new MemoManagementStruct()).NewStruct();
 
                     //データ登録
                     LocaldataMemoItemList.AddItem(AddMemoManagementItem, "", null, "DataTransfer");
