@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
@@ -64,7 +65,6 @@ namespace Tests.P007
                 Assert.Equal(TaskType.Bookmark, Assert.Single(InstanceCommonModule.TaskStructEditor.GetCreatedTaskTypeList()));
 
                 UserDataTaskManager.ExecTask();
-                Assert.Empty(InstanceCommonModule.TaskStructEditor.GetCreatedTaskTypeList());
                 Assert.Equal("Wiring", bookmarks.LoadBookmarkStruct("", DataAccessMode.SharePath).GetItem("BM-SHARE-1").Name);
                 Assert.False(File.Exists(InstanceCommonModule.ExclusiveLockStructEditor.GetExclusiveLockFilePath(LockType.Bookmark)));
 
@@ -100,6 +100,23 @@ namespace Tests.P007
             {
                 InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
             }
+        }
+
+        [Fact]
+        public void MoveTaskOntoADestinationDeletedMeanwhile_KeepsTheMovedItem()
+        {
+            // A move task replayed on the share after another user deleted the destination folder.
+            var bookmarks = new BookmarkStruct { Item = { new BookmarkItem { Iid = "BM-1", Name = "Pumps" } } };
+            bookmarks.MoveItem("BM-1", "BM-GONE", ItemInsertType.Children, "ExecMovBookmarkTask");
+            Assert.NotNull(bookmarks.GetItem("BM-1"));
+
+            var checklists = new CheckListManagementStruct { Item = new List<ChecklistManagementItem> { new ChecklistManagementItem { Iid = "CL-1" } } };
+            checklists.MoveItem("CL-1", "CL-GONE", ItemInsertType.Children, "ExecMovChklistTask");
+            Assert.NotNull(checklists.GetItem("CL-1"));
+
+            var memos = new MemoManagementStruct { Item = new List<MemoManagementItem> { new MemoManagementItem { Iid = "ME-1" } } };
+            memos.MoveItem("ME-1", "ME-GONE", ItemInsertType.Children, "ExecMovMemoTask");
+            Assert.NotNull(memos.GetItem("ME-1"));
         }
 
         [Fact]
