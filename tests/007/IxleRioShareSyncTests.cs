@@ -120,6 +120,31 @@ namespace Tests.P007
         }
 
         [Fact]
+        public void CheckListTransferIntoALocalFolderWithoutLists_KeepsTheSharedListsTheViewerShows()
+        {
+            ViewerSetting before = ShareOn(data => data.IsShareSearchTargetSaveList = true);
+            try
+            {
+                CheckListStructEditor checklists = InstanceCommonModule.CheckListStructEditor;
+                var shared = new CheckListManagementStruct { Item = new List<ChecklistManagementItem> { new ChecklistManagementItem().NewStruct() } };
+                checklists.SaveCheckListManagementStruct(shared, DataAccessMode.ShareLocalPath);
+                Directory.CreateDirectory(checklists.GetFolderPath(DataAccessMode.LocalPath));
+                File.Delete(checklists.GetFilePathForCheckListManagement(DataAccessMode.LocalPath));
+
+                // PrisaVel adds the shared lists to the local data so.
+                Assert.True(checklists.DataTransfer(DataAccessMode.AutoPath, DataAccessMode.LocalPath));
+
+                Assert.Single(checklists.LoadCheckListManagementStruct(DataAccessMode.ShareLocalPath).Item);
+                Assert.Single(Assert.Single(checklists.LoadCheckListManagementStruct(DataAccessMode.LocalPath).Item).Item);
+            }
+            finally
+            {
+                InstanceCommonModule.TaskStructEditor.DeleteTaskFile(TaskType.Chklist, TaskFileType.Task);
+                InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
+            }
+        }
+
+        [Fact]
         public void DocumentsAddedChangedOrRemovedOnTheShareAreFoundAgainstTheLocalSyncCopy()
         {
             ViewerSetting before = ShareOn(data => data.IsShareDocument = true);
