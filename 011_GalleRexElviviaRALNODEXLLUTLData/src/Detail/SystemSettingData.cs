@@ -68,6 +68,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
             {
                 _SystemSettingData.AutoStartData = null;
             }
+            _SystemSettingData.projectPLCSeriesNo = projectPLCSeriesNo;
 
             return _SystemSettingData;
         }
