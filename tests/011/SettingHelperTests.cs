@@ -37,5 +37,17 @@ namespace Tests.P011
             Assert.True(DataManager.IsBufferCapacityRequiredOver(SettingType.Logging, 0));
             dm.Rollback();
         }
+
+        [Fact]
+        public void GetSettingIndexForLoggingSettingData_TellsSettingsApartByTheirConditionTriggers()
+        {
+            DataManager dm = SettingValidationTests.StartWithSettings(ProjectPLCSeriesNo.ePLCSeries_RCPU, "A", "A");
+            LoggingSettingData[] settings = dm.SettingData.LoggingSettingDataArray;
+            settings[0].LoggingTriggerDataArray[0] = new LoggingTriggerData();
+            settings[1].LoggingTriggerDataArray[0] = new LoggingTriggerData();
+            settings[1].LoggingTriggerDataArray[0].EventCodeDataArray[0] = new EventCodeData { UIEventCode1 = 0x10 };
+            Assert.Equal(1, DataManager.GetSettingIndexForLoggingSettingData((LoggingSettingData)settings[1].Clone()));
+            dm.Rollback();
+        }
     }
 }
