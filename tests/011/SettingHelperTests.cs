@@ -49,5 +49,26 @@ namespace Tests.P011
             Assert.Equal(1, DataManager.GetSettingIndexForLoggingSettingData((LoggingSettingData)settings[1].Clone()));
             dm.Rollback();
         }
+
+        [Fact]
+        public void GetUsedProgramFileName_NamesTheProgramsOfLocalComparedValues()
+        {
+            DataManager dm = SettingValidationTests.StartWithSettings(ProjectPLCSeriesNo.ePLCSeries_FX5CPU, "A");
+            LoggingSettingData setting = dm.SettingData.LoggingSettingDataArray[0];
+            // Interval: D0 compared with MAIN's local device; trigger: D0 compared with SUB's local device.
+            LoggingIntervalData interval = setting.LoggingIntervalData;
+            interval.BDetailedSetting = true;
+            interval.BLoggingCollectionDevice = true;
+            interval.StrExpressionDevice = "D0";
+            interval.DataConstant = DataConstant.DeviceName;
+            interval.StrConditionValue = "MAIN/#D1";
+            LoggingTriggerData trigger = setting.LoggingTriggerData;
+            trigger.BDeviceCondition = true;
+            trigger.BDeviceChanging = true;
+            trigger.StrDeviceName = "D0";
+            trigger.StrConditionDevice = "SUB/#D2";
+            Assert.Equal(new[] { "MAIN", "SUB" }, setting.GetUsedProgramFileName());
+            dm.Rollback();
+        }
     }
 }
