@@ -199,7 +199,10 @@ namespace IxleRio.Dialog.EmanualDataShare
 
                 if (ForcedRelease)
                 {
-                    new ExclusiveLockCheck().ExclusiveLockForcedRelease(shareExclusiveLockTypeList);
+                    if (!new ExclusiveLockCheck().ExclusiveLockForcedRelease(shareExclusiveLockTypeList))
+                    {
+                        setExclusiveLockResult = ExecExclusiveLockResult.Failure;
+                    }
                     this.Dispatcher.Invoke(() =>
                     {
                         MessageBox.Show(Application.Current.MainWindow, Properties.Resources.MSG_AA0043, Properties.Resources.LBL_ZZ_A0001, MessageBoxButton.OK, MessageBoxImage.Asterisk);
