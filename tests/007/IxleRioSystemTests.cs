@@ -22,8 +22,13 @@ namespace Tests.P007
             string uri = RegistryManager.GetServerHostUri();
             int port = RegistryManager.GetServerPort();
             string taskPath = RegistryManager.GetSydalixTaskPath();
+            long syncTime = RegistryManager.GetAutoSyncTime();
             try
             {
+                // The last sync time is read back as stored, not reset to the epoch.
+                RegistryManager.SetAutoSyncTime(1700000000);
+                Assert.Equal(1700000000, RegistryManager.GetAutoSyncTime());
+
                 RegistryManager.SetServerHost("http://127.0.0.1:55399/");
                 RegistryManager.SetServerPort(55399);
                 RegistryManager.SetSydalixTaskPath("/opt/viewer/SydalixTask.exe");
@@ -45,6 +50,7 @@ namespace Tests.P007
                 RegistryManager.SetServerHost(uri);
                 RegistryManager.SetServerPort(port);
                 RegistryManager.SetSydalixTaskPath(taskPath);
+                RegistryManager.SetAutoSyncTime(syncTime);
             }
         }
 
