@@ -66,6 +66,38 @@ namespace Tests.P007
         }
 
         [Fact]
+        public void TurnOrder_OwnOrderFileGoneQueuesAgainBehindLiveUser_SameTimeStampsDoNotFail()
+        {
+            ViewerSetting before = IxleRioShareSyncTests.ShareOn(data => { });
+            var orders = InstanceCommonModule.SydalixShareExclusiveLockOrderEditor;
+            string mine = orders.GetFilePath(ExclusiveLockOrderType.Fuzzy);
+            string other = Path.Combine(orders.GetFolderPath(), "Fuzzy_" + OtherMac + "_other.ord");
+            string otherAlive = Path.Combine(IxleRioUtility.GetExctrlFolderPath(), OtherMac + "_other.icf");
+            try
+            {
+                // Another live user stands in line; this user's order file has been removed.
+                new IncrementStruct { UpdateTime = IxleRioUtility.GetUnixTimeNow(TimeScale.Seconds) }.SerializeToFile(otherAlive);
+                File.Create(other).Close();
+                Assert.False(orders.IsMyTurnOrder(ExclusiveLockOrderType.Fuzzy));
+                Assert.True(File.Exists(mine));
+
+                // Two order files of the same time; the other user has stopped.
+                File.Delete(otherAlive);
+                System.DateTime time = System.DateTime.Now.AddMinutes(-1);
+                File.SetLastWriteTime(mine, time);
+                File.SetLastWriteTime(other, time);
+                Assert.True(orders.IsMyTurnOrder(ExclusiveLockOrderType.Fuzzy));
+            }
+            finally
+            {
+                File.Delete(mine);
+                File.Delete(other);
+                File.Delete(otherAlive);
+                InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
+            }
+        }
+
+        [Fact]
         public void LockOfUserWhoseViewerStoppedOverTenMinutesAgoIsTakenOver()
         {
             ViewerSetting before = IxleRioShareSyncTests.ShareOn(data => { });
