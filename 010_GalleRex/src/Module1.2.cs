@@ -1,11 +1,11 @@
 /*
  * Converts logging settings between managed objects (interval, trigger, record-line, CSV and save
- * data) and the `Ver1` structs reached through raw pointers. The writers `fo`, `fq`, `fs`, `fu`
- * and `fw` fill a struct in two passes. The first pass copies every field from a freshly
+ * data) and the `Ver1` structs reached through raw pointers. The writers `SetLoggingIntervalDataVer1`, `SetLoggingTriggerDataVer1`, `SetLoggingLineDataVer1`, `SetLoggingCsvDataVer1`
+ * and `SetLoggingSaveDataVer1` fill a struct in two passes. The first pass copies every field from a freshly
  * constructed default object, and the second overwrites fields from the caller's source, so any
- * field the second pass skips keeps its default. The readers `fp`, `fr`, `ft` and `fv` build a new
+ * field the second pass skips keeps its default. The readers `GetLoggingIntervalDataVer1`, `GetLoggingTriggerDataVer1`, `GetLoggingLineDataVer1` and `GetLoggingCsvDataVer1` build a new
  * object from the struct, turning any nonzero flag byte into true. Strings cross over through
- * paired helpers (`li`/`lh`, `lg`/`lf`, `le`/`ld`, `lc`/`lb`, `la`/`kz`, plus `ky` and `kw`). `fu`
+ * paired helpers (`li`/`lh`, `lg`/`lf`, `le`/`ld`, `lc`/`lb`, `la`/`kz`, plus `ky` and `kw`). `SetLoggingCsvDataVer1`
  * also reads static state on `CSettingBinary2`, so that state must be set before it runs.
  */
 using System;
@@ -32,7 +32,7 @@ unsafe partial class Module1
     /// be chained. Flags are stored as 1 or 0 in a signed byte, and enums are narrowed to `SByte`,
     /// so an enum value above 127 would not survive the cast intact.
     /// </summary>
-    internal static Ver1._LOGGINGINTERVALDATASTRUCT* fo(Ver1._LOGGINGINTERVALDATASTRUCT* s, LoggingIntervalData src)
+    internal static Ver1._LOGGINGINTERVALDATASTRUCT* SetLoggingIntervalDataVer1(Ver1._LOGGINGINTERVALDATASTRUCT* s, LoggingIntervalData src)
     {
         // Filling every field from a default object first means the struct never keeps whatever
         // bytes were in its memory before the call.
@@ -99,7 +99,7 @@ unsafe partial class Module1
     /// the cast, and any nonzero flag byte becomes true: 1 and -1 both read as true, and only 0
     /// reads as false.
     /// </summary>
-    internal static LoggingIntervalData fp(Ver1._LOGGINGINTERVALDATASTRUCT* s)
+    internal static LoggingIntervalData GetLoggingIntervalDataVer1(Ver1._LOGGINGINTERVALDATASTRUCT* s)
     {
         LoggingIntervalData d = new LoggingIntervalData();
 
@@ -139,11 +139,11 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// Writes trigger settings using the same defaults-then-source pattern as `fo`. Device name,
+    /// Writes trigger settings using the same defaults-then-source pattern as `SetLoggingIntervalDataVer1`. Device name,
     /// condition value and program strings go through `li`, `lg` and `le`, the counterparts of the
-    /// readers used in `fr`.
+    /// readers used in `GetLoggingTriggerDataVer1`.
     /// </summary>
-    internal static Ver1._LOGGINGTRIGGERDATASTRUCT* fq(Ver1._LOGGINGTRIGGERDATASTRUCT* s, LoggingTriggerData src)
+    internal static Ver1._LOGGINGTRIGGERDATASTRUCT* SetLoggingTriggerDataVer1(Ver1._LOGGINGTRIGGERDATASTRUCT* s, LoggingTriggerData src)
     {
         LoggingTriggerData d = new LoggingTriggerData();
         s->BDeviceCondition = (SByte)(d.BDeviceCondition ? 1 : 0);
@@ -186,7 +186,7 @@ unsafe partial class Module1
     /// Reads trigger settings back. A nonzero flag byte means true, and enums are cast from their
     /// stored byte without a range check.
     /// </summary>
-    internal static LoggingTriggerData fr(Ver1._LOGGINGTRIGGERDATASTRUCT* s)
+    internal static LoggingTriggerData GetLoggingTriggerDataVer1(Ver1._LOGGINGTRIGGERDATASTRUCT* s)
     {
         LoggingTriggerData d = new LoggingTriggerData();
 
@@ -203,12 +203,12 @@ unsafe partial class Module1
         d.StrConditionValue = (lf(&s->StrConditionValue));
         d.StrProgram = (ld(&s->StrProgram));
         d.IStepNumber = s->IStepNumber;
-        // As in `fp`, a stored 0 condition maps to `Always` rather than to the enum
+        // As in `GetLoggingIntervalDataVer1`, a stored 0 condition maps to `Always` rather than to the enum
         // member whose value is 0.
         d.ExecutionCondition = (s->ExecutionCondition == 0) ? CollectionCondition.Always : (CollectionCondition)(Int32)s->ExecutionCondition;
         d.BTriggerOperation = ((Byte)(s->BTriggerOperation == 0 ? 0 : 1) != 0);
 
-        // Mirrors the `fp` correction: a named device whose type reads back as `None` is
+        // Mirrors the `GetLoggingIntervalDataVer1` correction: a named device whose type reads back as `None` is
         // treated as `Bit`.
         if (d.StrDeviceName != "" && d.DataType == DataType.None)
         	d.DataType = DataType.Bit;
@@ -220,7 +220,7 @@ unsafe partial class Module1
     /// Writes the before-trigger and after-trigger record line counts. `src` values overwrite the
     /// defaults unconditionally, with no range check.
     /// </summary>
-    internal static Ver1._LOGGINGLINEDATASTRUCT* fs(Ver1._LOGGINGLINEDATASTRUCT* s, LoggingLineData src)
+    internal static Ver1._LOGGINGLINEDATASTRUCT* SetLoggingLineDataVer1(Ver1._LOGGINGLINEDATASTRUCT* s, LoggingLineData src)
     {
         LoggingLineData d = new LoggingLineData();
         s->IBeforeTriggerRecordLineValue = (Int32)d.IBeforeTriggerRecordLineValue;
@@ -236,7 +236,7 @@ unsafe partial class Module1
     /// <summary>
     /// Copies the two record line counts straight from the struct into a new object.
     /// </summary>
-    internal static LoggingLineData ft(Ver1._LOGGINGLINEDATASTRUCT* s)
+    internal static LoggingLineData GetLoggingLineDataVer1(Ver1._LOGGINGLINEDATASTRUCT* s)
     {
         LoggingLineData d = new LoggingLineData();
 
@@ -252,7 +252,7 @@ unsafe partial class Module1
     /// `src` only under conditions, so their values from the defaults pass can survive into the
     /// file.
     /// </summary>
-    internal static Ver1._LOGGINGCSVDATASTRUCT* fu(Ver1._LOGGINGCSVDATASTRUCT* s, LoggingCsvData src)
+    internal static Ver1._LOGGINGCSVDATASTRUCT* SetLoggingCsvDataVer1(Ver1._LOGGINGCSVDATASTRUCT* s, LoggingCsvData src)
     {
         LoggingCsvData d = new LoggingCsvData();
         s->BDateOutput = (SByte)(d.BDateOutput ? 1 : 0);
@@ -339,10 +339,10 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// Reads CSV settings back without the conditions `fu` applies. The date format and trigger
+    /// Reads CSV settings back without the conditions `SetLoggingCsvDataVer1` applies. The date format and trigger
     /// occurrence are returned as stored, even when their output flags are false.
     /// </summary>
-    internal static LoggingCsvData fv(Ver1._LOGGINGCSVDATASTRUCT* s)
+    internal static LoggingCsvData GetLoggingCsvDataVer1(Ver1._LOGGINGCSVDATASTRUCT* s)
     {
         LoggingCsvData d = new LoggingCsvData();
 
@@ -370,7 +370,7 @@ unsafe partial class Module1
     /// Writes file-save settings: file name, split rule, name and folder suffix flags, file count,
     /// overflow handling and save format. The same two-pass pattern as the other writers is used.
     /// </summary>
-    internal static Ver1._LOGGINGSAVEDATASTRUCT* fw(Ver1._LOGGINGSAVEDATASTRUCT* s, LoggingSaveData src)
+    internal static Ver1._LOGGINGSAVEDATASTRUCT* SetLoggingSaveDataVer1(Ver1._LOGGINGSAVEDATASTRUCT* s, LoggingSaveData src)
     {
         LoggingSaveData d = new LoggingSaveData();
         ky(&s->StrFileName, d.StrFileName);

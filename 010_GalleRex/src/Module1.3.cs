@@ -17,10 +17,10 @@ internal partial class Module1
 		s->LoggingTypeData.LoggingType = (sbyte)loggingTypeData.LoggingType;
 		s->LoggingTypeData.FileType = (sbyte)loggingTypeData.FileType;
 		StructureDefinVer7.CConvStructureDefinVer7_SetLoggingInterval.ToCLoggingIntervalData(&s->LoggingIntervalData, loggingSettingData.LoggingIntervalData);
-		fq(&s->LoggingTriggerData, loggingSettingData.LoggingTriggerData);
-		fs(&s->LoggingLineData, loggingSettingData.LoggingLineData);
-		fu(&s->LoggingCsvData, loggingSettingData.LoggingCsvData);
-		fw(&s->LoggingSaveData, loggingSettingData.LoggingSaveData);
+		SetLoggingTriggerDataVer1(&s->LoggingTriggerData, loggingSettingData.LoggingTriggerData);
+		SetLoggingLineDataVer1(&s->LoggingLineData, loggingSettingData.LoggingLineData);
+		SetLoggingCsvDataVer1(&s->LoggingCsvData, loggingSettingData.LoggingCsvData);
+		SetLoggingSaveDataVer1(&s->LoggingSaveData, loggingSettingData.LoggingSaveData);
 		ToStruct(&s->LoggingForwardSetting, loggingSettingData.LoggingForwardSetting);
 		li(&s->StrLoggingName, src.StrLoggingName);
 		for(int i = 0; i < 128; i++)
@@ -34,11 +34,11 @@ internal partial class Module1
 		StructureDefinVer7.CConvStructureDefinVer7_SetLoggingInterval.ToCLoggingIntervalData(&s->LoggingIntervalData, src.LoggingIntervalData);
 		if(src.LoggingTypeData.LoggingType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType.Trigger)
 		{
-			fq(&s->LoggingTriggerData, src.LoggingTriggerData);
-			fs(&s->LoggingLineData, src.LoggingLineData);
+			SetLoggingTriggerDataVer1(&s->LoggingTriggerData, src.LoggingTriggerData);
+			SetLoggingLineDataVer1(&s->LoggingLineData, src.LoggingLineData);
 		}
-		fu(&s->LoggingCsvData, src.LoggingCsvData);
-		fw(&s->LoggingSaveData, src.LoggingSaveData);
+		SetLoggingCsvDataVer1(&s->LoggingCsvData, src.LoggingCsvData);
+		SetLoggingSaveDataVer1(&s->LoggingSaveData, src.LoggingSaveData);
 		ToStruct(&s->LoggingForwardSetting, src.LoggingForwardSetting);
 		return s;
 	}
@@ -60,12 +60,12 @@ internal partial class Module1
 		loggingTypeData.FileType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.FileType)s->LoggingTypeData.FileType;
 		loggingSettingData.LoggingTypeData = loggingTypeData;
 		loggingSettingData.LoggingIntervalData = StructureDefinVer7.CConvStructureDefinVer7_SetLoggingInterval.ToCSharpLoggingIntervalData(&s->LoggingIntervalData);
-		loggingSettingData.LoggingTriggerData = fr(&s->LoggingTriggerData);
+		loggingSettingData.LoggingTriggerData = GetLoggingTriggerDataVer1(&s->LoggingTriggerData);
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData loggingLineData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData();
 		loggingLineData.IBeforeTriggerRecordLineValue = s->LoggingLineData.IBeforeTriggerRecordLineValue;
 		loggingLineData.IAfterTriggerRecordLineValue = s->LoggingLineData.IAfterTriggerRecordLineValue;
 		loggingSettingData.LoggingLineData = loggingLineData;
-		loggingSettingData.LoggingCsvData = fv(&s->LoggingCsvData);
+		loggingSettingData.LoggingCsvData = GetLoggingCsvDataVer1(&s->LoggingCsvData);
 		loggingSettingData.LoggingSaveData = ToData(&s->LoggingSaveData);
 		loggingSettingData.LoggingForwardSetting = ToData(&s->LoggingForwardSetting);
 		return loggingSettingData;
@@ -135,11 +135,11 @@ internal partial class Module1
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData loggingTypeData = loggingSettingData.LoggingTypeData;
 		s->LoggingTypeData.LoggingType = (sbyte)loggingTypeData.LoggingType;
 		s->LoggingTypeData.FileType = (sbyte)loggingTypeData.FileType;
-		fo(&s->LoggingIntervalData, loggingSettingData.LoggingIntervalData);
-		fq(&s->LoggingTriggerData, loggingSettingData.LoggingTriggerData);
-		fs(&s->LoggingLineData, loggingSettingData.LoggingLineData);
-		fu(&s->LoggingCsvData, loggingSettingData.LoggingCsvData);
-		fw(&s->LoggingSaveData, loggingSettingData.LoggingSaveData);
+		SetLoggingIntervalDataVer1(&s->LoggingIntervalData, loggingSettingData.LoggingIntervalData);
+		SetLoggingTriggerDataVer1(&s->LoggingTriggerData, loggingSettingData.LoggingTriggerData);
+		SetLoggingLineDataVer1(&s->LoggingLineData, loggingSettingData.LoggingLineData);
+		SetLoggingCsvDataVer1(&s->LoggingCsvData, loggingSettingData.LoggingCsvData);
+		SetLoggingSaveDataVer1(&s->LoggingSaveData, loggingSettingData.LoggingSaveData);
 		ToStruct(&s->LoggingForwardSetting, loggingSettingData.LoggingForwardSetting);
 		li(&s->StrLoggingName, src.StrLoggingName);
 		for(int i = 0; i < 128; i++)
@@ -150,14 +150,14 @@ internal partial class Module1
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData loggingTypeData2 = src.LoggingTypeData;
 		s->LoggingTypeData.LoggingType = (sbyte)loggingTypeData2.LoggingType;
 		s->LoggingTypeData.FileType = (sbyte)loggingTypeData2.FileType;
-		fo(&s->LoggingIntervalData, src.LoggingIntervalData);
+		SetLoggingIntervalDataVer1(&s->LoggingIntervalData, src.LoggingIntervalData);
 		if(src.LoggingTypeData.LoggingType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType.Trigger)
 		{
-			fq(&s->LoggingTriggerData, src.LoggingTriggerData);
-			fs(&s->LoggingLineData, src.LoggingLineData);
+			SetLoggingTriggerDataVer1(&s->LoggingTriggerData, src.LoggingTriggerData);
+			SetLoggingLineDataVer1(&s->LoggingLineData, src.LoggingLineData);
 		}
-		fu(&s->LoggingCsvData, src.LoggingCsvData);
-		fw(&s->LoggingSaveData, src.LoggingSaveData);
+		SetLoggingCsvDataVer1(&s->LoggingCsvData, src.LoggingCsvData);
+		SetLoggingSaveDataVer1(&s->LoggingSaveData, src.LoggingSaveData);
 		ToStruct(&s->LoggingForwardSetting, src.LoggingForwardSetting);
 		s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;
 		lc(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
@@ -185,13 +185,13 @@ internal partial class Module1
 		loggingTypeData.LoggingType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType)s->LoggingTypeData.LoggingType;
 		loggingTypeData.FileType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.FileType)s->LoggingTypeData.FileType;
 		loggingSettingData.LoggingTypeData = loggingTypeData;
-		loggingSettingData.LoggingIntervalData = fp(&s->LoggingIntervalData);
-		loggingSettingData.LoggingTriggerData = fr(&s->LoggingTriggerData);
+		loggingSettingData.LoggingIntervalData = GetLoggingIntervalDataVer1(&s->LoggingIntervalData);
+		loggingSettingData.LoggingTriggerData = GetLoggingTriggerDataVer1(&s->LoggingTriggerData);
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData loggingLineData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData();
 		loggingLineData.IBeforeTriggerRecordLineValue = s->LoggingLineData.IBeforeTriggerRecordLineValue;
 		loggingLineData.IAfterTriggerRecordLineValue = s->LoggingLineData.IAfterTriggerRecordLineValue;
 		loggingSettingData.LoggingLineData = loggingLineData;
-		loggingSettingData.LoggingCsvData = fv(&s->LoggingCsvData);
+		loggingSettingData.LoggingCsvData = GetLoggingCsvDataVer1(&s->LoggingCsvData);
 		loggingSettingData.LoggingSaveData = ToData(&s->LoggingSaveData);
 		loggingSettingData.LoggingForwardSetting = ToData(&s->LoggingForwardSetting);
 		loggingSettingData.LoggingSaveData.BFormatSettingEnable = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.SaveFileSettingType)(int)((sbyte)s->BFormatSettingEnable);

@@ -50,11 +50,11 @@ using System.Text;
             s->stLoggingTypeData.ucLoggingType = (byte)data.LoggingTypeData.LoggingType;
             s->stLoggingTypeData.ucFileType    = (byte)data.LoggingTypeData.FileType;
 
-            fo(&s->stLoggingIntervalData, data.LoggingIntervalData);
-            fq(&s->stLoggingTriggerData, data.LoggingTriggerData);
-            fs(&s->stLoggingLineData, data.LoggingLineData);
-            fu(&s->stLoggingCsvData, data.LoggingCsvData);
-            fw(&s->stLoggingSaveData, data.LoggingSaveData);
+            SetLoggingIntervalDataVer1(&s->stLoggingIntervalData, data.LoggingIntervalData);
+            SetLoggingTriggerDataVer1(&s->stLoggingTriggerData, data.LoggingTriggerData);
+            SetLoggingLineDataVer1(&s->stLoggingLineData, data.LoggingLineData);
+            SetLoggingCsvDataVer1(&s->stLoggingCsvData, data.LoggingCsvData);
+            SetLoggingSaveDataVer1(&s->stLoggingSaveData, data.LoggingSaveData);
 
             WriteString(&s->szLoggingName, src.StrLoggingName);
 
@@ -67,14 +67,14 @@ using System.Text;
             s->stLoggingTypeData.ucLoggingType = (byte)src.LoggingTypeData.LoggingType;
             s->stLoggingTypeData.ucFileType    = (byte)src.LoggingTypeData.FileType;
 
-            fo(&s->stLoggingIntervalData, src.LoggingIntervalData);
+            SetLoggingIntervalDataVer1(&s->stLoggingIntervalData, src.LoggingIntervalData);
             if (src.LoggingTypeData.LoggingType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType.Trigger)
             {
-                fq(&s->stLoggingTriggerData, src.LoggingTriggerData);
-                fs(&s->stLoggingLineData, src.LoggingLineData);
+                SetLoggingTriggerDataVer1(&s->stLoggingTriggerData, src.LoggingTriggerData);
+                SetLoggingLineDataVer1(&s->stLoggingLineData, src.LoggingLineData);
             }
-            fu(&s->stLoggingCsvData, src.LoggingCsvData);
-            fw(&s->stLoggingSaveData, src.LoggingSaveData);
+            SetLoggingCsvDataVer1(&s->stLoggingCsvData, src.LoggingCsvData);
+            SetLoggingSaveDataVer1(&s->stLoggingSaveData, src.LoggingSaveData);
 
             return s;
         }
@@ -101,13 +101,13 @@ using System.Text;
             ld.FileType    = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.FileType)s->stLoggingTypeData.ucFileType;
             data.LoggingTypeData = ld;
 
-            data.LoggingIntervalData = fp(&s->stLoggingIntervalData);
-            data.LoggingTriggerData  = fr(&s->stLoggingTriggerData);
+            data.LoggingIntervalData = GetLoggingIntervalDataVer1(&s->stLoggingIntervalData);
+            data.LoggingTriggerData  = GetLoggingTriggerDataVer1(&s->stLoggingTriggerData);
             var ll = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData();
             ll.IBeforeTriggerRecordLineValue = s->stLoggingLineData.iBeforeTriggerRecordLineValue;
             ll.IAfterTriggerRecordLineValue  = s->stLoggingLineData.iAfterTriggerRecordLineValue;
             data.LoggingLineData = ll;
-            data.LoggingCsvData  = fv(&s->stLoggingCsvData);
+            data.LoggingCsvData  = GetLoggingCsvDataVer1(&s->stLoggingCsvData);
             data.LoggingSaveData = ToData(&s->stLoggingSaveData);
 
             return data;
@@ -143,11 +143,11 @@ using System.Text;
             s->stLoggingTypeData.ucLoggingType = (byte)data.LoggingTypeData.LoggingType;
             s->stLoggingTypeData.ucFileType    = (byte)data.LoggingTypeData.FileType;
 
-            fo(&s->stLoggingIntervalData, data.LoggingIntervalData);
-            fq(&s->stLoggingTriggerData, data.LoggingTriggerData);
-            fs(&s->stLoggingLineData, data.LoggingLineData);
-            fu(&s->stLoggingCsvData, data.LoggingCsvData);
-            fw(&s->stLoggingSaveData, data.LoggingSaveData);
+            SetLoggingIntervalDataVer1(&s->stLoggingIntervalData, data.LoggingIntervalData);
+            SetLoggingTriggerDataVer1(&s->stLoggingTriggerData, data.LoggingTriggerData);
+            SetLoggingLineDataVer1(&s->stLoggingLineData, data.LoggingLineData);
+            SetLoggingCsvDataVer1(&s->stLoggingCsvData, data.LoggingCsvData);
+            SetLoggingSaveDataVer1(&s->stLoggingSaveData, data.LoggingSaveData);
 
             WriteString(&s->szLoggingName, src.StrLoggingName);
 
@@ -160,14 +160,14 @@ using System.Text;
             s->stLoggingTypeData.ucLoggingType = (byte)src.LoggingTypeData.LoggingType;
             s->stLoggingTypeData.ucFileType    = (byte)src.LoggingTypeData.FileType;
 
-            fo(&s->stLoggingIntervalData, src.LoggingIntervalData);
+            SetLoggingIntervalDataVer1(&s->stLoggingIntervalData, src.LoggingIntervalData);
             if (src.LoggingTypeData.LoggingType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType.Trigger)
             {
-                fq(&s->stLoggingTriggerData, src.LoggingTriggerData);
-                fs(&s->stLoggingLineData, src.LoggingLineData);
+                SetLoggingTriggerDataVer1(&s->stLoggingTriggerData, src.LoggingTriggerData);
+                SetLoggingLineDataVer1(&s->stLoggingLineData, src.LoggingLineData);
             }
-            fu(&s->stLoggingCsvData, src.LoggingCsvData);
-            fw(&s->stLoggingSaveData, src.LoggingSaveData);
+            SetLoggingCsvDataVer1(&s->stLoggingCsvData, src.LoggingCsvData);
+            SetLoggingSaveDataVer1(&s->stLoggingSaveData, src.LoggingSaveData);
 
             return s;
         }
@@ -199,13 +199,13 @@ using System.Text;
             ld.FileType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.FileType)s->stLoggingTypeData.ucFileType;
             data.LoggingTypeData = ld;
 
-            data.LoggingIntervalData = fp(&s->stLoggingIntervalData);
-            data.LoggingTriggerData = fr(&s->stLoggingTriggerData);
+            data.LoggingIntervalData = GetLoggingIntervalDataVer1(&s->stLoggingIntervalData);
+            data.LoggingTriggerData = GetLoggingTriggerDataVer1(&s->stLoggingTriggerData);
             var ll = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData();
             ll.IBeforeTriggerRecordLineValue = s->stLoggingLineData.iBeforeTriggerRecordLineValue;
             ll.IAfterTriggerRecordLineValue = s->stLoggingLineData.iAfterTriggerRecordLineValue;
             data.LoggingLineData = ll;
-            data.LoggingCsvData = fv(&s->stLoggingCsvData);
+            data.LoggingCsvData = GetLoggingCsvDataVer1(&s->stLoggingCsvData);
             data.LoggingSaveData = ToData(&s->stLoggingSaveData);
 
             return data;
