@@ -2,7 +2,7 @@ using System;
 
 internal partial class Module1
 {
-	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7._LOGGINGSETTINGDATASTRUCT_VER7* gq(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7._LOGGINGSETTINGDATASTRUCT_VER7* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7._LOGGINGSETTINGDATASTRUCT_VER7* SetLoggingSettingDataVer7(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7._LOGGINGSETTINGDATASTRUCT_VER7* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
 	{
 		s->ICodePage = src.ICodePage;
 		GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary2.m_iUnitCodePage = s->ICodePage;
@@ -42,7 +42,7 @@ internal partial class Module1
 		ToStruct(&s->LoggingForwardSetting, src.LoggingForwardSetting);
 		return s;
 	}
-	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData gr(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7._LOGGINGSETTINGDATASTRUCT_VER7* s)
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData GetLoggingSettingDataVer7(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7._LOGGINGSETTINGDATASTRUCT_VER7* s)
 	{
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData loggingSettingData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData();
 		loggingSettingData.ICodePage = s->ICodePage;
@@ -70,7 +70,7 @@ internal partial class Module1
 		loggingSettingData.LoggingForwardSetting = ToData(&s->LoggingForwardSetting);
 		return loggingSettingData;
 	}
-	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* gs(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData src)
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* SetDeviceDataVer8(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData src)
 	{
 		if(src == null)
 		{
@@ -101,7 +101,7 @@ internal partial class Module1
 		}
 		return s;
 	}
-	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData gt(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* s)
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData GetDeviceDataVer8(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* s)
 	{
 		if(s->IShiftValueEnable == 0)
 		{
@@ -114,7 +114,7 @@ internal partial class Module1
 		deviceData.OutputTypeData = GetOutputTypeData(&s->OutputTypeData);
 		return deviceData;
 	}
-	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* gu(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* SetLoggingSettingDataVer8(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
 	{
 		if(src.ICodePage == 0)
 		{
@@ -129,7 +129,7 @@ internal partial class Module1
 		li(&s->StrLoggingName, loggingSettingData.StrLoggingName);
 		for(int num = 0; num < 128; num++)
 		{
-			gs(s->DeviceDataArray[num], loggingSettingData.DeviceDataArray[num]);
+			SetDeviceDataVer8(s->DeviceDataArray[num], loggingSettingData.DeviceDataArray[num]);
 			s->IDeviceDataIndexArray[num] = loggingSettingData.IDeviceDataIndexArray[num];
 		}
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData loggingTypeData = loggingSettingData.LoggingTypeData;
@@ -144,7 +144,7 @@ internal partial class Module1
 		li(&s->StrLoggingName, src.StrLoggingName);
 		for(int i = 0; i < 128; i++)
 		{
-			gs(s->DeviceDataArray[i], src.DeviceDataArray[i]);
+			SetDeviceDataVer8(s->DeviceDataArray[i], src.DeviceDataArray[i]);
 			s->IDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
 		}
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData loggingTypeData2 = src.LoggingTypeData;
@@ -164,7 +164,7 @@ internal partial class Module1
 		s->BExtendForwardSetting = src.LoggingForwardSetting.BExtendForwardSetting;
 		return s;
 	}
-	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData gv(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* s)
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData GetLoggingSettingDataVer8(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* s)
 	{
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData loggingSettingData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData();
 		if(s->ICodePage == 0)
@@ -176,7 +176,7 @@ internal partial class Module1
 		loggingSettingData.StrLoggingName = lh(&s->StrLoggingName);
 		for(int num = 0; num < 128; num++)
 		{
-			GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData deviceData = gt(s->DeviceDataArray[num]);
+			GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData deviceData = GetDeviceDataVer8(s->DeviceDataArray[num]);
 			loggingSettingData.DeviceDataArray[num] = deviceData;
 			int num2 = (int)s->IDeviceDataIndexArray[num];
 			loggingSettingData.IDeviceDataIndexArray[num] = num2;
@@ -199,7 +199,7 @@ internal partial class Module1
 		loggingSettingData.LoggingForwardSetting.BExtendForwardSetting = s->BExtendForwardSetting;
 		return loggingSettingData;
 	}
-	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9._FTPDATA_9* gw(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9._FTPDATA_9* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.FtpData src)
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9._FTPDATA_9* ToFtpDataStructure(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9._FTPDATA_9* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.FtpData src)
 	{
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.FtpData ftpData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.FtpData();
 		ko(&s->StrFtpServerName, ftpData.StrFtpServerName);

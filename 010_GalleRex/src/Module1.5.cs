@@ -96,7 +96,7 @@ unsafe partial class Module1
 		// The FTP block starts one byte in, after the enable flag, and ends before the timeout int
 		// at 194.
 		ProjectFileVer9._LOGGINGFORWARDSETTING_9* p = (ProjectFileVer9._LOGGINGFORWARDSETTING_9*)((byte*)s + 1);
-		Module1.gw((ProjectFileVer9._FTPDATA_9*)p, t.FtpSetting);
+		Module1.ToFtpDataStructure((ProjectFileVer9._FTPDATA_9*)p, t.FtpSetting);
 		*(int*)((sbyte*)s + 194) = t.ITimeOut;
 		*(int*)((sbyte*)s + 198) = t.IRetryTime;
 		IDisposable disposable = t as IDisposable;
@@ -108,7 +108,7 @@ unsafe partial class Module1
 		if (src != null)
 		{
 			*(sbyte*)s = (sbyte)(src.BTransferEnable ? 1 : 0);
-			Module1.gw((ProjectFileVer9._FTPDATA_9*)p, src.FtpSetting);
+			Module1.ToFtpDataStructure((ProjectFileVer9._FTPDATA_9*)p, src.FtpSetting);
 			*(int*)((sbyte*)s + 194) = src.ITimeOut;
 			*(int*)((sbyte*)s + 198) = src.IRetryTime;
 		}
