@@ -139,7 +139,7 @@ internal partial class Module1
 		SetLoggingTriggerData(ref *(_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395), dst.LoggingTriggerData);
 		ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), dst.LoggingLineData);
 		SetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262), dst.LoggingCsvData);
-		hi((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488), dst.LoggingSaveData);
+		SetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488), dst.LoggingSaveData);
 		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 94824), dst.LoggingForwardSetting);
 		*(sbyte*)(b + 96315) = 0;
 		*(sbyte*)(b + 96316) = 0;
@@ -159,7 +159,7 @@ internal partial class Module1
 			ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), src.LoggingLineData);
 		}
 		SetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262), src.LoggingCsvData);
-		hi((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488), src.LoggingSaveData);
+		SetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488), src.LoggingSaveData);
 		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 94824), src.LoggingForwardSetting);
 		*(b + 95801) = (byte)src.LoggingSaveData.BFormatSettingEnable;
 		StringToArray((SaveFileFormatBuffer*)(b + 95802), src.LoggingSaveData.strSaveFileFormat);
@@ -201,7 +201,7 @@ internal partial class Module1
 		o4.IAfterTriggerRecordLineValue = *(int*)(b + 93254 + 4);
 		dst.LoggingLineData = o4;
 		dst.LoggingCsvData = GetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262));
-		dst.LoggingSaveData = hj((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488));
+		dst.LoggingSaveData = GetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488));
 		dst.LoggingForwardSetting = CreateLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 94824));
 		dst.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(sbyte)*(b + 95801);
 		dst.LoggingSaveData.strSaveFileFormat = ArrayToString((SaveFileFormatBuffer*)(b + 95802));

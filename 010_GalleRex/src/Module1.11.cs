@@ -323,7 +323,7 @@ internal partial class Module1
         _deviceData.StrDeviceStart = kd((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 518));
         _deviceData.DataType = (Data.Common.DataType)(*(sbyte*)((byte*)s + 706));
         _deviceData.ISize = *(short*)((byte*)s + 707);
-        _deviceData.OutputTypeData = hn((ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9*)s);
+        _deviceData.OutputTypeData = GetOutputTypeDataVer9((ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9*)s);
         _deviceData.IMotionUnit = *(short*)((byte*)s + 710);
         _deviceData.StrPositionDisplayLabel = kl((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 712));
         _deviceData.StrPositionDisplay = kd((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1224));

@@ -186,7 +186,7 @@ internal partial class Module1
 
 		for (int iCnt = 0; iCnt < 128; iCnt++)
 		{
-			ho(s->stLoggingSettingDataArray[iCnt], objDev.DeviceDataArray[iCnt]);
+			SetDeviceDataVer9(s->stLoggingSettingDataArray[iCnt], objDev.DeviceDataArray[iCnt]);
 			s->iArrIndex[iCnt] = objDev.IDeviceDataIndexArray[iCnt];
 		}
 
@@ -209,7 +209,7 @@ internal partial class Module1
 
 		for (int iCnt = 0; iCnt < 128; iCnt++)
 		{
-			ho(s->stLoggingSettingDataArray[iCnt], src.DeviceDataArray[iCnt]);
+			SetDeviceDataVer9(s->stLoggingSettingDataArray[iCnt], src.DeviceDataArray[iCnt]);
 			s->iArrIndex[iCnt] = src.IDeviceDataIndexArray[iCnt];
 		}
 
@@ -259,7 +259,7 @@ internal partial class Module1
 
 		for (int iCnt = 0; iCnt < 128; iCnt++)
 		{
-			objDev.DeviceDataArray[iCnt] = hp(s->stLoggingSettingDataArray[iCnt]);
+			objDev.DeviceDataArray[iCnt] = GetDeviceDataVer9(s->stLoggingSettingDataArray[iCnt]);
 			objDev.IDeviceDataIndexArray[iCnt] = s->iArrIndex[iCnt];
 		}
 

@@ -1,11 +1,11 @@
 /*
  * Copies a logging unit's settings to and from a version 9 project-file buffer by raw pointer
- * offsets, using one writer and one reader per block. hq fills the whole settings block by calling
- * ho, hi, hk and the version-9 block writers of Module1.4 at fixed offsets, and hr reverses this
- * with hp, hj, hl and the Module1.4 readers. Every writer first stores the values of a newly
+ * offsets, using one writer and one reader per block. SetLoggingSettingDataVer9 fills the whole settings block by calling
+ * SetDeviceDataVer9, SetLoggingSaveDataVer9, SetLoggingForwardSettingVer9 and the version-9 block writers of Module1.4 at fixed offsets, and GetLoggingSettingDataVer9 reverses this
+ * with GetDeviceDataVer9, GetLoggingSaveDataVer9, GetLoggingForwardSettingVer9 and the Module1.4 readers. Every writer first stores the values of a newly
  * constructed settings object and then overwrites them from the source, so any field the source
  * pass skips keeps that default value.
- * Both hq and hr set the static CSettingBinary2.m_iUnitCodePage from the stored code page before
+ * Both SetLoggingSettingDataVer9 and GetLoggingSettingDataVer9 set the static CSettingBinary2.m_iUnitCodePage from the stored code page before
  * they handle any string field.
  */
 using System;
@@ -23,7 +23,7 @@ unsafe partial class Module1
 	/// type, line size, file size, three file-name flags, file count and two enum bytes. The region
 	/// from 138 goes to ki, and 266 and 267 hold the folder date and time flags.
 	/// </summary>
-	internal static ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9* hi(ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9* s, LoggingSaveData src)
+	internal static ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9* SetLoggingSaveDataVer9(ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9* s, LoggingSaveData src)
 	{
 		// Defaults pass: every field is written from a fresh object, so any field the source pass
 		// below skips still gets a defined value.
@@ -66,10 +66,10 @@ unsafe partial class Module1
 		return s;
 	}
 	/// <summary>
-	/// Reads every field back unconditionally, so a size that hi left at its default comes back as
+	/// Reads every field back unconditionally, so a size that SetLoggingSaveDataVer9 left at its default comes back as
 	/// that default.
 	/// </summary>
-	internal static LoggingSaveData hj(ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9* s)
+	internal static LoggingSaveData GetLoggingSaveDataVer9(ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9* s)
 	{
 		LoggingSaveData t = new LoggingSaveData();
 		t.StrFileName = Module1.kp((q*)s);
@@ -87,7 +87,7 @@ unsafe partial class Module1
 		t.BFolderAddTime = *((sbyte*)s + 267) != 0;
 		return t;
 	}
-	internal static ProjectFileVer9._LOGGINGFORWARDSETTING_9* hk(ProjectFileVer9._LOGGINGFORWARDSETTING_9* s, LoggingForwardSetting src)
+	internal static ProjectFileVer9._LOGGINGFORWARDSETTING_9* SetLoggingForwardSettingVer9(ProjectFileVer9._LOGGINGFORWARDSETTING_9* s, LoggingForwardSetting src)
 	{
 		// The defaults object is disposed right after its values are copied, and only if it
 		// implements IDisposable.
@@ -114,7 +114,7 @@ unsafe partial class Module1
 		}
 		return s;
 	}
-	internal static LoggingForwardSetting hl(ProjectFileVer9._LOGGINGFORWARDSETTING_9* s)
+	internal static LoggingForwardSetting GetLoggingForwardSettingVer9(ProjectFileVer9._LOGGINGFORWARDSETTING_9* s)
 	{
 		LoggingForwardSetting t = new LoggingForwardSetting();
 		t.BTransferEnable = *(sbyte*)s != 0;
@@ -127,10 +127,10 @@ unsafe partial class Module1
 	}
 	/// <summary>
 	/// Output-type data occupies the first six bytes of whatever block it is given: the CSV type
-	/// byte at 0, the digit int at 1 and the binary type byte at 5. ho passes the start of a device
+	/// byte at 0, the digit int at 1 and the binary type byte at 5. SetDeviceDataVer9 passes the start of a device
 	/// record here.
 	/// </summary>
-	internal static ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9* hm(ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9* s, OutputTypeData src)
+	internal static ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9* SetOutputTypeDataVer9(ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9* s, OutputTypeData src)
 	{
 		OutputTypeData t = new OutputTypeData();
 		*((sbyte*)s + 0) = (sbyte)t.NumberCsvOutputType;
@@ -141,7 +141,7 @@ unsafe partial class Module1
 		*((sbyte*)s + 5) = (sbyte)src.NumberBinOutputType;
 		return s;
 	}
-	internal static OutputTypeData hn(ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9* s)
+	internal static OutputTypeData GetOutputTypeDataVer9(ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9* s)
 	{
 		OutputTypeData t = new OutputTypeData();
 		t.NumberCsvOutputType = (NumberCsvOutputType)(*((sbyte*)s + 0));
@@ -153,10 +153,10 @@ unsafe partial class Module1
 	/// A device record is 42 bytes: output type at 0 to 5, device start area from 6, data type at
 	/// 38, size as a 16-bit value at 39 and a presence flag at 41.
 	/// </summary>
-	internal static ProjectFileVer9._DEVICEDATASTRUCT_9* ho(ProjectFileVer9._DEVICEDATASTRUCT_9* s, DeviceData src)
+	internal static ProjectFileVer9._DEVICEDATASTRUCT_9* SetDeviceDataVer9(ProjectFileVer9._DEVICEDATASTRUCT_9* s, DeviceData src)
 	{
 		// A null entry only clears the presence flag. The other bytes keep whatever the buffer
-		// already held, and hp does not read them.
+		// already held, and GetDeviceDataVer9 does not read them.
 		if (src == null)
 		{
 			*((sbyte*)s + 41) = 0;
@@ -168,7 +168,7 @@ unsafe partial class Module1
 		Module1.ku((u*)p, t.StrDeviceStart);
 		*((sbyte*)s + 38) = (sbyte)t.DataType;
 		*(short*)((sbyte*)s + 39) = (short)t.ISize;
-		Module1.hm((ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9*)s, t.OutputTypeData);
+		Module1.SetOutputTypeDataVer9((ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9*)s, t.OutputTypeData);
 		Module1.ku((u*)p, src.StrDeviceStart);
 		*((sbyte*)s + 38) = (sbyte)src.DataType;
 		// The size comes from src only for Binary and String, so all other types keep the
@@ -181,7 +181,7 @@ unsafe partial class Module1
 		// String.
 		if (src.DataType != DataType.Time && src.DataType != DataType.Binary && src.DataType != DataType.String)
 		{
-			Module1.hm((ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9*)s, src.OutputTypeData);
+			Module1.SetOutputTypeDataVer9((ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9*)s, src.OutputTypeData);
 			// For Bit the CSV type and digit count are reset to defaults, while byte 5 keeps
 			// the binary type from src.
 			if (src.DataType == DataType.Bit)
@@ -193,7 +193,7 @@ unsafe partial class Module1
 		}
 		return s;
 	}
-	internal static DeviceData hp(ProjectFileVer9._DEVICEDATASTRUCT_9* s)
+	internal static DeviceData GetDeviceDataVer9(ProjectFileVer9._DEVICEDATASTRUCT_9* s)
 	{
 		if (*((sbyte*)s + 41) == 0)
 		{
@@ -207,9 +207,9 @@ unsafe partial class Module1
 			DataType = (DataType)(*((sbyte*)s + 38)),
 			ISize = (int)(*(short*)((sbyte*)s + 39))
 		};
-		// The output type is read for every data type, including those for which ho stored only
+		// The output type is read for every data type, including those for which SetDeviceDataVer9 stored only
 		// defaults.
-		result.OutputTypeData = Module1.hn((ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9*)s);
+		result.OutputTypeData = Module1.GetOutputTypeDataVer9((ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9*)s);
 		return result;
 	}
 	/// <summary>
@@ -218,7 +218,7 @@ unsafe partial class Module1
 	/// 7502, name at 7770, code page at 7834, forward setting at 7838, format-enable byte at 8040,
 	/// a second format area at 8041 and an extend byte at 8553.
 	/// </summary>
-	internal static ProjectFileVer9._LOGGINGSETTINGDATASTRUCT_VER9* hq(ProjectFileVer9._LOGGINGSETTINGDATASTRUCT_VER9* s, LoggingSettingData src)
+	internal static ProjectFileVer9._LOGGINGSETTINGDATASTRUCT_VER9* SetLoggingSettingDataVer9(ProjectFileVer9._LOGGINGSETTINGDATASTRUCT_VER9* s, LoggingSettingData src)
 	{
 		// A zero code page is replaced by the system default ANSI code page before it is stored.
 		if (src.ICodePage == 0)
@@ -241,7 +241,7 @@ unsafe partial class Module1
 		// 6089.
 		do
 		{
-			Module1.ho((ProjectFileVer9._DEVICEDATASTRUCT_9*)device, t.DeviceDataArray[i]);
+			Module1.SetDeviceDataVer9((ProjectFileVer9._DEVICEDATASTRUCT_9*)device, t.DeviceDataArray[i]);
 			*index = t.IDeviceDataIndexArray[i];
 			i++;
 			device = device + 42;
@@ -256,8 +256,8 @@ unsafe partial class Module1
 		Module1.ToLoggingTriggerDataStructure((ProjectFileVer9._LOGGINGTRIGGERDATASTRUCT_9*)((byte*)s + 6090), t.LoggingTriggerData);
 		Module1.ToLoggingLineDataStructure((ProjectFileVer9._LOGGINGLINEDATASTRUCT_9*)((byte*)s + 6270), t.LoggingLineData);
 		Module1.ToLoggingCsvDataStructure((ProjectFileVer9._LOGGINGCSVDATASTRUCT_9*)((byte*)s + 6278), t.LoggingCsvData);
-		Module1.hi((ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9*)((byte*)s + 7502), t.LoggingSaveData);
-		Module1.hk((ProjectFileVer9._LOGGINGFORWARDSETTING_9*)((byte*)s + 7838), t.LoggingForwardSetting);
+		Module1.SetLoggingSaveDataVer9((ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9*)((byte*)s + 7502), t.LoggingSaveData);
+		Module1.SetLoggingForwardSettingVer9((ProjectFileVer9._LOGGINGFORWARDSETTING_9*)((byte*)s + 7838), t.LoggingForwardSetting);
 		// Source pass: writes the same layout again with the values from src over the defaults.
 		Module1.ko((p*)((byte*)s + 7770), src.StrLoggingName);
 		i = 0;
@@ -265,7 +265,7 @@ unsafe partial class Module1
 		int* srcIndex = (int*)((byte*)s + 5578);
 		do
 		{
-			Module1.ho((ProjectFileVer9._DEVICEDATASTRUCT_9*)srcDevice, src.DeviceDataArray[i]);
+			Module1.SetDeviceDataVer9((ProjectFileVer9._DEVICEDATASTRUCT_9*)srcDevice, src.DeviceDataArray[i]);
 			*srcIndex = src.IDeviceDataIndexArray[i];
 			i++;
 			srcDevice = srcDevice + 42;
@@ -285,16 +285,16 @@ unsafe partial class Module1
 			Module1.ToLoggingLineDataStructure((ProjectFileVer9._LOGGINGLINEDATASTRUCT_9*)((byte*)s + 6270), src.LoggingLineData);
 		}
 		Module1.ToLoggingCsvDataStructure((ProjectFileVer9._LOGGINGCSVDATASTRUCT_9*)((byte*)s + 6278), src.LoggingCsvData);
-		Module1.hi((ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9*)((byte*)s + 7502), src.LoggingSaveData);
-		Module1.hk((ProjectFileVer9._LOGGINGFORWARDSETTING_9*)((byte*)s + 7838), src.LoggingForwardSetting);
+		Module1.SetLoggingSaveDataVer9((ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9*)((byte*)s + 7502), src.LoggingSaveData);
+		Module1.SetLoggingForwardSettingVer9((ProjectFileVer9._LOGGINGFORWARDSETTING_9*)((byte*)s + 7838), src.LoggingForwardSetting);
 		*((sbyte*)s + 8040) = (sbyte)src.LoggingSaveData.BFormatSettingEnable;
 		// The save-file format is written a second time, into the area at 8041, in addition to the
-		// copy hi placed inside the save block.
+		// copy SetLoggingSaveDataVer9 placed inside the save block.
 		Module1.km((o*)((byte*)s + 8041), src.LoggingSaveData.strSaveFileFormat);
 		*((byte*)s + 8553) = src.LoggingForwardSetting.BExtendForwardSetting;
 		return s;
 	}
-	internal static LoggingSettingData hr(ProjectFileVer9._LOGGINGSETTINGDATASTRUCT_VER9* s)
+	internal static LoggingSettingData GetLoggingSettingDataVer9(ProjectFileVer9._LOGGINGSETTINGDATASTRUCT_VER9* s)
 	{
 		LoggingSettingData loggingSettingData = new LoggingSettingData();
 		// A stored code page of 0 is replaced by 932 and written back, so reading also changes the
@@ -308,7 +308,7 @@ unsafe partial class Module1
 		loggingSettingData.StrLoggingName = Module1.kn((p*)((byte*)s + 7770));
 		for (int i = 0; i < 128; i++)
 		{
-			DeviceData value = Module1.hp((ProjectFileVer9._DEVICEDATASTRUCT_9*)((byte*)s + 42 * i));
+			DeviceData value = Module1.GetDeviceDataVer9((ProjectFileVer9._DEVICEDATASTRUCT_9*)((byte*)s + 42 * i));
 			loggingSettingData.DeviceDataArray[i] = value;
 			// Index i is stored at 5578 + 4*i; for example, entry 3 is at 5590.
 			loggingSettingData.IDeviceDataIndexArray[i] = *(int*)((sbyte*)s + 5578 + 4 * i);
@@ -319,7 +319,7 @@ unsafe partial class Module1
 		loggingSettingData.LoggingTypeData = loggingTypeData;
 		loggingSettingData.LoggingIntervalData = Module1.ToLoggingIntervalData((ProjectFileVer9._LOGGINGINTERVALDATASTRUCT_9*)((byte*)s + 5378));
 		// Trigger data is read whatever the logging type, so non-trigger settings get back the
-		// defaults hq stored.
+		// defaults SetLoggingSettingDataVer9 stored.
 		loggingSettingData.LoggingTriggerData = Module1.ToLoggingTriggerData((ProjectFileVer9._LOGGINGTRIGGERDATASTRUCT_9*)((byte*)s + 6090));
 		// Line data is read inline as two ints at 6270 and 6274 rather than through a helper.
 		LoggingLineData loggingLineData = new LoggingLineData();
@@ -327,10 +327,10 @@ unsafe partial class Module1
 		loggingLineData.IAfterTriggerRecordLineValue = *(int*)((byte*)s + 6270 + 4);
 		loggingSettingData.LoggingLineData = loggingLineData;
 		loggingSettingData.LoggingCsvData = Module1.ToLoggingCsvData((ProjectFileVer9._LOGGINGCSVDATASTRUCT_9*)((byte*)s + 6278));
-		loggingSettingData.LoggingSaveData = Module1.hj((ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9*)((byte*)s + 7502));
-		loggingSettingData.LoggingForwardSetting = Module1.hl((ProjectFileVer9._LOGGINGFORWARDSETTING_9*)((byte*)s + 7838));
+		loggingSettingData.LoggingSaveData = Module1.GetLoggingSaveDataVer9((ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9*)((byte*)s + 7502));
+		loggingSettingData.LoggingForwardSetting = Module1.GetLoggingForwardSettingVer9((ProjectFileVer9._LOGGINGFORWARDSETTING_9*)((byte*)s + 7838));
 		loggingSettingData.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(*((sbyte*)s + 8040));
-		// The format from 8041 replaces the one hj read from the save block, so this copy wins
+		// The format from 8041 replaces the one GetLoggingSaveDataVer9 read from the save block, so this copy wins
 		// when the two differ.
 		loggingSettingData.LoggingSaveData.strSaveFileFormat = Module1.kl((o*)((byte*)s + 8041));
 		loggingSettingData.LoggingForwardSetting.BExtendForwardSetting = *((byte*)s + 8553);

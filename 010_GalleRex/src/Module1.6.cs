@@ -448,7 +448,7 @@ internal unsafe partial class Module1
             // Each of the 128 slots is passed as a version 9 device record pointer at offset i.
             // Both the device array and the index array of the object being written need at least
             // 128 entries, or indexing throws.
-            ho((ProjectFileVer9._DEVICEDATASTRUCT_9*)(s->DeviceDataArray[i]), t.DeviceDataArray[i]);
+            SetDeviceDataVer9((ProjectFileVer9._DEVICEDATASTRUCT_9*)(s->DeviceDataArray[i]), t.DeviceDataArray[i]);
             s->IDeviceDataIndexArray[i] = t.IDeviceDataIndexArray[i];
         }
         //'ロギングタイプ/ファイルタイプ設定
@@ -467,9 +467,9 @@ internal unsafe partial class Module1
         //'CSV編集設定
         ToLoggingCsvDataStructure(&s->LoggingCsvData, t.LoggingCsvData);
         //'自動保存データ設定LoggingSaveData
-        hi(&s->LoggingSaveData, t.LoggingSaveData);
+        SetLoggingSaveDataVer9(&s->LoggingSaveData, t.LoggingSaveData);
         //'転送設定LoggingForwardSetting
-        hk(&s->LoggingForwardSetting, t.LoggingForwardSetting);
+        SetLoggingForwardSettingVer9(&s->LoggingForwardSetting, t.LoggingForwardSetting);
 
         // Overlay pass: the same steps are repeated with src, so src.DeviceDataArray and
         // src.IDeviceDataIndexArray also need at least 128 entries.
@@ -477,7 +477,7 @@ internal unsafe partial class Module1
 
         for (int i = 0; i < 128; i++)
         {
-            ho((ProjectFileVer9._DEVICEDATASTRUCT_9*)(s->DeviceDataArray[i]), src.DeviceDataArray[i]);
+            SetDeviceDataVer9((ProjectFileVer9._DEVICEDATASTRUCT_9*)(s->DeviceDataArray[i]), src.DeviceDataArray[i]);
             s->IDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
         }
         {
@@ -497,8 +497,8 @@ internal unsafe partial class Module1
         }
         // The CSV, save and forward sections are always taken from src, whatever the logging type.
         ToLoggingCsvDataStructure(&s->LoggingCsvData, src.LoggingCsvData);
-        hi(&s->LoggingSaveData, src.LoggingSaveData);
-        hk(&s->LoggingForwardSetting, src.LoggingForwardSetting);
+        SetLoggingSaveDataVer9(&s->LoggingSaveData, src.LoggingSaveData);
+        SetLoggingForwardSettingVer9(&s->LoggingForwardSetting, src.LoggingForwardSetting);
 
         //' ファイル保存設定フォーマット
         s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;
@@ -550,7 +550,7 @@ internal unsafe partial class Module1
             // All 128 slots are read as version 9 device records along with their index entries.
             // This relies on a new LoggingSettingData providing arrays of at least 128 elements,
             // since the arrays are filled in place and not replaced.
-            DeviceData deviceData = hp((ProjectFileVer9._DEVICEDATASTRUCT_9*)(s->DeviceDataArray[i]));
+            DeviceData deviceData = GetDeviceDataVer9((ProjectFileVer9._DEVICEDATASTRUCT_9*)(s->DeviceDataArray[i]));
             t.DeviceDataArray[i] = deviceData;
             //---インデックスのコピー---
             t.IDeviceDataIndexArray[i] = s->IDeviceDataIndexArray[i];
@@ -582,9 +582,9 @@ internal unsafe partial class Module1
         //'CSV編集設定
         t.LoggingCsvData = ToLoggingCsvData(&s->LoggingCsvData);
         //'自動保存データ設定LoggingSaveData
-        t.LoggingSaveData = hj(&s->LoggingSaveData);
+        t.LoggingSaveData = GetLoggingSaveDataVer9(&s->LoggingSaveData);
         //'転送設定LoggingForwardSetting
-        t.LoggingForwardSetting = hl(&s->LoggingForwardSetting);
+        t.LoggingForwardSetting = GetLoggingForwardSettingVer9(&s->LoggingForwardSetting);
 
         // These top-level record fields are assigned after the save section is converted, so they
         // take precedence over any value that conversion set. The flag is stored as a byte but

@@ -134,7 +134,7 @@ internal unsafe partial class Module1
         ko((p*)(bytes + 7793), loggingSettingData.StrLoggingName);
         for (int i = 0; i < 128; i++)
         {
-            ho((_DEVICEDATASTRUCT_9*)(bytes + i * 42), loggingSettingData.DeviceDataArray[i]);
+            SetDeviceDataVer9((_DEVICEDATASTRUCT_9*)(bytes + i * 42), loggingSettingData.DeviceDataArray[i]);
             *(int*)(bytes + 5590 + i * 4) = loggingSettingData.IDeviceDataIndexArray[i];
         }
         LoggingTypeData loggingTypeData = loggingSettingData.LoggingTypeData;
@@ -145,12 +145,12 @@ internal unsafe partial class Module1
         LoggingTriggerToStruct((_LOGGINGTRIGGERDATASTRUCT_10*)(bytes + 6102), loggingSettingData.LoggingTriggerData);
         ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(bytes + 6293), loggingSettingData.LoggingLineData);
         ToLoggingCsvDataStructure((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301), loggingSettingData.LoggingCsvData);
-        hi((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525), loggingSettingData.LoggingSaveData);
+        SetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525), loggingSettingData.LoggingSaveData);
         ia((_LOGGINGFORWARDSETTING_11*)(bytes + 7861), loggingSettingData.LoggingForwardSetting);
         ko((p*)(bytes + 7793), _src.StrLoggingName);
         for (int i = 0; i < 128; i++)
         {
-            ho((_DEVICEDATASTRUCT_9*)(bytes + i * 42), _src.DeviceDataArray[i]);
+            SetDeviceDataVer9((_DEVICEDATASTRUCT_9*)(bytes + i * 42), _src.DeviceDataArray[i]);
             *(int*)(bytes + 5590 + i * 4) = _src.IDeviceDataIndexArray[i];
         }
         loggingTypeData = _src.LoggingTypeData;
@@ -164,7 +164,7 @@ internal unsafe partial class Module1
             ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(bytes + 6293), _src.LoggingLineData);
         }
         ToLoggingCsvDataStructure((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301), _src.LoggingCsvData);
-        hi((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525), _src.LoggingSaveData);
+        SetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525), _src.LoggingSaveData);
         ia((_LOGGINGFORWARDSETTING_11*)(bytes + 7861), _src.LoggingForwardSetting);
         *(bytes + 8646) = (byte)_src.LoggingSaveData.BFormatSettingEnable;
         km((o*)(bytes + 8647), _src.LoggingSaveData.strSaveFileFormat);
@@ -185,7 +185,7 @@ internal unsafe partial class Module1
         loggingSettingData.StrLoggingName = kn((p*)(bytes + 7793));
         for (int i = 0; i < 128; i++)
         {
-            DeviceData deviceData = hp((_DEVICEDATASTRUCT_9*)(bytes + i * 42));
+            DeviceData deviceData = GetDeviceDataVer9((_DEVICEDATASTRUCT_9*)(bytes + i * 42));
             loggingSettingData.DeviceDataArray[i] = deviceData;
             loggingSettingData.IDeviceDataIndexArray[i] = *(int*)(bytes + 5590 + i * 4);
         }
@@ -197,7 +197,7 @@ internal unsafe partial class Module1
         loggingLineData.IAfterTriggerRecordLineValue = *(int*)(bytes + 6297);
         loggingSettingData.LoggingLineData = loggingLineData;
         loggingSettingData.LoggingCsvData = ToLoggingCsvData((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301));
-        loggingSettingData.LoggingSaveData = hj((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525));
+        loggingSettingData.LoggingSaveData = GetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525));
         loggingSettingData.LoggingForwardSetting = ib((_LOGGINGFORWARDSETTING_11*)(bytes + 7861));
         loggingSettingData.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(sbyte)(*(bytes + 8646));
         loggingSettingData.LoggingSaveData.strSaveFileFormat = kl((o*)(bytes + 8647));
@@ -220,7 +220,7 @@ internal unsafe partial class Module1
         ke(ptr, deviceData.StrDeviceStart);
         *(sbyte*)(bytes + 706) = (sbyte)deviceData.DataType;
         *(short*)(bytes + 707) = (short)deviceData.ISize;
-        hm((_OUTPUTTYPEDATASTRUCT_9*)_s, deviceData.OutputTypeData);
+        SetOutputTypeDataVer9((_OUTPUTTYPEDATASTRUCT_9*)_s, deviceData.OutputTypeData);
         km((o*)(bytes + 6), _src.StrLabelName);
         ke(ptr, _src.StrDeviceStart);
         *(sbyte*)(bytes + 706) = (sbyte)_src.DataType;
@@ -230,7 +230,7 @@ internal unsafe partial class Module1
         }
         if (_src.DataType != DataType.Time && _src.DataType != DataType.String && _src.DataType != DataType.Binary)
         {
-            hm((_OUTPUTTYPEDATASTRUCT_9*)_s, _src.OutputTypeData);
+            SetOutputTypeDataVer9((_OUTPUTTYPEDATASTRUCT_9*)_s, _src.OutputTypeData);
             if (_src.DataType == DataType.Bit)
             {
                 OutputTypeData outputTypeData = new OutputTypeData();
@@ -254,7 +254,7 @@ internal unsafe partial class Module1
             StrDeviceStart = kd((k*)(bytes + 518)),
             DataType = (DataType)(*(sbyte*)(bytes + 706)),
             ISize = *(short*)(bytes + 707),
-            OutputTypeData = hn((_OUTPUTTYPEDATASTRUCT_9*)_s)
+            OutputTypeData = GetOutputTypeDataVer9((_OUTPUTTYPEDATASTRUCT_9*)_s)
         };
     }
 }

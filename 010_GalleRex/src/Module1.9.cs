@@ -44,7 +44,7 @@ internal partial class Module1
         Module1.SetLoggingTriggerData(ref s->LoggingTriggerData, t.LoggingTriggerData);
         Module1.ToLoggingLineDataStructure(&s->LoggingLineData, t.LoggingLineData);
         Module1.SetLoggingCsvData(ref s->LoggingCsvData, t.LoggingCsvData);
-        Module1.hi(&s->LoggingSaveData, t.LoggingSaveData);
+        Module1.SetLoggingSaveDataVer9(&s->LoggingSaveData, t.LoggingSaveData);
         Module1.ia(&s->LoggingForwardSetting, t.LoggingForwardSetting);
         s->BGvlFileCrcEnable = 0;
         s->BProgramFileCrcEnable = 0;
@@ -67,7 +67,7 @@ internal partial class Module1
             Module1.ToLoggingLineDataStructure(&s->LoggingLineData, src.LoggingLineData);
         }
         Module1.SetLoggingCsvData(ref s->LoggingCsvData, src.LoggingCsvData);
-        Module1.hi(&s->LoggingSaveData, src.LoggingSaveData);
+        Module1.SetLoggingSaveDataVer9(&s->LoggingSaveData, src.LoggingSaveData);
         Module1.ia(&s->LoggingForwardSetting, src.LoggingForwardSetting);
         s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;
         km(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
@@ -122,7 +122,7 @@ internal partial class Module1
         t.LoggingLineData = mLoggingLineData;
 
         t.LoggingCsvData = GetLoggingCsvData(ref s->LoggingCsvData);
-        t.LoggingSaveData = hj(&s->LoggingSaveData);
+        t.LoggingSaveData = GetLoggingSaveDataVer9(&s->LoggingSaveData);
         t.LoggingForwardSetting = ib(&s->LoggingForwardSetting);
 
         t.LoggingSaveData.BFormatSettingEnable =
@@ -260,7 +260,7 @@ internal partial class Module1
 
         for (int i = 0; i < 128; i++)
         {
-            Module1.ho(s->DeviceDataArray[i], t.DeviceDataArray[i]);
+            Module1.SetDeviceDataVer9(s->DeviceDataArray[i], t.DeviceDataArray[i]);
             s->IDeviceDataIndexArray[i] = t.IDeviceDataIndexArray[i];
         }
         {
@@ -276,13 +276,13 @@ internal partial class Module1
         //ver13の場合は表示形式のレイアウトが異なるので、それぞれで呼び出す
         Module1.ToLoggingCsvDataStructure(&s->LoggingCsvData, t.LoggingCsvData);
         Module1.iv(&s->LoggingSaveData, t.LoggingSaveData);
-        Module1.hk(&s->LoggingForwardSetting, t.LoggingForwardSetting);
+        Module1.SetLoggingForwardSettingVer9(&s->LoggingForwardSetting, t.LoggingForwardSetting);
 
         ko(&s->StrLoggingName, src.StrLoggingName);
 
         for (int i = 0; i < 128; i++)
         {
-            Module1.ho(s->DeviceDataArray[i], src.DeviceDataArray[i]);
+            Module1.SetDeviceDataVer9(s->DeviceDataArray[i], src.DeviceDataArray[i]);
             s->IDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
         }
 
@@ -304,7 +304,7 @@ internal partial class Module1
         //ver13の場合は表示形式のレイアウトが異なるので、それぞれで呼び出す
         Module1.ToLoggingCsvDataStructure(&s->LoggingCsvData, src.LoggingCsvData);
         Module1.iv(&s->LoggingSaveData, src.LoggingSaveData);
-        Module1.hk(&s->LoggingForwardSetting, src.LoggingForwardSetting);
+        Module1.SetLoggingForwardSettingVer9(&s->LoggingForwardSetting, src.LoggingForwardSetting);
         s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;
         km(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
         s->BExtendForwardSetting = src.LoggingForwardSetting.BExtendForwardSetting;

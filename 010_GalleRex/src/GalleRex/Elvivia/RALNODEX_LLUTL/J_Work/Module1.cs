@@ -50,7 +50,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
             //ロギング対象デバイスデータ
             for (int iIndex = 0; iIndex < 128; ++iIndex)
             {
-                DeviceData d = hp(s->_SLogDevice[iIndex]);
+                DeviceData d = GetDeviceDataVer9(s->_SLogDevice[iIndex]);
                 loggingSettingData.DeviceDataArray[iIndex] = d;
                 loggingSettingData.IDeviceDataIndexArray[iIndex] = s->IDeviceDataIndex[iIndex];
             }
@@ -84,7 +84,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
             loggingSettingData.LoggingSaveData = iw(&s->_SLogSaveSetting);
 
             //転送先設定取得
-            loggingSettingData.LoggingForwardSetting = hl(&s->_SLogForwardSetting);
+            loggingSettingData.LoggingForwardSetting = GetLoggingForwardSettingVer9(&s->_SLogForwardSetting);
 
             //保存設定情報
             loggingSettingData.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)s->BFormatSettingEnable;
