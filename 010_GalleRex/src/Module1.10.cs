@@ -29,7 +29,7 @@ internal partial class Module1
 		StringToArray((LoggingNameBuffer*)(b + 95819), dst.StrLoggingName);
 		for (int i = 0; i < 128; i++)
 		{
-			ih((_DEVICEDATASTRUCT_12*)(b + i * 710), dst.DeviceDataArray[i]);
+			SetDeviceDataVer12((_DEVICEDATASTRUCT_12*)(b + i * 710), dst.DeviceDataArray[i]);
 			*(int*)(b + 91883 + i * 4) = dst.IDeviceDataIndexArray[i];
 		}
 		SetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), dst.LoggingTypeData);
@@ -46,7 +46,7 @@ internal partial class Module1
 		StringToArray((LoggingNameBuffer*)(b + 95819), src.StrLoggingName);
 		for (int j = 0; j < 128; j++)
 		{
-			ih((_DEVICEDATASTRUCT_12*)(b + j * 710), src.DeviceDataArray[j]);
+			SetDeviceDataVer12((_DEVICEDATASTRUCT_12*)(b + j * 710), src.DeviceDataArray[j]);
 			*(int*)(b + 91883 + j * 4) = src.IDeviceDataIndexArray[j];
 		}
 		SetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), src.LoggingTypeData);
@@ -88,7 +88,7 @@ internal partial class Module1
 		dst.StrLoggingName = ArrayToString((LoggingNameBuffer*)(b + 95819));
 		for (int i = 0; i < 128; i++)
 		{
-			dst.DeviceDataArray[i] = ii((_DEVICEDATASTRUCT_12*)(b + i * 710));
+			dst.DeviceDataArray[i] = GetDeviceDataVer12((_DEVICEDATASTRUCT_12*)(b + i * 710));
 			dst.IDeviceDataIndexArray[i] = *(int*)(b + 91883 + i * 4);
 		}
 		dst.LoggingTypeData = GetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880));
@@ -131,7 +131,7 @@ internal partial class Module1
 		StringToArray((LoggingNameBuffer*)(b + 94756), dst.StrLoggingName);
 		for (int i = 0; i < 128; i++)
 		{
-			ih((_DEVICEDATASTRUCT_12*)(b + i * 710), dst.DeviceDataArray[i]);
+			SetDeviceDataVer12((_DEVICEDATASTRUCT_12*)(b + i * 710), dst.DeviceDataArray[i]);
 			*(int*)(b + 91883 + i * 4) = dst.IDeviceDataIndexArray[i];
 		}
 		SetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), dst.LoggingTypeData);
@@ -148,7 +148,7 @@ internal partial class Module1
 		StringToArray((LoggingNameBuffer*)(b + 94756), src.StrLoggingName);
 		for (int j = 0; j < 128; j++)
 		{
-			ih((_DEVICEDATASTRUCT_12*)(b + j * 710), src.DeviceDataArray[j]);
+			SetDeviceDataVer12((_DEVICEDATASTRUCT_12*)(b + j * 710), src.DeviceDataArray[j]);
 			*(int*)(b + 91883 + j * 4) = src.IDeviceDataIndexArray[j];
 		}
 		SetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), src.LoggingTypeData);
@@ -190,7 +190,7 @@ internal partial class Module1
 		dst.StrLoggingName = ArrayToString((LoggingNameBuffer*)(b + 94756));
 		for (int i = 0; i < 128; i++)
 		{
-			dst.DeviceDataArray[i] = ii((_DEVICEDATASTRUCT_12*)(b + i * 710));
+			dst.DeviceDataArray[i] = GetDeviceDataVer12((_DEVICEDATASTRUCT_12*)(b + i * 710));
 			dst.IDeviceDataIndexArray[i] = *(int*)(b + 91883 + i * 4);
 		}
 		dst.LoggingTypeData = GetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880));

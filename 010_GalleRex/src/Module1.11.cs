@@ -298,13 +298,13 @@ internal partial class Module1
         } else {
             Data.Detail.DeviceData _deviceData = new Data.Detail.DeviceData();
             *(sbyte*)((byte*)s + 2112) = 1;
-            ih((ProjectFileVer12._DEVICEDATASTRUCT_12*)s, _deviceData);
+            SetDeviceDataVer12((ProjectFileVer12._DEVICEDATASTRUCT_12*)s, _deviceData);
             *(short*)((byte*)s + 710) = (short)_deviceData.IMotionUnit;
             km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 712), _deviceData.StrPositionDisplayLabel);
             ke((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1224), _deviceData.StrPositionDisplay);
             km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 1412), _deviceData.StrVelocityDisplayLabel);
             ke((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1924), _deviceData.StrVelocityDisplay);
-            ih((ProjectFileVer12._DEVICEDATASTRUCT_12*)s, src);
+            SetDeviceDataVer12((ProjectFileVer12._DEVICEDATASTRUCT_12*)s, src);
             km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 712), src.StrPositionDisplayLabel);
             ke((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1224), src.StrPositionDisplay);
             km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 1412), src.StrVelocityDisplayLabel);

@@ -10,7 +10,7 @@ using System.Text;
 
 internal unsafe partial class Module1
 {
-    internal unsafe static _FTPDATA_11* hy(_FTPDATA_11* _s, FtpData _src)
+    internal unsafe static _FTPDATA_11* SetFtpDataVer11(_FTPDATA_11* _s, FtpData _src)
     {
         byte* bytes = (byte*)_s;
         FtpData ftpData = new FtpData();
@@ -40,7 +40,7 @@ internal unsafe partial class Module1
         return _s;
     }
 
-    internal unsafe static FtpData hz(_FTPDATA_11* _s)
+    internal unsafe static FtpData GetFtpDataVer11(_FTPDATA_11* _s)
     {
         byte* bytes = (byte*)_s;
         return new FtpData
@@ -55,13 +55,13 @@ internal unsafe partial class Module1
         };
     }
 
-    internal unsafe static _LOGGINGFORWARDSETTING_11* ia(_LOGGINGFORWARDSETTING_11* _s, LoggingForwardSetting _src)
+    internal unsafe static _LOGGINGFORWARDSETTING_11* SetLoggingForwardSettingVer11(_LOGGINGFORWARDSETTING_11* _s, LoggingForwardSetting _src)
     {
         byte* bytes = (byte*)_s;
         LoggingForwardSetting loggingForwardSetting = new LoggingForwardSetting();
         *(sbyte*)bytes = (sbyte)(loggingForwardSetting.BTransferEnable ? 1 : 0);
         _FTPDATA_11* ptr = (_FTPDATA_11*)(bytes + 1);
-        hy(ptr, loggingForwardSetting.FtpSetting);
+        SetFtpDataVer11(ptr, loggingForwardSetting.FtpSetting);
         *(int*)(bytes + 775) = loggingForwardSetting.ITimeOut;
         *(int*)(bytes + 779) = loggingForwardSetting.IRetryTime;
         *(sbyte*)(bytes + 783) = (sbyte)(loggingForwardSetting.BMatchDirectoryConfigurationEnable ? 1 : 0);
@@ -74,7 +74,7 @@ internal unsafe partial class Module1
         if (_src != null)
         {
             *(sbyte*)bytes = (sbyte)(_src.BTransferEnable ? 1 : 0);
-            hy(ptr, _src.FtpSetting);
+            SetFtpDataVer11(ptr, _src.FtpSetting);
             *(int*)(bytes + 775) = _src.ITimeOut;
             *(int*)(bytes + 779) = _src.IRetryTime;
             *(sbyte*)(bytes + 783) = (sbyte)(_src.BMatchDirectoryConfigurationEnable ? 1 : 0);
@@ -83,13 +83,13 @@ internal unsafe partial class Module1
         return _s;
     }
 
-    internal unsafe static LoggingForwardSetting ib(_LOGGINGFORWARDSETTING_11* _s)
+    internal unsafe static LoggingForwardSetting GetLoggingForwardSettingVer11(_LOGGINGFORWARDSETTING_11* _s)
     {
         byte* bytes = (byte*)_s;
         return new LoggingForwardSetting
         {
             BTransferEnable = *(sbyte*)bytes != 0,
-            FtpSetting = hz((_FTPDATA_11*)(bytes + 1)),
+            FtpSetting = GetFtpDataVer11((_FTPDATA_11*)(bytes + 1)),
             ITimeOut = *(int*)(bytes + 775),
             IRetryTime = *(int*)(bytes + 779),
             BMatchDirectoryConfigurationEnable = *(sbyte*)(bytes + 783) != 0,
@@ -97,7 +97,7 @@ internal unsafe partial class Module1
         };
     }
 
-    internal unsafe static _LOGGINGTYPEDATASTRUCT_11* ic(_LOGGINGTYPEDATASTRUCT_11* _s, LoggingTypeData _src)
+    internal unsafe static _LOGGINGTYPEDATASTRUCT_11* SetLoggingTypeDataVer11(_LOGGINGTYPEDATASTRUCT_11* _s, LoggingTypeData _src)
     {
         byte* bytes = (byte*)_s;
         *(sbyte*)bytes = (sbyte)_src.LoggingType;
@@ -106,7 +106,7 @@ internal unsafe partial class Module1
         return _s;
     }
 
-    internal unsafe static LoggingTypeData id(_LOGGINGTYPEDATASTRUCT_11* _s)
+    internal unsafe static LoggingTypeData GetLoggingTypeDataVer11(_LOGGINGTYPEDATASTRUCT_11* _s)
     {
         byte* bytes = (byte*)_s;
         return new LoggingTypeData
@@ -117,7 +117,7 @@ internal unsafe partial class Module1
         };
     }
 
-    internal unsafe static _LOGGINGSETTINGDATASTRUCT_VER11* ie(_LOGGINGSETTINGDATASTRUCT_VER11* _s, LoggingSettingData _src)
+    internal unsafe static _LOGGINGSETTINGDATASTRUCT_VER11* SetLoggingSettingDataVer11(_LOGGINGSETTINGDATASTRUCT_VER11* _s, LoggingSettingData _src)
     {
         byte* bytes = (byte*)_s;
         LoggingSettingData loggingSettingData;
@@ -146,7 +146,7 @@ internal unsafe partial class Module1
         ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(bytes + 6293), loggingSettingData.LoggingLineData);
         ToLoggingCsvDataStructure((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301), loggingSettingData.LoggingCsvData);
         SetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525), loggingSettingData.LoggingSaveData);
-        ia((_LOGGINGFORWARDSETTING_11*)(bytes + 7861), loggingSettingData.LoggingForwardSetting);
+        SetLoggingForwardSettingVer11((_LOGGINGFORWARDSETTING_11*)(bytes + 7861), loggingSettingData.LoggingForwardSetting);
         ko((p*)(bytes + 7793), _src.StrLoggingName);
         for (int i = 0; i < 128; i++)
         {
@@ -165,14 +165,14 @@ internal unsafe partial class Module1
         }
         ToLoggingCsvDataStructure((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301), _src.LoggingCsvData);
         SetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525), _src.LoggingSaveData);
-        ia((_LOGGINGFORWARDSETTING_11*)(bytes + 7861), _src.LoggingForwardSetting);
+        SetLoggingForwardSettingVer11((_LOGGINGFORWARDSETTING_11*)(bytes + 7861), _src.LoggingForwardSetting);
         *(bytes + 8646) = (byte)_src.LoggingSaveData.BFormatSettingEnable;
         km((o*)(bytes + 8647), _src.LoggingSaveData.strSaveFileFormat);
         *(bytes + 9159) = _src.LoggingForwardSetting.BExtendForwardSetting;
         return _s;
     }
 
-    internal unsafe static LoggingSettingData ig(_LOGGINGSETTINGDATASTRUCT_VER11* _s)
+    internal unsafe static LoggingSettingData GetLoggingSettingDataVer11(_LOGGINGSETTINGDATASTRUCT_VER11* _s)
     {
         byte* bytes = (byte*)_s;
         LoggingSettingData loggingSettingData = new LoggingSettingData();
@@ -189,7 +189,7 @@ internal unsafe partial class Module1
             loggingSettingData.DeviceDataArray[i] = deviceData;
             loggingSettingData.IDeviceDataIndexArray[i] = *(int*)(bytes + 5590 + i * 4);
         }
-        loggingSettingData.LoggingTypeData = id((_LOGGINGTYPEDATASTRUCT_11*)(bytes + 5376));
+        loggingSettingData.LoggingTypeData = GetLoggingTypeDataVer11((_LOGGINGTYPEDATASTRUCT_11*)(bytes + 5376));
         loggingSettingData.LoggingIntervalData = StructToLoggingInterval((_LOGGINGINTERVALDATASTRUCT_10*)(bytes + 5379));
         loggingSettingData.LoggingTriggerData = StructToLoggingTrigger((_LOGGINGTRIGGERDATASTRUCT_10*)(bytes + 6102));
         LoggingLineData loggingLineData = new LoggingLineData();
@@ -198,14 +198,14 @@ internal unsafe partial class Module1
         loggingSettingData.LoggingLineData = loggingLineData;
         loggingSettingData.LoggingCsvData = ToLoggingCsvData((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301));
         loggingSettingData.LoggingSaveData = GetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525));
-        loggingSettingData.LoggingForwardSetting = ib((_LOGGINGFORWARDSETTING_11*)(bytes + 7861));
+        loggingSettingData.LoggingForwardSetting = GetLoggingForwardSettingVer11((_LOGGINGFORWARDSETTING_11*)(bytes + 7861));
         loggingSettingData.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(sbyte)(*(bytes + 8646));
         loggingSettingData.LoggingSaveData.strSaveFileFormat = kl((o*)(bytes + 8647));
         loggingSettingData.LoggingForwardSetting.BExtendForwardSetting = *(bytes + 9159);
         return loggingSettingData;
     }
 
-    internal unsafe static _DEVICEDATASTRUCT_12* ih(_DEVICEDATASTRUCT_12* _s, DeviceData _src)
+    internal unsafe static _DEVICEDATASTRUCT_12* SetDeviceDataVer12(_DEVICEDATASTRUCT_12* _s, DeviceData _src)
     {
         byte* bytes = (byte*)_s;
         if (_src == null)
@@ -241,7 +241,7 @@ internal unsafe partial class Module1
         return _s;
     }
 
-    internal unsafe static DeviceData ii(_DEVICEDATASTRUCT_12* _s)
+    internal unsafe static DeviceData GetDeviceDataVer12(_DEVICEDATASTRUCT_12* _s)
     {
         byte* bytes = (byte*)_s;
         if (*(sbyte*)(bytes + 709) == 0)

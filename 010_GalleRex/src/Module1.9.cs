@@ -36,7 +36,7 @@ internal partial class Module1
         // DATASTRUCT_12の配列で、128件分取得する
         for (int i = 0; i < 128; i++)
         {
-            Module1.ih(s->DeviceDataArray[i], t.DeviceDataArray[i]);
+            Module1.SetDeviceDataVer12(s->DeviceDataArray[i], t.DeviceDataArray[i]);
             s->IDeviceDataIndexArray[i] = t.IDeviceDataIndexArray[i];
         }
         Module1.SetLoggingTypeData(ref s->LoggingTypeData, t.LoggingTypeData);
@@ -45,7 +45,7 @@ internal partial class Module1
         Module1.ToLoggingLineDataStructure(&s->LoggingLineData, t.LoggingLineData);
         Module1.SetLoggingCsvData(ref s->LoggingCsvData, t.LoggingCsvData);
         Module1.SetLoggingSaveDataVer9(&s->LoggingSaveData, t.LoggingSaveData);
-        Module1.ia(&s->LoggingForwardSetting, t.LoggingForwardSetting);
+        Module1.SetLoggingForwardSettingVer11(&s->LoggingForwardSetting, t.LoggingForwardSetting);
         s->BGvlFileCrcEnable = 0;
         s->BProgramFileCrcEnable = 0;
         s->UlGvlFileCrc = 0;
@@ -56,7 +56,7 @@ internal partial class Module1
 
         for (int i = 0; i < 128; i++)
         {
-            Module1.ih(s->DeviceDataArray[i], src.DeviceDataArray[i]);
+            Module1.SetDeviceDataVer12(s->DeviceDataArray[i], src.DeviceDataArray[i]);
             s->IDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
         }
         Module1.SetLoggingTypeData(ref s->LoggingTypeData, src.LoggingTypeData);
@@ -68,7 +68,7 @@ internal partial class Module1
         }
         Module1.SetLoggingCsvData(ref s->LoggingCsvData, src.LoggingCsvData);
         Module1.SetLoggingSaveDataVer9(&s->LoggingSaveData, src.LoggingSaveData);
-        Module1.ia(&s->LoggingForwardSetting, src.LoggingForwardSetting);
+        Module1.SetLoggingForwardSettingVer11(&s->LoggingForwardSetting, src.LoggingForwardSetting);
         s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;
         km(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
         s->BExtendForwardSetting = src.LoggingForwardSetting.BExtendForwardSetting;
@@ -107,7 +107,7 @@ internal partial class Module1
         t.StrLoggingName = kn(&s->StrLoggingName);
         for (int i = 0; i < 128; i++)
         {
-            t.DeviceDataArray[i] = ii(s->DeviceDataArray[i]);
+            t.DeviceDataArray[i] = GetDeviceDataVer12(s->DeviceDataArray[i]);
             t.IDeviceDataIndexArray[i] = s->IDeviceDataIndexArray[i];
         }
 
@@ -123,7 +123,7 @@ internal partial class Module1
 
         t.LoggingCsvData = GetLoggingCsvData(ref s->LoggingCsvData);
         t.LoggingSaveData = GetLoggingSaveDataVer9(&s->LoggingSaveData);
-        t.LoggingForwardSetting = ib(&s->LoggingForwardSetting);
+        t.LoggingForwardSetting = GetLoggingForwardSettingVer11(&s->LoggingForwardSetting);
 
         t.LoggingSaveData.BFormatSettingEnable =
         (SaveFileSettingType)(sbyte)(s->BFormatSettingEnable);

@@ -129,7 +129,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
                 //ロギング対象デバイスデータ
                 for (int i = 0; i < 128; ++i)
                 {
-                    ih(s->_SLogDevice[i],
+                    SetDeviceDataVer12(s->_SLogDevice[i],
                         t.DeviceDataArray[i]);
                     s->IDeviceDataIndex[i] = t.IDeviceDataIndexArray[i];
                 }
@@ -178,7 +178,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
             //ロギング対象デバイスデータ
             for (int i = 0; i < 128; ++i)
             {
-                ih(s->_SLogDevice[i],
+                SetDeviceDataVer12(s->_SLogDevice[i],
                     src.DeviceDataArray[i]);
                 s->IDeviceDataIndex[i] = src.IDeviceDataIndexArray[i];
             }
@@ -267,7 +267,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
             //ロギング対象デバイスデータ
             for (int iIndex = 0; iIndex < 128; ++iIndex)
             {
-                DeviceData d = ii(s->_SLogDevice[iIndex]);
+                DeviceData d = GetDeviceDataVer12(s->_SLogDevice[iIndex]);
                 loggingSettingData.DeviceDataArray[iIndex] = d;
                 loggingSettingData.IDeviceDataIndexArray[iIndex] = s->IDeviceDataIndex[iIndex];
             }
