@@ -37,7 +37,7 @@ internal partial class Module1
 		SetLoggingTriggerData(ref *(_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395), dst.LoggingTriggerData);
 		ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), dst.LoggingLineData);
 		SetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262), dst.LoggingCsvData);
-		iv((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488), dst.LoggingSaveData);
+		SetLoggingSaveDataVer13((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488), dst.LoggingSaveData);
 		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 95887), dst.LoggingForwardSetting);
 		*(sbyte*)(b + 97378) = 0;
 		*(sbyte*)(b + 97379) = 0;
@@ -57,7 +57,7 @@ internal partial class Module1
 			ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), src.LoggingLineData);
 		}
 		SetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262), src.LoggingCsvData);
-		iv((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488), src.LoggingSaveData);
+		SetLoggingSaveDataVer13((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488), src.LoggingSaveData);
 		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 95887), src.LoggingForwardSetting);
 		*(b + 96864) = (byte)src.LoggingSaveData.BFormatSettingEnable;
 		StringToArray((SaveFileFormatBuffer*)(b + 96865), src.LoggingSaveData.strSaveFileFormat);
@@ -99,7 +99,7 @@ internal partial class Module1
 		o4.IAfterTriggerRecordLineValue = *(int*)(b + 93254 + 4);
 		dst.LoggingLineData = o4;
 		dst.LoggingCsvData = GetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262));
-		dst.LoggingSaveData = iw((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488));
+		dst.LoggingSaveData = GetLoggingSaveDataVer13((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488));
 		dst.LoggingForwardSetting = CreateLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 95887));
 		dst.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(sbyte)*(b + 96864);
 		dst.LoggingSaveData.strSaveFileFormat = ArrayToString((SaveFileFormatBuffer*)(b + 96865));

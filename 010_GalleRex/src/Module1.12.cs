@@ -48,7 +48,7 @@ internal partial class Module1
 		ToLoggingLineDataStructure(&s->stLoggingSettingData.stLoggingLineData, objDev.LoggingLineData);
 		SetLoggingCsvData(ref s->stLoggingSettingData.stLoggingCsvData, objDev.LoggingCsvData);
 
-		iv(&s->stLoggingSettingData.stLoggingSaveData, objDev.LoggingSaveData);
+		SetLoggingSaveDataVer13(&s->stLoggingSettingData.stLoggingSaveData, objDev.LoggingSaveData);
 		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, objDev.LoggingForwardSetting);
 
 		s->bGVLCRCExistFlag = 0;
@@ -85,7 +85,7 @@ internal partial class Module1
 
 		SetLoggingCsvData(ref s->stLoggingSettingData.stLoggingCsvData, src.LoggingCsvData);
 
-		iv(&s->stLoggingSettingData.stLoggingSaveData, src.LoggingSaveData);
+		SetLoggingSaveDataVer13(&s->stLoggingSettingData.stLoggingSaveData, src.LoggingSaveData);
 
 		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, src.LoggingForwardSetting);
 
@@ -147,7 +147,7 @@ internal partial class Module1
 
 		objDev.LoggingCsvData = GetLoggingCsvData(ref s->stLoggingSettingData.stLoggingCsvData);
 
-		objDev.LoggingSaveData = iw(&s->stLoggingSettingData.stLoggingSaveData);
+		objDev.LoggingSaveData = GetLoggingSaveDataVer13(&s->stLoggingSettingData.stLoggingSaveData);
 
 		objDev.LoggingForwardSetting = CreateLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting);
 
@@ -201,7 +201,7 @@ internal partial class Module1
 
 		ToLoggingCsvDataStructure(&s->stLoggingSettingData.stLoggingCsvData, objDev.LoggingCsvData);
 
-		iv(&s->stLoggingSettingData.stLoggingSaveData, objDev.LoggingSaveData);
+		SetLoggingSaveDataVer13(&s->stLoggingSettingData.stLoggingSaveData, objDev.LoggingSaveData);
 
 		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, objDev.LoggingForwardSetting);
 
@@ -228,7 +228,7 @@ internal partial class Module1
 
 		ToLoggingCsvDataStructure(&s->stLoggingSettingData.stLoggingCsvData, src.LoggingCsvData);
 
-		iv(&s->stLoggingSettingData.stLoggingSaveData, src.LoggingSaveData);
+		SetLoggingSaveDataVer13(&s->stLoggingSettingData.stLoggingSaveData, src.LoggingSaveData);
 
 		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, src.LoggingForwardSetting);
 
@@ -278,7 +278,7 @@ internal partial class Module1
 
 		objDev.LoggingCsvData = ToLoggingCsvData(&s->stLoggingSettingData.stLoggingCsvData);
 
-		objDev.LoggingSaveData = iw(&s->stLoggingSettingData.stLoggingSaveData);
+		objDev.LoggingSaveData = GetLoggingSaveDataVer13(&s->stLoggingSettingData.stLoggingSaveData);
 
 		objDev.LoggingForwardSetting = CreateLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting);
 

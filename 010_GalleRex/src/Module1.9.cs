@@ -15,7 +15,7 @@ using System.Text;
 
 internal partial class Module1
 {
-    internal static unsafe _LOGGINGSETTINGDATASTRUCT_VER12* it(_LOGGINGSETTINGDATASTRUCT_VER12* s, LoggingSettingData src)
+    internal static unsafe _LOGGINGSETTINGDATASTRUCT_VER12* SetLoggingSettingDataVer12(_LOGGINGSETTINGDATASTRUCT_VER12* s, LoggingSettingData src)
     {
         //コードページ設定
         if (src.ICodePage == 0)
@@ -91,7 +91,7 @@ internal partial class Module1
         return s;
     }
 
-    static internal unsafe LoggingSettingData iu(_LOGGINGSETTINGDATASTRUCT_VER12* s)
+    static internal unsafe LoggingSettingData GetLoggingSettingDataVer12(_LOGGINGSETTINGDATASTRUCT_VER12* s)
     {
         LoggingSettingData t = new LoggingSettingData();
 
@@ -145,7 +145,7 @@ internal partial class Module1
         return t;
     }
 
-    internal static unsafe _LOGGINGSAVEDATASTRUCT_13* iv(_LOGGINGSAVEDATASTRUCT_13* s, LoggingSaveData src)
+    internal static unsafe _LOGGINGSAVEDATASTRUCT_13* SetLoggingSaveDataVer13(_LOGGINGSAVEDATASTRUCT_13* s, LoggingSaveData src)
     {
         LoggingSaveData t = new LoggingSaveData();
 
@@ -207,7 +207,7 @@ internal partial class Module1
         return s;
     }
 
-    static internal unsafe LoggingSaveData iw(_LOGGINGSAVEDATASTRUCT_13* s)
+    static internal unsafe LoggingSaveData GetLoggingSaveDataVer13(_LOGGINGSAVEDATASTRUCT_13* s)
     {
         LoggingSaveData t = new LoggingSaveData();
 
@@ -240,7 +240,7 @@ internal partial class Module1
         return t;
     }
 
-    internal static unsafe _LOGGINGSETTINGDATASTRUCT_VER13* ix(_LOGGINGSETTINGDATASTRUCT_VER13* s, LoggingSettingData src)
+    internal static unsafe _LOGGINGSETTINGDATASTRUCT_VER13* SetLoggingSettingDataVer13(_LOGGINGSETTINGDATASTRUCT_VER13* s, LoggingSettingData src)
     {
         //コードページ設定
         if (src.ICodePage == 0)
@@ -275,7 +275,7 @@ internal partial class Module1
         Module1.ToLoggingLineDataStructure(&s->LoggingLineData, t.LoggingLineData);
         //ver13の場合は表示形式のレイアウトが異なるので、それぞれで呼び出す
         Module1.ToLoggingCsvDataStructure(&s->LoggingCsvData, t.LoggingCsvData);
-        Module1.iv(&s->LoggingSaveData, t.LoggingSaveData);
+        Module1.SetLoggingSaveDataVer13(&s->LoggingSaveData, t.LoggingSaveData);
         Module1.SetLoggingForwardSettingVer9(&s->LoggingForwardSetting, t.LoggingForwardSetting);
 
         ko(&s->StrLoggingName, src.StrLoggingName);
@@ -303,7 +303,7 @@ internal partial class Module1
         }
         //ver13の場合は表示形式のレイアウトが異なるので、それぞれで呼び出す
         Module1.ToLoggingCsvDataStructure(&s->LoggingCsvData, src.LoggingCsvData);
-        Module1.iv(&s->LoggingSaveData, src.LoggingSaveData);
+        Module1.SetLoggingSaveDataVer13(&s->LoggingSaveData, src.LoggingSaveData);
         Module1.SetLoggingForwardSettingVer9(&s->LoggingForwardSetting, src.LoggingForwardSetting);
         s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;
         km(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);

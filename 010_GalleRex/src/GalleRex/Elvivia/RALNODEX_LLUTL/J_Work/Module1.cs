@@ -81,7 +81,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
             loggingSettingData.LoggingCsvData = ToLoggingCsvData(&s->_SLogCsvSetting);
 
             //保存設定
-            loggingSettingData.LoggingSaveData = iw(&s->_SLogSaveSetting);
+            loggingSettingData.LoggingSaveData = GetLoggingSaveDataVer13(&s->_SLogSaveSetting);
 
             //転送先設定取得
             loggingSettingData.LoggingForwardSetting = GetLoggingForwardSettingVer9(&s->_SLogForwardSetting);
@@ -155,7 +155,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
                     t.LoggingCsvData);
 
                 //保存設定
-                iv(&s->_SLogSaveSetting,
+                SetLoggingSaveDataVer13(&s->_SLogSaveSetting,
                     t.LoggingSaveData);
 
                 //転送先設定
@@ -209,7 +209,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
                 src.LoggingCsvData);
 
             //保存設定
-            iv(&s->_SLogSaveSetting,
+            SetLoggingSaveDataVer13(&s->_SLogSaveSetting,
                 src.LoggingSaveData);
 
             //転送先設定
@@ -294,7 +294,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
             loggingSettingData.LoggingCsvData = GetLoggingCsvData(ref s->_SLogCsvSetting);
 
             //保存設定
-            loggingSettingData.LoggingSaveData = iw(&s->_SLogSaveSetting);
+            loggingSettingData.LoggingSaveData = GetLoggingSaveDataVer13(&s->_SLogSaveSetting);
 
             //転送先設定取得
             loggingSettingData.LoggingForwardSetting = CreateLoggingForwardSetting(&s->_SLogForwardSetting);
