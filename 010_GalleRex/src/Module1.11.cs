@@ -7,7 +7,7 @@ using ProjectFileVer17 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.Project
 
 internal partial class Module1
 {
-    internal static unsafe ProjectFileVer17._LOGGINGTRIGGERDATASTRUCT_17* jl(ProjectFileVer17._LOGGINGTRIGGERDATASTRUCT_17* s, Data.Detail.LoggingTriggerData src) {
+    internal static unsafe ProjectFileVer17._LOGGINGTRIGGERDATASTRUCT_17* SetLoggingTriggerDataVer17(ProjectFileVer17._LOGGINGTRIGGERDATASTRUCT_17* s, Data.Detail.LoggingTriggerData src) {
         int num;
         byte* eventData;
         if (src == null) {
@@ -89,7 +89,7 @@ internal partial class Module1
         return s;
     }
 
-    internal static unsafe Data.Detail.LoggingTriggerData jm(ProjectFileVer17._LOGGINGTRIGGERDATASTRUCT_17* s) {
+    internal static unsafe Data.Detail.LoggingTriggerData GetLoggingTriggerDataVer17(ProjectFileVer17._LOGGINGTRIGGERDATASTRUCT_17* s) {
         if (*(sbyte*)((byte*)s + 2937) == 0) {
             return null;
         }
@@ -161,7 +161,7 @@ internal partial class Module1
         return _loggingTriggerData;
     }
 
-    internal static unsafe ProjectFileVer17._LOGGINGINTERVALDATASTRUCT_17* jn(ProjectFileVer17._LOGGINGINTERVALDATASTRUCT_17* s, Data.Detail.LoggingIntervalData src) {
+    internal static unsafe ProjectFileVer17._LOGGINGINTERVALDATASTRUCT_17* SetLoggingIntervalDataVer17(ProjectFileVer17._LOGGINGINTERVALDATASTRUCT_17* s, Data.Detail.LoggingIntervalData src) {
         Data.Detail.LoggingIntervalData _loggingIntervalData = new Data.Detail.LoggingIntervalData();
         *(sbyte*)((byte*)s + 0) = (sbyte)_loggingIntervalData.LoggingIntervalType;
         *(int*)((byte*)s + 1) = _loggingIntervalData.IMilliSecond;
@@ -228,7 +228,7 @@ internal partial class Module1
         return s;
     }
 
-    internal static unsafe Data.Detail.LoggingIntervalData jo(ProjectFileVer17._LOGGINGINTERVALDATASTRUCT_17* s) {
+    internal static unsafe Data.Detail.LoggingIntervalData GetLoggingIntervalDataVer17(ProjectFileVer17._LOGGINGINTERVALDATASTRUCT_17* s) {
         Data.Detail.LoggingIntervalData _loggingIntervalData = new Data.Detail.LoggingIntervalData();
         _loggingIntervalData.LoggingIntervalType = (Data.Common.LoggingIntervalType)(*(sbyte*)((byte*)s + 0));
         _loggingIntervalData.IMilliSecond = *(int*)((byte*)s + 1);
@@ -292,7 +292,7 @@ internal partial class Module1
         return _loggingIntervalData;
     }
 
-    internal static unsafe ProjectFileVer17._DEVICEDATASTRUCT_17* jp(ProjectFileVer17._DEVICEDATASTRUCT_17* s, Data.Detail.DeviceData src) {
+    internal static unsafe ProjectFileVer17._DEVICEDATASTRUCT_17* SetDeviceDataVer17(ProjectFileVer17._DEVICEDATASTRUCT_17* s, Data.Detail.DeviceData src) {
         if (src == null) {
             *(sbyte*)((byte*)s + 2112) = 0;
         } else {
@@ -314,7 +314,7 @@ internal partial class Module1
         return s;
     }
 
-    internal static unsafe Data.Detail.DeviceData jq(ProjectFileVer17._DEVICEDATASTRUCT_17* s) {
+    internal static unsafe Data.Detail.DeviceData GetDeviceDataVer17(ProjectFileVer17._DEVICEDATASTRUCT_17* s) {
         if (*(sbyte*)((byte*)s + 2112) == 0) {
             return null;
         }

@@ -31,17 +31,17 @@ internal partial class Module1
 
 		for (int iCnt = 0; iCnt < 1024; iCnt++)
 		{
-			jp(s->stLoggingSettingDataArray[iCnt], objDev.DeviceDataArray[iCnt]);
+			SetDeviceDataVer17(s->stLoggingSettingDataArray[iCnt], objDev.DeviceDataArray[iCnt]);
 			s->iArrIndex[iCnt] = objDev.IDeviceDataIndexArray[iCnt];
 		}
 
 		SetLoggingTypeData(ref s->stLoggingSettingData.stLoggingTypeData, objDev.LoggingTypeData);
-		jn(&s->stLoggingSettingData.stLoggingIntervalData, objDev.LoggingIntervalData);
-		jl(&s->stLoggingSettingData.stLoggingTriggerData, objDev.LoggingTriggerData);
+		SetLoggingIntervalDataVer17(&s->stLoggingSettingData.stLoggingIntervalData, objDev.LoggingIntervalData);
+		SetLoggingTriggerDataVer17(&s->stLoggingSettingData.stLoggingTriggerData, objDev.LoggingTriggerData);
 
 		for (int i = 0; i < 32; i++)
 		{
-			jl(s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i], objDev.LoggingTriggerDataArray[i]);
+			SetLoggingTriggerDataVer17(s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i], objDev.LoggingTriggerDataArray[i]);
 			s->iAdvanceArrIndex[i] = objDev.ITriggerDataIndexArray[i];
 		}
 
@@ -60,22 +60,22 @@ internal partial class Module1
 
 		for (int iCnt = 0; iCnt < 1024; iCnt++)
 		{
-			jp(s->stLoggingSettingDataArray[iCnt], src.DeviceDataArray[iCnt]);
+			SetDeviceDataVer17(s->stLoggingSettingDataArray[iCnt], src.DeviceDataArray[iCnt]);
 			s->iArrIndex[iCnt] = src.IDeviceDataIndexArray[iCnt];
 		}
 
 		SetLoggingTypeData(ref s->stLoggingSettingData.stLoggingTypeData, src.LoggingTypeData);
-		jn(&s->stLoggingSettingData.stLoggingIntervalData, src.LoggingIntervalData);
+		SetLoggingIntervalDataVer17(&s->stLoggingSettingData.stLoggingIntervalData, src.LoggingIntervalData);
 
 		if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
 		{
 			// Trigger
-			jl(&s->stLoggingSettingData.stLoggingTriggerData, src.LoggingTriggerData);
+			SetLoggingTriggerDataVer17(&s->stLoggingSettingData.stLoggingTriggerData, src.LoggingTriggerData);
 
 			// Advance
 			for (int i = 0; i < 32; i++)
 			{
-				jl(s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i], src.LoggingTriggerDataArray[i]);
+				SetLoggingTriggerDataVer17(s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i], src.LoggingTriggerDataArray[i]);
 				s->iAdvanceArrIndex[i] = src.ITriggerDataIndexArray[i];
 			}
 
@@ -126,17 +126,17 @@ internal partial class Module1
 
 		for (int iCnt = 0; iCnt < 1024; iCnt++)
 		{
-			objDev.DeviceDataArray[iCnt] = jq(s->stLoggingSettingDataArray[iCnt]);
+			objDev.DeviceDataArray[iCnt] = GetDeviceDataVer17(s->stLoggingSettingDataArray[iCnt]);
 			objDev.IDeviceDataIndexArray[iCnt] = s->iArrIndex[iCnt];
 		}
 
 		objDev.LoggingTypeData = GetLoggingTypeData(ref s->stLoggingSettingData.stLoggingTypeData);
-		objDev.LoggingIntervalData = jo(&s->stLoggingSettingData.stLoggingIntervalData);
-		objDev.LoggingTriggerData = jm(&s->stLoggingSettingData.stLoggingTriggerData);
+		objDev.LoggingIntervalData = GetLoggingIntervalDataVer17(&s->stLoggingSettingData.stLoggingIntervalData);
+		objDev.LoggingTriggerData = GetLoggingTriggerDataVer17(&s->stLoggingSettingData.stLoggingTriggerData);
 
 		for (int i = 0; i < 32; i++)
 		{
-			objDev.LoggingTriggerDataArray[i] = jm(s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i]);
+			objDev.LoggingTriggerDataArray[i] = GetLoggingTriggerDataVer17(s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i]);
 			objDev.ITriggerDataIndexArray[i] = s->iAdvanceArrIndex[i];
 		}
 

@@ -46,12 +46,12 @@ using Data = GalleRex.Elvivia.RALNODEX_LLUTL.Data;
             StringCopyCharArray(&qpDest->CLoggingName, LoggingSettingData.StrLoggingName);
             for (int i = 0; i < 128; i++)
             {
-                jp(qpDest->struDevice[i], LoggingSettingData.DeviceDataArray[i]);
+                SetDeviceDataVer17(qpDest->struDevice[i], LoggingSettingData.DeviceDataArray[i]);
                 qpDest->IDeviceDataIndexArray[i] = LoggingSettingData.IDeviceDataIndexArray[i];
             }
             SetLogTypeStruct(&qpDest->struLoggingType, LoggingSettingData.LoggingTypeData);
-            jn(&qpDest->struLoggingInterval, LoggingSettingData.LoggingIntervalData);
-            jl(&qpDest->struLoggingTrigger, LoggingSettingData.LoggingTriggerData);
+            SetLoggingIntervalDataVer17(&qpDest->struLoggingInterval, LoggingSettingData.LoggingIntervalData);
+            SetLoggingTriggerDataVer17(&qpDest->struLoggingTrigger, LoggingSettingData.LoggingTriggerData);
             ToLoggingLineDataStructure(&qpDest->struLoggingLine, LoggingSettingData.LoggingLineData);
             SetLoggingCsvData(ref qpDest->struLoggingCsv, LoggingSettingData.LoggingCsvData);
             SetLoggingSaveDataVer13(&qpDest->struLoggingSave, LoggingSettingData.LoggingSaveData);
@@ -63,14 +63,14 @@ using Data = GalleRex.Elvivia.RALNODEX_LLUTL.Data;
             StringCopyCharArray(&qpDest->CLoggingName, Src.StrLoggingName);
             for (int i = 0; i < 128; i++)
             {
-                jp(qpDest->struDevice[i], Src.DeviceDataArray[i]);
+                SetDeviceDataVer17(qpDest->struDevice[i], Src.DeviceDataArray[i]);
                 qpDest->IDeviceDataIndexArray[i] = Src.IDeviceDataIndexArray[i];
             }
             SetLogTypeStruct(&qpDest->struLoggingType, Src.LoggingTypeData);
-            jn(&qpDest->struLoggingInterval, Src.LoggingIntervalData);
+            SetLoggingIntervalDataVer17(&qpDest->struLoggingInterval, Src.LoggingIntervalData);
             if (Src.LoggingTypeData.LoggingType == Data.Common.LoggingType.Trigger)
             {
-                jl(&qpDest->struLoggingTrigger, Src.LoggingTriggerData);
+                SetLoggingTriggerDataVer17(&qpDest->struLoggingTrigger, Src.LoggingTriggerData);
                 ToLoggingLineDataStructure(&qpDest->struLoggingLine, Src.LoggingLineData);
             }
             SetLoggingCsvData(ref qpDest->struLoggingCsv, Src.LoggingCsvData);
@@ -109,13 +109,13 @@ using Data = GalleRex.Elvivia.RALNODEX_LLUTL.Data;
             LoggingSettingData.StrLoggingName = GetCharArrayString(&qpSrc->CLoggingName);
             for (int i = 0; i < 128; i++)
             {
-                Data.Detail.DeviceData DeviceData = jq(qpSrc->struDevice[i]);
+                Data.Detail.DeviceData DeviceData = GetDeviceDataVer17(qpSrc->struDevice[i]);
                 LoggingSettingData.DeviceDataArray[i] = DeviceData;
                 LoggingSettingData.IDeviceDataIndexArray[i] = qpSrc->IDeviceDataIndexArray[i];
             }
             LoggingSettingData.LoggingTypeData = GetLogTypeData(&qpSrc->struLoggingType);
-            LoggingSettingData.LoggingIntervalData = jo(&qpSrc->struLoggingInterval);
-            LoggingSettingData.LoggingTriggerData = jm(&qpSrc->struLoggingTrigger);
+            LoggingSettingData.LoggingIntervalData = GetLoggingIntervalDataVer17(&qpSrc->struLoggingInterval);
+            LoggingSettingData.LoggingTriggerData = GetLoggingTriggerDataVer17(&qpSrc->struLoggingTrigger);
             Data.Detail.LoggingLineData loggingLineData = new Data.Detail.LoggingLineData();
             loggingLineData.IBeforeTriggerRecordLineValue = (int)qpSrc->struLoggingLine.iBeforeTriggerRecordLineValue;
             loggingLineData.IAfterTriggerRecordLineValue = (int)qpSrc->struLoggingLine.iAfterTriggerRecordLineValue;
