@@ -1,8 +1,8 @@
 /*
  * Copies a logging unit's settings to and from a version 9 project-file buffer by raw pointer
  * offsets, using one writer and one reader per block. SetLoggingSettingDataVer9 fills the whole settings block by calling
- * SetDeviceDataVer9, SetLoggingSaveDataVer9, SetLoggingForwardSettingVer9 and the version-9 block writers of Module1.4 at fixed offsets, and GetLoggingSettingDataVer9 reverses this
- * with GetDeviceDataVer9, GetLoggingSaveDataVer9, GetLoggingForwardSettingVer9 and the Module1.4 readers. Every writer first stores the values of a newly
+ * SetDeviceDataVer9, SetLoggingSaveDataVer9, SetLoggingForwardSettingVer9 and the version-9 block writers of Module1.ProjectFileVer9Blocks at fixed offsets, and GetLoggingSettingDataVer9 reverses this
+ * with GetDeviceDataVer9, GetLoggingSaveDataVer9, GetLoggingForwardSettingVer9 and the Module1.ProjectFileVer9Blocks readers. Every writer first stores the values of a newly
  * constructed settings object and then overwrites them from the source, so any field the source
  * pass skips keeps that default value.
  * Both SetLoggingSettingDataVer9 and GetLoggingSettingDataVer9 set the static CSettingBinary2.m_iUnitCodePage from the stored code page before
