@@ -104,7 +104,7 @@ internal partial class Module1 {
         mj(((GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingTypeDataStruct*)((nint)s + 154)), val);
         val.LoggingIntervalData = (mn(((GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingIntervalDataStruct*)((nint)s + 296))));
         (val.LoggingIntervalData).BloggingIntervalStart = (((((int)((*((ushort*)((nint)s + 526))))) != 0) ? !false : !true) ? true : false);
-        mq(((GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagDeviceDataConStruct*)((nint)s + 310)), val);
+        ReadUnitDeviceDataConVer1(((GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagDeviceDataConStruct*)((nint)s + 310)), val);
         val.LoggingTriggerData = (mu(((GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingTriggerDataStruct*)((nint)s + 334))));
         (val.LoggingLineData).IBeforeTriggerRecordLineValue = ((*((int*)((nint)s + 340))));
         (val.LoggingLineData).IAfterTriggerRecordLineValue = ((*((int*)((nint)s + 344))));
@@ -152,7 +152,7 @@ internal partial class Module1 {
         GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagLoggingFunctionMemorySetting* ptr2;
         try {
             if ((ptr != null)) {
-                ptr2 = nt(ptr, src);
+                ptr2 = InitUnitLoggingFunctionMemorySettingVer6(ptr, src);
             }
             else {
                 ptr2 = null;
@@ -195,9 +195,9 @@ internal partial class Module1 {
         checked {
             GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagExtendFunction* extendFunction = (GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagExtendFunction*)((nint)s + 538);
             loggingSettingData.LoggingForwardSetting = (GetLoggingForwardSetting(extendFunction));
-            loggingSettingData = og(extendFunction, loggingSettingData);
-            loggingSettingData = oh(extendFunction, loggingSettingData);
-            loggingSettingData = oi(extendFunction, loggingSettingData);
+            loggingSettingData = GetUnitLabelSettingVer6(extendFunction, loggingSettingData);
+            loggingSettingData = GetUnitFileChangeConditionVer6(extendFunction, loggingSettingData);
+            loggingSettingData = GetUnitSaveFileAddDeviceValueVer6(extendFunction, loggingSettingData);
             if (DataManager.GetInstance().ProjectData.ProjectFileData.IsRCPU()) {
                 if (loggingSettingData.LoggingTypeData.LoggingTargetType != LoggingTargetType.Inqury) {
                     loggingSettingData.LoggingTypeData.TargetProgramName = string.Empty;
@@ -217,7 +217,7 @@ internal partial class Module1 {
         mj(((GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingTypeDataStruct*)((nint)s + 154)), val);
         val.LoggingIntervalData = (mn(((GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingIntervalDataStruct*)((nint)s + 296))));
         (val.LoggingIntervalData).BloggingIntervalStart = (((((int)((*((ushort*)((nint)s + 1330))))) != 0) ? !false : !true) ? true : false);
-        mq(((GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagDeviceDataConStruct*)((nint)s + 310)), val);
+        ReadUnitDeviceDataConVer1(((GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagDeviceDataConStruct*)((nint)s + 310)), val);
         val.LoggingTriggerData = (mu(((GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingTriggerDataStruct*)((nint)s + 334))));
         (val.LoggingLineData).IBeforeTriggerRecordLineValue = ((*((int*)((nint)s + 340))));
         (val.LoggingLineData).IAfterTriggerRecordLineValue = ((*((int*)((nint)s + 344))));

@@ -5,7 +5,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1;
 
 internal partial class Module1
 {    
-    internal unsafe static void mq(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagDeviceDataConStruct* s, global::GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
+    internal unsafe static void ReadUnitDeviceDataConVer1(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagDeviceDataConStruct* s, global::GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
     {
         if (src == null)
         {
@@ -118,13 +118,13 @@ internal partial class Module1
 
     }
 
-    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingTriggerDataStruct* mr(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingTriggerDataStruct* s)
+    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingTriggerDataStruct* InitUnitLoggingTriggerDataVer1(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingTriggerDataStruct* s)
     {
         *(int*)((int)s + 18) = 0;
         return s;
     }
 
-    internal unsafe static void ms(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingTriggerDataStruct* s)
+    internal unsafe static void FreeUnitLoggingTriggerDataVer1(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingTriggerDataStruct* s)
     {
         uint value = (uint)(*(int*)((int)s + 18));
         if (value != 0U)
@@ -134,13 +134,13 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingOutSettiong* mv(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingOutSettiong* s)
+    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingOutSettiong* InitUnitLoggingOutSettingVer1(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingOutSettiong* s)
     {
         *(int*)((int)s + 6) = 0;
         return s;
     }
 
-    internal unsafe static void mw(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingOutSettiong* s)
+    internal unsafe static void ClearUnitLoggingOutSettingVer1(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingOutSettiong* s)
     {
 
         if ((*(int*)((int)s + 6)) != 0)
@@ -149,13 +149,13 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingSave* mz(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingSave* s)
+    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingSave* InitUnitLoggingSaveVer1(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingSave* s)
     {
         *(int*)((int)s + 152) = 0;
         return s;
     }
 
-    internal unsafe static void na(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingSave* s)
+    internal unsafe static void FreeUnitLoggingSaveVer1(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagLoggingSave* s)
     {
         uint value = (uint)(*(int*)((int)s + 152));
         if (value != 0U)
@@ -165,7 +165,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static int nd(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagAdditionalInfo* s)
+    internal unsafe static int ClearAdditionalInfo(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer1.tagAdditionalInfo* s)
     {
         *(short*)((int)s) = 0;
         *(short*)((int)s + 2) = 0;
@@ -260,27 +260,27 @@ internal partial class Module1
         return 0;
     }
 
-    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagLoggingFunctionMemorySetting* nt(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagLoggingFunctionMemorySetting* s)
+    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagLoggingFunctionMemorySetting* InitUnitLoggingFunctionMemorySettingVer6(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagLoggingFunctionMemorySetting* s)
     {
         return s;
     }
 
-    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagLoggingLabelSetting* nu(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagLoggingLabelSetting* s)
+    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagLoggingLabelSetting* InitUnitLoggingLabelSettingVer6(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagLoggingLabelSetting* s)
     {
         return s;
     }
 
-    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagFileChangeConditionSetting* nv(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagFileChangeConditionSetting* s)
+    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagFileChangeConditionSetting* InitUnitFileChangeConditionSettingVer6(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagFileChangeConditionSetting* s)
     {
         return s;
     }
 
-    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagSaveFileAddDeviceValueSetting* nw(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagSaveFileAddDeviceValueSetting* s)
+    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagSaveFileAddDeviceValueSetting* InitUnitSaveFileAddDeviceValueSettingVer6(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagSaveFileAddDeviceValueSetting* s)
     {
         return s;
     }
 
-    internal unsafe static void od(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagExtendFunction* s)
+    internal unsafe static void FreeUnitExtendFunctionVer6(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagExtendFunction* s)
     {
         if ((*(ushort*)s & 1U) != 0U)
         {
@@ -312,7 +312,7 @@ internal partial class Module1
         Module1.delete((void*)((ulong)((long)((uint)(*(int*)((int)s + 28))))));
     }
 
-    internal unsafe static void* oe(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagLoggingForwardSetting* s, uint A_0)
+    internal unsafe static void* DeleteUnitLoggingForwardSettingVer6(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagLoggingForwardSetting* s, uint A_0)
     {
         Module1.ll(s);
         if ((A_0 & 1U) != 0U)
@@ -322,7 +322,7 @@ internal partial class Module1
         return (void*)s;
     }
 
-    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData og(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagExtendFunction* s, global::GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
+    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData GetUnitLabelSettingVer6(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagExtendFunction* s, global::GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
     {
         ushort tag_EF_FLAG = (ushort)(*(ushort*)s);
         if ((tag_EF_FLAG & 4U) != 0U)
@@ -379,7 +379,7 @@ internal partial class Module1
         return src;
     }
 
-    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData oh(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagExtendFunction* s, global::GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
+    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData GetUnitFileChangeConditionVer6(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagExtendFunction* s, global::GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
     {
         ushort tag_EF_FLAG = (ushort)(*(ushort*)s);
         if ((tag_EF_FLAG & 8U) != 0U)
@@ -557,7 +557,7 @@ internal partial class Module1
         return src;
     }
 
-    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData oi(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagExtendFunction* s, global::GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
+    internal unsafe static global::GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData GetUnitSaveFileAddDeviceValueVer6(global::GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer6.tagExtendFunction* s, global::GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
     {
         ushort tag_EF_FLAG = (ushort)(*(ushort*)s);
         if ((tag_EF_FLAG & 16U) != 0U)

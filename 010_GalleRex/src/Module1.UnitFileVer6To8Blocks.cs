@@ -11,19 +11,19 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 
 internal partial class Module1
 {
-    internal unsafe static uint ok(UnitFileVer6.tagLoggingSettingDataStructVer6* setting)
+    internal unsafe static uint GetUnitLoggingSettingSizeVer6(UnitFileVer6.tagLoggingSettingDataStructVer6* setting)
     {
         uint baseSize = nq((UnitFileVer1.tagLoggingSettingDataStruct*)setting);
         return Module1.lm((UnitFileVer6.tagExtendFunction*)((byte*)setting + 538)) + baseSize;
     }
 
-    internal unsafe static UnitFileVer7.tagLoggingSave_7* om(UnitFileVer7.tagLoggingSave_7* save)
+    internal unsafe static UnitFileVer7.tagLoggingSave_7* InitUnitLoggingSaveVer7(UnitFileVer7.tagLoggingSave_7* save)
     {
         *(int*)((byte*)save + 152) = 0;
         return save;
     }
 
-    internal unsafe static void oo(UnitFileVer7.tagLoggingSave_7* save)
+    internal unsafe static void FreeUnitLoggingSaveVer7(UnitFileVer7.tagLoggingSave_7* save)
     {
         uint buffer = (uint)*(int*)((byte*)save + 152);
         if (buffer != 0u)
@@ -33,13 +33,13 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static UnitFileVer8.tagLoggingIntervalDataStruct* ow(UnitFileVer8.tagLoggingIntervalDataStruct* interval)
+    internal unsafe static UnitFileVer8.tagLoggingIntervalDataStruct* InitUnitLoggingIntervalDataVer8(UnitFileVer8.tagLoggingIntervalDataStruct* interval)
     {
         *(int*)((byte*)interval + 10) = 0;
         return interval;
     }
 
-    internal unsafe static void ox(UnitFileVer8.tagLoggingIntervalDataStruct* interval)
+    internal unsafe static void FreeUnitLoggingIntervalDataVer8(UnitFileVer8.tagLoggingIntervalDataStruct* interval)
     {
         uint buffer = (uint)*(int*)((byte*)interval + 10);
         if (buffer != 0u)
@@ -49,7 +49,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static UnitFileVer8.tagDeviceDataStruct* pb(UnitFileVer8.tagDeviceDataStruct* device, DeviceData src)
+    internal unsafe static UnitFileVer8.tagDeviceDataStruct* SetUnitDeviceDataVer8(UnitFileVer8.tagDeviceDataStruct* device, DeviceData src)
     {
         if (src != null)
         {
@@ -138,7 +138,7 @@ internal partial class Module1
         return device;
     }
 
-    internal unsafe static void pd(UnitFileVer8.tagDeviceDataConStruct* container, LoggingSettingData src)
+    internal unsafe static void ReadUnitDeviceDataConVer8(UnitFileVer8.tagDeviceDataConStruct* container, LoggingSettingData src)
     {
         if (src != null)
         {
@@ -256,13 +256,13 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static UnitFileVer8.tagLoggingTriggerDataStruct* pf(UnitFileVer8.tagLoggingTriggerDataStruct* trigger)
+    internal unsafe static UnitFileVer8.tagLoggingTriggerDataStruct* InitUnitLoggingTriggerDataVer8(UnitFileVer8.tagLoggingTriggerDataStruct* trigger)
     {
         *(int*)((byte*)trigger + 18) = 0;
         return trigger;
     }
 
-    internal unsafe static void pg(UnitFileVer8.tagLoggingTriggerDataStruct* trigger)
+    internal unsafe static void FreeUnitLoggingTriggerDataVer8(UnitFileVer8.tagLoggingTriggerDataStruct* trigger)
     {
         uint buffer = (uint)*(int*)((byte*)trigger + 18);
         if (buffer != 0u)
@@ -272,28 +272,28 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static UnitFileVer8.tagFileChangeConditionSetting* pk(UnitFileVer8.tagFileChangeConditionSetting* setting)
+    internal unsafe static UnitFileVer8.tagFileChangeConditionSetting* InitUnitFileChangeConditionSettingVer8(UnitFileVer8.tagFileChangeConditionSetting* setting)
     {
         return setting;
     }
 
-    internal unsafe static UnitFileVer8.tagTriggerCountSetting* pl(UnitFileVer8.tagTriggerCountSetting* setting)
+    internal unsafe static UnitFileVer8.tagTriggerCountSetting* InitUnitTriggerCountSettingVer8(UnitFileVer8.tagTriggerCountSetting* setting)
     {
         return setting;
     }
 
-    internal unsafe static UnitFileVer8.tagLoggingStopCondition* pm(UnitFileVer8.tagLoggingStopCondition* condition)
+    internal unsafe static UnitFileVer8.tagLoggingStopCondition* InitUnitLoggingStopConditionVer8(UnitFileVer8.tagLoggingStopCondition* condition)
     {
         return condition;
     }
 
-    internal unsafe static UnitFileVer8.tagLabelWithUnitSetting* pn(UnitFileVer8.tagLabelWithUnitSetting* label)
+    internal unsafe static UnitFileVer8.tagLabelWithUnitSetting* InitUnitLabelWithUnitSettingVer8(UnitFileVer8.tagLabelWithUnitSetting* label)
     {
         *(int*)((byte*)label + 2) = 0;
         return label;
     }
 
-    internal unsafe static void po(UnitFileVer8.tagLabelWithUnitSetting* label)
+    internal unsafe static void FreeUnitLabelWithUnitSettingVer8(UnitFileVer8.tagLabelWithUnitSetting* label)
     {
         uint buffer = (uint)*(int*)((byte*)label + 2);
         if (buffer != 0u)
@@ -303,7 +303,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void pt(UnitFileVer8.tagExtendFunction* extend)
+    internal unsafe static void FreeUnitExtendFunctionVer8(UnitFileVer8.tagExtendFunction* extend)
     {
         UnitFileVer8.tagLabelWithUnitSetting* labelWithUnit;
         if ((ushort)((ushort)(*(ushort*)extend) & 1) != 0)
@@ -380,7 +380,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void* pu(UnitFileVer8.tagLabelWithUnitSetting* label, uint flags)
+    internal unsafe static void* DeleteUnitLabelWithUnitSettingVer8(UnitFileVer8.tagLabelWithUnitSetting* label, uint flags)
     {
         uint buffer = (uint)*(int*)((byte*)label + 2);
         if (buffer != 0u)
@@ -395,7 +395,7 @@ internal partial class Module1
         return label;
     }
 
-    internal unsafe static LoggingSettingData pw(UnitFileVer8.tagExtendFunction* extend, LoggingSettingData src)
+    internal unsafe static LoggingSettingData GetUnitLabelSettingVer8(UnitFileVer8.tagExtendFunction* extend, LoggingSettingData src)
     {
         if ((ushort)((ushort)(*(ushort*)extend) & 4) == 0)
         {
@@ -456,7 +456,7 @@ internal partial class Module1
         return src;
     }
 
-    internal unsafe static LoggingSettingData px(UnitFileVer8.tagExtendFunction* extend, LoggingSettingData src)
+    internal unsafe static LoggingSettingData GetUnitFileChangeConditionVer8(UnitFileVer8.tagExtendFunction* extend, LoggingSettingData src)
     {
         if ((ushort)((ushort)(*(ushort*)extend) & 8) == 0)
         {

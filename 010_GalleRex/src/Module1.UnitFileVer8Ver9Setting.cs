@@ -27,7 +27,7 @@ internal partial class Module1
         mj((UnitFileVer1.tagLoggingTypeDataStruct*)((long)s + 154), _SETTING_DATA);
         _SETTING_DATA.LoggingIntervalData = oz((UnitFileVer8.tagLoggingIntervalDataStruct*)((long)s + 296));
         _SETTING_DATA.LoggingIntervalData.LoggingMovementStart = (RALNODEX_LLUTL.Data.Common.LoggingMovementStart)(sbyte)*(ushort*)((long)s + 526);
-        pd((UnitFileVer8.tagDeviceDataConStruct*)((long)s + 310), _SETTING_DATA);
+        ReadUnitDeviceDataConVer8((UnitFileVer8.tagDeviceDataConStruct*)((long)s + 310), _SETTING_DATA);
         pi((UnitFileVer8.tagLoggingTriggerDataStruct*)((long)s + 334), _SETTING_DATA);
         _SETTING_DATA.LoggingLineData.IBeforeTriggerRecordLineValue = *(int*)((long)s + 340);
         _SETTING_DATA.LoggingLineData.IAfterTriggerRecordLineValue = *(int*)((long)s + 344);
@@ -35,8 +35,8 @@ internal partial class Module1
         _SETTING_DATA.LoggingSaveData = nc((UnitFileVer1.tagLoggingSave*)((long)s + 366), _SETTING_DATA);
         UnitFileVer8.tagLoggingSettingDataStructVer8* ptr = (UnitFileVer8.tagLoggingSettingDataStructVer8*)((long)s + 530);
         _SETTING_DATA.LoggingForwardSetting = ec((UnitFileVer8.tagExtendFunction*)ptr);
-        _SETTING_DATA = pw((UnitFileVer8.tagExtendFunction*)ptr, _SETTING_DATA);
-        _SETTING_DATA = px((UnitFileVer8.tagExtendFunction*)ptr, _SETTING_DATA);
+        _SETTING_DATA = GetUnitLabelSettingVer8((UnitFileVer8.tagExtendFunction*)ptr, _SETTING_DATA);
+        _SETTING_DATA = GetUnitFileChangeConditionVer8((UnitFileVer8.tagExtendFunction*)ptr, _SETTING_DATA);
         _SETTING_DATA = py((UnitFileVer8.tagExtendFunction*)ptr, _SETTING_DATA);
         _SETTING_DATA = pz((UnitFileVer8.tagExtendFunction*)ptr, _SETTING_DATA);
         _SETTING_DATA = qa((UnitFileVer8.tagExtendFunction*)ptr, _SETTING_DATA);
@@ -177,7 +177,7 @@ internal partial class Module1
         _SETTING_DATA.LoggingIntervalData = mn((UnitFileVer1.tagLoggingIntervalDataStruct*)((long)s + 296));
         byte num = ((*(ushort*)((long)s + 1330) != 0) ? ((byte)1) : ((byte)0));
         _SETTING_DATA.LoggingIntervalData.BloggingIntervalStart = num != 0;
-        mq((UnitFileVer1.tagDeviceDataConStruct*)((long)s + 310), _SETTING_DATA);
+        ReadUnitDeviceDataConVer1((UnitFileVer1.tagDeviceDataConStruct*)((long)s + 310), _SETTING_DATA);
         _SETTING_DATA.LoggingTriggerData = mu((UnitFileVer1.tagLoggingTriggerDataStruct*)((long)s + 334));
         _SETTING_DATA.LoggingLineData.IBeforeTriggerRecordLineValue = *(int*)((long)s + 340);
         _SETTING_DATA.LoggingLineData.IAfterTriggerRecordLineValue = *(int*)((long)s + 344);
