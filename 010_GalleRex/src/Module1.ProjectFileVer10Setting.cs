@@ -62,7 +62,7 @@ internal unsafe partial class Module1
         s->BLoggingCollectionStep = t.BLoggingCollectionStep ? (sbyte)1 : (sbyte)0;
 
         //'式記憶装置
-        ku((u*)s->StrExpressionDevice, t.StrExpressionDevice);
+        WriteString32((u*)s->StrExpressionDevice, t.StrExpressionDevice);
 
         //''式記憶装置データ型
         s->DataType = (sbyte)t.DataType;
@@ -77,10 +77,10 @@ internal unsafe partial class Module1
         s->CardinalNumber = (sbyte)t.CardinalNumber;
 
         //'条件値
-        kg((l*)s->StrConditionValue, t.StrConditionValue);
+        WriteConditionValue((l*)s->StrConditionValue, t.StrConditionValue);
 
         //'ロギングトリガ条件用プログラム
-        kq((q*)s->StrProgram, t.StrProgram);
+        WriteString120((q*)s->StrProgram, t.StrProgram);
 
         //'ロギングトリガ条件用ステップNo.
         s->IStepNumber = t.IStepNumber;
@@ -118,13 +118,13 @@ internal unsafe partial class Module1
         s->BLoggingCollectionEndtiming = src.BLoggingCollectionEndtiming ? (sbyte)1 : (sbyte)0;
         s->BLoggingCollectionDevice = src.BLoggingCollectionDevice ? (sbyte)1 : (sbyte)0;
         s->BLoggingCollectionStep = src.BLoggingCollectionStep ? (sbyte)1 : (sbyte)0;
-        ku((u*)s->StrExpressionDevice, src.StrExpressionDevice);
+        WriteString32((u*)s->StrExpressionDevice, src.StrExpressionDevice);
         s->DataType = (sbyte)src.DataType;
         s->ISize = src.ISize;
         s->ConditionalExpression2 = (sbyte)src.ConditionalExpression2;
         s->CardinalNumber = (sbyte)src.CardinalNumber;
-        kg((l*)s->StrConditionValue, src.StrConditionValue);
-        kq((q*)s->StrProgram, src.StrProgram);
+        WriteConditionValue((l*)s->StrConditionValue, src.StrConditionValue);
+        WriteString120((q*)s->StrProgram, src.StrProgram);
         s->IStepNumber = src.IStepNumber;
         s->ExecutionCondition = (sbyte)src.ExecutionCondition;
         s->BloggingIntervalStart = src.BloggingIntervalStart ? (sbyte)1 : (sbyte)0;
@@ -181,7 +181,7 @@ internal unsafe partial class Module1
         t.BLoggingCollectionStep = (s->BLoggingCollectionStep != (sbyte)0);
 
         //'式記憶装置
-        t.StrExpressionDevice = kt((u*)s->StrExpressionDevice);
+        t.StrExpressionDevice = ReadString32((u*)s->StrExpressionDevice);
 
         //'式記憶装置データ型
         t.DataType = (DataType)s->DataType;
@@ -196,10 +196,10 @@ internal unsafe partial class Module1
         t.CardinalNumber = (PointType)s->CardinalNumber;
 
         //'条件値
-        t.StrConditionValue = kf((l*)s->StrConditionValue);
+        t.StrConditionValue = ReadConditionValue((l*)s->StrConditionValue);
 
         //'ロギングトリガ条件用プログラム
-        t.StrProgram = kp((q*)s->StrProgram);
+        t.StrProgram = ReadString120((q*)s->StrProgram);
 
         //'ロギングトリガ条件用ステップNo.
         t.IStepNumber = s->IStepNumber;
@@ -278,7 +278,7 @@ internal unsafe partial class Module1
         s->BDeviceStepNo = t.BDeviceStepNo ? (sbyte)1 : (sbyte)0;
 
         //'エクスプレッションデバイス名
-        ku((u*)s->StrDeviceName, t.StrDeviceName);
+        WriteString32((u*)s->StrDeviceName, t.StrDeviceName);
 
         //'エクスプレッションデバイスデータ型
         s->DataType = (sbyte)t.DataType;
@@ -293,10 +293,10 @@ internal unsafe partial class Module1
         s->CardinalNumber = (sbyte)t.CardinalNumber;
 
         //'条件値
-        kg((l*)s->StrConditionValue, t.StrConditionValue);
+        WriteConditionValue((l*)s->StrConditionValue, t.StrConditionValue);
 
         //'ロギングトリガ条件用プログラム
-        kq((q*)s->StrProgram, t.StrProgram);
+        WriteString120((q*)s->StrProgram, t.StrProgram);
 
         //'ロギングトリガ条件用ステップNo.
         s->IStepNumber = t.IStepNumber;
@@ -314,13 +314,13 @@ internal unsafe partial class Module1
         s->BLogTrg = src.BLogTrg ? (sbyte)1 : (sbyte)0;
         s->BDeviceChanging = src.BDeviceChanging ? (sbyte)1 : (sbyte)0;
         s->BDeviceStepNo = src.BDeviceStepNo ? (sbyte)1 : (sbyte)0;
-        ku((u*)s->StrDeviceName, src.StrDeviceName);
+        WriteString32((u*)s->StrDeviceName, src.StrDeviceName);
         s->DataType = (sbyte)src.DataType;
         s->ISize = src.ISize;
         s->DeviceConditionalExpression2 = (sbyte)src.DeviceConditionalExpression2;
         s->CardinalNumber = (sbyte)src.CardinalNumber;
-        kg((l*)s->StrConditionValue, src.StrConditionValue);
-        kq((q*)s->StrProgram, src.StrProgram);
+        WriteConditionValue((l*)s->StrConditionValue, src.StrConditionValue);
+        WriteString120((q*)s->StrProgram, src.StrProgram);
         s->IStepNumber = src.IStepNumber;
         s->ExecutionCondition = (sbyte)src.ExecutionCondition;
         s->BTriggerOperation = src.BTriggerOperation ? (sbyte)1 : (sbyte)0;
@@ -357,7 +357,7 @@ internal unsafe partial class Module1
         t.BDeviceStepNo = (s->BDeviceStepNo != (sbyte)0);
 
         //'エクスプレッションデバイス名
-        t.StrDeviceName = kt((u*)s->StrDeviceName);
+        t.StrDeviceName = ReadString32((u*)s->StrDeviceName);
 
         //'エクスプレッションデバイスデータ型
         t.DataType = (DataType)s->DataType;
@@ -371,10 +371,10 @@ internal unsafe partial class Module1
         t.CardinalNumber = (PointType)s->CardinalNumber;
 
         //'条件値
-        t.StrConditionValue = kf((l*)s->StrConditionValue);
+        t.StrConditionValue = ReadConditionValue((l*)s->StrConditionValue);
 
         //'ロギングトリガ条件用プログラム
-        t.StrProgram = kp((q*)s->StrProgram);
+        t.StrProgram = ReadString120((q*)s->StrProgram);
 
         //'ロギングトリガ条件用ステップNo.
         t.IStepNumber = s->IStepNumber;
@@ -441,7 +441,7 @@ internal unsafe partial class Module1
         // earlier use of the buffer.
         t = new LoggingSettingData();
         //'ロギング名称
-        ko((p*)s->StrLoggingName, t.StrLoggingName);
+        WriteString64((p*)s->StrLoggingName, t.StrLoggingName);
         //' デバイス
         for (int i = 0; i < 128; i++)
         {
@@ -473,7 +473,7 @@ internal unsafe partial class Module1
 
         // Overlay pass: the same steps are repeated with src, so src.DeviceDataArray and
         // src.IDeviceDataIndexArray also need at least 128 entries.
-        ko((p*)s->StrLoggingName, src.StrLoggingName);
+        WriteString64((p*)s->StrLoggingName, src.StrLoggingName);
 
         for (int i = 0; i < 128; i++)
         {
@@ -505,7 +505,7 @@ internal unsafe partial class Module1
         // The save-format flag and format string sit at the top level of the version 10 record,
         // outside the save section, so they are written here from src.LoggingSaveData. The flag is
         // narrowed to byte.
-        km((o*)s->strSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
+        WriteString512((o*)s->strSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
 
         //' 追加1600点ロギング転送フラグ
         s->BExtendForwardSetting = src.LoggingForwardSetting.BExtendForwardSetting;
@@ -543,7 +543,7 @@ internal unsafe partial class Module1
         GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary2.m_iUnitCodePage = *(int* )(&s->m_iCodePage);
 
         //'ロギング名称
-        t.StrLoggingName = kn((p*)s->StrLoggingName);
+        t.StrLoggingName = ReadString64((p*)s->StrLoggingName);
 
         for (int i = 0; i < 128; i++)
         {
@@ -592,7 +592,7 @@ internal unsafe partial class Module1
         // -56. The extended forward flag below follows the same order rule for the forward
         // section.
         t.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(sbyte)s->BFormatSettingEnable;
-        t.LoggingSaveData.strSaveFileFormat = kl((o*)s->strSaveFileFormat);
+        t.LoggingSaveData.strSaveFileFormat = ReadString512((o*)s->strSaveFileFormat);
 
         // 追加1600点ロギング転送フラグ
         t.LoggingForwardSetting.BExtendForwardSetting = s->BExtendForwardSetting;

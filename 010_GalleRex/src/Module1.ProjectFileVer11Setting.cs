@@ -16,11 +16,11 @@ internal unsafe partial class Module1
         FtpData ftpData = new FtpData();
         *(sbyte*)(bytes + 4) = (sbyte)ftpData.FtpServerType;
         *(int*)bytes = ftpData.IPortNumber;
-        km((o*)(bytes + 5), ftpData.StrFtpServerName);
-        ko((p*)(bytes + 517), ftpData.StrLoginUserName);
-        ko((p*)(bytes + 581), ftpData.StrLoginPassword);
+        WriteString512((o*)(bytes + 5), ftpData.StrFtpServerName);
+        WriteString64((p*)(bytes + 517), ftpData.StrLoginUserName);
+        WriteString64((p*)(bytes + 581), ftpData.StrLoginPassword);
         m* ptr = (m*)(bytes + 645);
-        ki(ptr, ftpData.StrDirectry);
+        WriteString128(ptr, ftpData.StrDirectry);
         *(sbyte*)(bytes + 773) = (sbyte)ftpData.FtpModeType;
         IDisposable disposable = ftpData as IDisposable;
         if (disposable != null)
@@ -31,10 +31,10 @@ internal unsafe partial class Module1
         {
             *(sbyte*)(bytes + 4) = (sbyte)_src.FtpServerType;
             *(int*)bytes = _src.IPortNumber;
-            km((o*)(bytes + 5), _src.StrFtpServerName);
-            ko((p*)(bytes + 517), _src.StrLoginUserName);
-            ko((p*)(bytes + 581), _src.StrLoginPassword);
-            ki(ptr, _src.StrDirectry);
+            WriteString512((o*)(bytes + 5), _src.StrFtpServerName);
+            WriteString64((p*)(bytes + 517), _src.StrLoginUserName);
+            WriteString64((p*)(bytes + 581), _src.StrLoginPassword);
+            WriteString128(ptr, _src.StrDirectry);
             *(sbyte*)(bytes + 773) = (sbyte)_src.FtpModeType;
         }
         return _s;
@@ -47,10 +47,10 @@ internal unsafe partial class Module1
         {
             FtpServerType = (FtpServerType)(*(sbyte*)(bytes + 4)),
             IPortNumber = *(int*)bytes,
-            StrFtpServerName = kl((o*)(bytes + 5)),
-            StrLoginUserName = kn((p*)(bytes + 517)),
-            StrLoginPassword = kn((p*)(bytes + 581)),
-            StrDirectry = kh((m*)(bytes + 645)),
+            StrFtpServerName = ReadString512((o*)(bytes + 5)),
+            StrLoginUserName = ReadString64((p*)(bytes + 517)),
+            StrLoginPassword = ReadString64((p*)(bytes + 581)),
+            StrDirectry = ReadString128((m*)(bytes + 645)),
             FtpModeType = (FtpModeType)(*(sbyte*)(bytes + 773))
         };
     }
@@ -131,7 +131,7 @@ internal unsafe partial class Module1
         }
         CSettingBinary2.m_iUnitCodePage = *(int*)(bytes + 7857);
         loggingSettingData = new LoggingSettingData();
-        ko((p*)(bytes + 7793), loggingSettingData.StrLoggingName);
+        WriteString64((p*)(bytes + 7793), loggingSettingData.StrLoggingName);
         for (int i = 0; i < 128; i++)
         {
             SetDeviceDataVer9((_DEVICEDATASTRUCT_9*)(bytes + i * 42), loggingSettingData.DeviceDataArray[i]);
@@ -147,7 +147,7 @@ internal unsafe partial class Module1
         ToLoggingCsvDataStructure((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301), loggingSettingData.LoggingCsvData);
         SetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525), loggingSettingData.LoggingSaveData);
         SetLoggingForwardSettingVer11((_LOGGINGFORWARDSETTING_11*)(bytes + 7861), loggingSettingData.LoggingForwardSetting);
-        ko((p*)(bytes + 7793), _src.StrLoggingName);
+        WriteString64((p*)(bytes + 7793), _src.StrLoggingName);
         for (int i = 0; i < 128; i++)
         {
             SetDeviceDataVer9((_DEVICEDATASTRUCT_9*)(bytes + i * 42), _src.DeviceDataArray[i]);
@@ -167,7 +167,7 @@ internal unsafe partial class Module1
         SetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525), _src.LoggingSaveData);
         SetLoggingForwardSettingVer11((_LOGGINGFORWARDSETTING_11*)(bytes + 7861), _src.LoggingForwardSetting);
         *(bytes + 8646) = (byte)_src.LoggingSaveData.BFormatSettingEnable;
-        km((o*)(bytes + 8647), _src.LoggingSaveData.strSaveFileFormat);
+        WriteString512((o*)(bytes + 8647), _src.LoggingSaveData.strSaveFileFormat);
         *(bytes + 9159) = _src.LoggingForwardSetting.BExtendForwardSetting;
         return _s;
     }
@@ -182,7 +182,7 @@ internal unsafe partial class Module1
         }
         loggingSettingData.ICodePage = *(int*)(bytes + 7857);
         CSettingBinary2.m_iUnitCodePage = *(int*)(bytes + 7857);
-        loggingSettingData.StrLoggingName = kn((p*)(bytes + 7793));
+        loggingSettingData.StrLoggingName = ReadString64((p*)(bytes + 7793));
         for (int i = 0; i < 128; i++)
         {
             DeviceData deviceData = GetDeviceDataVer9((_DEVICEDATASTRUCT_9*)(bytes + i * 42));
@@ -200,7 +200,7 @@ internal unsafe partial class Module1
         loggingSettingData.LoggingSaveData = GetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525));
         loggingSettingData.LoggingForwardSetting = GetLoggingForwardSettingVer11((_LOGGINGFORWARDSETTING_11*)(bytes + 7861));
         loggingSettingData.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(sbyte)(*(bytes + 8646));
-        loggingSettingData.LoggingSaveData.strSaveFileFormat = kl((o*)(bytes + 8647));
+        loggingSettingData.LoggingSaveData.strSaveFileFormat = ReadString512((o*)(bytes + 8647));
         loggingSettingData.LoggingForwardSetting.BExtendForwardSetting = *(bytes + 9159);
         return loggingSettingData;
     }
@@ -215,14 +215,14 @@ internal unsafe partial class Module1
         }
         *(sbyte*)(bytes + 709) = 1;
         DeviceData deviceData = new DeviceData();
-        km((o*)(bytes + 6), deviceData.StrLabelName);
+        WriteString512((o*)(bytes + 6), deviceData.StrLabelName);
         k* ptr = (k*)(bytes + 518);
-        ke(ptr, deviceData.StrDeviceStart);
+        WriteString188(ptr, deviceData.StrDeviceStart);
         *(sbyte*)(bytes + 706) = (sbyte)deviceData.DataType;
         *(short*)(bytes + 707) = (short)deviceData.ISize;
         SetOutputTypeDataVer9((_OUTPUTTYPEDATASTRUCT_9*)_s, deviceData.OutputTypeData);
-        km((o*)(bytes + 6), _src.StrLabelName);
-        ke(ptr, _src.StrDeviceStart);
+        WriteString512((o*)(bytes + 6), _src.StrLabelName);
+        WriteString188(ptr, _src.StrDeviceStart);
         *(sbyte*)(bytes + 706) = (sbyte)_src.DataType;
         if (_src.DataType == DataType.String || _src.DataType == DataType.Binary)
         {
@@ -250,8 +250,8 @@ internal unsafe partial class Module1
         }
         return new DeviceData
         {
-            StrLabelName = kl((o*)(bytes + 6)),
-            StrDeviceStart = kd((k*)(bytes + 518)),
+            StrLabelName = ReadString512((o*)(bytes + 6)),
+            StrDeviceStart = ReadString188((k*)(bytes + 518)),
             DataType = (DataType)(*(sbyte*)(bytes + 706)),
             ISize = *(short*)(bytes + 707),
             OutputTypeData = GetOutputTypeDataVer9((_OUTPUTTYPEDATASTRUCT_9*)_s)

@@ -31,7 +31,7 @@ internal partial class Module1
         LoggingSettingData t = new LoggingSettingData();
 
         // ロギング設定名
-        ko(&s->StrLoggingName, t.StrLoggingName);
+        WriteString64(&s->StrLoggingName, t.StrLoggingName);
 
         // DATASTRUCT_12の配列で、128件分取得する
         for (int i = 0; i < 128; i++)
@@ -52,7 +52,7 @@ internal partial class Module1
         s->UlProgramFileCrc = 0;
 
         // ロギング設定名
-        ko(&s->StrLoggingName, src.StrLoggingName);
+        WriteString64(&s->StrLoggingName, src.StrLoggingName);
 
         for (int i = 0; i < 128; i++)
         {
@@ -70,7 +70,7 @@ internal partial class Module1
         Module1.SetLoggingSaveDataVer9(&s->LoggingSaveData, src.LoggingSaveData);
         Module1.SetLoggingForwardSettingVer11(&s->LoggingForwardSetting, src.LoggingForwardSetting);
         s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;
-        km(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
+        WriteString512(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
         s->BExtendForwardSetting = src.LoggingForwardSetting.BExtendForwardSetting;
 
         //LocalVariableConnectionTab_GVLファイルCRC 
@@ -104,7 +104,7 @@ internal partial class Module1
         }
         t.ICodePage = s->ICodePage;
         CSettingBinary2.m_iUnitCodePage = s->ICodePage;
-        t.StrLoggingName = kn(&s->StrLoggingName);
+        t.StrLoggingName = ReadString64(&s->StrLoggingName);
         for (int i = 0; i < 128; i++)
         {
             t.DeviceDataArray[i] = GetDeviceDataVer12(s->DeviceDataArray[i]);
@@ -128,7 +128,7 @@ internal partial class Module1
         t.LoggingSaveData.BFormatSettingEnable =
         (SaveFileSettingType)(sbyte)(s->BFormatSettingEnable);
 
-        t.LoggingSaveData.strSaveFileFormat = kl(&s->StrSaveFileFormat);
+        t.LoggingSaveData.strSaveFileFormat = ReadString512(&s->StrSaveFileFormat);
         t.LoggingForwardSetting.BExtendForwardSetting = s->BExtendForwardSetting;
 
         // LocalVariableConnectionTab_GVLファイルCRC 
@@ -150,7 +150,7 @@ internal partial class Module1
         LoggingSaveData t = new LoggingSaveData();
 
         // ロギングデータファイル出力条件設定
-        kq(&s->StrFileName, t.StrFileName);
+        WriteString120(&s->StrFileName, t.StrFileName);
         s->FileChangeType = (sbyte)t.FileChangeType;
         s->ILineSize = t.ILineSize;
         s->IFileSize = t.IFileSize;
@@ -160,21 +160,21 @@ internal partial class Module1
         s->IFileCount = t.IFileCount;
         s->FileExcessType = (sbyte)t.FileExcessType;
         s->SaveFileNameDateType = (sbyte)t.SaveFileNameDateType;
-        ki(&s->StrSaveFileFormat, t.strSaveFileFormat);
-        kc(&s->StrSaveFilePrefix, t.StrSaveFilePrefix);
+        WriteString128(&s->StrSaveFileFormat, t.strSaveFileFormat);
+        WriteSaveFilePrefix(&s->StrSaveFilePrefix, t.StrSaveFilePrefix);
         s->BFolderAddDate = (sbyte)(t.BFolderAddDate == true ? 1 : 0);
         s->BFolderAddTime = (sbyte)(t.BFolderAddTime == true ? 1 : 0);
         s->BFileAddDeviceValue = (sbyte)(t.BFileAddDeviceValue == true ? 1 : 0);
-        ke(&s->StrFileAddDeviceValue, t.StrFileAddDeviceValue);
+        WriteString188(&s->StrFileAddDeviceValue, t.StrFileAddDeviceValue);
         s->FileAddDeviceDataType = (sbyte)t.FileAddDeviceDataType;
         s->IFileAddDigit = t.IFileAddDigit;
-        ke(&s->StrDeviceName, t.StrDeviceName);
+        WriteString188(&s->StrDeviceName, t.StrDeviceName);
         s->DataType = (sbyte)t.DataType;
         s->DeviceConditionalExpression2 = (sbyte)t.DeviceConditionalExpression2;
         s->CardinalNumber = (sbyte)t.CardinalNumber;
-        kg(&s->StrConditionValue, t.StrConditionValue);
+        WriteConditionValue(&s->StrConditionValue, t.StrConditionValue);
 
-        kq(&s->StrFileName, src.StrFileName);
+        WriteString120(&s->StrFileName, src.StrFileName);
         s->FileChangeType = (sbyte)src.FileChangeType;
         switch (src.FileChangeType)
         {
@@ -191,19 +191,19 @@ internal partial class Module1
         s->IFileCount = src.IFileCount;
         s->FileExcessType = (sbyte)src.FileExcessType;
         s->SaveFileNameDateType = (sbyte)src.SaveFileNameDateType;
-        ki(&s->StrSaveFileFormat, src.strSaveFileFormat);
-        kc(&s->StrSaveFilePrefix, src.StrSaveFilePrefix);
+        WriteString128(&s->StrSaveFileFormat, src.strSaveFileFormat);
+        WriteSaveFilePrefix(&s->StrSaveFilePrefix, src.StrSaveFilePrefix);
         s->BFolderAddDate = (sbyte)(src.BFolderAddDate == true ? 1 : 0);
         s->BFolderAddTime = (sbyte)(src.BFolderAddTime == true ? 1 : 0);
         s->BFileAddDeviceValue = (sbyte)(src.BFileAddDeviceValue == true ? 1 : 0);
-        ke(&s->StrFileAddDeviceValue, src.StrFileAddDeviceValue);
+        WriteString188(&s->StrFileAddDeviceValue, src.StrFileAddDeviceValue);
         s->FileAddDeviceDataType = (sbyte)src.FileAddDeviceDataType;
         s->IFileAddDigit = src.IFileAddDigit;
-        ke(&s->StrDeviceName, src.StrDeviceName);
+        WriteString188(&s->StrDeviceName, src.StrDeviceName);
         s->DataType = (sbyte)src.DataType;
         s->DeviceConditionalExpression2 = (sbyte)src.DeviceConditionalExpression2;
         s->CardinalNumber = (sbyte)src.CardinalNumber;
-        kg(&s->StrConditionValue, src.StrConditionValue);
+        WriteConditionValue(&s->StrConditionValue, src.StrConditionValue);
         return s;
     }
 
@@ -212,7 +212,7 @@ internal partial class Module1
         LoggingSaveData t = new LoggingSaveData();
 
         // ロギングデータファイル出力条件設定
-        t.StrFileName = kp(&s->StrFileName);
+        t.StrFileName = ReadString120(&s->StrFileName);
         t.FileChangeType = (FileChangeType)s->FileChangeType;
         t.ILineSize = s->ILineSize;
         t.IFileSize = s->IFileSize;
@@ -222,21 +222,21 @@ internal partial class Module1
         t.IFileCount = s->IFileCount;
         t.FileExcessType = (FileExcessType)s->FileExcessType;
         t.SaveFileNameDateType = (SaveFileNameDateType)s->SaveFileNameDateType;
-        t.strSaveFileFormat = kh(&s->StrSaveFileFormat);
-        t.StrSaveFilePrefix = kb(&s->StrSaveFilePrefix);
+        t.strSaveFileFormat = ReadString128(&s->StrSaveFileFormat);
+        t.StrSaveFilePrefix = ReadSaveFilePrefix(&s->StrSaveFilePrefix);
 
         t.BFolderAddDate = s->BFolderAddDate != 0;
         t.BFolderAddTime = s->BFolderAddTime != 0;
         t.BFileAddDeviceValue = s->BFileAddDeviceValue != 0;
-        t.StrFileAddDeviceValue = kd(&s->StrFileAddDeviceValue);
+        t.StrFileAddDeviceValue = ReadString188(&s->StrFileAddDeviceValue);
         t.FileAddDeviceDataType = (DataType)s->FileAddDeviceDataType;
         t.IFileAddDigit = s->IFileAddDigit;
 
-        t.StrDeviceName = kd(&s->StrDeviceName);
+        t.StrDeviceName = ReadString188(&s->StrDeviceName);
         t.DataType = (DataType)s->DataType;
         t.DeviceConditionalExpression2 = (ConditionalExpression2)s->DeviceConditionalExpression2;
         t.CardinalNumber = (PointType)s->CardinalNumber;
-        t.StrConditionValue = kf(&s->StrConditionValue);
+        t.StrConditionValue = ReadConditionValue(&s->StrConditionValue);
         return t;
     }
 
@@ -256,7 +256,7 @@ internal partial class Module1
         LoggingSettingData t = new LoggingSettingData();
 
         // ロギング設定名
-        ko(&s->StrLoggingName, t.StrLoggingName);
+        WriteString64(&s->StrLoggingName, t.StrLoggingName);
 
         for (int i = 0; i < 128; i++)
         {
@@ -278,7 +278,7 @@ internal partial class Module1
         Module1.SetLoggingSaveDataVer13(&s->LoggingSaveData, t.LoggingSaveData);
         Module1.SetLoggingForwardSettingVer9(&s->LoggingForwardSetting, t.LoggingForwardSetting);
 
-        ko(&s->StrLoggingName, src.StrLoggingName);
+        WriteString64(&s->StrLoggingName, src.StrLoggingName);
 
         for (int i = 0; i < 128; i++)
         {
@@ -306,7 +306,7 @@ internal partial class Module1
         Module1.SetLoggingSaveDataVer13(&s->LoggingSaveData, src.LoggingSaveData);
         Module1.SetLoggingForwardSettingVer9(&s->LoggingForwardSetting, src.LoggingForwardSetting);
         s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;
-        km(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
+        WriteString512(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
         s->BExtendForwardSetting = src.LoggingForwardSetting.BExtendForwardSetting;
 
         return s;

@@ -30,9 +30,9 @@ internal partial class Module1
             *(sbyte*)((byte*)s + 15) = (sbyte)_loggingTriggerData.SpecificationCompData;
             *(sbyte*)((byte*)s + 16) = (sbyte)_loggingTriggerData.TriggerConditionType;
             *(int*)((byte*)s + 17) = _loggingTriggerData.ICycleValue;
-            km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 21), _loggingTriggerData.StrEventCode);
-            ke((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 533), _loggingTriggerData.StrConditionDevice);
-            km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 721), _loggingTriggerData.StrConditionLabel);
+            WriteString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 21), _loggingTriggerData.StrEventCode);
+            WriteString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 533), _loggingTriggerData.StrConditionDevice);
+            WriteString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 721), _loggingTriggerData.StrConditionLabel);
             num = 0;
             eventData = (byte*)s + 1233;
             do {
@@ -40,14 +40,14 @@ internal partial class Module1
                 num = num + 1;
                 eventData = eventData + 10;
             } while (num < 36);
-            km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 1593), _loggingTriggerData.StrLabelName);
-            ke((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 2105), _loggingTriggerData.StrDeviceName);
+            WriteString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 1593), _loggingTriggerData.StrLabelName);
+            WriteString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 2105), _loggingTriggerData.StrDeviceName);
             *(sbyte*)((byte*)s + 2293) = (sbyte)_loggingTriggerData.DataType;
             *(int*)((byte*)s + 2294) = _loggingTriggerData.ISize;
             *(sbyte*)((byte*)s + 2298) = (sbyte)_loggingTriggerData.DeviceConditionalExpression2;
             *(sbyte*)((byte*)s + 2299) = (sbyte)_loggingTriggerData.CardinalNumber;
-            km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 2300), _loggingTriggerData.StrConditionValue);
-            kq((ProjectFileVer17._PROGRAMNAME_17*)((byte*)s + 2812), _loggingTriggerData.StrProgram);
+            WriteString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 2300), _loggingTriggerData.StrConditionValue);
+            WriteString120((ProjectFileVer17._PROGRAMNAME_17*)((byte*)s + 2812), _loggingTriggerData.StrProgram);
             *(int*)((byte*)s + 2932) = _loggingTriggerData.IStepNumber;
             *(sbyte*)((byte*)s + 2936) = (sbyte)_loggingTriggerData.ExecutionCondition;
             *(sbyte*)((byte*)s + 0) = (sbyte)(src.BDeviceCondition ? 1 : 0);
@@ -65,9 +65,9 @@ internal partial class Module1
             *(sbyte*)((byte*)s + 15) = (sbyte)src.SpecificationCompData;
             *(sbyte*)((byte*)s + 16) = (sbyte)src.TriggerConditionType;
             *(int*)((byte*)s + 17) = src.ICycleValue;
-            km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 21), src.StrEventCode);
-            ke((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 533), src.StrConditionDevice);
-            km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 721), src.StrConditionLabel);
+            WriteString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 21), src.StrEventCode);
+            WriteString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 533), src.StrConditionDevice);
+            WriteString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 721), src.StrConditionLabel);
             num = 0;
             eventData = (byte*)s + 1233;
             do {
@@ -75,14 +75,14 @@ internal partial class Module1
                 num = num + 1;
                 eventData = eventData + 10;
             } while (num < 36);
-            km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 1593), src.StrLabelName);
-            ke((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 2105), src.StrDeviceName);
+            WriteString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 1593), src.StrLabelName);
+            WriteString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 2105), src.StrDeviceName);
             *(sbyte*)((byte*)s + 2293) = (sbyte)src.DataType;
             *(int*)((byte*)s + 2294) = src.ISize;
             *(sbyte*)((byte*)s + 2298) = (sbyte)src.DeviceConditionalExpression2;
             *(sbyte*)((byte*)s + 2299) = (sbyte)src.CardinalNumber;
-            km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 2300), src.StrConditionValue);
-            kq((ProjectFileVer17._PROGRAMNAME_17*)((byte*)s + 2812), src.StrProgram);
+            WriteString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 2300), src.StrConditionValue);
+            WriteString120((ProjectFileVer17._PROGRAMNAME_17*)((byte*)s + 2812), src.StrProgram);
             *(int*)((byte*)s + 2932) = src.IStepNumber;
             *(sbyte*)((byte*)s + 2936) = (sbyte)src.ExecutionCondition;
         }
@@ -129,9 +129,9 @@ internal partial class Module1
         _loggingTriggerData.SpecificationCompData = (Data.Common.TriggerDataType)(*(sbyte*)((byte*)s + 15));
         _loggingTriggerData.TriggerConditionType = (Data.Common.ConditionalExpression2)(*(sbyte*)((byte*)s + 16));
         _loggingTriggerData.ICycleValue = *(int*)((byte*)s + 17);
-        _loggingTriggerData.StrEventCode = kl((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 21));
-        _loggingTriggerData.StrConditionDevice = kd((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 533));
-        _loggingTriggerData.StrConditionLabel = kl((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 721));
+        _loggingTriggerData.StrEventCode = ReadString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 21));
+        _loggingTriggerData.StrConditionDevice = ReadString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 533));
+        _loggingTriggerData.StrConditionLabel = ReadString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 721));
         int num9 = 0;
         eventData = (byte*)s + 1233;
         do {
@@ -140,14 +140,14 @@ internal partial class Module1
             num9 = num9 + 1;
             eventData = eventData + 10;
         } while (num9 < 36);
-        _loggingTriggerData.StrLabelName = kl((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 1593));
-        _loggingTriggerData.StrDeviceName = kd((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 2105));
+        _loggingTriggerData.StrLabelName = ReadString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 1593));
+        _loggingTriggerData.StrDeviceName = ReadString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 2105));
         _loggingTriggerData.DataType = (Data.Common.DataType)(*(sbyte*)((byte*)s + 2293));
         _loggingTriggerData.ISize = *(int*)((byte*)s + 2294);
         _loggingTriggerData.DeviceConditionalExpression2 = (Data.Common.ConditionalExpression2)(*(sbyte*)((byte*)s + 2298));
         _loggingTriggerData.CardinalNumber = (Data.Common.PointType)(*(sbyte*)((byte*)s + 2299));
-        _loggingTriggerData.StrConditionValue = kl((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 2300));
-        _loggingTriggerData.StrProgram = kp((ProjectFileVer17._PROGRAMNAME_17*)((byte*)s + 2812));
+        _loggingTriggerData.StrConditionValue = ReadString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 2300));
+        _loggingTriggerData.StrProgram = ReadString120((ProjectFileVer17._PROGRAMNAME_17*)((byte*)s + 2812));
         _loggingTriggerData.IStepNumber = *(int*)((byte*)s + 2932);
         sbyte executionCondition = *(sbyte*)((byte*)s + 2936);
         if (executionCondition != 0) {
@@ -172,15 +172,15 @@ internal partial class Module1
         *(sbyte*)((byte*)s + 12) = (sbyte)(_loggingIntervalData.BLoggingCollectionEndtiming ? 1 : 0);
         *(sbyte*)((byte*)s + 13) = (sbyte)(_loggingIntervalData.BLoggingCollectionDevice ? 1 : 0);
         *(sbyte*)((byte*)s + 14) = (sbyte)(_loggingIntervalData.BLoggingCollectionStep ? 1 : 0);
-        km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 15), _loggingIntervalData.StrLabelName);
+        WriteString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 15), _loggingIntervalData.StrLabelName);
         *(sbyte*)((byte*)s + 527) = (sbyte)_loggingIntervalData.DetailSpecify;
         *(sbyte*)((byte*)s + 528) = (sbyte)_loggingIntervalData.DataConstant;
-        ke((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 529), _loggingIntervalData.StrExpressionDevice);
+        WriteString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 529), _loggingIntervalData.StrExpressionDevice);
         *(sbyte*)((byte*)s + 717) = (sbyte)_loggingIntervalData.ConditionalExpression2;
         *(sbyte*)((byte*)s + 718) = (sbyte)_loggingIntervalData.CardinalNumber;
-        km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 719), _loggingIntervalData.StrConditionValue);
-        ke((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1231), _loggingIntervalData.StrConditionAssignmentDevice);
-        kq((ProjectFileVer17._PROGRAMNAME_17*)((byte*)s + 1419), _loggingIntervalData.StrProgram);
+        WriteString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 719), _loggingIntervalData.StrConditionValue);
+        WriteString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1231), _loggingIntervalData.StrConditionAssignmentDevice);
+        WriteString120((ProjectFileVer17._PROGRAMNAME_17*)((byte*)s + 1419), _loggingIntervalData.StrProgram);
         *(int*)((byte*)s + 1539) = _loggingIntervalData.IStepNumber;
         *(sbyte*)((byte*)s + 1543) = (sbyte)_loggingIntervalData.ExecutionCondition;
         *(sbyte*)((byte*)s + 1544) = (sbyte)(_loggingIntervalData.BloggingIntervalStart ? 1 : 0);
@@ -203,15 +203,15 @@ internal partial class Module1
         *(sbyte*)((byte*)s + 12) = (sbyte)(src.BLoggingCollectionEndtiming ? 1 : 0);
         *(sbyte*)((byte*)s + 13) = (sbyte)(src.BLoggingCollectionDevice ? 1 : 0);
         *(sbyte*)((byte*)s + 14) = (sbyte)(src.BLoggingCollectionStep ? 1 : 0);
-        km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 15), src.StrLabelName);
+        WriteString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 15), src.StrLabelName);
         *(sbyte*)((byte*)s + 527) = (sbyte)src.DetailSpecify;
         *(sbyte*)((byte*)s + 528) = (sbyte)src.DataConstant;
-        ke((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 529), src.StrExpressionDevice);
+        WriteString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 529), src.StrExpressionDevice);
         *(sbyte*)((byte*)s + 717) = (sbyte)src.ConditionalExpression2;
         *(sbyte*)((byte*)s + 718) = (sbyte)src.CardinalNumber;
-        km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 719), src.StrConditionValue);
-        ke((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1231), src.StrConditionAssignmentDevice);
-        kq((ProjectFileVer17._PROGRAMNAME_17*)((byte*)s + 1419), src.StrProgram);
+        WriteString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 719), src.StrConditionValue);
+        WriteString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1231), src.StrConditionAssignmentDevice);
+        WriteString120((ProjectFileVer17._PROGRAMNAME_17*)((byte*)s + 1419), src.StrProgram);
         *(int*)((byte*)s + 1539) = src.IStepNumber;
         *(sbyte*)((byte*)s + 1543) = (sbyte)src.ExecutionCondition;
         *(sbyte*)((byte*)s + 1544) = (sbyte)(src.BloggingIntervalStart ? 1 : 0);
@@ -251,15 +251,15 @@ internal partial class Module1
         byte num5 = (byte)(*(sbyte*)((byte*)s + 14) == 0 ? 0 : 1);
         b = (byte)num5;
         _loggingIntervalData.BLoggingCollectionStep = b != 0;
-        _loggingIntervalData.StrLabelName = kl((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 15));
+        _loggingIntervalData.StrLabelName = ReadString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 15));
         _loggingIntervalData.DetailSpecify = (Data.Common.DetailSpecify)(*(sbyte*)((byte*)s + 527));
         _loggingIntervalData.DataConstant = (Data.Common.DataConstant)(*(sbyte*)((byte*)s + 528));
-        _loggingIntervalData.StrExpressionDevice = kd((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 529));
+        _loggingIntervalData.StrExpressionDevice = ReadString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 529));
         _loggingIntervalData.ConditionalExpression2 = (Data.Common.ConditionalExpression2)(*(sbyte*)((byte*)s + 717));
         _loggingIntervalData.CardinalNumber = (Data.Common.PointType)(*(sbyte*)((byte*)s + 718));
-        _loggingIntervalData.StrConditionValue = kl((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 719));
-        _loggingIntervalData.StrConditionAssignmentDevice = kd((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1231));
-        _loggingIntervalData.StrProgram = kp((ProjectFileVer17._PROGRAMNAME_17*)((byte*)s + 1419));
+        _loggingIntervalData.StrConditionValue = ReadString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 719));
+        _loggingIntervalData.StrConditionAssignmentDevice = ReadString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1231));
+        _loggingIntervalData.StrProgram = ReadString120((ProjectFileVer17._PROGRAMNAME_17*)((byte*)s + 1419));
         _loggingIntervalData.IStepNumber = *(int*)((byte*)s + 1539);
         sbyte num6 = *(sbyte*)((byte*)s + 1543);
         if (num6 != 0) {
@@ -300,15 +300,15 @@ internal partial class Module1
             *(sbyte*)((byte*)s + 2112) = 1;
             SetDeviceDataVer12((ProjectFileVer12._DEVICEDATASTRUCT_12*)s, _deviceData);
             *(short*)((byte*)s + 710) = (short)_deviceData.IMotionUnit;
-            km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 712), _deviceData.StrPositionDisplayLabel);
-            ke((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1224), _deviceData.StrPositionDisplay);
-            km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 1412), _deviceData.StrVelocityDisplayLabel);
-            ke((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1924), _deviceData.StrVelocityDisplay);
+            WriteString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 712), _deviceData.StrPositionDisplayLabel);
+            WriteString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1224), _deviceData.StrPositionDisplay);
+            WriteString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 1412), _deviceData.StrVelocityDisplayLabel);
+            WriteString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1924), _deviceData.StrVelocityDisplay);
             SetDeviceDataVer12((ProjectFileVer12._DEVICEDATASTRUCT_12*)s, src);
-            km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 712), src.StrPositionDisplayLabel);
-            ke((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1224), src.StrPositionDisplay);
-            km((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 1412), src.StrVelocityDisplayLabel);
-            ke((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1924), src.StrVelocityDisplay);
+            WriteString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 712), src.StrPositionDisplayLabel);
+            WriteString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1224), src.StrPositionDisplay);
+            WriteString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 1412), src.StrVelocityDisplayLabel);
+            WriteString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1924), src.StrVelocityDisplay);
             *(short*)((byte*)s + 710) = (short)src.IMotionUnit;
         }
         return s;
@@ -319,16 +319,16 @@ internal partial class Module1
             return null;
         }
         Data.Detail.DeviceData _deviceData = new Data.Detail.DeviceData();
-        _deviceData.StrLabelName = kl((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 6));
-        _deviceData.StrDeviceStart = kd((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 518));
+        _deviceData.StrLabelName = ReadString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 6));
+        _deviceData.StrDeviceStart = ReadString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 518));
         _deviceData.DataType = (Data.Common.DataType)(*(sbyte*)((byte*)s + 706));
         _deviceData.ISize = *(short*)((byte*)s + 707);
         _deviceData.OutputTypeData = GetOutputTypeDataVer9((ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9*)s);
         _deviceData.IMotionUnit = *(short*)((byte*)s + 710);
-        _deviceData.StrPositionDisplayLabel = kl((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 712));
-        _deviceData.StrPositionDisplay = kd((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1224));
-        _deviceData.StrVelocityDisplayLabel = kl((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 1412));
-        _deviceData.StrVelocityDisplay = kd((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1924));
+        _deviceData.StrPositionDisplayLabel = ReadString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 712));
+        _deviceData.StrPositionDisplay = ReadString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1224));
+        _deviceData.StrVelocityDisplayLabel = ReadString512((ProjectFileVer17._EVENTCODESTRING_17*)((byte*)s + 1412));
+        _deviceData.StrVelocityDisplay = ReadString188((ProjectFileVer17._CONDITIONDEVICE_17*)((byte*)s + 1924));
         return _deviceData;
     }
 }

@@ -5,7 +5,7 @@
  * constructed default object, and the second overwrites fields from the caller's source, so any
  * field the second pass skips keeps its default. The readers `GetLoggingIntervalDataVer1`, `GetLoggingTriggerDataVer1`, `GetLoggingLineDataVer1` and `GetLoggingCsvDataVer1` build a new
  * object from the struct, turning any nonzero flag byte into true. Strings cross over through
- * paired helpers (`li`/`lh`, `lg`/`lf`, `le`/`ld`, `lc`/`lb`, `la`/`kz`, plus `ky` and `kw`). `SetLoggingCsvDataVer1`
+ * paired helpers (`li`/`lh`, `WriteConditionValueVer1`/`ReadConditionValueVer1`, `le`/`ld`, `lc`/`lb`, `WriteFileComment`/`ReadFileComment`, plus `WriteFileName` and `WriteSaveFileFormatVer1`). `SetLoggingCsvDataVer1`
  * also reads static state on `CSettingBinary2`, so that state must be set before it runs.
  */
 using System;
@@ -52,7 +52,7 @@ unsafe partial class Module1
         // The field addresses are taken once and reused in the second pass, so both passes write
         // the same string buffers.
         var p = &s->StrConditionValue;
-        lg(p, d.StrConditionValue);
+        WriteConditionValueVer1(p, d.StrConditionValue);
         var p2 = &s->StrProgram;
         le(p2, d.StrProgram);
         s->IStepNumber = (Int32)d.IStepNumber;
@@ -80,7 +80,7 @@ unsafe partial class Module1
         li(&s->StrExpressionDevice, src.StrExpressionDevice);
         s->ConditionalExpression2 = (SByte)src.ConditionalExpression2;
         s->CardinalNumber = (SByte)src.CardinalNumber;
-        lg(p, src.StrConditionValue);
+        WriteConditionValueVer1(p, src.StrConditionValue);
         le(p2, src.StrProgram);
         s->IStepNumber = (Int32)src.IStepNumber;
         s->ExecutionCondition = (SByte)src.ExecutionCondition;
@@ -116,7 +116,7 @@ unsafe partial class Module1
         d.StrExpressionDevice = (lh(&s->StrExpressionDevice));
         d.ConditionalExpression2 = (ConditionalExpression2)(Int32)s->ConditionalExpression2;
         d.CardinalNumber = (PointType)(Int32)s->CardinalNumber;
-        d.StrConditionValue = (lf(&s->StrConditionValue));
+        d.StrConditionValue = (ReadConditionValueVer1(&s->StrConditionValue));
         d.StrProgram = (ld(&s->StrProgram));
         d.IStepNumber = s->IStepNumber;
         // A stored 0 is read as `Always`, and any other value is cast directly. For
@@ -140,7 +140,7 @@ unsafe partial class Module1
 
     /// <summary>
     /// Writes trigger settings using the same defaults-then-source pattern as `SetLoggingIntervalDataVer1`. Device name,
-    /// condition value and program strings go through `li`, `lg` and `le`, the counterparts of the
+    /// condition value and program strings go through `li`, `WriteConditionValueVer1` and `le`, the counterparts of the
     /// readers used in `GetLoggingTriggerDataVer1`.
     /// </summary>
     internal static Ver1._LOGGINGTRIGGERDATASTRUCT* SetLoggingTriggerDataVer1(Ver1._LOGGINGTRIGGERDATASTRUCT* s, LoggingTriggerData src)
@@ -156,7 +156,7 @@ unsafe partial class Module1
         s->DeviceConditionalExpression2 = (SByte)d.DeviceConditionalExpression2;
         s->CardinalNumber = (SByte)d.CardinalNumber;
         var p = &s->StrConditionValue;
-        lg(p, d.StrConditionValue);
+        WriteConditionValueVer1(p, d.StrConditionValue);
         var p2 = &s->StrProgram;
         le(p2, d.StrProgram);
         s->IStepNumber = (Int32)d.IStepNumber;
@@ -173,7 +173,7 @@ unsafe partial class Module1
         s->ISize = (Int32)src.ISize;
         s->DeviceConditionalExpression2 = (SByte)src.DeviceConditionalExpression2;
         s->CardinalNumber = (SByte)src.CardinalNumber;
-        lg(p, src.StrConditionValue);
+        WriteConditionValueVer1(p, src.StrConditionValue);
         le(p2, src.StrProgram);
         s->IStepNumber = (Int32)src.IStepNumber;
         s->ExecutionCondition = (SByte)src.ExecutionCondition;
@@ -200,7 +200,7 @@ unsafe partial class Module1
         d.ISize = s->ISize;
         d.DeviceConditionalExpression2 = (ConditionalExpression2)(Int32)s->DeviceConditionalExpression2;
         d.CardinalNumber = (PointType)(Int32)s->CardinalNumber;
-        d.StrConditionValue = (lf(&s->StrConditionValue));
+        d.StrConditionValue = (ReadConditionValueVer1(&s->StrConditionValue));
         d.StrProgram = (ld(&s->StrProgram));
         d.IStepNumber = s->IStepNumber;
         // As in `GetLoggingIntervalDataVer1`, a stored 0 condition maps to `Always` rather than to the enum
@@ -274,7 +274,7 @@ unsafe partial class Module1
         s->BIndexOutput = (SByte)(d.BIndexOutput ? 1 : 0);
         s->BFileCommentOutput = (SByte)(d.BFileCommentOutput ? 1 : 0);
         var p2 = &s->StrFileComment;
-        la(p2, d.StrFileComment);
+        WriteFileComment(p2, d.StrFileComment);
 
         // to struct
         s->BDateOutput = (SByte)(src.BDateOutput ? 1 : 0);
@@ -333,7 +333,7 @@ unsafe partial class Module1
         le(&s->StrDeviceCommentFileName, src.StrDeviceCommentFileName);
         s->IDeviceCommentNumber = (Int32)src.IDeviceCommentNumber;
         s->BFileCommentOutput = (SByte)(src.BFileCommentOutput ? 1 : 0);
-        la(p2, src.StrFileComment);
+        WriteFileComment(p2, src.StrFileComment);
 
         return s;
     }
@@ -361,7 +361,7 @@ unsafe partial class Module1
         d.StrDeviceCommentFileName = (ld(&s->StrDeviceCommentFileName));
         d.IDeviceCommentNumber = s->IDeviceCommentNumber;
         d.BFileCommentOutput = ((Byte)(s->BFileCommentOutput == 0 ? 0 : 1) != 0);
-        d.StrFileComment = (kz(&s->StrFileComment));
+        d.StrFileComment = (ReadFileComment(&s->StrFileComment));
 
         return d;
     }
@@ -373,7 +373,7 @@ unsafe partial class Module1
     internal static Ver1._LOGGINGSAVEDATASTRUCT* SetLoggingSaveDataVer1(Ver1._LOGGINGSAVEDATASTRUCT* s, LoggingSaveData src)
     {
         LoggingSaveData d = new LoggingSaveData();
-        ky(&s->StrFileName, d.StrFileName);
+        WriteFileName(&s->StrFileName, d.StrFileName);
         s->FileChangeType = (SByte)d.FileChangeType;
         s->ILineSize = (Int32)d.ILineSize;
         s->IFileSize = (Int32)d.IFileSize;
@@ -384,12 +384,12 @@ unsafe partial class Module1
         s->FileExcessType = (SByte)d.FileExcessType;
         s->SaveFileNameDateType = (SByte)d.SaveFileNameDateType;
         var p = &s->strSaveFileFormat;
-        kw(p, d.strSaveFileFormat);
+        WriteSaveFileFormatVer1(p, d.strSaveFileFormat);
         s->BFolderAddDate = (SByte)(d.BFolderAddDate ? 1 : 0);
         s->BFolderAddTime = (SByte)(d.BFolderAddTime ? 1 : 0);
 
         // to struct
-        ky(&s->StrFileName, src.StrFileName);
+        WriteFileName(&s->StrFileName, src.StrFileName);
         s->FileChangeType = (SByte)src.FileChangeType;
         // Only the size that matches the change type is taken from `src`. With `FileSize`, `IFileSize`
         // comes from `src` while `ILineSize` keeps the default from `d`. Any other change type
@@ -410,7 +410,7 @@ unsafe partial class Module1
         }
 
         // The remaining fields are copied unconditionally. `p` still points at
-        // `strSaveFileFormat`, so `kw` writes `src`'s format over the default format written
+        // `strSaveFileFormat`, so `WriteSaveFileFormatVer1` writes `src`'s format over the default format written
         // earlier.
         s->BFileAddName = (SByte)(src.BFileAddName ? 1 : 0);
         s->BFileAddDate = (SByte)(src.BFileAddDate ? 1 : 0);
@@ -418,7 +418,7 @@ unsafe partial class Module1
         s->IFileCount = (Int32)src.IFileCount;
         s->FileExcessType = (SByte)src.FileExcessType;
         s->SaveFileNameDateType = (SByte)src.SaveFileNameDateType;
-        kw(p, src.strSaveFileFormat);
+        WriteSaveFileFormatVer1(p, src.strSaveFileFormat);
         s->BFolderAddDate = (SByte)(src.BFolderAddDate ? 1 : 0);
         s->BFolderAddTime = (SByte)(src.BFolderAddTime ? 1 : 0);
 

@@ -202,18 +202,18 @@ internal partial class Module1
 	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9._FTPDATA_9* ToFtpDataStructure(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9._FTPDATA_9* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.FtpData src)
 	{
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.FtpData ftpData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.FtpData();
-		ko(&s->StrFtpServerName, ftpData.StrFtpServerName);
-		ku(&s->StrLoginUserName, ftpData.StrLoginUserName);
-		ku(&s->StrLoginPassword, ftpData.StrLoginPassword);
-		ko(&s->StrDirectry, ftpData.StrDirectry);
+		WriteString64(&s->StrFtpServerName, ftpData.StrFtpServerName);
+		WriteString32(&s->StrLoginUserName, ftpData.StrLoginUserName);
+		WriteString32(&s->StrLoginPassword, ftpData.StrLoginPassword);
+		WriteString64(&s->StrDirectry, ftpData.StrDirectry);
 		s->FtpModeType = (sbyte)ftpData.FtpModeType;
 		(ftpData as IDisposable)?.Dispose();
 		if(src != null)
 		{
-			ko(&s->StrFtpServerName, src.StrFtpServerName);
-			ku(&s->StrLoginUserName, src.StrLoginUserName);
-			ku(&s->StrLoginPassword, src.StrLoginPassword);
-			ko(&s->StrDirectry, src.StrDirectry);
+			WriteString64(&s->StrFtpServerName, src.StrFtpServerName);
+			WriteString32(&s->StrLoginUserName, src.StrLoginUserName);
+			WriteString32(&s->StrLoginPassword, src.StrLoginPassword);
+			WriteString64(&s->StrDirectry, src.StrDirectry);
 			s->FtpModeType = (sbyte)src.FtpModeType;
 		}
 		return s;

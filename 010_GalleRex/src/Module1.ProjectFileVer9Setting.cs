@@ -21,14 +21,14 @@ unsafe partial class Module1
 	/// <summary>
 	/// Fills a save-settings block and returns the same pointer. Bytes 120 to 137 hold the change
 	/// type, line size, file size, three file-name flags, file count and two enum bytes. The region
-	/// from 138 goes to ki, and 266 and 267 hold the folder date and time flags.
+	/// from 138 goes to WriteString128, and 266 and 267 hold the folder date and time flags.
 	/// </summary>
 	internal static ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9* SetLoggingSaveDataVer9(ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9* s, LoggingSaveData src)
 	{
 		// Defaults pass: every field is written from a fresh object, so any field the source pass
 		// below skips still gets a defined value.
 		LoggingSaveData t = new LoggingSaveData();
-		Module1.kq((q*)s, t.StrFileName);
+		Module1.WriteString120((q*)s, t.StrFileName);
 		*((sbyte*)s + 120) = (sbyte)t.FileChangeType;
 		*(int*)((sbyte*)s + 121) = t.ILineSize;
 		*(int*)((sbyte*)s + 125) = t.IFileSize;
@@ -39,10 +39,10 @@ unsafe partial class Module1
 		*((sbyte*)s + 136) = (sbyte)t.FileExcessType;
 		*((sbyte*)s + 137) = (sbyte)t.SaveFileNameDateType;
 		ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9* p = (ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9*)((byte*)s + 138);
-		Module1.ki((m*)p, t.strSaveFileFormat);
+		Module1.WriteString128((m*)p, t.strSaveFileFormat);
 		*((sbyte*)s + 266) = (sbyte)(t.BFolderAddDate ? 1 : 0);
 		*((sbyte*)s + 267) = (sbyte)(t.BFolderAddTime ? 1 : 0);
-		Module1.kq((q*)s, src.StrFileName);
+		Module1.WriteString120((q*)s, src.StrFileName);
 		*((sbyte*)s + 120) = (sbyte)src.FileChangeType;
 		// Only the size that matches the change type is taken from src. For example, with
 		// FileSize and ILineSize 500, offset 121 keeps the default line size, not 500.
@@ -60,7 +60,7 @@ unsafe partial class Module1
 		*(int*)((sbyte*)s + 132) = src.IFileCount;
 		*((sbyte*)s + 136) = (sbyte)src.FileExcessType;
 		*((sbyte*)s + 137) = (sbyte)src.SaveFileNameDateType;
-		Module1.ki((m*)p, src.strSaveFileFormat);
+		Module1.WriteString128((m*)p, src.strSaveFileFormat);
 		*((sbyte*)s + 266) = (sbyte)(src.BFolderAddDate ? 1 : 0);
 		*((sbyte*)s + 267) = (sbyte)(src.BFolderAddTime ? 1 : 0);
 		return s;
@@ -72,7 +72,7 @@ unsafe partial class Module1
 	internal static LoggingSaveData GetLoggingSaveDataVer9(ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9* s)
 	{
 		LoggingSaveData t = new LoggingSaveData();
-		t.StrFileName = Module1.kp((q*)s);
+		t.StrFileName = Module1.ReadString120((q*)s);
 		t.FileChangeType = (FileChangeType)(*((sbyte*)s + 120));
 		t.ILineSize = *(int*)((sbyte*)s + 121);
 		t.IFileSize = *(int*)((sbyte*)s + 125);
@@ -82,7 +82,7 @@ unsafe partial class Module1
 		t.IFileCount = *(int*)((sbyte*)s + 132);
 		t.FileExcessType = (FileExcessType)(*((sbyte*)s + 136));
 		t.SaveFileNameDateType = (SaveFileNameDateType)(*((sbyte*)s + 137));
-		t.strSaveFileFormat = Module1.kh((m*)((byte*)s + 138));
+		t.strSaveFileFormat = Module1.ReadString128((m*)((byte*)s + 138));
 		t.BFolderAddDate = *((sbyte*)s + 266) != 0;
 		t.BFolderAddTime = *((sbyte*)s + 267) != 0;
 		return t;
@@ -165,11 +165,11 @@ unsafe partial class Module1
 		*((sbyte*)s + 41) = 1;
 		DeviceData t = new DeviceData();
 		ProjectFileVer9._DEVICEDATASTRUCT_9* p = (ProjectFileVer9._DEVICEDATASTRUCT_9*)((byte*)s + 6);
-		Module1.ku((u*)p, t.StrDeviceStart);
+		Module1.WriteString32((u*)p, t.StrDeviceStart);
 		*((sbyte*)s + 38) = (sbyte)t.DataType;
 		*(short*)((sbyte*)s + 39) = (short)t.ISize;
 		Module1.SetOutputTypeDataVer9((ProjectFileVer9._OUTPUTTYPEDATASTRUCT_9*)s, t.OutputTypeData);
-		Module1.ku((u*)p, src.StrDeviceStart);
+		Module1.WriteString32((u*)p, src.StrDeviceStart);
 		*((sbyte*)s + 38) = (sbyte)src.DataType;
 		// The size comes from src only for Binary and String, so all other types keep the
 		// default size.
@@ -203,7 +203,7 @@ unsafe partial class Module1
 		// example, 40000 reads as -25536.
 		DeviceData result = new DeviceData
 		{
-			StrDeviceStart = Module1.kt((u*)((byte*)s + 6)),
+			StrDeviceStart = Module1.ReadString32((u*)((byte*)s + 6)),
 			DataType = (DataType)(*((sbyte*)s + 38)),
 			ISize = (int)(*(short*)((sbyte*)s + 39))
 		};
@@ -233,7 +233,7 @@ unsafe partial class Module1
 		// after the call returns.
 		CSettingBinary2.m_iUnitCodePage = *(int*)((sbyte*)s + 7834);
 		LoggingSettingData t = new LoggingSettingData();
-		Module1.ko((p*)((byte*)s + 7770), t.StrLoggingName);
+		Module1.WriteString64((p*)((byte*)s + 7770), t.StrLoggingName);
 		int i = 0;
 		byte* device = (byte*)s;
 		int* index = (int*)((byte*)s + 5578);
@@ -259,7 +259,7 @@ unsafe partial class Module1
 		Module1.SetLoggingSaveDataVer9((ProjectFileVer9._LOGGINGSAVEDATASTRUCT_9*)((byte*)s + 7502), t.LoggingSaveData);
 		Module1.SetLoggingForwardSettingVer9((ProjectFileVer9._LOGGINGFORWARDSETTING_9*)((byte*)s + 7838), t.LoggingForwardSetting);
 		// Source pass: writes the same layout again with the values from src over the defaults.
-		Module1.ko((p*)((byte*)s + 7770), src.StrLoggingName);
+		Module1.WriteString64((p*)((byte*)s + 7770), src.StrLoggingName);
 		i = 0;
 		byte* srcDevice = (byte*)s;
 		int* srcIndex = (int*)((byte*)s + 5578);
@@ -290,7 +290,7 @@ unsafe partial class Module1
 		*((sbyte*)s + 8040) = (sbyte)src.LoggingSaveData.BFormatSettingEnable;
 		// The save-file format is written a second time, into the area at 8041, in addition to the
 		// copy SetLoggingSaveDataVer9 placed inside the save block.
-		Module1.km((o*)((byte*)s + 8041), src.LoggingSaveData.strSaveFileFormat);
+		Module1.WriteString512((o*)((byte*)s + 8041), src.LoggingSaveData.strSaveFileFormat);
 		*((byte*)s + 8553) = src.LoggingForwardSetting.BExtendForwardSetting;
 		return s;
 	}
@@ -305,7 +305,7 @@ unsafe partial class Module1
 		}
 		loggingSettingData.ICodePage = *(int*)((sbyte*)s + 7834);
 		CSettingBinary2.m_iUnitCodePage = *(int*)((sbyte*)s + 7834);
-		loggingSettingData.StrLoggingName = Module1.kn((p*)((byte*)s + 7770));
+		loggingSettingData.StrLoggingName = Module1.ReadString64((p*)((byte*)s + 7770));
 		for (int i = 0; i < 128; i++)
 		{
 			DeviceData value = Module1.GetDeviceDataVer9((ProjectFileVer9._DEVICEDATASTRUCT_9*)((byte*)s + 42 * i));
@@ -332,7 +332,7 @@ unsafe partial class Module1
 		loggingSettingData.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(*((sbyte*)s + 8040));
 		// The format from 8041 replaces the one GetLoggingSaveDataVer9 read from the save block, so this copy wins
 		// when the two differ.
-		loggingSettingData.LoggingSaveData.strSaveFileFormat = Module1.kl((o*)((byte*)s + 8041));
+		loggingSettingData.LoggingSaveData.strSaveFileFormat = Module1.ReadString512((o*)((byte*)s + 8041));
 		loggingSettingData.LoggingForwardSetting.BExtendForwardSetting = *((byte*)s + 8553);
 		return loggingSettingData;
 	}

@@ -47,22 +47,22 @@ internal partial class Module1
 
     internal static unsafe void li<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
     internal static unsafe string lh<T>(T* p) where T : unmanaged { return ReadString(p); }
-    internal static unsafe void lg<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
-    internal static unsafe string lf<T>(T* p) where T : unmanaged { return ReadString(p); }
+    internal static unsafe void WriteConditionValueVer1<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
+    internal static unsafe string ReadConditionValueVer1<T>(T* p) where T : unmanaged { return ReadString(p); }
     internal static unsafe void le<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
     internal static unsafe string ld<T>(T* p) where T : unmanaged { return ReadString(p); }
     internal static unsafe void lc<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
     internal static unsafe string lb<T>(T* p) where T : unmanaged { return ReadString(p); }
-    internal static unsafe void la<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
-    internal static unsafe string kz<T>(T* p) where T : unmanaged { return ReadString(p); }
-    internal static unsafe void ky<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
-    internal static unsafe void kw<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
-    internal static unsafe void lk<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
-    internal static unsafe string lj<T>(T* p) where T : unmanaged { return ReadString(p); }
-    internal static unsafe void ko<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
-    internal static unsafe void ku<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
-    internal static unsafe string kb<T>(T* p) where T : unmanaged { return ReadString(p); }
-    internal static unsafe void kc<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
+    internal static unsafe void WriteFileComment<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
+    internal static unsafe string ReadFileComment<T>(T* p) where T : unmanaged { return ReadString(p); }
+    internal static unsafe void WriteFileName<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
+    internal static unsafe void WriteSaveFileFormatVer1<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
+    internal static unsafe void WriteDeviceStartVer1<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
+    internal static unsafe string ReadDeviceStartVer1<T>(T* p) where T : unmanaged { return ReadString(p); }
+    internal static unsafe void WriteString64<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
+    internal static unsafe void WriteString32<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
+    internal static unsafe string ReadSaveFilePrefix<T>(T* p) where T : unmanaged { return ReadString(p); }
+    internal static unsafe void WriteSaveFilePrefix<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
     internal static unsafe void StringToArray<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
     internal static unsafe string ArrayToString<T>(T* p) where T : unmanaged { return ReadString(p); }
     internal static unsafe void WriteLoggingName(sbyte* p, string src) { WriteString((LoggingNameBuffer*)p, src); }
@@ -74,16 +74,16 @@ internal partial class Module1
     internal static unsafe string GetCharArrayString<T>(T* p) where T : unmanaged { return ReadString(p); }
     internal static unsafe void SetData<T>(ref T field, string src) where T : unmanaged { fixed (T* p = &field) { WriteString(p, src); } }
     internal static unsafe string GetStrData<T>(ref T field) where T : unmanaged { fixed (T* p = &field) { return ReadString(p); } }
-    internal static unsafe string kd<T>(T* p) where T : unmanaged { return ReadString(p); }
-    internal static unsafe void ke<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
-    internal static unsafe string kf<T>(T* p) where T : unmanaged { return ReadString(p); }
-    internal static unsafe void kg<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
-    internal static unsafe string kh<T>(T* p) where T : unmanaged { return ReadString(p); }
-    internal static unsafe void ki<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
-    internal static unsafe string kl<T>(T* p) where T : unmanaged { return ReadString(p); }
-    internal static unsafe void km<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
-    internal static unsafe string kn<T>(T* p) where T : unmanaged { return ReadString(p); }
-    internal static unsafe string kp<T>(T* p) where T : unmanaged { return ReadString(p); }
-    internal static unsafe void kq<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
-    internal static unsafe string kt<T>(T* p) where T : unmanaged { return ReadString(p); }
+    internal static unsafe string ReadString188<T>(T* p) where T : unmanaged { return ReadString(p); }
+    internal static unsafe void WriteString188<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
+    internal static unsafe string ReadConditionValue<T>(T* p) where T : unmanaged { return ReadString(p); }
+    internal static unsafe void WriteConditionValue<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
+    internal static unsafe string ReadString128<T>(T* p) where T : unmanaged { return ReadString(p); }
+    internal static unsafe void WriteString128<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
+    internal static unsafe string ReadString512<T>(T* p) where T : unmanaged { return ReadString(p); }
+    internal static unsafe void WriteString512<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
+    internal static unsafe string ReadString64<T>(T* p) where T : unmanaged { return ReadString(p); }
+    internal static unsafe string ReadString120<T>(T* p) where T : unmanaged { return ReadString(p); }
+    internal static unsafe void WriteString120<T>(T* p, string src) where T : unmanaged { WriteString(p, src); }
+    internal static unsafe string ReadString32<T>(T* p) where T : unmanaged { return ReadString(p); }
 }

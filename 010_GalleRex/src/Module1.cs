@@ -208,11 +208,11 @@ internal partial class Module1
         *(sbyte*)((long)s + 25) = 1;
         DeviceData deviceData = new DeviceData();
         ProjectFileVer1._DEVICEDATASTRUCT* ptr = (ProjectFileVer1._DEVICEDATASTRUCT*)((long)s + 6);
-        lk((ac*)ptr, deviceData.StrDeviceStart);
+        WriteDeviceStartVer1((ac*)ptr, deviceData.StrDeviceStart);
         *(sbyte*)((long)s + 22) = (sbyte)deviceData.DataType;
         *(short*)((long)s + 23) = (short)deviceData.ISize;
         SetOutputTypeData((ProjectFileVer1._OUTPUTTYPEDATASTRUCT*)s, deviceData.OutputTypeData);
-        lk((ac*)ptr, src.StrDeviceStart);
+        WriteDeviceStartVer1((ac*)ptr, src.StrDeviceStart);
 
         *(sbyte*)((long)s + 22) = (sbyte)src.DataType;
 
@@ -247,7 +247,7 @@ internal partial class Module1
         }
         return new DeviceData
         {
-            StrDeviceStart = lj((ac*)((long)s + 6)),
+            StrDeviceStart = ReadDeviceStartVer1((ac*)((long)s + 6)),
             DataType = (RALNODEX_LLUTL.Data.Common.DataType)(*(sbyte*)((long)s + 22)),
             ISize = *(short*)((long)s + 23),
             OutputTypeData = GetOutputTypeData((ProjectFileVer1._OUTPUTTYPEDATASTRUCT*)s)
