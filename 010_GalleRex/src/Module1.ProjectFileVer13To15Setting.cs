@@ -101,7 +101,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
         /// <param name="s">値を取得するロギング設定構造体（Ver.14）のポインタ</param>
         /// <param name="src">ロギング設定情報クラス</param>
         /// <returns>ロギング設定構造体のポインタ</returns>
-        unsafe static _LOGGINGSETTINGDATASTRUCT_VER14* GetLoggingSettingData(
+        unsafe static _LOGGINGSETTINGDATASTRUCT_VER14* SetLoggingSettingDataVer14(
             _LOGGINGSETTINGDATASTRUCT_VER14* s, LoggingSettingData src)
         {
             LoggingSettingData t;
@@ -159,7 +159,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
                     t.LoggingSaveData);
 
                 //転送先設定
-                GetLoggingForwardSetting(&s->_SLogForwardSetting,
+                SetLoggingForwardSettingVer15(&s->_SLogForwardSetting,
                     t.LoggingForwardSetting);
             }
 
@@ -213,7 +213,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
                 src.LoggingSaveData);
 
             //転送先設定
-            GetLoggingForwardSetting(&s->_SLogForwardSetting,
+            SetLoggingForwardSettingVer15(&s->_SLogForwardSetting,
                 src.LoggingForwardSetting);
 
             //保存設定情報
@@ -327,7 +327,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
         /// <param name="s">値を取得するFTPのデータ定義構造体（Ver.15）のポインタ</param>
         /// <param name="src">FTPのデータ定義情報クラス</param>
         /// <returns>FTPのデータ定義構造体のポインタ</returns>
-        unsafe static _FTPDATA_15* GetFtpData(
+        unsafe static _FTPDATA_15* SetFtpDataVer15(
             _FTPDATA_15* s, FtpData src)
         {
             FtpData t = new FtpData();
@@ -390,7 +390,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
         /// <param name="s">ロギング転送先設定構造体（Ver.15）のポインタ</param>
         /// <param name="src">ロギング転送先設定情報クラス</param>
         /// <returns>ロギング転送先設定構造体のポインタ</returns>
-        unsafe static _LOGGINGFORWARDSETTING_15* GetLoggingForwardSetting(
+        unsafe static _LOGGINGFORWARDSETTING_15* SetLoggingForwardSettingVer15(
             _LOGGINGFORWARDSETTING_15* s, LoggingForwardSetting src)
         {
             LoggingForwardSetting t = new LoggingForwardSetting();
@@ -398,7 +398,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
             s->BTransferEnable = t.BTransferEnable == true ? (byte)1 : (byte)0;
 
             // ファイル転送用
-            GetFtpData(&s->FtpSetting, t.FtpSetting);
+            SetFtpDataVer15(&s->FtpSetting, t.FtpSetting);
 
             s->ITimeOut = t.ITimeOut;
             s->IRetryTime = t.IRetryTime;
@@ -412,7 +412,7 @@ using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer10;
                 s->BTransferEnable = src.BTransferEnable == true ? (byte)1 : (byte)0;
 
                 // ファイル転送用
-                GetFtpData(&s->FtpSetting, src.FtpSetting);
+                SetFtpDataVer15(&s->FtpSetting, src.FtpSetting);
 
                 s->ITimeOut = src.ITimeOut;
                 s->IRetryTime = src.IRetryTime;

@@ -38,7 +38,7 @@ internal partial class Module1
 		ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), dst.LoggingLineData);
 		SetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262), dst.LoggingCsvData);
 		SetLoggingSaveDataVer13((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488), dst.LoggingSaveData);
-		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 95887), dst.LoggingForwardSetting);
+		SetLoggingForwardSettingVer15((_LOGGINGFORWARDSETTING_15*)(b + 95887), dst.LoggingForwardSetting);
 		*(sbyte*)(b + 97378) = 0;
 		*(sbyte*)(b + 97379) = 0;
 		*(long*)(b + 97380) = 0L;
@@ -58,7 +58,7 @@ internal partial class Module1
 		}
 		SetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262), src.LoggingCsvData);
 		SetLoggingSaveDataVer13((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488), src.LoggingSaveData);
-		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 95887), src.LoggingForwardSetting);
+		SetLoggingForwardSettingVer15((_LOGGINGFORWARDSETTING_15*)(b + 95887), src.LoggingForwardSetting);
 		*(b + 96864) = (byte)src.LoggingSaveData.BFormatSettingEnable;
 		StringToArray((SaveFileFormatBuffer*)(b + 96865), src.LoggingSaveData.strSaveFileFormat);
 		*(b + 97377) = src.LoggingForwardSetting.BExtendForwardSetting;
@@ -140,7 +140,7 @@ internal partial class Module1
 		ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), dst.LoggingLineData);
 		SetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262), dst.LoggingCsvData);
 		SetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488), dst.LoggingSaveData);
-		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 94824), dst.LoggingForwardSetting);
+		SetLoggingForwardSettingVer15((_LOGGINGFORWARDSETTING_15*)(b + 94824), dst.LoggingForwardSetting);
 		*(sbyte*)(b + 96315) = 0;
 		*(sbyte*)(b + 96316) = 0;
 		*(long*)(b + 96317) = 0L;
@@ -160,7 +160,7 @@ internal partial class Module1
 		}
 		SetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262), src.LoggingCsvData);
 		SetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488), src.LoggingSaveData);
-		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 94824), src.LoggingForwardSetting);
+		SetLoggingForwardSettingVer15((_LOGGINGFORWARDSETTING_15*)(b + 94824), src.LoggingForwardSetting);
 		*(b + 95801) = (byte)src.LoggingSaveData.BFormatSettingEnable;
 		StringToArray((SaveFileFormatBuffer*)(b + 95802), src.LoggingSaveData.strSaveFileFormat);
 		*(b + 96314) = src.LoggingForwardSetting.BExtendForwardSetting;

@@ -49,7 +49,7 @@ internal partial class Module1
 		SetLoggingCsvData(ref s->stLoggingSettingData.stLoggingCsvData, objDev.LoggingCsvData);
 
 		SetLoggingSaveDataVer13(&s->stLoggingSettingData.stLoggingSaveData, objDev.LoggingSaveData);
-		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, objDev.LoggingForwardSetting);
+		SetLoggingForwardSettingVer15((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, objDev.LoggingForwardSetting);
 
 		s->bGVLCRCExistFlag = 0;
 		s->bPrgCRCExistFlag = 0;
@@ -87,7 +87,7 @@ internal partial class Module1
 
 		SetLoggingSaveDataVer13(&s->stLoggingSettingData.stLoggingSaveData, src.LoggingSaveData);
 
-		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, src.LoggingForwardSetting);
+		SetLoggingForwardSettingVer15((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, src.LoggingForwardSetting);
 
 		s->stLoggingSettingData.SaveFormatExStatus = (byte)(int)src.LoggingSaveData.BFormatSettingEnable;
 		WriteSaveFileFormat(s->stLoggingSettingData.StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
@@ -203,7 +203,7 @@ internal partial class Module1
 
 		SetLoggingSaveDataVer13(&s->stLoggingSettingData.stLoggingSaveData, objDev.LoggingSaveData);
 
-		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, objDev.LoggingForwardSetting);
+		SetLoggingForwardSettingVer15((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, objDev.LoggingForwardSetting);
 
 		WriteLoggingName(s->strLoggingName, src.StrLoggingName);
 
@@ -230,7 +230,7 @@ internal partial class Module1
 
 		SetLoggingSaveDataVer13(&s->stLoggingSettingData.stLoggingSaveData, src.LoggingSaveData);
 
-		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, src.LoggingForwardSetting);
+		SetLoggingForwardSettingVer15((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, src.LoggingForwardSetting);
 
 		s->stLoggingSettingData.SaveFormatExStatus = (byte)(int)src.LoggingSaveData.BFormatSettingEnable;
 

@@ -55,7 +55,7 @@ using Data = GalleRex.Elvivia.RALNODEX_LLUTL.Data;
             ToLoggingLineDataStructure(&qpDest->struLoggingLine, LoggingSettingData.LoggingLineData);
             SetLoggingCsvData(ref qpDest->struLoggingCsv, LoggingSettingData.LoggingCsvData);
             SetLoggingSaveDataVer13(&qpDest->struLoggingSave, LoggingSettingData.LoggingSaveData);
-            GetLoggingForwardSetting(&qpDest->struLoggingForward, LoggingSettingData.LoggingForwardSetting);
+            SetLoggingForwardSettingVer15(&qpDest->struLoggingForward, LoggingSettingData.LoggingForwardSetting);
             qpDest->bGvlCRC = 0;
             qpDest->bProgramFileCRC = 0;
             qpDest->ui64GvlCRC = 0L;
@@ -75,7 +75,7 @@ using Data = GalleRex.Elvivia.RALNODEX_LLUTL.Data;
             }
             SetLoggingCsvData(ref qpDest->struLoggingCsv, Src.LoggingCsvData);
             SetLoggingSaveDataVer13(&qpDest->struLoggingSave, Src.LoggingSaveData);
-            GetLoggingForwardSetting(&qpDest->struLoggingForward, Src.LoggingForwardSetting);
+            SetLoggingForwardSettingVer15(&qpDest->struLoggingForward, Src.LoggingForwardSetting);
             qpDest->sBFormatSettingEnable = (sbyte)Src.LoggingSaveData.BFormatSettingEnable;
             StringCopyCharArray(&qpDest->CSaveFileFormat, Src.LoggingSaveData.strSaveFileFormat);
             qpDest->BExtendForwardSetting = Src.LoggingForwardSetting.BExtendForwardSetting;
