@@ -36,18 +36,18 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe string he(k* t) => ReadField((sbyte*)t, 514);
-    internal static unsafe void hf(k* t, string src) => WriteField((sbyte*)t, 514, src);
-    internal static unsafe string hg(l* t) => ReadField((sbyte*)t, 8);
-    internal static unsafe void hh(l* t, string src) => WriteField((sbyte*)t, 8, src);
-    internal static unsafe string hi(m* t) => ReadField((sbyte*)t, 7);
-    internal static unsafe void hj(m* t, string src) => WriteField((sbyte*)t, 7, src);
-    internal static unsafe string hk(n* t) => ReadField((sbyte*)t, 32);
-    internal static unsafe void hl(n* t, string src) => WriteField((sbyte*)t, 32, src);
-    internal static unsafe string hm(o* t) => ReadField((sbyte*)t, 16);
-    internal static unsafe void hn(o* t, string src) => WriteField((sbyte*)t, 16, src);
-    internal static unsafe string hc(j* t) => ReadField((sbyte*)t, 64);
-    internal static unsafe void hd(j* t, string src) => WriteField((sbyte*)t, 64, src);
+    internal static unsafe string GetStringFromBinary514(k* t) => ReadField((sbyte*)t, 514);
+    internal static unsafe void SetStringToBinary514(k* t, string src) => WriteField((sbyte*)t, 514, src);
+    internal static unsafe string GetStringFromBinary8(l* t) => ReadField((sbyte*)t, 8);
+    internal static unsafe void SetStringToBinary8(l* t, string src) => WriteField((sbyte*)t, 8, src);
+    internal static unsafe string GetStringFromBinary7(m* t) => ReadField((sbyte*)t, 7);
+    internal static unsafe void SetStringToBinary7(m* t, string src) => WriteField((sbyte*)t, 7, src);
+    internal static unsafe string GetStringFromBinary32(n* t) => ReadField((sbyte*)t, 32);
+    internal static unsafe void SetStringToBinary32(n* t, string src) => WriteField((sbyte*)t, 32, src);
+    internal static unsafe string GetStringFromBinary16(o* t) => ReadField((sbyte*)t, 16);
+    internal static unsafe void SetStringToBinary16(o* t, string src) => WriteField((sbyte*)t, 16, src);
+    internal static unsafe string GetStringFromBinary64(j* t) => ReadField((sbyte*)t, 64);
+    internal static unsafe void SetStringToBinary64(j* t, string src) => WriteField((sbyte*)t, 64, src);
     internal static unsafe string GetStringFromBinary7(StringBuffer7* t) => ReadField((sbyte*)t, 7);
     internal static unsafe void SetStringToBinary7(StringBuffer7* t, string src) => WriteField((sbyte*)t, 7, src);
     internal static unsafe string GetStringFromBinary8(StringBuffer8* t) => ReadField((sbyte*)t, 8);
@@ -61,7 +61,7 @@ internal partial class Module1
     internal static unsafe void stringDecode(string src, sbyte* t, int size) => WriteField(t, size, src);
 
     /// <summary>Copies src in the unit code page into a size-byte field, filling it completely when long enough.</summary>
-    internal static unsafe void ib(string src, sbyte* t, int size)
+    internal static unsafe void WriteFieldUnterminated(string src, sbyte* t, int size)
     {
         byte[] bytes = Encoding.GetEncoding(CSettingBinary.m_iUnitCodePage).GetBytes(src ?? string.Empty);
         for (int i = 0; i < size; i++)
@@ -70,7 +70,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void my(void* p) => delete(p);
+    internal static unsafe void DeleteString(void* p) => delete(p);
 
     /// <summary>
     /// Forward-setting block: enable at 0, FTP mode at 1, time-out at 2, retry count at 4, the
@@ -144,7 +144,7 @@ internal partial class Module1
     internal static unsafe Ver8.tagExtendSaveSetting* ko(Ver8.tagExtendSaveSetting* t, LoggingSaveData src)
     {
         *(byte*)t = (byte)src.BFormatSettingEnable;
-        hd((j*)((byte*)t + 1), src.strSaveFileFormat);
+        SetStringToBinary64((j*)((byte*)t + 1), src.strSaveFileFormat);
         SetExtendSaveSetting(t, src.strSaveFileFormat ?? string.Empty);
         return t;
     }
@@ -153,7 +153,7 @@ internal partial class Module1
     {
         ExtendSaveSetting result = new ExtendSaveSetting();
         result.BFormatSettingEnable = (SaveFileSettingType)(*(sbyte*)t);
-        result.strSaveFileFormat = hc((j*)((byte*)t + 1));
+        result.strSaveFileFormat = GetStringFromBinary64((j*)((byte*)t + 1));
         return result;
     }
 

@@ -6,7 +6,7 @@
  * the code page in the static CSettingBinary.m_iUnitCodePage, and ReadLoggingTypeData decodes
  * names with it, so a setting block must be handled before type data. The remaining helpers fill
  * small unit-file records, compute block sizes from count or flag words, and pass stored values to
- * my.
+ * DeleteString.
  */
 using System;
 using System.Text;
@@ -46,7 +46,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			// Shared with ReadLoggingTypeData, which decodes names with this code page, so it must
 			// be set before that method runs.
 			CSettingBinary.m_iUnitCodePage = *codePage;
-			setting.StrLoggingName = hk((n*)(raw + 6542));
+			setting.StrLoggingName = GetStringFromBinary32((n*)(raw + 6542));
 			int index = 0;
 			LoggingLineData lineData;
 			byte* device = raw;
@@ -82,7 +82,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			// These three fields sit after the forwarding block at 6876, 6877 and 6941, and they
 			// overwrite the matching properties on the objects just returned by fp and GetLoggingForwardSetting.
 			setting.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(int)(sbyte)(*(raw + 6876));
-			setting.LoggingSaveData.strSaveFileFormat = hc((j*)(raw + 6877));
+			setting.LoggingSaveData.strSaveFileFormat = GetStringFromBinary64((j*)(raw + 6877));
 			setting.LoggingForwardSetting.BExtendForwardSetting = *(raw + 6941);
 			return setting;
 		}
@@ -114,7 +114,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			defaults = new LoggingSettingData();
 			// The default name and device table written here are replaced by the values from src
 			// further down.
-			hl((n*)(raw + 6588), defaults.StrLoggingName);
+			SetStringToBinary32((n*)(raw + 6588), defaults.StrLoggingName);
 			defaultIndex = 0;
 			byte* deviceIndex, device;
 			byte* defaultDevice = raw;
@@ -137,7 +137,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			fm((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944), defaults.LoggingCsvData);
 			fo((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539), defaults.LoggingSaveData);
 			SetLoggingForwardSettingStruct((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6624), defaults.LoggingForwardSetting);
-			hl((n*)(raw + 6588), src.StrLoggingName);
+			SetStringToBinary32((n*)(raw + 6588), src.StrLoggingName);
 			index = 0;
 			device = raw;
 			deviceIndex = raw + 5324;
@@ -180,7 +180,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			byte* raw = (byte*)t;
 			setting.ICodePage = *(int*)(raw + 6620);
 			CSettingBinary.m_iUnitCodePage = *(int*)(raw + 6620);
-			setting.StrLoggingName = hk((n*)(raw + 6588));
+			setting.StrLoggingName = GetStringFromBinary32((n*)(raw + 6588));
 			int index = 0;
 			LoggingLineData lineData;
 			byte* deviceIndex;
@@ -241,7 +241,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			return *(ushort*)t * 8u + *(ushort*)((byte*)t + 2) * 10u + 4u;
 		}
 		/// <summary>
-		/// Passes each nonzero string address stored from offset 14 to my, cast to a pointer,
+		/// Passes each nonzero string address stored from offset 14 to DeleteString, cast to a pointer,
 		/// and skips zero values.
 		/// </summary>
 		internal static unsafe void FreeLoggingForwardSettingVer4(UnitFileVer4.tagLoggingForwardSetting* t)
@@ -253,22 +253,22 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			IntPtr first = *(IntPtr*)(raw + 14);
 			if (first != IntPtr.Zero)
 			{
-				my((void*)first);
+				DeleteString((void*)first);
 			}
 			second = *(IntPtr*)(raw + 14 + sizeof(IntPtr));
 			if (second != IntPtr.Zero)
 			{
-				my((void*)second);
+				DeleteString((void*)second);
 			}
 			third = *(IntPtr*)(raw + 14 + 2 * sizeof(IntPtr));
 			if (third != IntPtr.Zero)
 			{
-				my((void*)third);
+				DeleteString((void*)third);
 			}
 			fourth = *(IntPtr*)(raw + 14 + 3 * sizeof(IntPtr));
 			if (fourth != IntPtr.Zero)
 			{
-				my((void*)fourth);
+				DeleteString((void*)fourth);
 			}
 		}
 		/// <summary>
@@ -312,22 +312,22 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			IntPtr first = *(IntPtr*)(raw + 14);
 			if (first != IntPtr.Zero)
 			{
-				my((void*)first);
+				DeleteString((void*)first);
 			}
 			second = *(IntPtr*)(raw + 14 + sizeof(IntPtr));
 			if (second != IntPtr.Zero)
 			{
-				my((void*)second);
+				DeleteString((void*)second);
 			}
 			third = *(IntPtr*)(raw + 14 + 2 * sizeof(IntPtr));
 			if (third != IntPtr.Zero)
 			{
-				my((void*)third);
+				DeleteString((void*)third);
 			}
 			fourth = *(IntPtr*)(raw + 14 + 3 * sizeof(IntPtr));
 			if (fourth != IntPtr.Zero)
 			{
-				my((void*)fourth);
+				DeleteString((void*)fourth);
 			}
 		}
 		/// <summary>
@@ -370,22 +370,22 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			IntPtr first = *(IntPtr*)(raw + 14);
 			if (first != IntPtr.Zero)
 			{
-				my((void*)first);
+				DeleteString((void*)first);
 			}
 			second = *(IntPtr*)(raw + 14 + sizeof(IntPtr));
 			if (second != IntPtr.Zero)
 			{
-				my((void*)second);
+				DeleteString((void*)second);
 			}
 			third = *(IntPtr*)(raw + 14 + 2 * sizeof(IntPtr));
 			if (third != IntPtr.Zero)
 			{
-				my((void*)third);
+				DeleteString((void*)third);
 			}
 			fourth = *(IntPtr*)(raw + 14 + 3 * sizeof(IntPtr));
 			if (fourth != IntPtr.Zero)
 			{
-				my((void*)fourth);
+				DeleteString((void*)fourth);
 			}
 		}
 		internal static unsafe void ReleaseExtendSaveSettingVer8(UnitFileVer8.tagExtendSaveSetting* t)
@@ -454,10 +454,10 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 				}
 				raw[1] = 0;
 				raw[2] = 2;
-				// The name goes through ib into a 32-byte field covering offsets 3 to 34. Byte 35
+				// The name goes through WriteFieldUnterminated into a 32-byte field covering offsets 3 to 34. Byte 35
 				// is zeroed so that a terminator scan starting at offset 3 stops there even when
 				// the field is full.
-				ib(src.StrLoggingName, raw + 3, 32);
+				WriteFieldUnterminated(src.StrLoggingName, raw + 3, 32);
 				raw[35] = 0;
 			}
 			return t;
