@@ -22,13 +22,13 @@ internal partial class Module1
     */
 
     // 拡張設定保存設定
-    internal unsafe static UFC8.tagExtendFunctionIndividual* dx(UFC8.tagExtendFunctionIndividual* t, LoggingSaveData src)
+    internal unsafe static UFC8.tagExtendFunctionIndividual* ToNativeTagExtendFunctionIndividualSaveSetting(UFC8.tagExtendFunctionIndividual* t, LoggingSaveData src)
     {
         // Asks @new for a block with size 334 for the save-setting record; when it returns null,
         // pt1 becomes zero and the slot records a zero address.
         UFC8.tagExtendSaveSetting* pt0 = (UFC8.tagExtendSaveSetting*)@new(334u);
         UFC8.tagExtendSaveSetting* pt1;
-        // allocated becomes true only after ko returns, so if ko throws, the finally block hands
+        // allocated becomes true only after ToNativeTagExtendSaveSetting returns, so if it throws, the finally block hands
         // pt0 to delete; on success the block is referenced from the slot instead.
         bool allocated = false;
         try
@@ -39,7 +39,7 @@ internal partial class Module1
             }
             else
             {
-                pt1 = ko(pt0, src);
+                pt1 = ToNativeTagExtendSaveSetting(pt0, src);
             }
             allocated = true;
         }
@@ -53,14 +53,14 @@ internal partial class Module1
         *(int*)((byte*)t + 2) = (int)pt1;
         *(short*)t = (short)CalcNativeTagExtendSaveSetting(pt1);
 
-        // The slot is now filled: the address sits as a 32-bit value at offset 2 and du's result
-        // for it as a short at offset 0, the six-byte layout that el clears and ec, ed and ee read
+        // The slot is now filled: the address sits as a 32-bit value at offset 2 and CalcNativeTagExtendSaveSetting's result
+        // for it as a short at offset 0, the six-byte layout that InitTagExtendFunctionVer8 clears and the ToDataTagExtendFunction readers read
         // back.
         return t;
     }
 
     // 拡張設定(強制登録機能)
-    internal unsafe static UFC8.tagExtendFunction* eb(UFC8.tagExtendFunction* t, LoggingForwardSetting src)
+    internal unsafe static UFC8.tagExtendFunction* ToNativeTagExtendFunction(UFC8.tagExtendFunction* t, LoggingForwardSetting src)
     {
         // A null source leaves t untouched; each feature below sets its own bit with OR, so bits
         // already in the flag word stay set.
@@ -70,7 +70,7 @@ internal partial class Module1
             short* wOptinalFunctionEnable = (short*)t;
 
             // Bit 1 goes with slot 0 at offset 2; slots are six bytes apart, so bit 2 maps to
-            // offset 8 and bit 4 to offset 14, which is where ec, ed and ee look.
+            // offset 8 and bit 4 to offset 14, which is where the ToDataTagExtendFunction readers look.
             if (!src.IsDefault())
             {
                 *wOptinalFunctionEnable = (short)(*wOptinalFunctionEnable | 1);
@@ -78,14 +78,14 @@ internal partial class Module1
             }
 
             // Bit 4 fills slot 2: its address goes to offset 16 (14 + 2) and the constant 2 to
-            // offset 14, rather than a value computed as dx does for the save slot.
+            // offset 14, rather than a value computed as ToNativeTagExtendFunctionIndividualSaveSetting does for the save slot.
             if (src.BExtendForwardSetting != 0)
             {
                 *wOptinalFunctionEnable = (short)(*wOptinalFunctionEnable | 4);
                 UFC8.tagExtendLoggingForwardSetting* pt0 = (UFC8.tagExtendLoggingForwardSetting*)@new(2u);
                 UFC8.tagExtendLoggingForwardSetting* pt1;
                 bool allocated = false;
-                // Same guard as in dx: if kr throws, pt0 goes to delete, and a null block leaves a
+                // Same guard as for the save slot: if ToNativeTagExtendLoggingForwardSetting throws, pt0 goes to delete, and a null block leaves a
                 // zero address in the slot.
                 try
                 {
@@ -95,7 +95,7 @@ internal partial class Module1
                     }
                     else
                     {
-                        pt1 = kr(pt0, src);
+                        pt1 = ToNativeTagExtendLoggingForwardSetting(pt0, src);
                     }
                     allocated = true;
                 }
@@ -114,7 +114,7 @@ internal partial class Module1
     }
 
     // 拡張設定(拡張保存設定)
-    internal unsafe static UFC8.tagExtendFunction* eb(UFC8.tagExtendFunction* t, LoggingSaveData src)
+    internal unsafe static UFC8.tagExtendFunction* ToNativeTagExtendFunction(UFC8.tagExtendFunction* t, LoggingSaveData src)
     {
         // Only a positive BFormatSettingEnable marks the save format; zero or a negative value
         // leaves bit 2 and slot 1 untouched.
@@ -123,14 +123,14 @@ internal partial class Module1
             )
         {
             *(short*)t = (short)(*(short*)t | 2);
-            dx((UFC8.tagExtendFunctionIndividual*)((byte*)t + 8), src);
+            ToNativeTagExtendFunctionIndividualSaveSetting((UFC8.tagExtendFunctionIndividual*)((byte*)t + 8), src);
         }
 
         return t;
     }
 
     /* 拡張設定(強制登録機能)関数 */
-    internal unsafe static LoggingForwardSetting ec(UFC8.tagExtendFunction* t)
+    internal unsafe static LoggingForwardSetting ToDataTagExtendFunction(UFC8.tagExtendFunction* t)
     {
         LoggingForwardSetting result = new LoggingForwardSetting();
 
@@ -153,11 +153,11 @@ internal partial class Module1
     }
 
     // 拡張設定(拡張保存設定)を取得する
-    internal unsafe static ExtendSaveSetting ed(UFC8.tagExtendFunction* t)
+    internal unsafe static ExtendSaveSetting ToDataTagExtendFunctionSaveSetting(UFC8.tagExtendFunction* t)
     {
         ExtendSaveSetting result = new ExtendSaveSetting();
 
-        // Reads slot 1: bit 2 set and a non-zero address at t + 10 lead to ku; otherwise a default
+        // Reads slot 1: bit 2 set and a non-zero address at t + 10 lead to ToDataTagExtendSaveSetting; otherwise a default
         // ExtendSaveSetting is returned.
         if ((*(ushort*)t & 2) != 0)
         {
@@ -175,11 +175,11 @@ internal partial class Module1
     }
 
     // 拡張設定(強制登録機能)関数を取得する
-    internal unsafe static ExtendLoggingForwardSetting ee(UFC8.tagExtendFunction* t)
+    internal unsafe static ExtendLoggingForwardSetting ToDataTagExtendFunctionExtendForwardSetting(UFC8.tagExtendFunction* t)
     {
         ExtendLoggingForwardSetting result = new ExtendLoggingForwardSetting();
 
-        // Reads slot 2: bit 4 set and a non-zero address at t + 16 lead to kt; otherwise a default
+        // Reads slot 2: bit 4 set and a non-zero address at t + 16 lead to ToDataTagExtendLoggingForwardSetting; otherwise a default
         // object is returned.
         if ((*(ushort*)t & 4) != 0)
         {
@@ -200,27 +200,27 @@ internal partial class Module1
     ログ設定全体（保存データ構造体　データ出力専用）
     */
 
-    internal unsafe static UFC8.tagLoggingSettingDataStructVer8* ef(UFC8.tagLoggingSettingDataStructVer8* t, LoggingSettingData src)
+    internal unsafe static UFC8.tagLoggingSettingDataStructVer8* ToNativeTagLoggingSettingDataStructVer8(UFC8.tagLoggingSettingDataStructVer8* t, LoggingSettingData src)
     {
         if (src != null)
         {
-            // The version-8 record begins with the version-1 layout, so de fills that shared
+            // The version-8 record begins with the version-1 layout, so ToNativeTagLoggingSettingDataStruct fills that shared
             // prefix; the extended block starts at byte 1172.
             ToNativeTagLoggingSettingDataStruct((UFC.tagLoggingSettingDataStruct*)t, src);
 
             // 拡張設定(強制登録機能)
             UFC8.tagExtendFunction* pt = (UFC8.tagExtendFunction*)((byte*)t + 1172);
-            eb(pt, src.LoggingForwardSetting);
+            ToNativeTagExtendFunction(pt, src.LoggingForwardSetting);
 
             // 拡張設定(拡張強制登録機能)&&(詳細保存設定)
             LoggingSaveData LoggingSaveData = src.LoggingSaveData;
-            // Repeats the save branch of eb's LoggingSaveData overload on the same block.
+            // Repeats the save branch of ToNativeTagExtendFunction's LoggingSaveData overload on the same block.
             // Afterwards, any set flag bit writes 0x80 over the whole byte at offset 103; with no
-            // bits set, that byte keeps what de stored.
+            // bits set, that byte keeps what ToNativeTagLoggingSettingDataStruct stored.
             if (LoggingSaveData != null && 0 < LoggingSaveData.BFormatSettingEnable)
             {
                 *(short*)pt = (short)(*(short*)pt | 2);
-                dx((UFC8.tagExtendFunctionIndividual*)((byte*)pt + 8), LoggingSaveData);
+                ToNativeTagExtendFunctionIndividualSaveSetting((UFC8.tagExtendFunctionIndividual*)((byte*)pt + 8), LoggingSaveData);
             }
 
             //拡張設定を含める場合は共通設定の拡張設定パラメータを有効にする
@@ -233,32 +233,32 @@ internal partial class Module1
         return t;
     }
 
-    internal unsafe static LoggingSettingData eg(UFC8.tagLoggingSettingDataStructVer8* t)
+    internal unsafe static LoggingSettingData ToDataTagLoggingSettingDataStructVer8(UFC8.tagLoggingSettingDataStructVer8* t)
     {
-        // df reads the shared version-1 prefix; the flag word at offset 1172 then decides which
+        // ToDataTagLoggingSettingDataStruct reads the shared version-1 prefix; the flag word at offset 1172 then decides which
         // extended values are layered on top.
         LoggingSettingData result = ToDataTagLoggingSettingDataStruct((UFC.tagLoggingSettingDataStruct*)t);
 
         // 拡張設定(強制登録機能)
         UFC8.tagExtendFunction* pt = (UFC8.tagExtendFunction*)((byte*)t + 1172);
 
-        result.LoggingForwardSetting = ec(pt);
+        result.LoggingForwardSetting = ToDataTagExtendFunction(pt);
 
         // Bit 2 copies the format fields into result.LoggingSaveData, so that object must be
-        // non-null after df, or this throws NullReferenceException.
+        // non-null after ToDataTagLoggingSettingDataStruct, or this throws NullReferenceException.
         if ((*(ushort*)pt & 2) != 0)
         {
-            result.cExtendSaveSetting = ed(pt);
+            result.cExtendSaveSetting = ToDataTagExtendFunctionSaveSetting(pt);
 
             result.LoggingSaveData.BFormatSettingEnable = result.cExtendSaveSetting.BFormatSettingEnable;
             result.LoggingSaveData.strSaveFileFormat = result.cExtendSaveSetting.strSaveFileFormat;
         }
 
-        // Bit 4 overwrites BExtendForwardSetting on the object ec produced from slot 0, merging
+        // Bit 4 overwrites BExtendForwardSetting on the object ToDataTagExtendFunction produced from slot 0, merging
         // two slots into one settings object.
         if ((*(ushort*)pt & 4) != 0)
         {
-            result.cExtendLoggingForwardSetting = ee(pt);
+            result.cExtendLoggingForwardSetting = ToDataTagExtendFunctionExtendForwardSetting(pt);
             result.LoggingForwardSetting.BExtendForwardSetting = result.cExtendLoggingForwardSetting.BExtendForwardSetting;
         }
 
@@ -266,25 +266,25 @@ internal partial class Module1
     }
 
     /* 共通設定構造体を初期化する */
-    internal unsafe static UFC.tagCommonSettingData* ei(UFC.tagCommonSettingData* t)
+    internal unsafe static UFC.tagCommonSettingData* InitTagCommonSettingData(UFC.tagCommonSettingData* t)
     {
-        // Passes 0 to hz for the header at offset 0, then hands the unit-file info at offset 64 to
-        // ic; ek repeats both steps.
-        hz((UFC._tagCommonHedder*)t, 0);
+        // Passes 0 to InitTagCommonHedder for the header at offset 0, then hands the unit-file info at offset 64 to
+        // InitUnitFileInfo; InitTagLoggingSettingDataStruct repeats both steps.
+        InitTagCommonHedder((UFC._tagCommonHedder*)t, 0);
 
         InitUnitFileInfo((UFC._tagUnitFileInfo*)((byte*)t + 64));
         return t;
     }
 
     // ログ設定全体の構造体を初期化する
-    internal unsafe static UFC.tagLoggingSettingDataStruct* ek(UFC.tagLoggingSettingDataStruct* t)
+    internal unsafe static UFC.tagLoggingSettingDataStruct* InitTagLoggingSettingDataStruct(UFC.tagLoggingSettingDataStruct* t)
     {
-        hz((UFC._tagCommonHedder*)t, 0);
+        InitTagCommonHedder((UFC._tagCommonHedder*)t, 0);
         InitUnitFileInfo((UFC._tagUnitFileInfo*)((byte*)t + 64));
 
         // Only the count and the address of the device-data structure are zeroed, and nothing they
         // referred to is released here. A struct that still holds device data therefore goes
-        // through en first.
+        // through ReleaseLoggingSettingDeviceData first.
         UFC.tagDeviceDataConStruct* pt = (UFC.tagDeviceDataConStruct*)((byte*)t + 218);
         *(int*)((byte*)pt + 4) = 0;     // データ数
         *(int*)((byte*)pt + 8) = 0;     // デバイスデータアドレス
@@ -293,7 +293,7 @@ internal partial class Module1
     }
 
     /* 拡張設定(強制登録機能)を初期化する */
-    internal unsafe static UFC8.tagExtendFunction* el(UFC8.tagExtendFunction* t)
+    internal unsafe static UFC8.tagExtendFunction* InitTagExtendFunctionVer8(UFC8.tagExtendFunction* t)
     {
         // 拡張設定(強制登録機能)をクリアする
         byte* pt0 = (byte*)t + 2;
@@ -315,14 +315,14 @@ internal partial class Module1
     }
 
     // デバイスデータ連結構造体を解放する
-    internal unsafe static void en(UFC.tagLoggingSettingDataStruct* t)
+    internal unsafe static void ReleaseLoggingSettingDeviceData(UFC.tagLoggingSettingDataStruct* t)
     {
-        // dc receives the device-data structure at offset 218, the same place ek zeroes.
+        // ClearTagDeviceDataConStruct receives the device-data structure at offset 218, the same place InitTagLoggingSettingDataStruct zeroes.
         ClearTagDeviceDataConStruct((UFC.tagDeviceDataConStruct*)((byte*)t + 218));
     }
 
     // 拡張設定(強制登録機能)を初期化する
-    internal unsafe static ufc7.tagExtendFunction* ep(ufc7.tagExtendFunction* t)
+    internal unsafe static ufc7.tagExtendFunction* InitTagExtendFunctionVer7(ufc7.tagExtendFunction* t)
     {
         // 拡張設定(強制登録機能)をクリアする
         byte* pt0 = (byte*)t + 2;
@@ -343,7 +343,7 @@ internal partial class Module1
     }
 
     // 拡張設定(強制登録機能)を初期化する
-    internal unsafe static ufc4.tagExtendFunction* es(ufc4.tagExtendFunction* t)
+    internal unsafe static ufc4.tagExtendFunction* InitTagExtendFunctionVer4(ufc4.tagExtendFunction* t)
     {
         // 拡張設定(強制登録機能)をクリアする
         byte* pt0 = (byte*)t + 2;
@@ -366,7 +366,7 @@ internal partial class Module1
     /* プロジェクトファイル構造体ファイル版：ビッグエンディアン */
 
     /* バッファ容量データを出力値から生成する */
-    internal unsafe static PFC.tagBufferCapacityData* eu(PFC.tagBufferCapacityData* t, BufferCapacityData src)
+    internal unsafe static PFC.tagBufferCapacityData* SetBufferCapacityDataStructVer1(PFC.tagBufferCapacityData* t, BufferCapacityData src)
     {
         // Each capacity record is five bytes: a presence byte at 0 and a 32-bit count at 1. For
         // null, only the presence byte is written, so the count bytes keep their previous
@@ -389,9 +389,9 @@ internal partial class Module1
     }
 
     /* バッファ容量データを生成する */
-    internal unsafe static BufferCapacityData ev(PFC.tagBufferCapacityData* t)
+    internal unsafe static BufferCapacityData GetBufferCapacityDataVer1(PFC.tagBufferCapacityData* t)
     {
-        // A zero presence byte yields null, matching what eu writes for a null source; any other
+        // A zero presence byte yields null, matching what SetBufferCapacityDataStructVer1 writes for a null source; any other
         // value leads to reading the count.
         if (*(sbyte*)t == 0)
         {
@@ -405,7 +405,7 @@ internal partial class Module1
     }
 
     // 自動起動設定データを出力値から生成する
-    internal unsafe static PFC.tagAutoStartData* ew(PFC.tagAutoStartData* t, AutoStartData src)
+    internal unsafe static PFC.tagAutoStartData* SetAutoStartDataStructVer1(PFC.tagAutoStartData* t, AutoStartData src)
     {
         // The record is seven bytes: three one-byte booleans at offsets 0 to 2 and a 32-bit time
         // at offset 3.
@@ -437,7 +437,7 @@ internal partial class Module1
     }
 
     // 自動起動データを生成する
-    internal unsafe static AutoStartData ex(PFC.tagAutoStartData* t)
+    internal unsafe static AutoStartData GetAutoStartDataVer1(PFC.tagAutoStartData* t)
     {
         sbyte* pt = (sbyte*)t;
 
@@ -453,7 +453,7 @@ internal partial class Module1
 
     // 共通設定
     /* システム設定データ構造体 ver.0–1 */
-    internal unsafe static PFC.tagSystemSettingData* ey(PFC.tagSystemSettingData* t, SystemSettingData src)
+    internal unsafe static PFC.tagSystemSettingData* SetSystemSettingDataStructVer1(PFC.tagSystemSettingData* t, SystemSettingData src)
     {
         {
             // コードページ番号
@@ -469,30 +469,30 @@ internal partial class Module1
         // entries, or indexing throws.
         for (int i = 0; i < 10; ++i)
         {
-            eu((PFC.tagBufferCapacityData*)pt, src.BufferCapacityDataArray[i]);
+            SetBufferCapacityDataStructVer1((PFC.tagBufferCapacityData*)pt, src.BufferCapacityDataArray[i]);
             pt += 5;
         }
         // 自動起動
-        ew((PFC.tagAutoStartData*)((byte*)t + 50), src.AutoStartData);
+        SetAutoStartDataStructVer1((PFC.tagAutoStartData*)((byte*)t + 50), src.AutoStartData);
 
         return t;
     }
 
     // 共通設定を出力値から生成する
-    internal unsafe static SystemSettingData ez(PFC.tagSystemSettingData* t)
+    internal unsafe static SystemSettingData GetSystemSettingDataVer1(PFC.tagSystemSettingData* t)
     {
         SystemSettingData result = new SystemSettingData();
 
         {
             // i and i1 advance together, so array entry k gets the record at offset 5k; the
-            // presence test here repeats the one inside ev.
+            // presence test here repeats the one inside GetBufferCapacityDataVer1.
             uint i = 0;
 
             byte* t1 = (byte*)t;
             for (uint i1 = 0; i1 < 10; i1++)
             {
 
-                BufferCapacityData pt2 = *(sbyte*)t1 == 0 ? null : ev((PFC.tagBufferCapacityData*)t1);
+                BufferCapacityData pt2 = *(sbyte*)t1 == 0 ? null : GetBufferCapacityDataVer1((PFC.tagBufferCapacityData*)t1);
                 result.BufferCapacityDataArray[i] = pt2;
                 ++i;
                 t1 += 5;
@@ -500,13 +500,13 @@ internal partial class Module1
         }
 
         // Auto-start has no presence byte, so it is always read.
-        result.AutoStartData = ex((PFC.tagAutoStartData*)((byte*)t + 50));
+        result.AutoStartData = GetAutoStartDataVer1((PFC.tagAutoStartData*)((byte*)t + 50));
 
         return result;
     }
 
     /* 出力タイプデータ構造体ファイル版：ビッグエンディアン */
-    internal unsafe static PFC._OUTPUTTYPEDATASTRUCT* fa(PFC._OUTPUTTYPEDATASTRUCT* t, OutputTypeData src)
+    internal unsafe static PFC._OUTPUTTYPEDATASTRUCT* SetOutputTypeDataStructVer1(PFC._OUTPUTTYPEDATASTRUCT* t, OutputTypeData src)
     {
         // Five bytes: the output-type code as a signed byte at 0 and the digit count at 1.
         // Defaults are written first and then replaced by src.
@@ -522,7 +522,7 @@ internal partial class Module1
     }
 
     // 出力タイプ
-    internal unsafe static OutputTypeData fb(PFC._OUTPUTTYPEDATASTRUCT* t)
+    internal unsafe static OutputTypeData GetOutputTypeDataVer1(PFC._OUTPUTTYPEDATASTRUCT* t)
     {
         OutputTypeData result = new OutputTypeData();
 
@@ -534,7 +534,7 @@ internal partial class Module1
     }
 
     /* デバイスデータ構造体ファイル版：ビッグエンディアン */
-    internal unsafe static PFC._DEVICEDATASTRUCT* fc(PFC._DEVICEDATASTRUCT* t, DeviceData src)
+    internal unsafe static PFC._DEVICEDATASTRUCT* SetDeviceDataStructVer1(PFC._DEVICEDATASTRUCT* t, DeviceData src)
     {
 
         // Layout: output type at offsets 0 to 4, start device at 5, data type at 21, size at 22,
@@ -556,7 +556,7 @@ internal partial class Module1
         *((sbyte*)t + 21) = (sbyte)(_DeviceData.DataType);  // データタイプ
         *(short*)((byte*)t + 22) = (short)_DeviceData.ISize;// サイズ（データタイプasciiの時に必要）
 
-        fa((PFC._OUTPUTTYPEDATASTRUCT*)t, _DeviceData.OutputTypeData);
+        SetOutputTypeDataStructVer1((PFC._OUTPUTTYPEDATASTRUCT*)t, _DeviceData.OutputTypeData);
 
         SetStringToBinary16((o*)pt0, src.StrDeviceStart);  // 開始デバイス（ビッグエンディアンのまま出力する）
         *((sbyte*)t + 21) = (sbyte)(src.DataType);  // データタイプ
@@ -573,7 +573,7 @@ internal partial class Module1
         // output type.
         if (!(src.DataType == DataType.Time || src.DataType == DataType.String || src.DataType == DataType.Binary))
         {
-            fa((PFC._OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
+            SetOutputTypeDataStructVer1((PFC._OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
 
             if (src.DataType == DataType.Bit)
             {
@@ -588,7 +588,7 @@ internal partial class Module1
     }
 
     // デバイスデータ
-    internal unsafe static DeviceData fd(PFC._DEVICEDATASTRUCT* t)
+    internal unsafe static DeviceData GetDeviceDataVer1(PFC._DEVICEDATASTRUCT* t)
     {
         // Presence byte 0 returns null. Otherwise every field is read back, including size and
         // output type even for types whose writer left defaults there.
@@ -618,17 +618,17 @@ internal partial class Module1
     }
 
     /* ログタイプデータ構造体ファイル版：ビッグエンディアン */
-    internal unsafe static PFC._LOGGINGTYPEDATASTRUCT* fe(PFC._LOGGINGTYPEDATASTRUCT* t, LoggingTypeData src)
+    internal unsafe static PFC._LOGGINGTYPEDATASTRUCT* SetLoggingTypeDataStructVer1(PFC._LOGGINGTYPEDATASTRUCT* t, LoggingTypeData src)
     {
         *(sbyte*)t = (sbyte)(src.LoggingType);// ログタイプ
 
-        // The logging type is stored as one signed byte at offset 0, and ff casts that byte
+        // The logging type is stored as one signed byte at offset 0, and GetLoggingTypeDataVer1 casts that byte
         // straight back to LoggingType.
         return t;
     }
 
     // ログタイプ
-    internal unsafe static LoggingTypeData ff(PFC._LOGGINGTYPEDATASTRUCT* t)
+    internal unsafe static LoggingTypeData GetLoggingTypeDataVer1(PFC._LOGGINGTYPEDATASTRUCT* t)
     {
         LoggingTypeData result = new LoggingTypeData();
 

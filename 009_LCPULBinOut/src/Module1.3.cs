@@ -41,7 +41,7 @@ internal partial class Module1
         SetStringToBinary32(pDeviceStart, szDeviceData.StrDeviceStart);
         *(SByte*)((byte*)t + 37) = (SByte)szDeviceData.DataType;
         *(short*)((byte*)t + 38) = (short)szDeviceData.ISize;
-        fa((_OUTPUTTYPEDATASTRUCT*)t, szDeviceData.OutputTypeData);
+        SetOutputTypeDataStructVer1((_OUTPUTTYPEDATASTRUCT*)t, szDeviceData.OutputTypeData);
         // Second pass: the name and type always come from src, while the size and output type are
         // replaced only for the data types tested below.
         SetStringToBinary32(pDeviceStart, src.StrDeviceStart);
@@ -57,7 +57,7 @@ internal partial class Module1
         // copies src.OutputTypeData over it.
         if (src.DataType != DataType.Time & src.DataType != DataType.String & src.DataType != DataType.Binary)
         {
-            fa((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
+            SetOutputTypeDataStructVer1((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
             // Bit devices get the default numeric CSV output type and digit count written back
             // over offsets 0 and 1, so src's values for them are discarded.
             if (src.DataType == DataType.Bit)
@@ -374,7 +374,7 @@ internal partial class Module1
         SetStringToBinary32(pDeviceStart, szDeviceData.StrDeviceStart);
         *(SByte*)((byte*)t + 37) = (SByte)szDeviceData.DataType;
         *(short*)((byte*)t + 38) = (short)szDeviceData.ISize;
-        fa((_OUTPUTTYPEDATASTRUCT*)t, szDeviceData.OutputTypeData);
+        SetOutputTypeDataStructVer1((_OUTPUTTYPEDATASTRUCT*)t, szDeviceData.OutputTypeData);
         SetStringToBinary32(pDeviceStart, src.StrDeviceStart);
         *(SByte*)((byte*)t + 37) = (SByte)src.DataType;
         // The size is taken from src only for string and byte devices.
@@ -387,7 +387,7 @@ internal partial class Module1
         // have it reset to the defaults.
         if (src.DataType != DataType.Time & src.DataType != DataType.String & src.DataType != DataType.Binary)
         {
-            fa((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
+            SetOutputTypeDataStructVer1((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
             if (src.DataType == DataType.Bit)
             {
                 var tmp = new OutputTypeData();

@@ -141,7 +141,7 @@ internal partial class Module1
     internal static unsafe LoggingForwardSetting ToDataTagLoggingForwardSettingVer8(Ver8.tagLoggingForwardSetting* t) => ToDataForwardSettingBlock((byte*)t);
 
     /// <summary>Extended save block: format flag at 0, format at 1, date-format entries from 78.</summary>
-    internal static unsafe Ver8.tagExtendSaveSetting* ko(Ver8.tagExtendSaveSetting* t, LoggingSaveData src)
+    internal static unsafe Ver8.tagExtendSaveSetting* ToNativeTagExtendSaveSetting(Ver8.tagExtendSaveSetting* t, LoggingSaveData src)
     {
         *(byte*)t = (byte)src.BFormatSettingEnable;
         SetStringToBinary64((j*)((byte*)t + 1), src.strSaveFileFormat);
@@ -158,7 +158,7 @@ internal partial class Module1
     }
 
     /// <summary>Extended forward block: the extended forward byte at 0.</summary>
-    internal static unsafe Ver8.tagExtendLoggingForwardSetting* kr(Ver8.tagExtendLoggingForwardSetting* t, LoggingForwardSetting src)
+    internal static unsafe Ver8.tagExtendLoggingForwardSetting* ToNativeTagExtendLoggingForwardSetting(Ver8.tagExtendLoggingForwardSetting* t, LoggingForwardSetting src)
     {
         *(byte*)t = src.BExtendForwardSetting;
         return t;
@@ -172,7 +172,7 @@ internal partial class Module1
     }
 
     /// <summary>Clears the 64-byte common header and stores the header kind at 0.</summary>
-    internal static unsafe Ver1._tagCommonHedder* hz(Ver1._tagCommonHedder* t, int kind)
+    internal static unsafe Ver1._tagCommonHedder* InitTagCommonHedder(Ver1._tagCommonHedder* t, int kind)
     {
         for (int i = 0; i < 64; i++)
         {

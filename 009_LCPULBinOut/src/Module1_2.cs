@@ -165,7 +165,7 @@ internal partial class Module1
 		Module1.SetStringToBinary32((n*)ptr, deviceData.StrDeviceStart);
 		*(sbyte*)((byte*)t + 37L) = (sbyte)deviceData.DataType;
 		*(short*)((byte*)t + 38L) = (short)deviceData.ISize;
-		Module1.fa((_OUTPUTTYPEDATASTRUCT*)t, deviceData.OutputTypeData);
+		Module1.SetOutputTypeDataStructVer1((_OUTPUTTYPEDATASTRUCT*)t, deviceData.OutputTypeData);
 		Module1.SetStringToBinary32((n*)ptr, src.StrDeviceStart);
 		*(sbyte*)((byte*)t + 37L) = (sbyte)src.DataType;
 		// Only Binary and String entries store their own size. Every other type keeps the size from
@@ -177,7 +177,7 @@ internal partial class Module1
 		// Output settings from src apply only to types other than Time, Binary and String.
 		if (src.DataType != DataType.Time && src.DataType != DataType.Binary && src.DataType != DataType.String)
 		{
-			Module1.fa((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
+			Module1.SetOutputTypeDataStructVer1((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
 			// Number entries then overwrite the output type and digit with fresh defaults. The
 			// final bytes for a Number entry are therefore always the defaults, whatever src held.
 			if (src.DataType == DataType.Bit)

@@ -117,8 +117,8 @@ namespace Tests.P009
 
             v.BFormatSettingEnable = SaveFileSettingType.UserSetting; v.strSaveFileFormat = "LOGYYMMDD"; f.BExtendForwardSetting = 1;
             byte* v8 = Zeroed(1270);
-            Module1.ef((UF8.tagLoggingSettingDataStructVer8*)v8, s);
-            LoggingSettingData back = Module1.eg((UF8.tagLoggingSettingDataStructVer8*)v8);
+            Module1.ToNativeTagLoggingSettingDataStructVer8((UF8.tagLoggingSettingDataStructVer8*)v8, s);
+            LoggingSettingData back = Module1.ToDataTagLoggingSettingDataStructVer8((UF8.tagLoggingSettingDataStructVer8*)v8);
             Assert.True(s.Compare(back), "Ver8");
             Assert.Equal("LOGYYMMDD", back.LoggingSaveData.strSaveFileFormat);
             // The other parts' tests connect through a client of the newer series.

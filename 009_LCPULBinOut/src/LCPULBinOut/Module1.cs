@@ -43,7 +43,7 @@ using System;
                 // indexing throws.
                 do
                 {
-                    fc((_DEVICEDATASTRUCT*)ptr, loggingSettingData.DeviceDataArray[i]);
+                    SetDeviceDataStructVer1((_DEVICEDATASTRUCT*)ptr, loggingSettingData.DeviceDataArray[i]);
                     *ptr2 = loggingSettingData.IDeviceDataIndexArray[i];
                     i++;
                     ptr = (_LOGGINGSETTINGDATASTRUCT*)((byte*)ptr + 25);
@@ -64,7 +64,7 @@ using System;
                 int* ptr4 = (int*)((byte*)t + 3271);
                 do
                 {
-                    fc((_DEVICEDATASTRUCT*)ptr3, src.DeviceDataArray[i]);
+                    SetDeviceDataStructVer1((_DEVICEDATASTRUCT*)ptr3, src.DeviceDataArray[i]);
                     *ptr4 = src.IDeviceDataIndexArray[i];
                     i++;
                     ptr3 = (_LOGGINGSETTINGDATASTRUCT*)((byte*)ptr3 + 25);
@@ -110,7 +110,7 @@ using System;
                 int* ptr2 = (int*)((byte*)t + 3271);
                 do
                 {
-                    DeviceData deviceData = fd((_DEVICEDATASTRUCT*)ptr);
+                    DeviceData deviceData = GetDeviceDataVer1((_DEVICEDATASTRUCT*)ptr);
                     loggingSettingData.DeviceDataArray[i] = deviceData;
                     loggingSettingData.IDeviceDataIndexArray[i] = *ptr2;
                     i++;
@@ -179,7 +179,7 @@ using System;
                 int* ptr3 = (int*)((byte*)t + 3271);
                 do
                 {
-                    fc((_DEVICEDATASTRUCT*)ptr2, loggingSettingData.DeviceDataArray[i]);
+                    SetDeviceDataStructVer1((_DEVICEDATASTRUCT*)ptr2, loggingSettingData.DeviceDataArray[i]);
                     *ptr3 = loggingSettingData.IDeviceDataIndexArray[i];
                     i++;
                     ptr2 = (_LOGGINGSETTINGDATASTRUCT_VER2*)((byte*)ptr2 + 25);
@@ -200,7 +200,7 @@ using System;
                 int* ptr5 = (int*)((byte*)t + 3271);
                 do
                 {
-                    fc((_DEVICEDATASTRUCT*)ptr4, src.DeviceDataArray[i]);
+                    SetDeviceDataStructVer1((_DEVICEDATASTRUCT*)ptr4, src.DeviceDataArray[i]);
                     *ptr5 = src.IDeviceDataIndexArray[i];
                     i++;
                     ptr4 = (_LOGGINGSETTINGDATASTRUCT_VER2*)((byte*)ptr4 + 25);
@@ -251,7 +251,7 @@ using System;
                 int* ptr2 = (int*)((byte*)t + 3271);
                 do
                 {
-                    DeviceData deviceData = fd((_DEVICEDATASTRUCT*)ptr);
+                    DeviceData deviceData = GetDeviceDataVer1((_DEVICEDATASTRUCT*)ptr);
                     loggingSettingData.DeviceDataArray[i] = deviceData;
                     loggingSettingData.IDeviceDataIndexArray[i] = *ptr2;
                     i++;
