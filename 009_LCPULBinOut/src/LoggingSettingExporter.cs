@@ -19,7 +19,7 @@ internal partial class Module1
     /// Writes src into the record at t and returns the same pointer so calls can be chained; t must
     /// point to a writable record.
     /// </summary>
-    unsafe internal static _LOGGINGINTERVALDATASTRUCT* fg(_LOGGINGINTERVALDATASTRUCT* t, LoggingIntervalData src)
+    unsafe internal static _LOGGINGINTERVALDATASTRUCT* SetLoggingIntervalDataStructVer1(_LOGGINGINTERVALDATASTRUCT* t, LoggingIntervalData src)
     {
         var dest = new LoggingIntervalData();
         // Enum values and booleans are narrowed to sbyte; booleans become 1 or 0, and an enum
@@ -67,7 +67,7 @@ internal partial class Module1
     /// Reads the record at t into a new object and never writes to t. Enum bytes are cast without
     /// range checks, so an unknown byte yields an enum value with no named member.
     /// </summary>
-    unsafe internal static LoggingIntervalData fh(_LOGGINGINTERVALDATASTRUCT* t)
+    unsafe internal static LoggingIntervalData GetLoggingIntervalDataVer1(_LOGGINGINTERVALDATASTRUCT* t)
     {
         var dest = new LoggingIntervalData();
         dest.LoggingIntervalType = (LoggingIntervalType)t->LoggingIntervalType;
@@ -106,7 +106,7 @@ internal partial class Module1
     /// Same two-pass pattern as the interval writer: defaults from a new LoggingTriggerData, then
     /// every field from src, so all defaults are overwritten; returns t.
     /// </summary>
-    unsafe internal static _LOGGINGTRIGGERDATASTRUCT* fi(_LOGGINGTRIGGERDATASTRUCT* t, LoggingTriggerData src)
+    unsafe internal static _LOGGINGTRIGGERDATASTRUCT* SetLoggingTriggerDataStructVer1(_LOGGINGTRIGGERDATASTRUCT* t, LoggingTriggerData src)
     {
         var dest = new LoggingTriggerData();
         t->BDeviceCondition = (sbyte)(dest.BDeviceCondition ? 1 : 0);
@@ -139,7 +139,7 @@ internal partial class Module1
     /// <summary>
     /// Mirrors the interval reader for trigger records, with nonzero flag bytes read as true.
     /// </summary>
-    unsafe internal static LoggingTriggerData fj(_LOGGINGTRIGGERDATASTRUCT* t)
+    unsafe internal static LoggingTriggerData GetLoggingTriggerDataVer1(_LOGGINGTRIGGERDATASTRUCT* t)
     {
         var dest = new LoggingTriggerData();
         dest.BDeviceCondition = (t->BDeviceCondition == 0 ? 0 : 1) != 0;
@@ -172,7 +172,7 @@ internal partial class Module1
     /// Only two counts are stored, and src replaces both defaults unconditionally; for example, src
     /// with 100 before and 50 after gives 100 and 50 in the record.
     /// </summary>
-    unsafe internal static _LOGGINGLINEDATASTRUCT* fk(_LOGGINGLINEDATASTRUCT* t, LoggingLineData src)
+    unsafe internal static _LOGGINGLINEDATASTRUCT* SetLoggingLineDataStructVer1(_LOGGINGLINEDATASTRUCT* t, LoggingLineData src)
     {
         var dest = new LoggingLineData();
         t->IBeforeTriggerRecordLineValue = dest.IBeforeTriggerRecordLineValue;
@@ -185,7 +185,7 @@ internal partial class Module1
     /// <summary>
     /// Copies the two counts straight back with no range checks.
     /// </summary>
-    unsafe internal static LoggingLineData fl(_LOGGINGLINEDATASTRUCT* t)
+    unsafe internal static LoggingLineData GetLoggingLineDataVer1(_LOGGINGLINEDATASTRUCT* t)
     {
         var dest = new LoggingLineData();
         dest.IBeforeTriggerRecordLineValue = t->IBeforeTriggerRecordLineValue;
@@ -199,7 +199,7 @@ internal partial class Module1
     /// decide whether trigger output may be set. Fields not covered by the default pass are taken
     /// from src alone.
     /// </summary>
-    unsafe internal static _LOGGINGCSVDATASTRUCT* fm(_LOGGINGCSVDATASTRUCT* t, LoggingCsvData src)
+    unsafe internal static _LOGGINGCSVDATASTRUCT* SetLoggingCsvDataStructVer1(_LOGGINGCSVDATASTRUCT* t, LoggingCsvData src)
     {
         var dest = new LoggingCsvData();
         t->BDateOutput = (sbyte)(dest.BDateOutput ? 1 : 0);
@@ -277,7 +277,7 @@ internal partial class Module1
     /// trigger occurrence text come back even when their flags are off, so a record from the writer
     /// with date output off yields the interval-based default format.
     /// </summary>
-    unsafe internal static LoggingCsvData fn(_LOGGINGCSVDATASTRUCT* t)
+    unsafe internal static LoggingCsvData GetLoggingCsvDataVer1(_LOGGINGCSVDATASTRUCT* t)
     {
         var dest = new LoggingCsvData();
         dest.BDateOutput = (t->BDateOutput == 0 ? 0 : 1) != 0;
@@ -300,7 +300,7 @@ internal partial class Module1
     /// Same two-pass writer for save rules, except that only the size matching the chosen change
     /// type is taken from src.
     /// </summary>
-    unsafe internal static _LOGGINGSAVEDATASTRUCT* fo(_LOGGINGSAVEDATASTRUCT* t, LoggingSaveData src)
+    unsafe internal static _LOGGINGSAVEDATASTRUCT* SetLoggingSaveDataStructVer1(_LOGGINGSAVEDATASTRUCT* t, LoggingSaveData src)
     {
         var dest = new LoggingSaveData();
         SetStringToBinary32((n*)&t->StrFileName, dest.StrFileName);
@@ -339,7 +339,7 @@ internal partial class Module1
     /// Reads both sizes regardless of FileChangeType, so the unused one comes back as whatever the
     /// writer left, which is the default when the record came from the writer.
     /// </summary>
-    unsafe internal static LoggingSaveData fp(_LOGGINGSAVEDATASTRUCT* t)
+    unsafe internal static LoggingSaveData GetLoggingSaveDataVer1(_LOGGINGSAVEDATASTRUCT* t)
     {
         var dest = new LoggingSaveData
         {

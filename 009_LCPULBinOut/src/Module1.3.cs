@@ -146,19 +146,19 @@ internal partial class Module1
         // The interval block starts right after the logging-type byte, at 5249, and lies before
         // the device index table at 5319.
         var tpLoggingIntervalData = (_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249);
-        fg(tpLoggingIntervalData, s.LoggingIntervalData);
+        SetLoggingIntervalDataStructVer1(tpLoggingIntervalData, s.LoggingIntervalData);
 
         var tpLoggingTriggerData = (_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831);
-        fi(tpLoggingTriggerData, s.LoggingTriggerData);
+        SetLoggingTriggerDataStructVer1(tpLoggingTriggerData, s.LoggingTriggerData);
 
         var tpLoggingLineData = (_LOGGINGLINEDATASTRUCT*)((byte*)t + 5890);
-        fk(tpLoggingLineData, s.LoggingLineData);
+        SetLoggingLineDataStructVer1(tpLoggingLineData, s.LoggingLineData);
 
         var tpLoggingCsvData = (_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898);
-        fm(tpLoggingCsvData, s.LoggingCsvData);
+        SetLoggingCsvDataStructVer1(tpLoggingCsvData, s.LoggingCsvData);
 
         var tpLoggingSaveData = (_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493);
-        fo(tpLoggingSaveData, s.LoggingSaveData);
+        SetLoggingSaveDataStructVer1(tpLoggingSaveData, s.LoggingSaveData);
 
         var tpLoggingForwardSetting = (_LOGGINGFORWARDSETTING*)((byte*)t + 6578);
         COPY_to_LoggingForwardSetting(tpLoggingForwardSetting, s.LoggingForwardSetting);
@@ -182,19 +182,19 @@ internal partial class Module1
         } while (j < 128);
 
         *tpLoggingType = (SByte)src.LoggingTypeData.LoggingType;
-        fg(tpLoggingIntervalData, src.LoggingIntervalData);
+        SetLoggingIntervalDataStructVer1(tpLoggingIntervalData, src.LoggingIntervalData);
 
         // Trigger and line settings are copied from src only for trigger logging. For any other
         // logging type they keep the defaults written in the first pass.
         if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
         {
-            fi(tpLoggingTriggerData, src.LoggingTriggerData);
-            fk(tpLoggingLineData, src.LoggingLineData);
+            SetLoggingTriggerDataStructVer1(tpLoggingTriggerData, src.LoggingTriggerData);
+            SetLoggingLineDataStructVer1(tpLoggingLineData, src.LoggingLineData);
         }
 
         // The CSV, save and forward blocks are always taken from src.
-        fm(tpLoggingCsvData, src.LoggingCsvData);
-        fo(tpLoggingSaveData, src.LoggingSaveData);
+        SetLoggingCsvDataStructVer1(tpLoggingCsvData, src.LoggingCsvData);
+        SetLoggingSaveDataStructVer1(tpLoggingSaveData, src.LoggingSaveData);
         COPY_to_LoggingForwardSetting(tpLoggingForwardSetting, src.LoggingForwardSetting);
         return t;
     }
@@ -238,10 +238,10 @@ internal partial class Module1
         pLoggingTypeData.LoggingType = (LoggingType)(*(SByte*)((byte*)t + 5248));
         s.LoggingTypeData = pLoggingTypeData;
 
-        var li = fh((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249));
+        var li = GetLoggingIntervalDataVer1((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249));
         s.LoggingIntervalData = li;
 
-        var lt = fj((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831));
+        var lt = GetLoggingTriggerDataVer1((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831));
         s.LoggingTriggerData = lt;
 
         // The line block is read in place as two ints, before-trigger at 5890 and after-trigger at
@@ -251,10 +251,10 @@ internal partial class Module1
         pLoggingLineData.IAfterTriggerRecordLineValue = *(int*)((byte*)t + 5890 + 4);
         s.LoggingLineData = pLoggingLineData;
 
-        var lc = fn((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898));
+        var lc = GetLoggingCsvDataVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898));
         s.LoggingCsvData = lc;
 
-        var ls = fp((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493));
+        var ls = GetLoggingSaveDataVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493));
         s.LoggingSaveData = ls;
 
         var lf = COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6578));

@@ -185,12 +185,12 @@ internal partial class Module1
     /// <summary>The unit-file interval block holds the project-file interval layout.</summary>
     internal static unsafe Ver1.tagLoggingIntervalDataStruct* ToNativeTagLoggingIntervalDataStruct(Ver1.tagLoggingIntervalDataStruct* t, LoggingIntervalData src)
     {
-        fg((PFC._LOGGINGINTERVALDATASTRUCT*)t, src);
+        SetLoggingIntervalDataStructVer1((PFC._LOGGINGINTERVALDATASTRUCT*)t, src);
         return t;
     }
 
     internal static unsafe LoggingIntervalData ToDataTagLoggingIntervalDataStruct(Ver1.tagLoggingIntervalDataStruct* t)
-        => fh((PFC._LOGGINGINTERVALDATASTRUCT*)t);
+        => GetLoggingIntervalDataVer1((PFC._LOGGINGINTERVALDATASTRUCT*)t);
 
     /// <summary>A trigger is held in the device-value form of the specified-period trigger.</summary>
     internal static unsafe Ver1.tagLoggingTriggerDataStruct* ToNativeTagLoggingTriggerDataStruct(Ver1.tagLoggingTriggerDataStruct* t, LoggingTriggerData src)

@@ -65,10 +65,10 @@ internal partial class Module1
 		LoggingTypeData loggingTypeData = loggingSettingData.LoggingTypeData;
 		*(sbyte*)((byte*)t + 5248L) = (sbyte)loggingTypeData.LoggingType;
 		Module1.ConvertLOGGINGINTERVALDATASTRUCT_7((_LOGGINGINTERVALDATASTRUCT_7*)((byte*)t + 5249L), loggingSettingData.LoggingIntervalData);
-		Module1.fi((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5836L), loggingSettingData.LoggingTriggerData);
-		Module1.fk((_LOGGINGLINEDATASTRUCT*)((byte*)t + 5895L), loggingSettingData.LoggingLineData);
-		Module1.fm((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5903L), loggingSettingData.LoggingCsvData);
-		Module1.fo((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6498L), loggingSettingData.LoggingSaveData);
+		Module1.SetLoggingTriggerDataStructVer1((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5836L), loggingSettingData.LoggingTriggerData);
+		Module1.SetLoggingLineDataStructVer1((_LOGGINGLINEDATASTRUCT*)((byte*)t + 5895L), loggingSettingData.LoggingLineData);
+		Module1.SetLoggingCsvDataStructVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5903L), loggingSettingData.LoggingCsvData);
+		Module1.SetLoggingSaveDataStructVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6498L), loggingSettingData.LoggingSaveData);
 		Module1.COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6583L), loggingSettingData.LoggingForwardSetting);
 		// Second pass: the same fields are written again from src, which replaces the values from
 		// the first pass.
@@ -92,11 +92,11 @@ internal partial class Module1
 		// values from the first pass stay in place.
 		if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
 		{
-			Module1.fi((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5836L), src.LoggingTriggerData);
-			Module1.fk((_LOGGINGLINEDATASTRUCT*)((byte*)t + 5895L), src.LoggingLineData);
+			Module1.SetLoggingTriggerDataStructVer1((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5836L), src.LoggingTriggerData);
+			Module1.SetLoggingLineDataStructVer1((_LOGGINGLINEDATASTRUCT*)((byte*)t + 5895L), src.LoggingLineData);
 		}
-		Module1.fm((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5903L), src.LoggingCsvData);
-		Module1.fo((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6498L), src.LoggingSaveData);
+		Module1.SetLoggingCsvDataStructVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5903L), src.LoggingCsvData);
+		Module1.SetLoggingSaveDataStructVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6498L), src.LoggingSaveData);
 		Module1.COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6583L), src.LoggingForwardSetting);
 		return t;
 	}
@@ -132,15 +132,15 @@ internal partial class Module1
 		loggingTypeData.LoggingType = (LoggingType)(*(sbyte*)((byte*)t + 5248L));
 		loggingSettingData.LoggingTypeData = loggingTypeData;
 		loggingSettingData.LoggingIntervalData = Module1.ConvertLOGGINGINTERVALDATASTRUCT_7((_LOGGINGINTERVALDATASTRUCT_7*)((byte*)t + 5249L));
-		loggingSettingData.LoggingTriggerData = Module1.fj((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5836L));
+		loggingSettingData.LoggingTriggerData = Module1.GetLoggingTriggerDataVer1((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5836L));
 		// The two line counts are read directly as ints at 5895 and 5899 rather than through a
 		// helper.
 		LoggingLineData loggingLineData = new LoggingLineData();
 		loggingLineData.IBeforeTriggerRecordLineValue = *(int*)((byte*)t + 5895L);
 		loggingLineData.IAfterTriggerRecordLineValue = *(int*)((byte*)t + 5899L);
 		loggingSettingData.LoggingLineData = loggingLineData;
-		loggingSettingData.LoggingCsvData = Module1.fn((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5903L));
-		loggingSettingData.LoggingSaveData = Module1.fp((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6498L));
+		loggingSettingData.LoggingCsvData = Module1.GetLoggingCsvDataVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5903L));
+		loggingSettingData.LoggingSaveData = Module1.GetLoggingSaveDataVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6498L));
 		loggingSettingData.LoggingForwardSetting = Module1.COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6583L));
 		return loggingSettingData;
 	}
@@ -248,11 +248,11 @@ internal partial class Module1
 		while (num < 128);
 		LoggingTypeData loggingTypeData = loggingSettingData.LoggingTypeData;
 		*(sbyte*)((byte*)t + 5248L) = (sbyte)loggingTypeData.LoggingType;
-		Module1.fg((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249L), loggingSettingData.LoggingIntervalData);
-		Module1.fi((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831L), loggingSettingData.LoggingTriggerData);
-		Module1.fk((_LOGGINGLINEDATASTRUCT*)((byte*)t + 5890L), loggingSettingData.LoggingLineData);
-		Module1.fm((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898L), loggingSettingData.LoggingCsvData);
-		Module1.fo((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493L), loggingSettingData.LoggingSaveData);
+		Module1.SetLoggingIntervalDataStructVer1((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249L), loggingSettingData.LoggingIntervalData);
+		Module1.SetLoggingTriggerDataStructVer1((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831L), loggingSettingData.LoggingTriggerData);
+		Module1.SetLoggingLineDataStructVer1((_LOGGINGLINEDATASTRUCT*)((byte*)t + 5890L), loggingSettingData.LoggingLineData);
+		Module1.SetLoggingCsvDataStructVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898L), loggingSettingData.LoggingCsvData);
+		Module1.SetLoggingSaveDataStructVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493L), loggingSettingData.LoggingSaveData);
 		Module1.COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6578L), loggingSettingData.LoggingForwardSetting);
 		Module1.SetStringToBinary32((n*)((byte*)t + 6542L), src.StrLoggingName);
 		int num2 = 0;
@@ -269,14 +269,14 @@ internal partial class Module1
 		while (num2 < 128);
 		LoggingTypeData loggingTypeData2 = src.LoggingTypeData;
 		*(sbyte*)((byte*)t + 5248L) = (sbyte)loggingTypeData2.LoggingType;
-		Module1.fg((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249L), src.LoggingIntervalData);
+		Module1.SetLoggingIntervalDataStructVer1((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249L), src.LoggingIntervalData);
 		if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
 		{
-			Module1.fi((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831L), src.LoggingTriggerData);
-			Module1.fk((_LOGGINGLINEDATASTRUCT*)((byte*)t + 5890L), src.LoggingLineData);
+			Module1.SetLoggingTriggerDataStructVer1((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831L), src.LoggingTriggerData);
+			Module1.SetLoggingLineDataStructVer1((_LOGGINGLINEDATASTRUCT*)((byte*)t + 5890L), src.LoggingLineData);
 		}
-		Module1.fm((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898L), src.LoggingCsvData);
-		Module1.fo((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493L), src.LoggingSaveData);
+		Module1.SetLoggingCsvDataStructVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898L), src.LoggingCsvData);
+		Module1.SetLoggingSaveDataStructVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493L), src.LoggingSaveData);
 		Module1.COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6578L), src.LoggingForwardSetting);
 		*(byte*)((byte*)t + 6780L) = (byte)src.LoggingSaveData.BFormatSettingEnable;
 		Module1.SetStringToBinary64((j*)((byte*)t + 6781L), src.LoggingSaveData.strSaveFileFormat);
@@ -316,16 +316,16 @@ internal partial class Module1
 		LoggingTypeData loggingTypeData = new LoggingTypeData();
 		loggingTypeData.LoggingType = (LoggingType)(*(sbyte*)((byte*)t + 5248L));
 		loggingSettingData.LoggingTypeData = loggingTypeData;
-		// The version 8 interval block is passed to fh. The version 7 reader passes its block to
+		// The version 8 interval block is passed to GetLoggingIntervalDataVer1. The version 7 reader passes its block to
 		// ConvertLOGGINGINTERVALDATASTRUCT_7.
-		loggingSettingData.LoggingIntervalData = Module1.fh((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249L));
-		loggingSettingData.LoggingTriggerData = Module1.fj((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831L));
+		loggingSettingData.LoggingIntervalData = Module1.GetLoggingIntervalDataVer1((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249L));
+		loggingSettingData.LoggingTriggerData = Module1.GetLoggingTriggerDataVer1((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831L));
 		LoggingLineData loggingLineData = new LoggingLineData();
 		loggingLineData.IBeforeTriggerRecordLineValue = *(int*)((byte*)t + 5890L);
 		loggingLineData.IAfterTriggerRecordLineValue = *(int*)((byte*)t + 5894L);
 		loggingSettingData.LoggingLineData = loggingLineData;
-		loggingSettingData.LoggingCsvData = Module1.fn((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898L));
-		loggingSettingData.LoggingSaveData = Module1.fp((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493L));
+		loggingSettingData.LoggingCsvData = Module1.GetLoggingCsvDataVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898L));
+		loggingSettingData.LoggingSaveData = Module1.GetLoggingSaveDataVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493L));
 		loggingSettingData.LoggingForwardSetting = Module1.COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6578L));
 		// The save and forward objects built just above are modified in place with the version 8
 		// extension fields, so those helpers must return non-null objects.

@@ -145,11 +145,11 @@ namespace Tests.P009
         {
             var src = Sample();
             byte* csv = Zeroed(595);
-            Module1.fm((PF1._LOGGINGCSVDATASTRUCT*)csv, src.LoggingCsvData);
-            Assert.True(Module1.fn((PF1._LOGGINGCSVDATASTRUCT*)csv).BTriggerOutput);
+            Module1.SetLoggingCsvDataStructVer1((PF1._LOGGINGCSVDATASTRUCT*)csv, src.LoggingCsvData);
+            Assert.True(Module1.GetLoggingCsvDataVer1((PF1._LOGGINGCSVDATASTRUCT*)csv).BTriggerOutput);
             src.LoggingTypeData.LoggingType = LoggingType.Always;
-            Module1.fm((PF1._LOGGINGCSVDATASTRUCT*)csv, src.LoggingCsvData);
-            Assert.False(Module1.fn((PF1._LOGGINGCSVDATASTRUCT*)csv).BTriggerOutput);
+            Module1.SetLoggingCsvDataStructVer1((PF1._LOGGINGCSVDATASTRUCT*)csv, src.LoggingCsvData);
+            Assert.False(Module1.GetLoggingCsvDataVer1((PF1._LOGGINGCSVDATASTRUCT*)csv).BTriggerOutput);
         }
     }
 }

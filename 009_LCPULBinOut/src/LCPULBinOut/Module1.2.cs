@@ -68,19 +68,19 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			// unchanged rather than failing.
 			typeData.LoggingType = (LoggingType)(int)(*(sbyte*)(raw + 5248));
 			setting.LoggingTypeData = typeData;
-			setting.LoggingIntervalData = fh((ProjectFileVer1._LOGGINGINTERVALDATASTRUCT*)(raw + 5249));
-			setting.LoggingTriggerData = fj((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5831));
+			setting.LoggingIntervalData = GetLoggingIntervalDataVer1((ProjectFileVer1._LOGGINGINTERVALDATASTRUCT*)(raw + 5249));
+			setting.LoggingTriggerData = GetLoggingTriggerDataVer1((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5831));
 			lineData = new LoggingLineData();
 			// The 8-byte line block is read in place as two ints at 5890 and 5894, ending where
 			// the CSV block at 5898 begins.
 			lineData.IBeforeTriggerRecordLineValue = *(int*)(raw + 5890);
 			lineData.IAfterTriggerRecordLineValue = *(int*)(raw + 5890 + 4);
 			setting.LoggingLineData = lineData;
-			setting.LoggingCsvData = fn((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5898));
-			setting.LoggingSaveData = fp((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6493));
+			setting.LoggingCsvData = GetLoggingCsvDataVer1((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5898));
+			setting.LoggingSaveData = GetLoggingSaveDataVer1((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6493));
 			setting.LoggingForwardSetting = GetLoggingForwardSetting((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6578));
 			// These three fields sit after the forwarding block at 6876, 6877 and 6941, and they
-			// overwrite the matching properties on the objects just returned by fp and GetLoggingForwardSetting.
+			// overwrite the matching properties on the objects just returned by GetLoggingSaveDataVer1 and GetLoggingForwardSetting.
 			setting.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(int)(sbyte)(*(raw + 6876));
 			setting.LoggingSaveData.strSaveFileFormat = GetStringFromBinary64((j*)(raw + 6877));
 			setting.LoggingForwardSetting.BExtendForwardSetting = *(raw + 6941);
@@ -131,11 +131,11 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			LoggingTypeData defaultTypeData = defaults.LoggingTypeData;
 			*(sbyte*)(raw + 5248) = (sbyte)(int)defaultTypeData.LoggingType;
 			ConvertLOGGINGINTERVALDATASTRUCT_7((ProjectFileVer7._LOGGINGINTERVALDATASTRUCT_7*)(raw + 5249), defaults.LoggingIntervalData);
-			fi((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5836), defaults.LoggingTriggerData);
+			SetLoggingTriggerDataStructVer1((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5836), defaults.LoggingTriggerData);
 			go((ProjectFileVer9._LOGGINGSPECIFIEDPERIODSTRUCT*)(raw + 5895), defaults.LoggingSpecifiedPeriodData);
-			fk((ProjectFileVer1._LOGGINGLINEDATASTRUCT*)(raw + 5936), defaults.LoggingLineData);
-			fm((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944), defaults.LoggingCsvData);
-			fo((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539), defaults.LoggingSaveData);
+			SetLoggingLineDataStructVer1((ProjectFileVer1._LOGGINGLINEDATASTRUCT*)(raw + 5936), defaults.LoggingLineData);
+			SetLoggingCsvDataStructVer1((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944), defaults.LoggingCsvData);
+			SetLoggingSaveDataStructVer1((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539), defaults.LoggingSaveData);
 			SetLoggingForwardSettingStruct((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6624), defaults.LoggingForwardSetting);
 			SetStringToBinary32((n*)(raw + 6588), src.StrLoggingName);
 			index = 0;
@@ -156,15 +156,15 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			// only for Specified, so other types keep the defaults from the first pass.
 			if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
 			{
-				fi((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5836), src.LoggingTriggerData);
-				fk((ProjectFileVer1._LOGGINGLINEDATASTRUCT*)(raw + 5936), src.LoggingLineData);
+				SetLoggingTriggerDataStructVer1((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5836), src.LoggingTriggerData);
+				SetLoggingLineDataStructVer1((ProjectFileVer1._LOGGINGLINEDATASTRUCT*)(raw + 5936), src.LoggingLineData);
 			}
 			if (src.LoggingTypeData.LoggingType == LoggingType.SpecifiedPeriod)
 			{
 				go((ProjectFileVer9._LOGGINGSPECIFIEDPERIODSTRUCT*)(raw + 5895), src.LoggingSpecifiedPeriodData);
 			}
-			fm((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944), src.LoggingCsvData);
-			fo((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539), src.LoggingSaveData);
+			SetLoggingCsvDataStructVer1((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944), src.LoggingCsvData);
+			SetLoggingSaveDataStructVer1((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539), src.LoggingSaveData);
 			SetLoggingForwardSettingStruct((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6624), src.LoggingForwardSetting);
 			return t;
 		}
@@ -200,14 +200,14 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			typeData.LoggingType = (LoggingType)(int)(*(sbyte*)(raw + 5248));
 			setting.LoggingTypeData = typeData;
 			setting.LoggingIntervalData = ConvertLOGGINGINTERVALDATASTRUCT_7((ProjectFileVer7._LOGGINGINTERVALDATASTRUCT_7*)(raw + 5249));
-			setting.LoggingTriggerData = fj((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5836));
+			setting.LoggingTriggerData = GetLoggingTriggerDataVer1((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5836));
 			setting.LoggingSpecifiedPeriodData = GetLoggingSpecifiedPeriodData((ProjectFileVer9._LOGGINGSPECIFIEDPERIODSTRUCT*)(raw + 5895));
 			lineData = new LoggingLineData();
 			lineData.IBeforeTriggerRecordLineValue = *(int*)(raw + 5936);
 			lineData.IAfterTriggerRecordLineValue = *(int*)(raw + 5936 + 4);
 			setting.LoggingLineData = lineData;
-			setting.LoggingCsvData = fn((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944));
-			setting.LoggingSaveData = fp((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539));
+			setting.LoggingCsvData = GetLoggingCsvDataVer1((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944));
+			setting.LoggingSaveData = GetLoggingSaveDataVer1((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539));
 			setting.LoggingForwardSetting = GetLoggingForwardSetting((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6624));
 			return setting;
 		}

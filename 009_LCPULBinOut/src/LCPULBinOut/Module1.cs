@@ -51,11 +51,11 @@ using System;
                 }
                 while (i < 128);
                 *(sbyte*)((byte*)t + 3200) = (sbyte)loggingSettingData.LoggingTypeData.LoggingType;
-                fg((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201), loggingSettingData.LoggingIntervalData);
-                fi((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783), loggingSettingData.LoggingTriggerData);
-                fk((_LOGGINGLINEDATASTRUCT*)((byte*)t + 3842), loggingSettingData.LoggingLineData);
-                fm((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850), loggingSettingData.LoggingCsvData);
-                fo((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445), loggingSettingData.LoggingSaveData);
+                SetLoggingIntervalDataStructVer1((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201), loggingSettingData.LoggingIntervalData);
+                SetLoggingTriggerDataStructVer1((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783), loggingSettingData.LoggingTriggerData);
+                SetLoggingLineDataStructVer1((_LOGGINGLINEDATASTRUCT*)((byte*)t + 3842), loggingSettingData.LoggingLineData);
+                SetLoggingCsvDataStructVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850), loggingSettingData.LoggingCsvData);
+                SetLoggingSaveDataStructVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445), loggingSettingData.LoggingSaveData);
                 // Source pass: overwrites the defaults written above with src's values, in the
                 // same order.
                 SToA((AnsiString32*)((byte*)t + 4494), src.StrLoggingName);
@@ -72,16 +72,16 @@ using System;
                 }
                 while (i < 128);
                 *(sbyte*)((byte*)t + 3200) = (sbyte)src.LoggingTypeData.LoggingType;
-                fg((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201), src.LoggingIntervalData);
+                SetLoggingIntervalDataStructVer1((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201), src.LoggingIntervalData);
                 // Trigger and line blocks are written from src only for the Trigger type. For any
                 // other type they keep the defaults from the first pass, whatever src holds.
                 if (src.LoggingTypeData.LoggingType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType.Trigger)
                 {
-                    fi((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783), src.LoggingTriggerData);
-                    fk((_LOGGINGLINEDATASTRUCT*)((byte*)t + 3842), src.LoggingLineData);
+                    SetLoggingTriggerDataStructVer1((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783), src.LoggingTriggerData);
+                    SetLoggingLineDataStructVer1((_LOGGINGLINEDATASTRUCT*)((byte*)t + 3842), src.LoggingLineData);
                 }
-                fm((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850), src.LoggingCsvData);
-                fo((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445), src.LoggingSaveData);
+                SetLoggingCsvDataStructVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850), src.LoggingCsvData);
+                SetLoggingSaveDataStructVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445), src.LoggingSaveData);
             }
             else
             {
@@ -123,18 +123,18 @@ using System;
                 // undefined byte value becomes an undefined enum value.
                 loggingTypeData.LoggingType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType)(*(sbyte*)((byte*)t + 3200));
                 loggingSettingData.LoggingTypeData = loggingTypeData;
-                loggingSettingData.LoggingIntervalData = fh((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201));
+                loggingSettingData.LoggingIntervalData = GetLoggingIntervalDataVer1((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201));
                 // The trigger block is read for every logging type, although the writers store
                 // src's trigger only for Trigger.
-                loggingSettingData.LoggingTriggerData = fj((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783));
+                loggingSettingData.LoggingTriggerData = GetLoggingTriggerDataVer1((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783));
                 LoggingLineData loggingLineData = new LoggingLineData();
                 // The line block is read inline as two ints: the before-trigger count at 3842 and
                 // the after-trigger count at 3846.
                 loggingLineData.IBeforeTriggerRecordLineValue = *(int*)((byte*)t + 3842);
                 loggingLineData.IAfterTriggerRecordLineValue = *(int*)((byte*)t + 3842 + 4);
                 loggingSettingData.LoggingLineData = loggingLineData;
-                loggingSettingData.LoggingCsvData = fn((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850));
-                loggingSettingData.LoggingSaveData = fp((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445));
+                loggingSettingData.LoggingCsvData = GetLoggingCsvDataVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850));
+                loggingSettingData.LoggingSaveData = GetLoggingSaveDataVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445));
                 result = loggingSettingData;
             }
             else
@@ -187,11 +187,11 @@ using System;
                 }
                 while (i < 128);
                 *(sbyte*)((byte*)t + 3200) = (sbyte)loggingSettingData.LoggingTypeData.LoggingType;
-                fg((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201), loggingSettingData.LoggingIntervalData);
-                fi((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783), loggingSettingData.LoggingTriggerData);
-                fk((_LOGGINGLINEDATASTRUCT*)((byte*)t + 3842), loggingSettingData.LoggingLineData);
-                fm((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850), loggingSettingData.LoggingCsvData);
-                fo((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445), loggingSettingData.LoggingSaveData);
+                SetLoggingIntervalDataStructVer1((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201), loggingSettingData.LoggingIntervalData);
+                SetLoggingTriggerDataStructVer1((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783), loggingSettingData.LoggingTriggerData);
+                SetLoggingLineDataStructVer1((_LOGGINGLINEDATASTRUCT*)((byte*)t + 3842), loggingSettingData.LoggingLineData);
+                SetLoggingCsvDataStructVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850), loggingSettingData.LoggingCsvData);
+                SetLoggingSaveDataStructVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445), loggingSettingData.LoggingSaveData);
                 // Source pass overwrites the defaults. The index array at 3271 again runs 512
                 // bytes up to the trigger block at 3783.
                 SToA((AnsiString32*)((byte*)t + 4494), src.StrLoggingName);
@@ -208,15 +208,15 @@ using System;
                 }
                 while (i < 128);
                 *(sbyte*)((byte*)t + 3200) = (sbyte)src.LoggingTypeData.LoggingType;
-                fg((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201), src.LoggingIntervalData);
+                SetLoggingIntervalDataStructVer1((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201), src.LoggingIntervalData);
                 // As in Ver1, trigger and line data from src are stored only for the Trigger type.
                 if (src.LoggingTypeData.LoggingType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType.Trigger)
                 {
-                    fi((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783), src.LoggingTriggerData);
-                    fk((_LOGGINGLINEDATASTRUCT*)((byte*)t + 3842), src.LoggingLineData);
+                    SetLoggingTriggerDataStructVer1((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783), src.LoggingTriggerData);
+                    SetLoggingLineDataStructVer1((_LOGGINGLINEDATASTRUCT*)((byte*)t + 3842), src.LoggingLineData);
                 }
-                fm((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850), src.LoggingCsvData);
-                fo((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445), src.LoggingSaveData);
+                SetLoggingCsvDataStructVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850), src.LoggingCsvData);
+                SetLoggingSaveDataStructVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445), src.LoggingSaveData);
             }
             else
             {
@@ -262,16 +262,16 @@ using System;
                 LoggingTypeData loggingTypeData = new LoggingTypeData();
                 loggingTypeData.LoggingType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType)(*(sbyte*)((byte*)t + 3200));
                 loggingSettingData.LoggingTypeData = loggingTypeData;
-                loggingSettingData.LoggingIntervalData = fh((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201));
+                loggingSettingData.LoggingIntervalData = GetLoggingIntervalDataVer1((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 3201));
                 // Read unconditionally, as in Ver1, so non-trigger records still return whatever
                 // default trigger values were stored.
-                loggingSettingData.LoggingTriggerData = fj((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783));
+                loggingSettingData.LoggingTriggerData = GetLoggingTriggerDataVer1((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 3783));
                 LoggingLineData loggingLineData = new LoggingLineData();
                 loggingLineData.IBeforeTriggerRecordLineValue = *(int*)((byte*)t + 3842);
                 loggingLineData.IAfterTriggerRecordLineValue = *(int*)((byte*)t + 3842 + 4);
                 loggingSettingData.LoggingLineData = loggingLineData;
-                loggingSettingData.LoggingCsvData = fn((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850));
-                loggingSettingData.LoggingSaveData = fp((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445));
+                loggingSettingData.LoggingCsvData = GetLoggingCsvDataVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 3850));
+                loggingSettingData.LoggingSaveData = GetLoggingSaveDataVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 4445));
                 result = loggingSettingData;
             }
             else

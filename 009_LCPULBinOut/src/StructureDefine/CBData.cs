@@ -28,13 +28,13 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine
         internal static void SetStruct(_STRING_32* t, string src) => Module1.WriteField((sbyte*)t, 32, src);
         internal static void SetStruct(_STRING_64* t, string src) => Module1.WriteField((sbyte*)t, 64, src);
         internal static void SetStruct(_STRING_128* t, string src) => Module1.WriteField((sbyte*)t, 128, src);
-        internal static void SetStruct(_LOGGINGINTERVALDATASTRUCT* t, LoggingIntervalData src) => Module1.fg(t, src);
+        internal static void SetStruct(_LOGGINGINTERVALDATASTRUCT* t, LoggingIntervalData src) => Module1.SetLoggingIntervalDataStructVer1(t, src);
         internal static void SetStruct(_LOGGINGINTERVALDATASTRUCT_7* t, LoggingIntervalData src) => Module1.ConvertLOGGINGINTERVALDATASTRUCT_7(t, src);
-        internal static void SetStruct(_LOGGINGTRIGGERDATASTRUCT* t, LoggingTriggerData src) => Module1.fi(t, src);
+        internal static void SetStruct(_LOGGINGTRIGGERDATASTRUCT* t, LoggingTriggerData src) => Module1.SetLoggingTriggerDataStructVer1(t, src);
         internal static void SetStruct(_LOGGINGSPECIFIEDPERIODSTRUCT* t, LoggingSpecifiedPeriodData src) => Module1.go(t, src);
-        internal static void SetStruct(_LOGGINGLINEDATASTRUCT* t, LoggingLineData src) => Module1.fk(t, src);
-        internal static void SetStruct(_LOGGINGCSVDATASTRUCT* t, LoggingCsvData src) => Module1.fm(t, src);
-        internal static void SetStruct(_LOGGINGSAVEDATASTRUCT* t, LoggingSaveData src) => Module1.fo(t, src);
+        internal static void SetStruct(_LOGGINGLINEDATASTRUCT* t, LoggingLineData src) => Module1.SetLoggingLineDataStructVer1(t, src);
+        internal static void SetStruct(_LOGGINGCSVDATASTRUCT* t, LoggingCsvData src) => Module1.SetLoggingCsvDataStructVer1(t, src);
+        internal static void SetStruct(_LOGGINGSAVEDATASTRUCT* t, LoggingSaveData src) => Module1.SetLoggingSaveDataStructVer1(t, src);
         internal static void SetStruct(_LOGGINGFORWARDSETTING* t, LoggingForwardSetting src) => Module1.COPY_to_LoggingForwardSetting(t, src);
         internal static void SetDeviceDataStruct(_DEVICEDATASTRUCT_7* t, DeviceData src) => Module1.ConvertDEVICEDATASTRUCT_7(t, src);
         internal static void SetDeviceDataStruct(_DEVICEDATASTRUCT_8* t, DeviceData src) => Module1.gk(t, src);
@@ -50,19 +50,19 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine
             }
             else if (typeof(TStruct) == typeof(_LOGGINGINTERVALDATASTRUCT))
             {
-                data = Module1.fh((_LOGGINGINTERVALDATASTRUCT*)t);
+                data = Module1.GetLoggingIntervalDataVer1((_LOGGINGINTERVALDATASTRUCT*)t);
             }
             else if (typeof(TStruct) == typeof(_LOGGINGTRIGGERDATASTRUCT))
             {
-                data = Module1.fj((_LOGGINGTRIGGERDATASTRUCT*)t);
+                data = Module1.GetLoggingTriggerDataVer1((_LOGGINGTRIGGERDATASTRUCT*)t);
             }
             else if (typeof(TStruct) == typeof(_LOGGINGCSVDATASTRUCT))
             {
-                data = Module1.fn((_LOGGINGCSVDATASTRUCT*)t);
+                data = Module1.GetLoggingCsvDataVer1((_LOGGINGCSVDATASTRUCT*)t);
             }
             else if (typeof(TStruct) == typeof(_LOGGINGSAVEDATASTRUCT))
             {
-                data = Module1.fp((_LOGGINGSAVEDATASTRUCT*)t);
+                data = Module1.GetLoggingSaveDataVer1((_LOGGINGSAVEDATASTRUCT*)t);
             }
             else if (typeof(TStruct) == typeof(_LOGGINGFORWARDSETTING))
             {
