@@ -29,7 +29,7 @@ internal partial class Module1
 	/// and the interval block at 5249. The 128 four-byte indexes run from 5324 to 5836, where the
 	/// trigger block starts.
 	/// </summary>
-	internal unsafe static _LOGGINGSETTINGDATASTRUCT_VER7* gi(_LOGGINGSETTINGDATASTRUCT_VER7* t, LoggingSettingData src)
+	internal unsafe static _LOGGINGSETTINGDATASTRUCT_VER7* SetLoggingSettingStructVer7(_LOGGINGSETTINGDATASTRUCT_VER7* t, LoggingSettingData src)
 	{
 		// A code page of 0 means none was set, so the platform's default ANSI code page is stored
 		// in its place.
@@ -103,9 +103,9 @@ internal partial class Module1
 
 	/// <summary>
 	/// Reads a version 7 buffer into a new LoggingSettingData. The code page is taken as stored,
-	/// with no replacement for 0. The offsets match gi.
+	/// with no replacement for 0. The offsets match SetLoggingSettingStructVer7.
 	/// </summary>
-	internal unsafe static LoggingSettingData gj(_LOGGINGSETTINGDATASTRUCT_VER7* t)
+	internal unsafe static LoggingSettingData GetLoggingSettingDataVer7(_LOGGINGSETTINGDATASTRUCT_VER7* t)
 	{
 		LoggingSettingData loggingSettingData = new LoggingSettingData();
 		loggingSettingData.ICodePage = *(int*)((byte*)t + 6579L);
@@ -150,7 +150,7 @@ internal partial class Module1
 	/// count, bytes 5–36 the start device string, byte 37 the data type, bytes 38–39 the size, and
 	/// byte 40 a presence flag.
 	/// </summary>
-	internal unsafe static _DEVICEDATASTRUCT_8* gk(_DEVICEDATASTRUCT_8* t, DeviceData src)
+	internal unsafe static _DEVICEDATASTRUCT_8* SetDeviceDataStructVer8(_DEVICEDATASTRUCT_8* t, DeviceData src)
 	{
 		// A null entry sets only the presence flag to 0. The other 40 bytes keep whatever they
 		// already held.
@@ -193,9 +193,9 @@ internal partial class Module1
 	/// <summary>
 	/// Reads one version 8 device slot. It returns null when the presence flag at byte 40 is 0.
 	/// Otherwise it reads every field regardless of data type, so skipped fields come back with the
-	/// default values written by gk.
+	/// default values written by SetDeviceDataStructVer8.
 	/// </summary>
-	internal unsafe static DeviceData gl(_DEVICEDATASTRUCT_8* t)
+	internal unsafe static DeviceData GetDeviceDataVer8(_DEVICEDATASTRUCT_8* t)
 	{
 		if (*(sbyte*)((byte*)t + 40L) == 0)
 		{
@@ -217,7 +217,7 @@ internal partial class Module1
 	/// bytes (5249 to 5319) instead of 75. As a result, every later offset sits 5 lower, for
 	/// example trigger at 5831 and code page at 6574.
 	/// </summary>
-	internal unsafe static _LOGGINGSETTINGDATASTRUCT_VER8* gm(_LOGGINGSETTINGDATASTRUCT_VER8* t, LoggingSettingData src)
+	internal unsafe static _LOGGINGSETTINGDATASTRUCT_VER8* SetLoggingSettingStructVer8(_LOGGINGSETTINGDATASTRUCT_VER8* t, LoggingSettingData src)
 	{
 		if (src.ICodePage == 0)
 		{
@@ -239,7 +239,7 @@ internal partial class Module1
 		_LOGGINGSETTINGDATASTRUCT_VER8* ptr4 = (_LOGGINGSETTINGDATASTRUCT_VER8*)((byte*)t + 5319L);
 		do
 		{
-			Module1.gk((_DEVICEDATASTRUCT_8*)ptr3, loggingSettingData.DeviceDataArray[num]);
+			Module1.SetDeviceDataStructVer8((_DEVICEDATASTRUCT_8*)ptr3, loggingSettingData.DeviceDataArray[num]);
 			*(int*)ptr4 = loggingSettingData.IDeviceDataIndexArray[num];
 			num++;
 			ptr3 = (_LOGGINGSETTINGDATASTRUCT_VER8*)((byte*)ptr3 + 41L);
@@ -260,7 +260,7 @@ internal partial class Module1
 		_LOGGINGSETTINGDATASTRUCT_VER8* ptr6 = (_LOGGINGSETTINGDATASTRUCT_VER8*)((byte*)t + 5319L);
 		do
 		{
-			Module1.gk((_DEVICEDATASTRUCT_8*)ptr5, src.DeviceDataArray[num2]);
+			Module1.SetDeviceDataStructVer8((_DEVICEDATASTRUCT_8*)ptr5, src.DeviceDataArray[num2]);
 			*(int*)ptr6 = src.IDeviceDataIndexArray[num2];
 			num2++;
 			ptr5 = (_LOGGINGSETTINGDATASTRUCT_VER8*)((byte*)ptr5 + 41L);
@@ -288,7 +288,7 @@ internal partial class Module1
 	/// Reads a version 8 buffer. A stored code page of 0 is replaced with 932 in the buffer itself
 	/// before it is read, so this reader also modifies its input.
 	/// </summary>
-	internal unsafe static LoggingSettingData gn(_LOGGINGSETTINGDATASTRUCT_VER8* t)
+	internal unsafe static LoggingSettingData GetLoggingSettingDataVer8(_LOGGINGSETTINGDATASTRUCT_VER8* t)
 	{
 		LoggingSettingData loggingSettingData = new LoggingSettingData();
 		if (*(int*)((byte*)t + 6574L) == 0)
@@ -304,7 +304,7 @@ internal partial class Module1
 		do
 		{
 			ref DeviceData ptr3 = ref loggingSettingData.DeviceDataArray[num];
-			DeviceData deviceData = Module1.gl((_DEVICEDATASTRUCT_8*)ptr);
+			DeviceData deviceData = Module1.GetDeviceDataVer8((_DEVICEDATASTRUCT_8*)ptr);
 			ptr3 = deviceData;
 			ref int ptr4 = ref loggingSettingData.IDeviceDataIndexArray[num];
 			ptr4 = *(int*)ptr2;
@@ -340,7 +340,7 @@ internal partial class Module1
 	/// expression, byte 33 the cardinal number and bytes from 34 onward the condition value. As in
 	/// the other writers, a pass with fresh defaults comes before the pass with src.
 	/// </summary>
-	internal unsafe static _LOGGINGSPECIFIEDPERIODSTRUCT* go(_LOGGINGSPECIFIEDPERIODSTRUCT* t, LoggingSpecifiedPeriodData src)
+	internal unsafe static _LOGGINGSPECIFIEDPERIODSTRUCT* SetLoggingSpecifiedPeriodDataStruct(_LOGGINGSPECIFIEDPERIODSTRUCT* t, LoggingSpecifiedPeriodData src)
 	{
 		LoggingSpecifiedPeriodData loggingSpecifiedPeriodData = new LoggingSpecifiedPeriodData();
 		Module1.SetStringToBinary32((n*)t, loggingSpecifiedPeriodData.StrDeviceName);

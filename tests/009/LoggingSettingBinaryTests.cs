@@ -67,8 +67,8 @@ namespace Tests.P009
             AssertBlocks(src, Module1.COPY_to_LoggingSettingData((PF1._LOGGINGSETTINGDATASTRUCT*)v1));
 
             byte* v7 = Zeroed(6785);
-            Module1.gi((PF7._LOGGINGSETTINGDATASTRUCT_VER7*)v7, src);
-            var back = Module1.gj((PF7._LOGGINGSETTINGDATASTRUCT_VER7*)v7);
+            Module1.SetLoggingSettingStructVer7((PF7._LOGGINGSETTINGDATASTRUCT_VER7*)v7, src);
+            var back = Module1.GetLoggingSettingDataVer7((PF7._LOGGINGSETTINGDATASTRUCT_VER7*)v7);
             AssertBlocks(src, back);
             Assert.True(src.LoggingForwardSetting.Compare(back.LoggingForwardSetting), "forward");
 

@@ -56,7 +56,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			// device record and 4 bytes per index.
 			do
 			{
-				DeviceData deviceData = gl((ProjectFileVer8._DEVICEDATASTRUCT_8*)device);
+				DeviceData deviceData = GetDeviceDataVer8((ProjectFileVer8._DEVICEDATASTRUCT_8*)device);
 				setting.DeviceDataArray[index] = deviceData;
 				setting.IDeviceDataIndexArray[index] = *(int*)deviceIndex;
 				index += 1;
@@ -132,7 +132,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			*(sbyte*)(raw + 5248) = (sbyte)(int)defaultTypeData.LoggingType;
 			ConvertLOGGINGINTERVALDATASTRUCT_7((ProjectFileVer7._LOGGINGINTERVALDATASTRUCT_7*)(raw + 5249), defaults.LoggingIntervalData);
 			SetLoggingTriggerDataStructVer1((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5836), defaults.LoggingTriggerData);
-			go((ProjectFileVer9._LOGGINGSPECIFIEDPERIODSTRUCT*)(raw + 5895), defaults.LoggingSpecifiedPeriodData);
+			SetLoggingSpecifiedPeriodDataStruct((ProjectFileVer9._LOGGINGSPECIFIEDPERIODSTRUCT*)(raw + 5895), defaults.LoggingSpecifiedPeriodData);
 			SetLoggingLineDataStructVer1((ProjectFileVer1._LOGGINGLINEDATASTRUCT*)(raw + 5936), defaults.LoggingLineData);
 			SetLoggingCsvDataStructVer1((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944), defaults.LoggingCsvData);
 			SetLoggingSaveDataStructVer1((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539), defaults.LoggingSaveData);
@@ -161,7 +161,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			}
 			if (src.LoggingTypeData.LoggingType == LoggingType.SpecifiedPeriod)
 			{
-				go((ProjectFileVer9._LOGGINGSPECIFIEDPERIODSTRUCT*)(raw + 5895), src.LoggingSpecifiedPeriodData);
+				SetLoggingSpecifiedPeriodDataStruct((ProjectFileVer9._LOGGINGSPECIFIEDPERIODSTRUCT*)(raw + 5895), src.LoggingSpecifiedPeriodData);
 			}
 			SetLoggingCsvDataStructVer1((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944), src.LoggingCsvData);
 			SetLoggingSaveDataStructVer1((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539), src.LoggingSaveData);

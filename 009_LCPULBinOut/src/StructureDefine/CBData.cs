@@ -31,13 +31,13 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine
         internal static void SetStruct(_LOGGINGINTERVALDATASTRUCT* t, LoggingIntervalData src) => Module1.SetLoggingIntervalDataStructVer1(t, src);
         internal static void SetStruct(_LOGGINGINTERVALDATASTRUCT_7* t, LoggingIntervalData src) => Module1.ConvertLOGGINGINTERVALDATASTRUCT_7(t, src);
         internal static void SetStruct(_LOGGINGTRIGGERDATASTRUCT* t, LoggingTriggerData src) => Module1.SetLoggingTriggerDataStructVer1(t, src);
-        internal static void SetStruct(_LOGGINGSPECIFIEDPERIODSTRUCT* t, LoggingSpecifiedPeriodData src) => Module1.go(t, src);
+        internal static void SetStruct(_LOGGINGSPECIFIEDPERIODSTRUCT* t, LoggingSpecifiedPeriodData src) => Module1.SetLoggingSpecifiedPeriodDataStruct(t, src);
         internal static void SetStruct(_LOGGINGLINEDATASTRUCT* t, LoggingLineData src) => Module1.SetLoggingLineDataStructVer1(t, src);
         internal static void SetStruct(_LOGGINGCSVDATASTRUCT* t, LoggingCsvData src) => Module1.SetLoggingCsvDataStructVer1(t, src);
         internal static void SetStruct(_LOGGINGSAVEDATASTRUCT* t, LoggingSaveData src) => Module1.SetLoggingSaveDataStructVer1(t, src);
         internal static void SetStruct(_LOGGINGFORWARDSETTING* t, LoggingForwardSetting src) => Module1.COPY_to_LoggingForwardSetting(t, src);
         internal static void SetDeviceDataStruct(_DEVICEDATASTRUCT_7* t, DeviceData src) => Module1.ConvertDEVICEDATASTRUCT_7(t, src);
-        internal static void SetDeviceDataStruct(_DEVICEDATASTRUCT_8* t, DeviceData src) => Module1.gk(t, src);
+        internal static void SetDeviceDataStruct(_DEVICEDATASTRUCT_8* t, DeviceData src) => Module1.SetDeviceDataStructVer8(t, src);
         internal static DeviceData GetDeviceDateStruct(_DEVICEDATASTRUCT_7* t) => Module1.ConvertDEVICEDATASTRUCT_7(t);
 
         /// <summary>Reads the block with the reader of its layout.</summary>
