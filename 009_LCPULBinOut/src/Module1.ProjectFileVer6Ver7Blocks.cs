@@ -225,8 +225,7 @@ internal partial class Module1
         do
         {
             // Absent device records come back as null array entries.
-            var di = ConvertDEVICEDATASTRUCT((_DEVICEDATASTRUCT_6*)p);
-            s.DeviceDataArray[i] = di;
+            s.DeviceDataArray[i] = ConvertDEVICEDATASTRUCT((_DEVICEDATASTRUCT_6*)p);
             s.IDeviceDataIndexArray[i] = *(int*)pDeviceIndex;
 
             i += 1;
@@ -238,11 +237,9 @@ internal partial class Module1
         pLoggingTypeData.LoggingType = (LoggingType)(*(SByte*)((byte*)t + 5248));
         s.LoggingTypeData = pLoggingTypeData;
 
-        var li = GetLoggingIntervalDataVer1((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249));
-        s.LoggingIntervalData = li;
+        s.LoggingIntervalData = GetLoggingIntervalDataVer1((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249));
 
-        var lt = GetLoggingTriggerDataVer1((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831));
-        s.LoggingTriggerData = lt;
+        s.LoggingTriggerData = GetLoggingTriggerDataVer1((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831));
 
         // The line block is read in place as two ints, before-trigger at 5890 and after-trigger at
         // 5894, instead of through a converter.
@@ -251,14 +248,11 @@ internal partial class Module1
         pLoggingLineData.IAfterTriggerRecordLineValue = *(int*)((byte*)t + 5890 + 4);
         s.LoggingLineData = pLoggingLineData;
 
-        var lc = GetLoggingCsvDataVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898));
-        s.LoggingCsvData = lc;
+        s.LoggingCsvData = GetLoggingCsvDataVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898));
 
-        var ls = GetLoggingSaveDataVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493));
-        s.LoggingSaveData = ls;
+        s.LoggingSaveData = GetLoggingSaveDataVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493));
 
-        var lf = COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6578));
-        s.LoggingForwardSetting = lf;
+        s.LoggingForwardSetting = COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6578));
         return s;
     }
 

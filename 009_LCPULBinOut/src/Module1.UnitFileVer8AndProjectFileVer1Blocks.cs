@@ -492,8 +492,7 @@ internal partial class Module1
             for (uint i1 = 0; i1 < 10; i1++)
             {
 
-                BufferCapacityData pt2 = *(sbyte*)t1 == 0 ? null : GetBufferCapacityDataVer1((PFC.tagBufferCapacityData*)t1);
-                result.BufferCapacityDataArray[i] = pt2;
+                result.BufferCapacityDataArray[i] = *(sbyte*)t1 == 0 ? null : GetBufferCapacityDataVer1((PFC.tagBufferCapacityData*)t1);
                 ++i;
                 t1 += 5;
             }
