@@ -603,7 +603,7 @@ internal partial class Module1
 
             result.DataType = (DataType)(*((sbyte*)t + 21));     // データタイプ
 
-            result.ISize = (int)*(short*)((byte*)t + 22);   // サイズ（データタイプasciiの時に必要）
+            result.ISize = *(short*)((byte*)t + 22);   // サイズ（データタイプasciiの時に必要）
 
             OutputTypeData _OutputTypeData = new OutputTypeData();
 

@@ -172,8 +172,8 @@ internal partial class Module1
     return new AutoStartData()
     {
       BAutoStart = (uint)*(sbyte*) ((IntPtr) ((void*) t) + 1) > 0U,
-      BTimerStop = (num1 = (int) *(sbyte*) ((IntPtr) ((void*) t) + 2) & 2) != 0,
-      BLoggingStop = (num2 = (int) *(sbyte*) ((IntPtr) ((void*) t) + 3) & 2) != 0,
+      BTimerStop = (num1 = *(sbyte*) ((IntPtr) ((void*) t) + 2) & 2) != 0,
+      BLoggingStop = (num2 = *(sbyte*) ((IntPtr) ((void*) t) + 3) & 2) != 0,
       ITime = (num3 = *(int*) ((IntPtr) ((void*) t) + 4))
     };
   }
@@ -195,7 +195,7 @@ internal partial class Module1
     {
       // This assumes BufferCapacityDataArray already holds at least ten elements created by the
       // SystemSettingData constructor.
-      systemSettingData.BufferCapacityDataArray[index].iBufferCapacity = (int) *(ushort*) tagCommonSettingDataPtr;
+      systemSettingData.BufferCapacityDataArray[index].iBufferCapacity = *(ushort*) tagCommonSettingDataPtr;
       ++index;
       tagCommonSettingDataPtr = (Ver1.tagCommonSettingData*) ((IntPtr) ((void*) tagCommonSettingDataPtr) + 2);
     }
@@ -257,13 +257,13 @@ internal partial class Module1
     Ver1.tagLoggingSettingDataStruct* t)
   {
     LoggingSettingData loggingSettingData = new LoggingSettingData();
-    loggingSettingData.ICodePage = (int) *(ushort*) ((IntPtr) ((void*) t) + 66);
+    loggingSettingData.ICodePage = *(ushort*) ((IntPtr) ((void*) t) + 66);
     Module1.ReadLoggingTypeData((Ver1.tagLoggingTypeDataStruct*) ((IntPtr) ((void*) t) + 68), loggingSettingData);
     loggingSettingData.LoggingIntervalData = Module1.ToDataTagLoggingIntervalDataStruct((Ver1.tagLoggingIntervalDataStruct*) ((IntPtr) ((void*) t) + 104));
     // The interval-start flag lives at offset 1170, outside the interval block read from offset
     // 104. It must be set after LoggingIntervalData is assigned, or the returned object would
     // overwrite it.
-    loggingSettingData.LoggingIntervalData.BloggingIntervalStart = (int) *(sbyte*) ((IntPtr) ((void*) t) + 1170) != 0;
+    loggingSettingData.LoggingIntervalData.BloggingIntervalStart = *(sbyte*) ((IntPtr) ((void*) t) + 1170) != 0;
     Module1.ToDataTagDeviceDataConStruct((Ver1.tagDeviceDataConStruct*) ((IntPtr) ((void*) t) + 218), loggingSettingData);
     // Specified-period logging reads the block at offset 230 as period data. Every other type
     // reads the same bytes as trigger data.
@@ -319,7 +319,7 @@ internal partial class Module1
   {
     LoggingForwardSetting forwardSetting = new LoggingForwardSetting();
     LoggingForwardSetting data;
-    if (((int) *(short*) pTagExtendFunction & 1) != 0)
+    if ((*(short*) pTagExtendFunction & 1) != 0)
       data = Module1.ToDataTagExtendFunctionIndividual((Ver4.tagExtendFunctionIndividual*) ((IntPtr) ((void*) pTagExtendFunction) + 2));
     else
       data = forwardSetting;
@@ -345,7 +345,7 @@ internal partial class Module1
   internal static unsafe uint CalcNativeTagLoggingForwardSetting(
     Ver7.tagLoggingForwardSetting* pStat)
   {
-    return (uint) *(ushort*) ((IntPtr) ((void*) pStat) + 6) + (uint) ((int) *(ushort*) ((IntPtr) ((void*) pStat) + 8) + (int) *(ushort*) ((IntPtr) ((void*) pStat) + 10) + (int) *(ushort*) ((IntPtr) ((void*) pStat) + 12)) + 14U;
+    return (uint) *(ushort*) ((IntPtr) ((void*) pStat) + 6) + (uint) (*(ushort*) ((IntPtr) ((void*) pStat) + 8) + *(ushort*) ((IntPtr) ((void*) pStat) + 10) + *(ushort*) ((IntPtr) ((void*) pStat) + 12)) + 14U;
   }
 
   internal static unsafe Ver7.tagExtendFunctionIndividual* ToNativeTagExtendFunctionIndividual(
@@ -410,7 +410,7 @@ internal partial class Module1
     // block is allocated. Otherwise bit 0 is ORed in, keeping any other bits already set.
     if (src != null && !src.IsDefault())
     {
-      *(short*) pTagExtendFunction = (short) ((int) *(ushort*) pTagExtendFunction | 1);
+      *(short*) pTagExtendFunction = (short) (*(ushort*) pTagExtendFunction | 1);
       Module1.ToNativeTagExtendFunctionIndividual((Ver7.tagExtendFunctionIndividual*) ((IntPtr) ((void*) pTagExtendFunction) + 2), src);
     }
     return pTagExtendFunction;
@@ -421,7 +421,7 @@ internal partial class Module1
   {
     LoggingForwardSetting forwardSetting = new LoggingForwardSetting();
     LoggingForwardSetting data;
-    if (((int) *(short*) pTagExtendFunction & 1) != 0)
+    if ((*(short*) pTagExtendFunction & 1) != 0)
       data = Module1.ToDataTagExtendFunctionIndividual((Ver7.tagExtendFunctionIndividual*) ((IntPtr) ((void*) pTagExtendFunction) + 2));
     else
       data = forwardSetting;
@@ -440,7 +440,7 @@ internal partial class Module1
       // Whenever the extend-function word ends up nonzero, byte 103 of the struct is set to 128.
       // This happens only after the base fields have been written, so that write cannot overwrite
       // the mark.
-      if ((int) *(ushort*) pTagExtendFunction != 0)
+      if (*(ushort*) pTagExtendFunction != 0)
         *(sbyte*) ((IntPtr) ((void*) pLoggingSettingDataStructVer) + 103) = unchecked((sbyte) 128);
     }
     return pLoggingSettingDataStructVer;
@@ -465,7 +465,7 @@ internal partial class Module1
   internal static unsafe uint CalcNativeTagLoggingForwardSetting(
     Ver8.tagLoggingForwardSetting* pStat)
   {
-    return (uint) *(ushort*) ((IntPtr) ((void*) pStat) + 6) + (uint) ((int) *(ushort*) ((IntPtr) ((void*) pStat) + 8) + (int) *(ushort*) ((IntPtr) ((void*) pStat) + 10) + (int) *(ushort*) ((IntPtr) ((void*) pStat) + 12)) + 14U;
+    return (uint) *(ushort*) ((IntPtr) ((void*) pStat) + 6) + (uint) (*(ushort*) ((IntPtr) ((void*) pStat) + 8) + *(ushort*) ((IntPtr) ((void*) pStat) + 10) + *(ushort*) ((IntPtr) ((void*) pStat) + 12)) + 14U;
   }
 
   /// <summary>
