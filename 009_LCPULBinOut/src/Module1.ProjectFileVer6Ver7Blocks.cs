@@ -36,12 +36,12 @@ internal partial class Module1
         *(SByte*)((byte*)t + 40) = 1;
         // Default pass: the device-name string at offset 5, the type byte at 37, the size short at
         // 38, and the output-type block at offsets 0 to 4 are first written from a new DeviceData.
-        var szDeviceData = new DeviceData();
+        var defaultDeviceData = new DeviceData();
         var pDeviceStart = (StringBuffer32*)((byte*)t + 5);
-        SetStringToBinary32(pDeviceStart, szDeviceData.StrDeviceStart);
-        *(SByte*)((byte*)t + 37) = (SByte)szDeviceData.DataType;
-        *(short*)((byte*)t + 38) = (short)szDeviceData.ISize;
-        SetOutputTypeDataStructVer1((_OUTPUTTYPEDATASTRUCT*)t, szDeviceData.OutputTypeData);
+        SetStringToBinary32(pDeviceStart, defaultDeviceData.StrDeviceStart);
+        *(SByte*)((byte*)t + 37) = (SByte)defaultDeviceData.DataType;
+        *(short*)((byte*)t + 38) = (short)defaultDeviceData.ISize;
+        SetOutputTypeDataStructVer1((_OUTPUTTYPEDATASTRUCT*)t, defaultDeviceData.OutputTypeData);
         // Second pass: the name and type always come from src, while the size and output type are
         // replaced only for the data types tested below.
         SetStringToBinary32(pDeviceStart, src.StrDeviceStart);
@@ -363,12 +363,12 @@ internal partial class Module1
         }
 
         *(SByte*)((byte*)t + 40) = 1;
-        var szDeviceData = new DeviceData();
+        var defaultDeviceData = new DeviceData();
         var pDeviceStart = (StringBuffer32*)((byte*)t + 5);
-        SetStringToBinary32(pDeviceStart, szDeviceData.StrDeviceStart);
-        *(SByte*)((byte*)t + 37) = (SByte)szDeviceData.DataType;
-        *(short*)((byte*)t + 38) = (short)szDeviceData.ISize;
-        SetOutputTypeDataStructVer1((_OUTPUTTYPEDATASTRUCT*)t, szDeviceData.OutputTypeData);
+        SetStringToBinary32(pDeviceStart, defaultDeviceData.StrDeviceStart);
+        *(SByte*)((byte*)t + 37) = (SByte)defaultDeviceData.DataType;
+        *(short*)((byte*)t + 38) = (short)defaultDeviceData.ISize;
+        SetOutputTypeDataStructVer1((_OUTPUTTYPEDATASTRUCT*)t, defaultDeviceData.OutputTypeData);
         SetStringToBinary32(pDeviceStart, src.StrDeviceStart);
         *(SByte*)((byte*)t + 37) = (SByte)src.DataType;
         // The size is taken from src only for string and byte devices.
