@@ -33,11 +33,11 @@ internal partial class Module1
         t->BLoggingCollectionEndtiming = (sbyte)(dest.BLoggingCollectionEndtiming ? 1 : 0);
         t->BLoggingCollectionDevice = (sbyte)(dest.BLoggingCollectionDevice ? 1 : 0);
         t->BLoggingCollectionStep = (sbyte)(dest.BLoggingCollectionStep ? 1 : 0);
-        SetStringToBinary32((n*)&t->StrExpressionDevice, dest.StrExpressionDevice);
+        SetStringToBinary32((StringField32*)&t->StrExpressionDevice, dest.StrExpressionDevice);
         t->ConditionalExpression = (sbyte)dest.ConditionalExpression;
         t->CardinalNumber = (sbyte)dest.CardinalNumber;
-        SetStringToBinary7((m*)&t->StrConditionValue, dest.StrConditionValue);
-        SetStringToBinary8((l*)&t->StrProgram, dest.StrProgram);
+        SetStringToBinary7((StringField7*)&t->StrConditionValue, dest.StrConditionValue);
+        SetStringToBinary8((StringField8*)&t->StrProgram, dest.StrProgram);
         t->IStepNumber = dest.IStepNumber;
         t->ExecutionCondition = (sbyte)dest.ExecutionCondition;
         t->BloggingIntervalStart = (sbyte)(dest.BloggingIntervalStart ? 1 : 0);
@@ -52,11 +52,11 @@ internal partial class Module1
         t->BLoggingCollectionEndtiming = (sbyte)(src.BLoggingCollectionEndtiming ? 1 : 0);
         t->BLoggingCollectionDevice = (sbyte)(src.BLoggingCollectionDevice ? 1 : 0);
         t->BLoggingCollectionStep = (sbyte)(src.BLoggingCollectionStep ? 1 : 0);
-        SetStringToBinary32((n*)&t->StrExpressionDevice, src.StrExpressionDevice);
+        SetStringToBinary32((StringField32*)&t->StrExpressionDevice, src.StrExpressionDevice);
         t->ConditionalExpression = (sbyte)src.ConditionalExpression;
         t->CardinalNumber = (sbyte)src.CardinalNumber;
-        SetStringToBinary7((m*)&t->StrConditionValue, src.StrConditionValue);
-        SetStringToBinary8((l*)&t->StrProgram, src.StrProgram);
+        SetStringToBinary7((StringField7*)&t->StrConditionValue, src.StrConditionValue);
+        SetStringToBinary8((StringField8*)&t->StrProgram, src.StrProgram);
         t->IStepNumber = src.IStepNumber;
         t->ExecutionCondition = (sbyte)src.ExecutionCondition;
         t->BloggingIntervalStart = (sbyte)(src.BloggingIntervalStart ? 1 : 0);
@@ -80,11 +80,11 @@ internal partial class Module1
         dest.BLoggingCollectionEndtiming = (t->BLoggingCollectionEndtiming == 0 ? 0 : 1) != 0;
         dest.BLoggingCollectionDevice = (t->BLoggingCollectionDevice == 0 ? 0 : 1) != 0;
         dest.BLoggingCollectionStep = (t->BLoggingCollectionStep == 0 ? 0 : 1) != 0;
-        dest.StrExpressionDevice = GetStringFromBinary32((n*)&t->StrExpressionDevice);
+        dest.StrExpressionDevice = GetStringFromBinary32((StringField32*)&t->StrExpressionDevice);
         dest.ConditionalExpression = (ConditionalExpression)t->ConditionalExpression;
         dest.CardinalNumber = (PointType)t->CardinalNumber;
-        dest.StrConditionValue = GetStringFromBinary7((m*)&t->StrConditionValue);
-        dest.StrProgram = GetStringFromBinary8((l*)&t->StrProgram);
+        dest.StrConditionValue = GetStringFromBinary7((StringField7*)&t->StrConditionValue);
+        dest.StrProgram = GetStringFromBinary8((StringField8*)&t->StrProgram);
         dest.IStepNumber = t->IStepNumber;
         // A stored 0 is replaced by condition 1, so a zeroed record reads back as condition 1; any
         // other byte, for example 3, is kept as (CollectionCondition)3.
@@ -113,11 +113,11 @@ internal partial class Module1
         t->BLogTrg = (sbyte)(dest.BLogTrg ? 1 : 0);
         t->BDeviceChanging = (sbyte)(dest.BDeviceChanging ? 1 : 0);
         t->BDeviceStepNo = (sbyte)(dest.BDeviceStepNo ? 1 : 0);
-        SetStringToBinary32((n*)&t->StrDeviceName, dest.StrDeviceName);
+        SetStringToBinary32((StringField32*)&t->StrDeviceName, dest.StrDeviceName);
         t->DeviceConditionalExpression = (sbyte)dest.DeviceConditionalExpression;
         t->CardinalNumber = (sbyte)dest.CardinalNumber;
-        SetStringToBinary7((m*)&t->StrConditionValue, dest.StrConditionValue);
-        SetStringToBinary8((l*)&t->StrProgram, dest.StrProgram);
+        SetStringToBinary7((StringField7*)&t->StrConditionValue, dest.StrConditionValue);
+        SetStringToBinary8((StringField8*)&t->StrProgram, dest.StrProgram);
         t->IStepNumber = dest.IStepNumber;
         t->ExecutionCondition = (sbyte)dest.ExecutionCondition;
         t->BTriggerOperation = (sbyte)(dest.BTriggerOperation ? 1 : 0);
@@ -125,11 +125,11 @@ internal partial class Module1
         t->BLogTrg = (sbyte)(src.BLogTrg ? 1 : 0);
         t->BDeviceChanging = (sbyte)(src.BDeviceChanging ? 1 : 0);
         t->BDeviceStepNo = (sbyte)(src.BDeviceStepNo ? 1 : 0);
-        SetStringToBinary32((n*)&t->StrDeviceName, src.StrDeviceName);
+        SetStringToBinary32((StringField32*)&t->StrDeviceName, src.StrDeviceName);
         t->DeviceConditionalExpression = (sbyte)src.DeviceConditionalExpression;
         t->CardinalNumber = (sbyte)src.CardinalNumber;
-        SetStringToBinary7((m*)&t->StrConditionValue, src.StrConditionValue);
-        SetStringToBinary8((l*)&t->StrProgram, src.StrProgram);
+        SetStringToBinary7((StringField7*)&t->StrConditionValue, src.StrConditionValue);
+        SetStringToBinary8((StringField8*)&t->StrProgram, src.StrProgram);
         t->IStepNumber = src.IStepNumber;
         t->ExecutionCondition = (sbyte)src.ExecutionCondition;
         t->BTriggerOperation = (sbyte)(src.BTriggerOperation ? 1 : 0);
@@ -146,11 +146,11 @@ internal partial class Module1
         dest.BLogTrg = (t->BLogTrg == 0 ? 0 : 1) != 0;
         dest.BDeviceChanging = (t->BDeviceChanging == 0 ? 0 : 1) != 0;
         dest.BDeviceStepNo = (t->BDeviceStepNo == 0 ? 0 : 1) != 0;
-        dest.StrDeviceName = GetStringFromBinary32((n*)&t->StrDeviceName);
+        dest.StrDeviceName = GetStringFromBinary32((StringField32*)&t->StrDeviceName);
         dest.DeviceConditionalExpression = (ConditionalExpression)t->DeviceConditionalExpression;
         dest.CardinalNumber = (PointType)t->CardinalNumber;
-        dest.StrConditionValue = GetStringFromBinary7((m*)&t->StrConditionValue);
-        dest.StrProgram = GetStringFromBinary8((l*)&t->StrProgram);
+        dest.StrConditionValue = GetStringFromBinary7((StringField7*)&t->StrConditionValue);
+        dest.StrProgram = GetStringFromBinary8((StringField8*)&t->StrProgram);
         dest.IStepNumber = t->IStepNumber;
         // As in the interval reader, a stored 0 reads back as condition 1 and any other byte is
         // cast unchanged.
@@ -208,24 +208,24 @@ internal partial class Module1
         // off.
         if (GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary.loggingSettingData.LoggingIntervalData.LoggingIntervalType == LoggingIntervalType.HighSpeed)
         {
-            SetStringToBinary32((n*)&t->StrDateFormat, "YYYY/MM/DD hh:mm:ss.sss");
+            SetStringToBinary32((StringField32*)&t->StrDateFormat, "YYYY/MM/DD hh:mm:ss.sss");
         }
         else
         {
-            SetStringToBinary32((n*)&t->StrDateFormat, "YYYY/MM/DD hh:mm:ss.s");
+            SetStringToBinary32((StringField32*)&t->StrDateFormat, "YYYY/MM/DD hh:mm:ss.s");
         }
 
         t->BTriggerOutput = (sbyte)(dest.BTriggerOutput ? 1 : 0);
-        SetStringToBinary32((n*)&t->StrTriggerOccurrence, dest.StrTriggerOccurrence);
+        SetStringToBinary32((StringField32*)&t->StrTriggerOccurrence, dest.StrTriggerOccurrence);
         t->BIndexOutput = (sbyte)(dest.BIndexOutput ? 1 : 0);
         t->BFileCommentOutput = (sbyte)(dest.BFileCommentOutput ? 1 : 0);
-        SetStringToBinary514((k*)&t->StrFileComment, dest.StrFileComment);
+        SetStringToBinary514((StringField514*)&t->StrFileComment, dest.StrFileComment);
         t->BDateOutput = (sbyte)(src.BDateOutput ? 1 : 0);
         // src's format replaces the default only when date output is on; with it off, the record
         // keeps the interval-based default rather than src.StrDateFormat.
         if (src.BDateOutput)
         {
-            SetStringToBinary32((n*)&t->StrDateFormat, src.StrDateFormat);
+            SetStringToBinary32((StringField32*)&t->StrDateFormat, src.StrDateFormat);
         }
 
         // Trigger output is allowed only for a LOGGING setting whose logging type is TRIGGER.
@@ -240,7 +240,7 @@ internal partial class Module1
                     t->BTriggerOutput = (sbyte)(src.BTriggerOutput ? 1 : 0);
                     if (src.BTriggerOutput)
                     {
-                        SetStringToBinary32((n*)&t->StrTriggerOccurrence, src.StrTriggerOccurrence);
+                        SetStringToBinary32((StringField32*)&t->StrTriggerOccurrence, src.StrTriggerOccurrence);
                     }
                 }
                 else
@@ -266,9 +266,9 @@ internal partial class Module1
         t->BStepNoOutput = (sbyte)(src.BStepNoOutput ? 1 : 0);
         t->BDeviceCommentOutput = (sbyte)(src.BDeviceCommentOutput ? 1 : 0);
         t->DeviceCommentDriveNo = (sbyte)src.DeviceCommentDriveNo;
-        SetStringToBinary8((l*)&t->StrDeviceCommentFileName, src.StrDeviceCommentFileName);
+        SetStringToBinary8((StringField8*)&t->StrDeviceCommentFileName, src.StrDeviceCommentFileName);
         t->BFileCommentOutput = (sbyte)(src.BFileCommentOutput ? 1 : 0);
-        SetStringToBinary514((k*)&t->StrFileComment, src.StrFileComment);
+        SetStringToBinary514((StringField514*)&t->StrFileComment, src.StrFileComment);
         return t;
     }
 
@@ -281,18 +281,18 @@ internal partial class Module1
     {
         var dest = new LoggingCsvData();
         dest.BDateOutput = (t->BDateOutput == 0 ? 0 : 1) != 0;
-        dest.StrDateFormat = GetStringFromBinary32((n*)&t->StrDateFormat);
+        dest.StrDateFormat = GetStringFromBinary32((StringField32*)&t->StrDateFormat);
         dest.BTriggerOutput = (t->BTriggerOutput == 0 ? 0 : 1) != 0;
-        dest.StrTriggerOccurrence = GetStringFromBinary32((n*)&t->StrTriggerOccurrence);
+        dest.StrTriggerOccurrence = GetStringFromBinary32((StringField32*)&t->StrTriggerOccurrence);
         dest.BIndexOutput = (t->BIndexOutput == 0 ? 0 : 1) != 0;
         dest.BDataCollectionIntervalOutput = (t->BDataCollectionIntervalOutput == 0 ? 0 : 1) != 0;
         dest.BProgramNameOutput = (t->BProgramNameOutput == 0 ? 0 : 1) != 0;
         dest.BStepNoOutput = (t->BStepNoOutput == 0 ? 0 : 1) != 0;
         dest.BDeviceCommentOutput = (t->BDeviceCommentOutput == 0 ? 0 : 1) != 0;
         dest.DeviceCommentDriveNo = (DeviceCommentDriveNo)t->DeviceCommentDriveNo;
-        dest.StrDeviceCommentFileName = GetStringFromBinary8((l*)&t->StrDeviceCommentFileName);
+        dest.StrDeviceCommentFileName = GetStringFromBinary8((StringField8*)&t->StrDeviceCommentFileName);
         dest.BFileCommentOutput = (t->BFileCommentOutput == 0 ? 0 : 1) != 0;
-        dest.StrFileComment = GetStringFromBinary514((k*)&t->StrFileComment);
+        dest.StrFileComment = GetStringFromBinary514((StringField514*)&t->StrFileComment);
         return dest;
     }
 
@@ -303,7 +303,7 @@ internal partial class Module1
     unsafe internal static _LOGGINGSAVEDATASTRUCT* SetLoggingSaveDataStructVer1(_LOGGINGSAVEDATASTRUCT* t, LoggingSaveData src)
     {
         var dest = new LoggingSaveData();
-        SetStringToBinary32((n*)&t->StrFileName, dest.StrFileName);
+        SetStringToBinary32((StringField32*)&t->StrFileName, dest.StrFileName);
         t->FileChangeType = (sbyte)dest.FileChangeType;
         t->ILineSize = dest.ILineSize;
         t->IFileSize = dest.IFileSize;
@@ -312,7 +312,7 @@ internal partial class Module1
         t->BFileAddTime = (sbyte)(dest.BFileAddTime ? 1 : 0);
         t->IFileCount = dest.IFileCount;
         t->FileExcessType = (sbyte)dest.FileExcessType;
-        SetStringToBinary32((n*)&t->StrFileName, src.StrFileName);
+        SetStringToBinary32((StringField32*)&t->StrFileName, src.StrFileName);
         t->FileChangeType = (sbyte)src.FileChangeType;
         // For LINE, only ILineSize comes from src, and for FILE_SIZE, only IFileSize; the other
         // size keeps its default, and any other change type keeps both defaults. For example, src
@@ -343,7 +343,7 @@ internal partial class Module1
     {
         var dest = new LoggingSaveData
         {
-            StrFileName = GetStringFromBinary32((n*)&t->StrFileName),
+            StrFileName = GetStringFromBinary32((StringField32*)&t->StrFileName),
             FileChangeType = (FileChangeType)t->FileChangeType,
             ILineSize = t->ILineSize,
             IFileSize = t->IFileSize,

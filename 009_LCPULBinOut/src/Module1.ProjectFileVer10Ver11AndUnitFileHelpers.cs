@@ -46,7 +46,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			// Shared with ReadLoggingTypeData, which decodes names with this code page, so it must
 			// be set before that method runs.
 			CSettingBinary.m_iUnitCodePage = *codePage;
-			setting.StrLoggingName = GetStringFromBinary32((n*)(raw + 6542));
+			setting.StrLoggingName = GetStringFromBinary32((StringField32*)(raw + 6542));
 			int index = 0;
 			LoggingLineData lineData;
 			byte* device = raw;
@@ -82,7 +82,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			// These three fields sit after the forwarding block at 6876, 6877 and 6941, and they
 			// overwrite the matching properties on the objects just returned by GetLoggingSaveDataVer1 and GetLoggingForwardSetting.
 			setting.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(int)(sbyte)(*(raw + 6876));
-			setting.LoggingSaveData.strSaveFileFormat = GetStringFromBinary64((j*)(raw + 6877));
+			setting.LoggingSaveData.strSaveFileFormat = GetStringFromBinary64((StringField64*)(raw + 6877));
 			setting.LoggingForwardSetting.BExtendForwardSetting = *(raw + 6941);
 			return setting;
 		}
@@ -114,7 +114,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			defaults = new LoggingSettingData();
 			// The default name and device table written here are replaced by the values from src
 			// further down.
-			SetStringToBinary32((n*)(raw + 6588), defaults.StrLoggingName);
+			SetStringToBinary32((StringField32*)(raw + 6588), defaults.StrLoggingName);
 			defaultIndex = 0;
 			byte* deviceIndex, device;
 			byte* defaultDevice = raw;
@@ -137,7 +137,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			SetLoggingCsvDataStructVer1((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944), defaults.LoggingCsvData);
 			SetLoggingSaveDataStructVer1((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539), defaults.LoggingSaveData);
 			SetLoggingForwardSettingStruct((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6624), defaults.LoggingForwardSetting);
-			SetStringToBinary32((n*)(raw + 6588), src.StrLoggingName);
+			SetStringToBinary32((StringField32*)(raw + 6588), src.StrLoggingName);
 			index = 0;
 			device = raw;
 			deviceIndex = raw + 5324;
@@ -180,7 +180,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			byte* raw = (byte*)t;
 			setting.ICodePage = *(int*)(raw + 6620);
 			CSettingBinary.m_iUnitCodePage = *(int*)(raw + 6620);
-			setting.StrLoggingName = GetStringFromBinary32((n*)(raw + 6588));
+			setting.StrLoggingName = GetStringFromBinary32((StringField32*)(raw + 6588));
 			int index = 0;
 			LoggingLineData lineData;
 			byte* deviceIndex;

@@ -47,7 +47,7 @@ internal partial class Module1
 		// First pass: every field is written from a fresh object so that the conditional writes in
 		// the second pass leave known values behind.
 		LoggingSettingData loggingSettingData = new LoggingSettingData();
-		Module1.SetStringToBinary32((n*)((byte*)t + 6547L), loggingSettingData.StrLoggingName);
+		Module1.SetStringToBinary32((StringField32*)((byte*)t + 6547L), loggingSettingData.StrLoggingName);
 		int num = 0;
 		_LOGGINGSETTINGDATASTRUCT_VER7* ptr3 = t;
 		// ptr4 walks the index array in 4-byte steps while ptr3 walks the device slots in 41-byte
@@ -72,7 +72,7 @@ internal partial class Module1
 		Module1.COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6583L), loggingSettingData.LoggingForwardSetting);
 		// Second pass: the same fields are written again from src, which replaces the values from
 		// the first pass.
-		Module1.SetStringToBinary32((n*)((byte*)t + 6547L), src.StrLoggingName);
+		Module1.SetStringToBinary32((StringField32*)((byte*)t + 6547L), src.StrLoggingName);
 		int num2 = 0;
 		_LOGGINGSETTINGDATASTRUCT_VER7* ptr5 = t;
 		_LOGGINGSETTINGDATASTRUCT_VER7* ptr6 = (_LOGGINGSETTINGDATASTRUCT_VER7*)((byte*)t + 5324L);
@@ -110,7 +110,7 @@ internal partial class Module1
 		LoggingSettingData loggingSettingData = new LoggingSettingData();
 		loggingSettingData.ICodePage = *(int*)((byte*)t + 6579L);
 		CSettingBinary.m_iUnitCodePage = *(int*)((byte*)t + 6579L);
-		loggingSettingData.StrLoggingName = Module1.GetStringFromBinary32((n*)((byte*)t + 6547L));
+		loggingSettingData.StrLoggingName = Module1.GetStringFromBinary32((StringField32*)((byte*)t + 6547L));
 		int num = 0;
 		_LOGGINGSETTINGDATASTRUCT_VER7* ptr = t;
 		_LOGGINGSETTINGDATASTRUCT_VER7* ptr2 = (_LOGGINGSETTINGDATASTRUCT_VER7*)((byte*)t + 5324L);
@@ -162,11 +162,11 @@ internal partial class Module1
 		*(sbyte*)((byte*)t + 40L) = 1;
 		DeviceData deviceData = new DeviceData();
 		_DEVICEDATASTRUCT_8* ptr = (_DEVICEDATASTRUCT_8*)((byte*)t + 5L);
-		Module1.SetStringToBinary32((n*)ptr, deviceData.StrDeviceStart);
+		Module1.SetStringToBinary32((StringField32*)ptr, deviceData.StrDeviceStart);
 		*(sbyte*)((byte*)t + 37L) = (sbyte)deviceData.DataType;
 		*(short*)((byte*)t + 38L) = (short)deviceData.ISize;
 		Module1.SetOutputTypeDataStructVer1((_OUTPUTTYPEDATASTRUCT*)t, deviceData.OutputTypeData);
-		Module1.SetStringToBinary32((n*)ptr, src.StrDeviceStart);
+		Module1.SetStringToBinary32((StringField32*)ptr, src.StrDeviceStart);
 		*(sbyte*)((byte*)t + 37L) = (sbyte)src.DataType;
 		// Only Binary and String entries store their own size. Every other type keeps the size from
 		// the fresh object written above.
@@ -202,7 +202,7 @@ internal partial class Module1
 			return null;
 		}
 		DeviceData deviceData = new DeviceData();
-		deviceData.StrDeviceStart = Module1.GetStringFromBinary32((n*)((byte*)t + 5L));
+		deviceData.StrDeviceStart = Module1.GetStringFromBinary32((StringField32*)((byte*)t + 5L));
 		deviceData.DataType = (DataType)(*(sbyte*)((byte*)t + 37L));
 		deviceData.ISize = *(short*)((byte*)t + 38L);
 		OutputTypeData outputTypeData = new OutputTypeData();
@@ -231,7 +231,7 @@ internal partial class Module1
 		}
 		CSettingBinary.m_iUnitCodePage = *(int*)((byte*)t + 6574L);
 		LoggingSettingData loggingSettingData = new LoggingSettingData();
-		Module1.SetStringToBinary32((n*)((byte*)t + 6542L), loggingSettingData.StrLoggingName);
+		Module1.SetStringToBinary32((StringField32*)((byte*)t + 6542L), loggingSettingData.StrLoggingName);
 		int num = 0;
 		_LOGGINGSETTINGDATASTRUCT_VER8* ptr3 = t;
 		// The index array starts at 5319. Adding 128 indexes of 4 bytes each gives 5831, where the
@@ -254,7 +254,7 @@ internal partial class Module1
 		Module1.SetLoggingCsvDataStructVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898L), loggingSettingData.LoggingCsvData);
 		Module1.SetLoggingSaveDataStructVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493L), loggingSettingData.LoggingSaveData);
 		Module1.COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6578L), loggingSettingData.LoggingForwardSetting);
-		Module1.SetStringToBinary32((n*)((byte*)t + 6542L), src.StrLoggingName);
+		Module1.SetStringToBinary32((StringField32*)((byte*)t + 6542L), src.StrLoggingName);
 		int num2 = 0;
 		_LOGGINGSETTINGDATASTRUCT_VER8* ptr5 = t;
 		_LOGGINGSETTINGDATASTRUCT_VER8* ptr6 = (_LOGGINGSETTINGDATASTRUCT_VER8*)((byte*)t + 5319L);
@@ -279,7 +279,7 @@ internal partial class Module1
 		Module1.SetLoggingSaveDataStructVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493L), src.LoggingSaveData);
 		Module1.COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6578L), src.LoggingForwardSetting);
 		*(byte*)((byte*)t + 6780L) = (byte)src.LoggingSaveData.BFormatSettingEnable;
-		Module1.SetStringToBinary64((j*)((byte*)t + 6781L), src.LoggingSaveData.strSaveFileFormat);
+		Module1.SetStringToBinary64((StringField64*)((byte*)t + 6781L), src.LoggingSaveData.strSaveFileFormat);
 		*(byte*)((byte*)t + 6845L) = src.LoggingForwardSetting.BExtendForwardSetting;
 		return t;
 	}
@@ -297,7 +297,7 @@ internal partial class Module1
 		}
 		loggingSettingData.ICodePage = *(int*)((byte*)t + 6574L);
 		CSettingBinary.m_iUnitCodePage = *(int*)((byte*)t + 6574L);
-		loggingSettingData.StrLoggingName = Module1.GetStringFromBinary32((n*)((byte*)t + 6542L));
+		loggingSettingData.StrLoggingName = Module1.GetStringFromBinary32((StringField32*)((byte*)t + 6542L));
 		int num = 0;
 		_LOGGINGSETTINGDATASTRUCT_VER8* ptr = t;
 		_LOGGINGSETTINGDATASTRUCT_VER8* ptr2 = (_LOGGINGSETTINGDATASTRUCT_VER8*)((byte*)t + 5319L);
@@ -330,7 +330,7 @@ internal partial class Module1
 		// The save and forward objects built just above are modified in place with the version 8
 		// extension fields, so those helpers must return non-null objects.
 		loggingSettingData.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(*(sbyte*)((byte*)t + 6780L));
-		loggingSettingData.LoggingSaveData.strSaveFileFormat = Module1.GetStringFromBinary64((j*)((byte*)t + 6781L));
+		loggingSettingData.LoggingSaveData.strSaveFileFormat = Module1.GetStringFromBinary64((StringField64*)((byte*)t + 6781L));
 		loggingSettingData.LoggingForwardSetting.BExtendForwardSetting = *(byte*)((byte*)t + 6845L);
 		return loggingSettingData;
 	}
@@ -343,17 +343,17 @@ internal partial class Module1
 	internal unsafe static _LOGGINGSPECIFIEDPERIODSTRUCT* SetLoggingSpecifiedPeriodDataStruct(_LOGGINGSPECIFIEDPERIODSTRUCT* t, LoggingSpecifiedPeriodData src)
 	{
 		LoggingSpecifiedPeriodData loggingSpecifiedPeriodData = new LoggingSpecifiedPeriodData();
-		Module1.SetStringToBinary32((n*)t, loggingSpecifiedPeriodData.StrDeviceName);
+		Module1.SetStringToBinary32((StringField32*)t, loggingSpecifiedPeriodData.StrDeviceName);
 		*(sbyte*)((byte*)t + 32L) = (sbyte)loggingSpecifiedPeriodData.DeviceConditionalExpression;
 		*(sbyte*)((byte*)t + 33L) = (sbyte)loggingSpecifiedPeriodData.CardinalNumber;
 		// t2 is computed once and reused by both passes, so each pass writes the condition value
 		// to the same place.
 		_LOGGINGSPECIFIEDPERIODSTRUCT* t2 = (_LOGGINGSPECIFIEDPERIODSTRUCT*)((byte*)t + 34L);
-		Module1.SetStringToBinary7((m*)t2, loggingSpecifiedPeriodData.StrConditionValue);
-		Module1.SetStringToBinary32((n*)t, src.StrDeviceName);
+		Module1.SetStringToBinary7((StringField7*)t2, loggingSpecifiedPeriodData.StrConditionValue);
+		Module1.SetStringToBinary32((StringField32*)t, src.StrDeviceName);
 		*(sbyte*)((byte*)t + 32L) = (sbyte)src.DeviceConditionalExpression;
 		*(sbyte*)((byte*)t + 33L) = (sbyte)src.CardinalNumber;
-		Module1.SetStringToBinary7((m*)t2, src.StrConditionValue);
+		Module1.SetStringToBinary7((StringField7*)t2, src.StrConditionValue);
 		return t;
 	}
 }

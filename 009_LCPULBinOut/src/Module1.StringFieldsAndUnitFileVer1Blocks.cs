@@ -36,18 +36,18 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe string GetStringFromBinary514(k* t) => ReadField((sbyte*)t, 514);
-    internal static unsafe void SetStringToBinary514(k* t, string src) => WriteField((sbyte*)t, 514, src);
-    internal static unsafe string GetStringFromBinary8(l* t) => ReadField((sbyte*)t, 8);
-    internal static unsafe void SetStringToBinary8(l* t, string src) => WriteField((sbyte*)t, 8, src);
-    internal static unsafe string GetStringFromBinary7(m* t) => ReadField((sbyte*)t, 7);
-    internal static unsafe void SetStringToBinary7(m* t, string src) => WriteField((sbyte*)t, 7, src);
-    internal static unsafe string GetStringFromBinary32(n* t) => ReadField((sbyte*)t, 32);
-    internal static unsafe void SetStringToBinary32(n* t, string src) => WriteField((sbyte*)t, 32, src);
-    internal static unsafe string GetStringFromBinary16(o* t) => ReadField((sbyte*)t, 16);
-    internal static unsafe void SetStringToBinary16(o* t, string src) => WriteField((sbyte*)t, 16, src);
-    internal static unsafe string GetStringFromBinary64(j* t) => ReadField((sbyte*)t, 64);
-    internal static unsafe void SetStringToBinary64(j* t, string src) => WriteField((sbyte*)t, 64, src);
+    internal static unsafe string GetStringFromBinary514(StringField514* t) => ReadField((sbyte*)t, 514);
+    internal static unsafe void SetStringToBinary514(StringField514* t, string src) => WriteField((sbyte*)t, 514, src);
+    internal static unsafe string GetStringFromBinary8(StringField8* t) => ReadField((sbyte*)t, 8);
+    internal static unsafe void SetStringToBinary8(StringField8* t, string src) => WriteField((sbyte*)t, 8, src);
+    internal static unsafe string GetStringFromBinary7(StringField7* t) => ReadField((sbyte*)t, 7);
+    internal static unsafe void SetStringToBinary7(StringField7* t, string src) => WriteField((sbyte*)t, 7, src);
+    internal static unsafe string GetStringFromBinary32(StringField32* t) => ReadField((sbyte*)t, 32);
+    internal static unsafe void SetStringToBinary32(StringField32* t, string src) => WriteField((sbyte*)t, 32, src);
+    internal static unsafe string GetStringFromBinary16(StringField16* t) => ReadField((sbyte*)t, 16);
+    internal static unsafe void SetStringToBinary16(StringField16* t, string src) => WriteField((sbyte*)t, 16, src);
+    internal static unsafe string GetStringFromBinary64(StringField64* t) => ReadField((sbyte*)t, 64);
+    internal static unsafe void SetStringToBinary64(StringField64* t, string src) => WriteField((sbyte*)t, 64, src);
     internal static unsafe string GetStringFromBinary7(StringBuffer7* t) => ReadField((sbyte*)t, 7);
     internal static unsafe void SetStringToBinary7(StringBuffer7* t, string src) => WriteField((sbyte*)t, 7, src);
     internal static unsafe string GetStringFromBinary8(StringBuffer8* t) => ReadField((sbyte*)t, 8);
@@ -144,7 +144,7 @@ internal partial class Module1
     internal static unsafe Ver8.tagExtendSaveSetting* ToNativeTagExtendSaveSetting(Ver8.tagExtendSaveSetting* t, LoggingSaveData src)
     {
         *(byte*)t = (byte)src.BFormatSettingEnable;
-        SetStringToBinary64((j*)((byte*)t + 1), src.strSaveFileFormat);
+        SetStringToBinary64((StringField64*)((byte*)t + 1), src.strSaveFileFormat);
         SetExtendSaveSetting(t, src.strSaveFileFormat ?? string.Empty);
         return t;
     }
@@ -153,7 +153,7 @@ internal partial class Module1
     {
         ExtendSaveSetting result = new ExtendSaveSetting();
         result.BFormatSettingEnable = (SaveFileSettingType)(*(sbyte*)t);
-        result.strSaveFileFormat = GetStringFromBinary64((j*)((byte*)t + 1));
+        result.strSaveFileFormat = GetStringFromBinary64((StringField64*)((byte*)t + 1));
         return result;
     }
 

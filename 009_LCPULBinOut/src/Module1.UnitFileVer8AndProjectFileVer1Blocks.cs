@@ -551,13 +551,13 @@ internal partial class Module1
         DeviceData _DeviceData = new DeviceData();
 
         byte* pt0 = (byte*)t + 0x5;
-        SetStringToBinary16((o*)pt0, _DeviceData.StrDeviceStart);  // 開始デバイス（ビッグエンディアンのまま出力する）
+        SetStringToBinary16((StringField16*)pt0, _DeviceData.StrDeviceStart);  // 開始デバイス（ビッグエンディアンのまま出力する）
         *((sbyte*)t + 21) = (sbyte)(_DeviceData.DataType);  // データタイプ
         *(short*)((byte*)t + 22) = (short)_DeviceData.ISize;// サイズ（データタイプasciiの時に必要）
 
         SetOutputTypeDataStructVer1((PFC._OUTPUTTYPEDATASTRUCT*)t, _DeviceData.OutputTypeData);
 
-        SetStringToBinary16((o*)pt0, src.StrDeviceStart);  // 開始デバイス（ビッグエンディアンのまま出力する）
+        SetStringToBinary16((StringField16*)pt0, src.StrDeviceStart);  // 開始デバイス（ビッグエンディアンのまま出力する）
         *((sbyte*)t + 21) = (sbyte)(src.DataType);  // データタイプ
 
         // Size comes from src only for String and Binary; other types keep the default size.
@@ -599,7 +599,7 @@ internal partial class Module1
         {
             DeviceData result = new DeviceData();
 
-            result.StrDeviceStart = GetStringFromBinary16((o*)((byte*)t + 0x5));  // 開始デバイス（ビッグエンディアンのまま出力する）
+            result.StrDeviceStart = GetStringFromBinary16((StringField16*)((byte*)t + 0x5));  // 開始デバイス（ビッグエンディアンのまま出力する）
 
             result.DataType = (DataType)(*((sbyte*)t + 21));     // データタイプ
 

@@ -21,7 +21,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer1
     internal struct _DEVICEDATASTRUCT
     {
         public _OUTPUTTYPEDATASTRUCT OutputTypeData;
-        public o StrDeviceStart;
+        public StringField16 StrDeviceStart;
         public sbyte DataType;
         public short ISize;
         public sbyte BUse;
@@ -46,11 +46,11 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer1
         public sbyte BLoggingCollectionEndtiming;
         public sbyte BLoggingCollectionDevice;
         public sbyte BLoggingCollectionStep;
-        public n StrExpressionDevice;
+        public StringField32 StrExpressionDevice;
         public sbyte ConditionalExpression;
         public sbyte CardinalNumber;
-        public m StrConditionValue;
-        public l StrProgram;
+        public StringField7 StrConditionValue;
+        public StringField8 StrProgram;
         public int IStepNumber;
         public sbyte ExecutionCondition;
         public sbyte BloggingIntervalStart;
@@ -63,11 +63,11 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer1
         public sbyte BLogTrg;
         public sbyte BDeviceChanging;
         public sbyte BDeviceStepNo;
-        public n StrDeviceName;
+        public StringField32 StrDeviceName;
         public sbyte DeviceConditionalExpression;
         public sbyte CardinalNumber;
-        public m StrConditionValue;
-        public l StrProgram;
+        public StringField7 StrConditionValue;
+        public StringField8 StrProgram;
         public int IStepNumber;
         public sbyte ExecutionCondition;
         public sbyte BTriggerOperation;
@@ -84,24 +84,24 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer1
     internal struct _LOGGINGCSVDATASTRUCT
     {
         public sbyte BDateOutput;
-        public n StrDateFormat;
+        public StringField32 StrDateFormat;
         public sbyte BTriggerOutput;
-        public n StrTriggerOccurrence;
+        public StringField32 StrTriggerOccurrence;
         public sbyte BIndexOutput;
         public sbyte BDataCollectionIntervalOutput;
         public sbyte BProgramNameOutput;
         public sbyte BStepNoOutput;
         public sbyte BDeviceCommentOutput;
         public sbyte DeviceCommentDriveNo;
-        public l StrDeviceCommentFileName;
+        public StringField8 StrDeviceCommentFileName;
         public sbyte BFileCommentOutput;
-        public k StrFileComment;
+        public StringField514 StrFileComment;
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1, Size = 49)]
     internal struct _LOGGINGSAVEDATASTRUCT
     {
-        public n StrFileName;
+        public StringField32 StrFileName;
         public sbyte FileChangeType;
         public int ILineSize;
         public int IFileSize;

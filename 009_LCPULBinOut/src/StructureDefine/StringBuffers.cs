@@ -7,27 +7,27 @@ using System.Runtime.InteropServices;
 
 /// <summary>64-byte save file format.</summary>
 [StructLayout(LayoutKind.Sequential, Pack = 1, Size = 64)]
-internal unsafe struct j { public fixed sbyte Value[64]; }
+internal unsafe struct StringField64 { public fixed sbyte Value[64]; }
 
 /// <summary>514-byte file comment.</summary>
 [StructLayout(LayoutKind.Sequential, Pack = 1, Size = 514)]
-internal unsafe struct k { public fixed sbyte Value[514]; }
+internal unsafe struct StringField514 { public fixed sbyte Value[514]; }
 
 /// <summary>8-byte program or comment file name.</summary>
 [StructLayout(LayoutKind.Sequential, Pack = 1, Size = 8)]
-internal unsafe struct l { public fixed sbyte Value[8]; }
+internal unsafe struct StringField8 { public fixed sbyte Value[8]; }
 
 /// <summary>7-byte condition value.</summary>
 [StructLayout(LayoutKind.Sequential, Pack = 1, Size = 7)]
-internal unsafe struct m { public fixed sbyte Value[7]; }
+internal unsafe struct StringField7 { public fixed sbyte Value[7]; }
 
 /// <summary>32-byte name, device or format.</summary>
 [StructLayout(LayoutKind.Sequential, Pack = 1, Size = 32)]
-internal unsafe struct n { public fixed sbyte Value[32]; }
+internal unsafe struct StringField32 { public fixed sbyte Value[32]; }
 
 /// <summary>16-byte start device of a version 1 device record.</summary>
 [StructLayout(LayoutKind.Sequential, Pack = 1, Size = 16)]
-internal unsafe struct o { public fixed sbyte Value[16]; }
+internal unsafe struct StringField16 { public fixed sbyte Value[16]; }
 
 namespace b
 {
