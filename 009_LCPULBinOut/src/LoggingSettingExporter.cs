@@ -19,7 +19,7 @@ internal partial class Module1
     /// Writes src into the record at t and returns the same pointer so calls can be chained; t must
     /// point to a writable record.
     /// </summary>
-    unsafe internal static _LOGGINGINTERVALDATASTRUCT* fg(_LOGGINGINTERVALDATASTRUCT* t, LoggingIntervalData src)
+    unsafe internal static _LOGGINGINTERVALDATASTRUCT* SetLoggingIntervalDataStructVer1(_LOGGINGINTERVALDATASTRUCT* t, LoggingIntervalData src)
     {
         var dest = new LoggingIntervalData();
         // Enum values and booleans are narrowed to sbyte; booleans become 1 or 0, and an enum
@@ -33,11 +33,11 @@ internal partial class Module1
         t->BLoggingCollectionEndtiming = (sbyte)(dest.BLoggingCollectionEndtiming ? 1 : 0);
         t->BLoggingCollectionDevice = (sbyte)(dest.BLoggingCollectionDevice ? 1 : 0);
         t->BLoggingCollectionStep = (sbyte)(dest.BLoggingCollectionStep ? 1 : 0);
-        hl((n*)&t->StrExpressionDevice, dest.StrExpressionDevice);
+        SetStringToBinary32((StringField32*)&t->StrExpressionDevice, dest.StrExpressionDevice);
         t->ConditionalExpression = (sbyte)dest.ConditionalExpression;
         t->CardinalNumber = (sbyte)dest.CardinalNumber;
-        hj((m*)&t->StrConditionValue, dest.StrConditionValue);
-        hh((l*)&t->StrProgram, dest.StrProgram);
+        SetStringToBinary7((StringField7*)&t->StrConditionValue, dest.StrConditionValue);
+        SetStringToBinary8((StringField8*)&t->StrProgram, dest.StrProgram);
         t->IStepNumber = dest.IStepNumber;
         t->ExecutionCondition = (sbyte)dest.ExecutionCondition;
         t->BloggingIntervalStart = (sbyte)(dest.BloggingIntervalStart ? 1 : 0);
@@ -52,11 +52,11 @@ internal partial class Module1
         t->BLoggingCollectionEndtiming = (sbyte)(src.BLoggingCollectionEndtiming ? 1 : 0);
         t->BLoggingCollectionDevice = (sbyte)(src.BLoggingCollectionDevice ? 1 : 0);
         t->BLoggingCollectionStep = (sbyte)(src.BLoggingCollectionStep ? 1 : 0);
-        hl((n*)&t->StrExpressionDevice, src.StrExpressionDevice);
+        SetStringToBinary32((StringField32*)&t->StrExpressionDevice, src.StrExpressionDevice);
         t->ConditionalExpression = (sbyte)src.ConditionalExpression;
         t->CardinalNumber = (sbyte)src.CardinalNumber;
-        hj((m*)&t->StrConditionValue, src.StrConditionValue);
-        hh((l*)&t->StrProgram, src.StrProgram);
+        SetStringToBinary7((StringField7*)&t->StrConditionValue, src.StrConditionValue);
+        SetStringToBinary8((StringField8*)&t->StrProgram, src.StrProgram);
         t->IStepNumber = src.IStepNumber;
         t->ExecutionCondition = (sbyte)src.ExecutionCondition;
         t->BloggingIntervalStart = (sbyte)(src.BloggingIntervalStart ? 1 : 0);
@@ -67,7 +67,7 @@ internal partial class Module1
     /// Reads the record at t into a new object and never writes to t. Enum bytes are cast without
     /// range checks, so an unknown byte yields an enum value with no named member.
     /// </summary>
-    unsafe internal static LoggingIntervalData fh(_LOGGINGINTERVALDATASTRUCT* t)
+    unsafe internal static LoggingIntervalData GetLoggingIntervalDataVer1(_LOGGINGINTERVALDATASTRUCT* t)
     {
         var dest = new LoggingIntervalData();
         dest.LoggingIntervalType = (LoggingIntervalType)t->LoggingIntervalType;
@@ -80,11 +80,11 @@ internal partial class Module1
         dest.BLoggingCollectionEndtiming = (t->BLoggingCollectionEndtiming == 0 ? 0 : 1) != 0;
         dest.BLoggingCollectionDevice = (t->BLoggingCollectionDevice == 0 ? 0 : 1) != 0;
         dest.BLoggingCollectionStep = (t->BLoggingCollectionStep == 0 ? 0 : 1) != 0;
-        dest.StrExpressionDevice = hk((n*)&t->StrExpressionDevice);
+        dest.StrExpressionDevice = GetStringFromBinary32((StringField32*)&t->StrExpressionDevice);
         dest.ConditionalExpression = (ConditionalExpression)t->ConditionalExpression;
         dest.CardinalNumber = (PointType)t->CardinalNumber;
-        dest.StrConditionValue = hi((m*)&t->StrConditionValue);
-        dest.StrProgram = hg((l*)&t->StrProgram);
+        dest.StrConditionValue = GetStringFromBinary7((StringField7*)&t->StrConditionValue);
+        dest.StrProgram = GetStringFromBinary8((StringField8*)&t->StrProgram);
         dest.IStepNumber = t->IStepNumber;
         // A stored 0 is replaced by condition 1, so a zeroed record reads back as condition 1; any
         // other byte, for example 3, is kept as (CollectionCondition)3.
@@ -106,18 +106,18 @@ internal partial class Module1
     /// Same two-pass pattern as the interval writer: defaults from a new LoggingTriggerData, then
     /// every field from src, so all defaults are overwritten; returns t.
     /// </summary>
-    unsafe internal static _LOGGINGTRIGGERDATASTRUCT* fi(_LOGGINGTRIGGERDATASTRUCT* t, LoggingTriggerData src)
+    unsafe internal static _LOGGINGTRIGGERDATASTRUCT* SetLoggingTriggerDataStructVer1(_LOGGINGTRIGGERDATASTRUCT* t, LoggingTriggerData src)
     {
         var dest = new LoggingTriggerData();
         t->BDeviceCondition = (sbyte)(dest.BDeviceCondition ? 1 : 0);
         t->BLogTrg = (sbyte)(dest.BLogTrg ? 1 : 0);
         t->BDeviceChanging = (sbyte)(dest.BDeviceChanging ? 1 : 0);
         t->BDeviceStepNo = (sbyte)(dest.BDeviceStepNo ? 1 : 0);
-        hl((n*)&t->StrDeviceName, dest.StrDeviceName);
+        SetStringToBinary32((StringField32*)&t->StrDeviceName, dest.StrDeviceName);
         t->DeviceConditionalExpression = (sbyte)dest.DeviceConditionalExpression;
         t->CardinalNumber = (sbyte)dest.CardinalNumber;
-        hj((m*)&t->StrConditionValue, dest.StrConditionValue);
-        hh((l*)&t->StrProgram, dest.StrProgram);
+        SetStringToBinary7((StringField7*)&t->StrConditionValue, dest.StrConditionValue);
+        SetStringToBinary8((StringField8*)&t->StrProgram, dest.StrProgram);
         t->IStepNumber = dest.IStepNumber;
         t->ExecutionCondition = (sbyte)dest.ExecutionCondition;
         t->BTriggerOperation = (sbyte)(dest.BTriggerOperation ? 1 : 0);
@@ -125,11 +125,11 @@ internal partial class Module1
         t->BLogTrg = (sbyte)(src.BLogTrg ? 1 : 0);
         t->BDeviceChanging = (sbyte)(src.BDeviceChanging ? 1 : 0);
         t->BDeviceStepNo = (sbyte)(src.BDeviceStepNo ? 1 : 0);
-        hl((n*)&t->StrDeviceName, src.StrDeviceName);
+        SetStringToBinary32((StringField32*)&t->StrDeviceName, src.StrDeviceName);
         t->DeviceConditionalExpression = (sbyte)src.DeviceConditionalExpression;
         t->CardinalNumber = (sbyte)src.CardinalNumber;
-        hj((m*)&t->StrConditionValue, src.StrConditionValue);
-        hh((l*)&t->StrProgram, src.StrProgram);
+        SetStringToBinary7((StringField7*)&t->StrConditionValue, src.StrConditionValue);
+        SetStringToBinary8((StringField8*)&t->StrProgram, src.StrProgram);
         t->IStepNumber = src.IStepNumber;
         t->ExecutionCondition = (sbyte)src.ExecutionCondition;
         t->BTriggerOperation = (sbyte)(src.BTriggerOperation ? 1 : 0);
@@ -139,18 +139,18 @@ internal partial class Module1
     /// <summary>
     /// Mirrors the interval reader for trigger records, with nonzero flag bytes read as true.
     /// </summary>
-    unsafe internal static LoggingTriggerData fj(_LOGGINGTRIGGERDATASTRUCT* t)
+    unsafe internal static LoggingTriggerData GetLoggingTriggerDataVer1(_LOGGINGTRIGGERDATASTRUCT* t)
     {
         var dest = new LoggingTriggerData();
         dest.BDeviceCondition = (t->BDeviceCondition == 0 ? 0 : 1) != 0;
         dest.BLogTrg = (t->BLogTrg == 0 ? 0 : 1) != 0;
         dest.BDeviceChanging = (t->BDeviceChanging == 0 ? 0 : 1) != 0;
         dest.BDeviceStepNo = (t->BDeviceStepNo == 0 ? 0 : 1) != 0;
-        dest.StrDeviceName = hk((n*)&t->StrDeviceName);
+        dest.StrDeviceName = GetStringFromBinary32((StringField32*)&t->StrDeviceName);
         dest.DeviceConditionalExpression = (ConditionalExpression)t->DeviceConditionalExpression;
         dest.CardinalNumber = (PointType)t->CardinalNumber;
-        dest.StrConditionValue = hi((m*)&t->StrConditionValue);
-        dest.StrProgram = hg((l*)&t->StrProgram);
+        dest.StrConditionValue = GetStringFromBinary7((StringField7*)&t->StrConditionValue);
+        dest.StrProgram = GetStringFromBinary8((StringField8*)&t->StrProgram);
         dest.IStepNumber = t->IStepNumber;
         // As in the interval reader, a stored 0 reads back as condition 1 and any other byte is
         // cast unchanged.
@@ -172,7 +172,7 @@ internal partial class Module1
     /// Only two counts are stored, and src replaces both defaults unconditionally; for example, src
     /// with 100 before and 50 after gives 100 and 50 in the record.
     /// </summary>
-    unsafe internal static _LOGGINGLINEDATASTRUCT* fk(_LOGGINGLINEDATASTRUCT* t, LoggingLineData src)
+    unsafe internal static _LOGGINGLINEDATASTRUCT* SetLoggingLineDataStructVer1(_LOGGINGLINEDATASTRUCT* t, LoggingLineData src)
     {
         var dest = new LoggingLineData();
         t->IBeforeTriggerRecordLineValue = dest.IBeforeTriggerRecordLineValue;
@@ -185,7 +185,7 @@ internal partial class Module1
     /// <summary>
     /// Copies the two counts straight back with no range checks.
     /// </summary>
-    unsafe internal static LoggingLineData fl(_LOGGINGLINEDATASTRUCT* t)
+    unsafe internal static LoggingLineData GetLoggingLineDataVer1(_LOGGINGLINEDATASTRUCT* t)
     {
         var dest = new LoggingLineData();
         dest.IBeforeTriggerRecordLineValue = t->IBeforeTriggerRecordLineValue;
@@ -199,7 +199,7 @@ internal partial class Module1
     /// decide whether trigger output may be set. Fields not covered by the default pass are taken
     /// from src alone.
     /// </summary>
-    unsafe internal static _LOGGINGCSVDATASTRUCT* fm(_LOGGINGCSVDATASTRUCT* t, LoggingCsvData src)
+    unsafe internal static _LOGGINGCSVDATASTRUCT* SetLoggingCsvDataStructVer1(_LOGGINGCSVDATASTRUCT* t, LoggingCsvData src)
     {
         var dest = new LoggingCsvData();
         t->BDateOutput = (sbyte)(dest.BDateOutput ? 1 : 0);
@@ -208,24 +208,24 @@ internal partial class Module1
         // off.
         if (GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary.loggingSettingData.LoggingIntervalData.LoggingIntervalType == LoggingIntervalType.HighSpeed)
         {
-            hl((n*)&t->StrDateFormat, "YYYY/MM/DD hh:mm:ss.sss");
+            SetStringToBinary32((StringField32*)&t->StrDateFormat, "YYYY/MM/DD hh:mm:ss.sss");
         }
         else
         {
-            hl((n*)&t->StrDateFormat, "YYYY/MM/DD hh:mm:ss.s");
+            SetStringToBinary32((StringField32*)&t->StrDateFormat, "YYYY/MM/DD hh:mm:ss.s");
         }
 
         t->BTriggerOutput = (sbyte)(dest.BTriggerOutput ? 1 : 0);
-        hl((n*)&t->StrTriggerOccurrence, dest.StrTriggerOccurrence);
+        SetStringToBinary32((StringField32*)&t->StrTriggerOccurrence, dest.StrTriggerOccurrence);
         t->BIndexOutput = (sbyte)(dest.BIndexOutput ? 1 : 0);
         t->BFileCommentOutput = (sbyte)(dest.BFileCommentOutput ? 1 : 0);
-        hf((k*)&t->StrFileComment, dest.StrFileComment);
+        SetStringToBinary514((StringField514*)&t->StrFileComment, dest.StrFileComment);
         t->BDateOutput = (sbyte)(src.BDateOutput ? 1 : 0);
         // src's format replaces the default only when date output is on; with it off, the record
         // keeps the interval-based default rather than src.StrDateFormat.
         if (src.BDateOutput)
         {
-            hl((n*)&t->StrDateFormat, src.StrDateFormat);
+            SetStringToBinary32((StringField32*)&t->StrDateFormat, src.StrDateFormat);
         }
 
         // Trigger output is allowed only for a LOGGING setting whose logging type is TRIGGER.
@@ -240,7 +240,7 @@ internal partial class Module1
                     t->BTriggerOutput = (sbyte)(src.BTriggerOutput ? 1 : 0);
                     if (src.BTriggerOutput)
                     {
-                        hl((n*)&t->StrTriggerOccurrence, src.StrTriggerOccurrence);
+                        SetStringToBinary32((StringField32*)&t->StrTriggerOccurrence, src.StrTriggerOccurrence);
                     }
                 }
                 else
@@ -266,9 +266,9 @@ internal partial class Module1
         t->BStepNoOutput = (sbyte)(src.BStepNoOutput ? 1 : 0);
         t->BDeviceCommentOutput = (sbyte)(src.BDeviceCommentOutput ? 1 : 0);
         t->DeviceCommentDriveNo = (sbyte)src.DeviceCommentDriveNo;
-        hh((l*)&t->StrDeviceCommentFileName, src.StrDeviceCommentFileName);
+        SetStringToBinary8((StringField8*)&t->StrDeviceCommentFileName, src.StrDeviceCommentFileName);
         t->BFileCommentOutput = (sbyte)(src.BFileCommentOutput ? 1 : 0);
-        hf((k*)&t->StrFileComment, src.StrFileComment);
+        SetStringToBinary514((StringField514*)&t->StrFileComment, src.StrFileComment);
         return t;
     }
 
@@ -277,22 +277,22 @@ internal partial class Module1
     /// trigger occurrence text come back even when their flags are off, so a record from the writer
     /// with date output off yields the interval-based default format.
     /// </summary>
-    unsafe internal static LoggingCsvData fn(_LOGGINGCSVDATASTRUCT* t)
+    unsafe internal static LoggingCsvData GetLoggingCsvDataVer1(_LOGGINGCSVDATASTRUCT* t)
     {
         var dest = new LoggingCsvData();
         dest.BDateOutput = (t->BDateOutput == 0 ? 0 : 1) != 0;
-        dest.StrDateFormat = hk((n*)&t->StrDateFormat);
+        dest.StrDateFormat = GetStringFromBinary32((StringField32*)&t->StrDateFormat);
         dest.BTriggerOutput = (t->BTriggerOutput == 0 ? 0 : 1) != 0;
-        dest.StrTriggerOccurrence = hk((n*)&t->StrTriggerOccurrence);
+        dest.StrTriggerOccurrence = GetStringFromBinary32((StringField32*)&t->StrTriggerOccurrence);
         dest.BIndexOutput = (t->BIndexOutput == 0 ? 0 : 1) != 0;
         dest.BDataCollectionIntervalOutput = (t->BDataCollectionIntervalOutput == 0 ? 0 : 1) != 0;
         dest.BProgramNameOutput = (t->BProgramNameOutput == 0 ? 0 : 1) != 0;
         dest.BStepNoOutput = (t->BStepNoOutput == 0 ? 0 : 1) != 0;
         dest.BDeviceCommentOutput = (t->BDeviceCommentOutput == 0 ? 0 : 1) != 0;
         dest.DeviceCommentDriveNo = (DeviceCommentDriveNo)t->DeviceCommentDriveNo;
-        dest.StrDeviceCommentFileName = hg((l*)&t->StrDeviceCommentFileName);
+        dest.StrDeviceCommentFileName = GetStringFromBinary8((StringField8*)&t->StrDeviceCommentFileName);
         dest.BFileCommentOutput = (t->BFileCommentOutput == 0 ? 0 : 1) != 0;
-        dest.StrFileComment = he((k*)&t->StrFileComment);
+        dest.StrFileComment = GetStringFromBinary514((StringField514*)&t->StrFileComment);
         return dest;
     }
 
@@ -300,10 +300,10 @@ internal partial class Module1
     /// Same two-pass writer for save rules, except that only the size matching the chosen change
     /// type is taken from src.
     /// </summary>
-    unsafe internal static _LOGGINGSAVEDATASTRUCT* fo(_LOGGINGSAVEDATASTRUCT* t, LoggingSaveData src)
+    unsafe internal static _LOGGINGSAVEDATASTRUCT* SetLoggingSaveDataStructVer1(_LOGGINGSAVEDATASTRUCT* t, LoggingSaveData src)
     {
         var dest = new LoggingSaveData();
-        hl((n*)&t->StrFileName, dest.StrFileName);
+        SetStringToBinary32((StringField32*)&t->StrFileName, dest.StrFileName);
         t->FileChangeType = (sbyte)dest.FileChangeType;
         t->ILineSize = dest.ILineSize;
         t->IFileSize = dest.IFileSize;
@@ -312,7 +312,7 @@ internal partial class Module1
         t->BFileAddTime = (sbyte)(dest.BFileAddTime ? 1 : 0);
         t->IFileCount = dest.IFileCount;
         t->FileExcessType = (sbyte)dest.FileExcessType;
-        hl((n*)&t->StrFileName, src.StrFileName);
+        SetStringToBinary32((StringField32*)&t->StrFileName, src.StrFileName);
         t->FileChangeType = (sbyte)src.FileChangeType;
         // For LINE, only ILineSize comes from src, and for FILE_SIZE, only IFileSize; the other
         // size keeps its default, and any other change type keeps both defaults. For example, src
@@ -339,11 +339,11 @@ internal partial class Module1
     /// Reads both sizes regardless of FileChangeType, so the unused one comes back as whatever the
     /// writer left, which is the default when the record came from the writer.
     /// </summary>
-    unsafe internal static LoggingSaveData fp(_LOGGINGSAVEDATASTRUCT* t)
+    unsafe internal static LoggingSaveData GetLoggingSaveDataVer1(_LOGGINGSAVEDATASTRUCT* t)
     {
         var dest = new LoggingSaveData
         {
-            StrFileName = hk((n*)&t->StrFileName),
+            StrFileName = GetStringFromBinary32((StringField32*)&t->StrFileName),
             FileChangeType = (FileChangeType)t->FileChangeType,
             ILineSize = t->ILineSize,
             IFileSize = t->IFileSize,

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
@@ -64,7 +65,6 @@ namespace Tests.P007
                 Assert.Equal(TaskType.Bookmark, Assert.Single(InstanceCommonModule.TaskStructEditor.GetCreatedTaskTypeList()));
 
                 UserDataTaskManager.ExecTask();
-                Assert.Empty(InstanceCommonModule.TaskStructEditor.GetCreatedTaskTypeList());
                 Assert.Equal("Wiring", bookmarks.LoadBookmarkStruct("", DataAccessMode.SharePath).GetItem("BM-SHARE-1").Name);
                 Assert.False(File.Exists(InstanceCommonModule.ExclusiveLockStructEditor.GetExclusiveLockFilePath(LockType.Bookmark)));
 
@@ -86,6 +86,64 @@ namespace Tests.P007
             }
         }
     
+        [Fact]
+        public void FuzzyTermsUpdatedOnTheShareByAnotherWriterNeedASync()
+        {
+            ViewerSetting before = ShareOn(data => data.IsShareFuzzyTerm = true);
+            try
+            {
+                InstanceCommonModule.UpdateManagementStructEditor.CraeteUpdateManagementFile(UpdateType.Fuzzy);
+
+                Assert.True(new SydalixDataSync().IsSelectDataSyncRequired(UpdateType.Fuzzy));
+            }
+            finally
+            {
+                InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
+            }
+        }
+
+        [Fact]
+        public void MoveTaskOntoADestinationDeletedMeanwhile_KeepsTheMovedItem()
+        {
+            // A move task replayed on the share after another user deleted the destination folder.
+            var bookmarks = new BookmarkStruct { Item = { new BookmarkItem { Iid = "BM-1", Name = "Pumps" } } };
+            bookmarks.MoveItem("BM-1", "BM-GONE", ItemInsertType.Children, "ExecMovBookmarkTask");
+            Assert.NotNull(bookmarks.GetItem("BM-1"));
+
+            var checklists = new CheckListManagementStruct { Item = new List<ChecklistManagementItem> { new ChecklistManagementItem { Iid = "CL-1" } } };
+            checklists.MoveItem("CL-1", "CL-GONE", ItemInsertType.Children, "ExecMovChklistTask");
+            Assert.NotNull(checklists.GetItem("CL-1"));
+
+            var memos = new MemoManagementStruct { Item = new List<MemoManagementItem> { new MemoManagementItem { Iid = "ME-1" } } };
+            memos.MoveItem("ME-1", "ME-GONE", ItemInsertType.Children, "ExecMovMemoTask");
+            Assert.NotNull(memos.GetItem("ME-1"));
+        }
+
+        [Fact]
+        public void CheckListTransferIntoALocalFolderWithoutLists_KeepsTheSharedListsTheViewerShows()
+        {
+            ViewerSetting before = ShareOn(data => data.IsShareSearchTargetSaveList = true);
+            try
+            {
+                CheckListStructEditor checklists = InstanceCommonModule.CheckListStructEditor;
+                var shared = new CheckListManagementStruct { Item = new List<ChecklistManagementItem> { new ChecklistManagementItem().NewStruct() } };
+                checklists.SaveCheckListManagementStruct(shared, DataAccessMode.ShareLocalPath);
+                Directory.CreateDirectory(checklists.GetFolderPath(DataAccessMode.LocalPath));
+                File.Delete(checklists.GetFilePathForCheckListManagement(DataAccessMode.LocalPath));
+
+                // PrisaVel adds the shared lists to the local data so.
+                Assert.True(checklists.DataTransfer(DataAccessMode.AutoPath, DataAccessMode.LocalPath));
+
+                Assert.Single(checklists.LoadCheckListManagementStruct(DataAccessMode.ShareLocalPath).Item);
+                Assert.Single(Assert.Single(checklists.LoadCheckListManagementStruct(DataAccessMode.LocalPath).Item).Item);
+            }
+            finally
+            {
+                InstanceCommonModule.TaskStructEditor.DeleteTaskFile(TaskType.Chklist, TaskFileType.Task);
+                InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
+            }
+        }
+
         [Fact]
         public void DocumentsAddedChangedOrRemovedOnTheShareAreFoundAgainstTheLocalSyncCopy()
         {

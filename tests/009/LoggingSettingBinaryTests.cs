@@ -67,8 +67,8 @@ namespace Tests.P009
             AssertBlocks(src, Module1.COPY_to_LoggingSettingData((PF1._LOGGINGSETTINGDATASTRUCT*)v1));
 
             byte* v7 = Zeroed(6785);
-            Module1.gi((PF7._LOGGINGSETTINGDATASTRUCT_VER7*)v7, src);
-            var back = Module1.gj((PF7._LOGGINGSETTINGDATASTRUCT_VER7*)v7);
+            Module1.SetLoggingSettingStructVer7((PF7._LOGGINGSETTINGDATASTRUCT_VER7*)v7, src);
+            var back = Module1.GetLoggingSettingDataVer7((PF7._LOGGINGSETTINGDATASTRUCT_VER7*)v7);
             AssertBlocks(src, back);
             Assert.True(src.LoggingForwardSetting.Compare(back.LoggingForwardSetting), "forward");
 
@@ -117,8 +117,8 @@ namespace Tests.P009
 
             v.BFormatSettingEnable = SaveFileSettingType.UserSetting; v.strSaveFileFormat = "LOGYYMMDD"; f.BExtendForwardSetting = 1;
             byte* v8 = Zeroed(1270);
-            Module1.ef((UF8.tagLoggingSettingDataStructVer8*)v8, s);
-            LoggingSettingData back = Module1.eg((UF8.tagLoggingSettingDataStructVer8*)v8);
+            Module1.ToNativeTagLoggingSettingDataStructVer8((UF8.tagLoggingSettingDataStructVer8*)v8, s);
+            LoggingSettingData back = Module1.ToDataTagLoggingSettingDataStructVer8((UF8.tagLoggingSettingDataStructVer8*)v8);
             Assert.True(s.Compare(back), "Ver8");
             Assert.Equal("LOGYYMMDD", back.LoggingSaveData.strSaveFileFormat);
             // The other parts' tests connect through a client of the newer series.
@@ -145,11 +145,11 @@ namespace Tests.P009
         {
             var src = Sample();
             byte* csv = Zeroed(595);
-            Module1.fm((PF1._LOGGINGCSVDATASTRUCT*)csv, src.LoggingCsvData);
-            Assert.True(Module1.fn((PF1._LOGGINGCSVDATASTRUCT*)csv).BTriggerOutput);
+            Module1.SetLoggingCsvDataStructVer1((PF1._LOGGINGCSVDATASTRUCT*)csv, src.LoggingCsvData);
+            Assert.True(Module1.GetLoggingCsvDataVer1((PF1._LOGGINGCSVDATASTRUCT*)csv).BTriggerOutput);
             src.LoggingTypeData.LoggingType = LoggingType.Always;
-            Module1.fm((PF1._LOGGINGCSVDATASTRUCT*)csv, src.LoggingCsvData);
-            Assert.False(Module1.fn((PF1._LOGGINGCSVDATASTRUCT*)csv).BTriggerOutput);
+            Module1.SetLoggingCsvDataStructVer1((PF1._LOGGINGCSVDATASTRUCT*)csv, src.LoggingCsvData);
+            Assert.False(Module1.GetLoggingCsvDataVer1((PF1._LOGGINGCSVDATASTRUCT*)csv).BTriggerOutput);
         }
     }
 }

@@ -37,5 +37,38 @@ namespace Tests.P011
             Assert.True(DataManager.IsBufferCapacityRequiredOver(SettingType.Logging, 0));
             dm.Rollback();
         }
+
+        [Fact]
+        public void GetSettingIndexForLoggingSettingData_TellsSettingsApartByTheirConditionTriggers()
+        {
+            DataManager dm = SettingValidationTests.StartWithSettings(ProjectPLCSeriesNo.ePLCSeries_RCPU, "A", "A");
+            LoggingSettingData[] settings = dm.SettingData.LoggingSettingDataArray;
+            settings[0].LoggingTriggerDataArray[0] = new LoggingTriggerData();
+            settings[1].LoggingTriggerDataArray[0] = new LoggingTriggerData();
+            settings[1].LoggingTriggerDataArray[0].EventCodeDataArray[0] = new EventCodeData { UIEventCode1 = 0x10 };
+            Assert.Equal(1, DataManager.GetSettingIndexForLoggingSettingData((LoggingSettingData)settings[1].Clone()));
+            dm.Rollback();
+        }
+
+        [Fact]
+        public void GetUsedProgramFileName_NamesTheProgramsOfLocalComparedValues()
+        {
+            DataManager dm = SettingValidationTests.StartWithSettings(ProjectPLCSeriesNo.ePLCSeries_FX5CPU, "A");
+            LoggingSettingData setting = dm.SettingData.LoggingSettingDataArray[0];
+            // Interval: D0 compared with MAIN's local device; trigger: D0 compared with SUB's local device.
+            LoggingIntervalData interval = setting.LoggingIntervalData;
+            interval.BDetailedSetting = true;
+            interval.BLoggingCollectionDevice = true;
+            interval.StrExpressionDevice = "D0";
+            interval.DataConstant = DataConstant.DeviceName;
+            interval.StrConditionValue = "MAIN/#D1";
+            LoggingTriggerData trigger = setting.LoggingTriggerData;
+            trigger.BDeviceCondition = true;
+            trigger.BDeviceChanging = true;
+            trigger.StrDeviceName = "D0";
+            trigger.StrConditionDevice = "SUB/#D2";
+            Assert.Equal(new[] { "MAIN", "SUB" }, setting.GetUsedProgramFileName());
+            dm.Rollback();
+        }
     }
 }

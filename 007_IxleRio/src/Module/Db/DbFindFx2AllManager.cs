@@ -153,10 +153,7 @@ namespace IxleRio.Module.Db
                 List<Dictionary<string, object>> countTblDocManagementData = databaseManager.DbSelect(sql, null, "", "", DbType.FINDALLFX2, CommonConstants.DocumentDBAccessMode.Auto);
 
                 // 大項目数と検索集約書の登録数が不一致の場合は未登録とみなす
-                if (countTblManualData.Count != countTblDocManagementData.Count)
-                {
-                    _isNotRegistrationDocument = true;
-                }
+                _isNotRegistrationDocument = countTblManualData.Count != countTblDocManagementData.Count;
             }
             catch (Exception)
             {
@@ -215,6 +212,8 @@ namespace IxleRio.Module.Db
                     Dictionary<string, object> countTblDocManagement = countTblDocManagementData.Find(row2 => row2["DMG_ID"].ToString() == documentNumber);
                     if (countTblDocManagement == null)
                     {
+                        int sqlCount = sqlList.Count;
+                        int parametersCount = parametersList.Count;
                         try
                         {
                             // FX-2.msql TBL_TITLE
@@ -228,6 +227,8 @@ namespace IxleRio.Module.Db
                         }
                         catch (Exception e)
                         {
+                            sqlList.RemoveRange(sqlCount, sqlList.Count - sqlCount);
+                            parametersList.RemoveRange(parametersCount, parametersList.Count - parametersCount);
                             _exceptionDocumentList.Add(documentNumber);
                             Log.Logger.GetInstance().Application(CommonConstants.EnumLogType.ERROR, "", "DbFindFx2AllManager", "MigrationFx2AllDatabase"
                                 , documentNumber, "検索集約データベースのマイグレーション処理", "処理失敗/スキップ", e);
@@ -252,6 +253,7 @@ namespace IxleRio.Module.Db
             {
                 Log.Logger.GetInstance().Application(CommonConstants.EnumLogType.ERROR, "", "DbFindFx2AllManager", "MigrationFx2AllDatabase"
                     , "", "検索集約データベースのマイグレーション処理", "SQL実行時エラー", e);
+                throw;
             }
         }
 
@@ -505,11 +507,11 @@ namespace IxleRio.Module.Db
             parameterValus.Add("@flcode", tblCodeRowData["FND_FLCODE"].ToString());
             parameterValus.Add("@fltype", tblCodeRowData["FND_FLTYPE"].ToString());
             string findText = tblCodeRowData["FND_TEXT"].ToString();
-            findText = findText.Replace("&amp;", "&");
             findText = findText.Replace("&quot;", "\"");
             findText = findText.Replace("&lt;", "<");
             findText = findText.Replace("&gt;", ">");
             findText = findText.Replace("&nbsp;", " ");
+            findText = findText.Replace("&amp;", "&");
             parameterValus.Add("@text", findText);
             parameterValus.Add("@vmcode", tblCodeRowData["FND_VWCODE"].ToString());
             parameterValus.Add("@omdocs", tblCodeRowData["FND_OMDOCS"].ToString());

@@ -69,6 +69,8 @@ namespace IxleRio.Module.Db.TableData
         // 削除対象となる型番を除外するメソッド
         public void Remove(string documentNumber)
         {
+            if (_tblManualData == null) { return; }
+
             List<Dictionary<string, object>> removeTargetList = _tblManualData.FindAll(a => a["MAN_MODEL"].ToString() == documentNumber);
 
             if (removeTargetList == null) { return; }
@@ -176,7 +178,7 @@ namespace IxleRio.Module.Db.TableData
                         }
 
                          // 値がある場合は重複しないように表現する
-                        if (key == "ILS_TYPE")
+                        if (key == "ILS_TYPE" && !("\t" + results[key] + "\t").Contains("\t" + row[key] + "\t"))
                         {
                             results[key] = results[key]?.ToString() + "\t" + row[key].ToString();
                         }

@@ -10,17 +10,17 @@ using System.Text;
 
 internal unsafe partial class Module1
 {
-    internal unsafe static _FTPDATA_11* hy(_FTPDATA_11* _s, FtpData _src)
+    internal unsafe static _FTPDATA_11* SetFtpDataVer11(_FTPDATA_11* _s, FtpData _src)
     {
         byte* bytes = (byte*)_s;
         FtpData ftpData = new FtpData();
         *(sbyte*)(bytes + 4) = (sbyte)ftpData.FtpServerType;
         *(int*)bytes = ftpData.IPortNumber;
-        km((o*)(bytes + 5), ftpData.StrFtpServerName);
-        ko((p*)(bytes + 517), ftpData.StrLoginUserName);
-        ko((p*)(bytes + 581), ftpData.StrLoginPassword);
+        WriteString512((o*)(bytes + 5), ftpData.StrFtpServerName);
+        WriteString64((p*)(bytes + 517), ftpData.StrLoginUserName);
+        WriteString64((p*)(bytes + 581), ftpData.StrLoginPassword);
         m* ptr = (m*)(bytes + 645);
-        ki(ptr, ftpData.StrDirectry);
+        WriteString128(ptr, ftpData.StrDirectry);
         *(sbyte*)(bytes + 773) = (sbyte)ftpData.FtpModeType;
         IDisposable disposable = ftpData as IDisposable;
         if (disposable != null)
@@ -31,37 +31,37 @@ internal unsafe partial class Module1
         {
             *(sbyte*)(bytes + 4) = (sbyte)_src.FtpServerType;
             *(int*)bytes = _src.IPortNumber;
-            km((o*)(bytes + 5), _src.StrFtpServerName);
-            ko((p*)(bytes + 517), _src.StrLoginUserName);
-            ko((p*)(bytes + 581), _src.StrLoginPassword);
-            ki(ptr, _src.StrDirectry);
+            WriteString512((o*)(bytes + 5), _src.StrFtpServerName);
+            WriteString64((p*)(bytes + 517), _src.StrLoginUserName);
+            WriteString64((p*)(bytes + 581), _src.StrLoginPassword);
+            WriteString128(ptr, _src.StrDirectry);
             *(sbyte*)(bytes + 773) = (sbyte)_src.FtpModeType;
         }
         return _s;
     }
 
-    internal unsafe static FtpData hz(_FTPDATA_11* _s)
+    internal unsafe static FtpData GetFtpDataVer11(_FTPDATA_11* _s)
     {
         byte* bytes = (byte*)_s;
         return new FtpData
         {
             FtpServerType = (FtpServerType)(*(sbyte*)(bytes + 4)),
             IPortNumber = *(int*)bytes,
-            StrFtpServerName = kl((o*)(bytes + 5)),
-            StrLoginUserName = kn((p*)(bytes + 517)),
-            StrLoginPassword = kn((p*)(bytes + 581)),
-            StrDirectry = kh((m*)(bytes + 645)),
+            StrFtpServerName = ReadString512((o*)(bytes + 5)),
+            StrLoginUserName = ReadString64((p*)(bytes + 517)),
+            StrLoginPassword = ReadString64((p*)(bytes + 581)),
+            StrDirectry = ReadString128((m*)(bytes + 645)),
             FtpModeType = (FtpModeType)(*(sbyte*)(bytes + 773))
         };
     }
 
-    internal unsafe static _LOGGINGFORWARDSETTING_11* ia(_LOGGINGFORWARDSETTING_11* _s, LoggingForwardSetting _src)
+    internal unsafe static _LOGGINGFORWARDSETTING_11* SetLoggingForwardSettingVer11(_LOGGINGFORWARDSETTING_11* _s, LoggingForwardSetting _src)
     {
         byte* bytes = (byte*)_s;
         LoggingForwardSetting loggingForwardSetting = new LoggingForwardSetting();
         *(sbyte*)bytes = (sbyte)(loggingForwardSetting.BTransferEnable ? 1 : 0);
         _FTPDATA_11* ptr = (_FTPDATA_11*)(bytes + 1);
-        hy(ptr, loggingForwardSetting.FtpSetting);
+        SetFtpDataVer11(ptr, loggingForwardSetting.FtpSetting);
         *(int*)(bytes + 775) = loggingForwardSetting.ITimeOut;
         *(int*)(bytes + 779) = loggingForwardSetting.IRetryTime;
         *(sbyte*)(bytes + 783) = (sbyte)(loggingForwardSetting.BMatchDirectoryConfigurationEnable ? 1 : 0);
@@ -74,7 +74,7 @@ internal unsafe partial class Module1
         if (_src != null)
         {
             *(sbyte*)bytes = (sbyte)(_src.BTransferEnable ? 1 : 0);
-            hy(ptr, _src.FtpSetting);
+            SetFtpDataVer11(ptr, _src.FtpSetting);
             *(int*)(bytes + 775) = _src.ITimeOut;
             *(int*)(bytes + 779) = _src.IRetryTime;
             *(sbyte*)(bytes + 783) = (sbyte)(_src.BMatchDirectoryConfigurationEnable ? 1 : 0);
@@ -83,13 +83,13 @@ internal unsafe partial class Module1
         return _s;
     }
 
-    internal unsafe static LoggingForwardSetting ib(_LOGGINGFORWARDSETTING_11* _s)
+    internal unsafe static LoggingForwardSetting GetLoggingForwardSettingVer11(_LOGGINGFORWARDSETTING_11* _s)
     {
         byte* bytes = (byte*)_s;
         return new LoggingForwardSetting
         {
             BTransferEnable = *(sbyte*)bytes != 0,
-            FtpSetting = hz((_FTPDATA_11*)(bytes + 1)),
+            FtpSetting = GetFtpDataVer11((_FTPDATA_11*)(bytes + 1)),
             ITimeOut = *(int*)(bytes + 775),
             IRetryTime = *(int*)(bytes + 779),
             BMatchDirectoryConfigurationEnable = *(sbyte*)(bytes + 783) != 0,
@@ -97,7 +97,7 @@ internal unsafe partial class Module1
         };
     }
 
-    internal unsafe static _LOGGINGTYPEDATASTRUCT_11* ic(_LOGGINGTYPEDATASTRUCT_11* _s, LoggingTypeData _src)
+    internal unsafe static _LOGGINGTYPEDATASTRUCT_11* SetLoggingTypeDataVer11(_LOGGINGTYPEDATASTRUCT_11* _s, LoggingTypeData _src)
     {
         byte* bytes = (byte*)_s;
         *(sbyte*)bytes = (sbyte)_src.LoggingType;
@@ -106,7 +106,7 @@ internal unsafe partial class Module1
         return _s;
     }
 
-    internal unsafe static LoggingTypeData id(_LOGGINGTYPEDATASTRUCT_11* _s)
+    internal unsafe static LoggingTypeData GetLoggingTypeDataVer11(_LOGGINGTYPEDATASTRUCT_11* _s)
     {
         byte* bytes = (byte*)_s;
         return new LoggingTypeData
@@ -117,7 +117,7 @@ internal unsafe partial class Module1
         };
     }
 
-    internal unsafe static _LOGGINGSETTINGDATASTRUCT_VER11* ie(_LOGGINGSETTINGDATASTRUCT_VER11* _s, LoggingSettingData _src)
+    internal unsafe static _LOGGINGSETTINGDATASTRUCT_VER11* SetLoggingSettingDataVer11(_LOGGINGSETTINGDATASTRUCT_VER11* _s, LoggingSettingData _src)
     {
         byte* bytes = (byte*)_s;
         LoggingSettingData loggingSettingData;
@@ -131,10 +131,10 @@ internal unsafe partial class Module1
         }
         CSettingBinary2.m_iUnitCodePage = *(int*)(bytes + 7857);
         loggingSettingData = new LoggingSettingData();
-        ko((p*)(bytes + 7793), loggingSettingData.StrLoggingName);
+        WriteString64((p*)(bytes + 7793), loggingSettingData.StrLoggingName);
         for (int i = 0; i < 128; i++)
         {
-            ho((_DEVICEDATASTRUCT_9*)(bytes + i * 42), loggingSettingData.DeviceDataArray[i]);
+            SetDeviceDataVer9((_DEVICEDATASTRUCT_9*)(bytes + i * 42), loggingSettingData.DeviceDataArray[i]);
             *(int*)(bytes + 5590 + i * 4) = loggingSettingData.IDeviceDataIndexArray[i];
         }
         LoggingTypeData loggingTypeData = loggingSettingData.LoggingTypeData;
@@ -145,12 +145,12 @@ internal unsafe partial class Module1
         LoggingTriggerToStruct((_LOGGINGTRIGGERDATASTRUCT_10*)(bytes + 6102), loggingSettingData.LoggingTriggerData);
         ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(bytes + 6293), loggingSettingData.LoggingLineData);
         ToLoggingCsvDataStructure((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301), loggingSettingData.LoggingCsvData);
-        hi((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525), loggingSettingData.LoggingSaveData);
-        ia((_LOGGINGFORWARDSETTING_11*)(bytes + 7861), loggingSettingData.LoggingForwardSetting);
-        ko((p*)(bytes + 7793), _src.StrLoggingName);
+        SetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525), loggingSettingData.LoggingSaveData);
+        SetLoggingForwardSettingVer11((_LOGGINGFORWARDSETTING_11*)(bytes + 7861), loggingSettingData.LoggingForwardSetting);
+        WriteString64((p*)(bytes + 7793), _src.StrLoggingName);
         for (int i = 0; i < 128; i++)
         {
-            ho((_DEVICEDATASTRUCT_9*)(bytes + i * 42), _src.DeviceDataArray[i]);
+            SetDeviceDataVer9((_DEVICEDATASTRUCT_9*)(bytes + i * 42), _src.DeviceDataArray[i]);
             *(int*)(bytes + 5590 + i * 4) = _src.IDeviceDataIndexArray[i];
         }
         loggingTypeData = _src.LoggingTypeData;
@@ -164,15 +164,15 @@ internal unsafe partial class Module1
             ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(bytes + 6293), _src.LoggingLineData);
         }
         ToLoggingCsvDataStructure((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301), _src.LoggingCsvData);
-        hi((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525), _src.LoggingSaveData);
-        ia((_LOGGINGFORWARDSETTING_11*)(bytes + 7861), _src.LoggingForwardSetting);
+        SetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525), _src.LoggingSaveData);
+        SetLoggingForwardSettingVer11((_LOGGINGFORWARDSETTING_11*)(bytes + 7861), _src.LoggingForwardSetting);
         *(bytes + 8646) = (byte)_src.LoggingSaveData.BFormatSettingEnable;
-        km((o*)(bytes + 8647), _src.LoggingSaveData.strSaveFileFormat);
+        WriteString512((o*)(bytes + 8647), _src.LoggingSaveData.strSaveFileFormat);
         *(bytes + 9159) = _src.LoggingForwardSetting.BExtendForwardSetting;
         return _s;
     }
 
-    internal unsafe static LoggingSettingData ig(_LOGGINGSETTINGDATASTRUCT_VER11* _s)
+    internal unsafe static LoggingSettingData GetLoggingSettingDataVer11(_LOGGINGSETTINGDATASTRUCT_VER11* _s)
     {
         byte* bytes = (byte*)_s;
         LoggingSettingData loggingSettingData = new LoggingSettingData();
@@ -182,14 +182,14 @@ internal unsafe partial class Module1
         }
         loggingSettingData.ICodePage = *(int*)(bytes + 7857);
         CSettingBinary2.m_iUnitCodePage = *(int*)(bytes + 7857);
-        loggingSettingData.StrLoggingName = kn((p*)(bytes + 7793));
+        loggingSettingData.StrLoggingName = ReadString64((p*)(bytes + 7793));
         for (int i = 0; i < 128; i++)
         {
-            DeviceData deviceData = hp((_DEVICEDATASTRUCT_9*)(bytes + i * 42));
+            DeviceData deviceData = GetDeviceDataVer9((_DEVICEDATASTRUCT_9*)(bytes + i * 42));
             loggingSettingData.DeviceDataArray[i] = deviceData;
             loggingSettingData.IDeviceDataIndexArray[i] = *(int*)(bytes + 5590 + i * 4);
         }
-        loggingSettingData.LoggingTypeData = id((_LOGGINGTYPEDATASTRUCT_11*)(bytes + 5376));
+        loggingSettingData.LoggingTypeData = GetLoggingTypeDataVer11((_LOGGINGTYPEDATASTRUCT_11*)(bytes + 5376));
         loggingSettingData.LoggingIntervalData = StructToLoggingInterval((_LOGGINGINTERVALDATASTRUCT_10*)(bytes + 5379));
         loggingSettingData.LoggingTriggerData = StructToLoggingTrigger((_LOGGINGTRIGGERDATASTRUCT_10*)(bytes + 6102));
         LoggingLineData loggingLineData = new LoggingLineData();
@@ -197,15 +197,15 @@ internal unsafe partial class Module1
         loggingLineData.IAfterTriggerRecordLineValue = *(int*)(bytes + 6297);
         loggingSettingData.LoggingLineData = loggingLineData;
         loggingSettingData.LoggingCsvData = ToLoggingCsvData((_LOGGINGCSVDATASTRUCT_9*)(bytes + 6301));
-        loggingSettingData.LoggingSaveData = hj((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525));
-        loggingSettingData.LoggingForwardSetting = ib((_LOGGINGFORWARDSETTING_11*)(bytes + 7861));
+        loggingSettingData.LoggingSaveData = GetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(bytes + 7525));
+        loggingSettingData.LoggingForwardSetting = GetLoggingForwardSettingVer11((_LOGGINGFORWARDSETTING_11*)(bytes + 7861));
         loggingSettingData.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(sbyte)(*(bytes + 8646));
-        loggingSettingData.LoggingSaveData.strSaveFileFormat = kl((o*)(bytes + 8647));
+        loggingSettingData.LoggingSaveData.strSaveFileFormat = ReadString512((o*)(bytes + 8647));
         loggingSettingData.LoggingForwardSetting.BExtendForwardSetting = *(bytes + 9159);
         return loggingSettingData;
     }
 
-    internal unsafe static _DEVICEDATASTRUCT_12* ih(_DEVICEDATASTRUCT_12* _s, DeviceData _src)
+    internal unsafe static _DEVICEDATASTRUCT_12* SetDeviceDataVer12(_DEVICEDATASTRUCT_12* _s, DeviceData _src)
     {
         byte* bytes = (byte*)_s;
         if (_src == null)
@@ -215,14 +215,14 @@ internal unsafe partial class Module1
         }
         *(sbyte*)(bytes + 709) = 1;
         DeviceData deviceData = new DeviceData();
-        km((o*)(bytes + 6), deviceData.StrLabelName);
+        WriteString512((o*)(bytes + 6), deviceData.StrLabelName);
         k* ptr = (k*)(bytes + 518);
-        ke(ptr, deviceData.StrDeviceStart);
+        WriteString188(ptr, deviceData.StrDeviceStart);
         *(sbyte*)(bytes + 706) = (sbyte)deviceData.DataType;
         *(short*)(bytes + 707) = (short)deviceData.ISize;
-        hm((_OUTPUTTYPEDATASTRUCT_9*)_s, deviceData.OutputTypeData);
-        km((o*)(bytes + 6), _src.StrLabelName);
-        ke(ptr, _src.StrDeviceStart);
+        SetOutputTypeDataVer9((_OUTPUTTYPEDATASTRUCT_9*)_s, deviceData.OutputTypeData);
+        WriteString512((o*)(bytes + 6), _src.StrLabelName);
+        WriteString188(ptr, _src.StrDeviceStart);
         *(sbyte*)(bytes + 706) = (sbyte)_src.DataType;
         if (_src.DataType == DataType.String || _src.DataType == DataType.Binary)
         {
@@ -230,7 +230,7 @@ internal unsafe partial class Module1
         }
         if (_src.DataType != DataType.Time && _src.DataType != DataType.String && _src.DataType != DataType.Binary)
         {
-            hm((_OUTPUTTYPEDATASTRUCT_9*)_s, _src.OutputTypeData);
+            SetOutputTypeDataVer9((_OUTPUTTYPEDATASTRUCT_9*)_s, _src.OutputTypeData);
             if (_src.DataType == DataType.Bit)
             {
                 OutputTypeData outputTypeData = new OutputTypeData();
@@ -241,7 +241,7 @@ internal unsafe partial class Module1
         return _s;
     }
 
-    internal unsafe static DeviceData ii(_DEVICEDATASTRUCT_12* _s)
+    internal unsafe static DeviceData GetDeviceDataVer12(_DEVICEDATASTRUCT_12* _s)
     {
         byte* bytes = (byte*)_s;
         if (*(sbyte*)(bytes + 709) == 0)
@@ -250,11 +250,11 @@ internal unsafe partial class Module1
         }
         return new DeviceData
         {
-            StrLabelName = kl((o*)(bytes + 6)),
-            StrDeviceStart = kd((k*)(bytes + 518)),
+            StrLabelName = ReadString512((o*)(bytes + 6)),
+            StrDeviceStart = ReadString188((k*)(bytes + 518)),
             DataType = (DataType)(*(sbyte*)(bytes + 706)),
             ISize = *(short*)(bytes + 707),
-            OutputTypeData = hn((_OUTPUTTYPEDATASTRUCT_9*)_s)
+            OutputTypeData = GetOutputTypeDataVer9((_OUTPUTTYPEDATASTRUCT_9*)_s)
         };
     }
 }

@@ -2,7 +2,7 @@ using System;
 
 internal partial class Module1
 {
-	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7._LOGGINGSETTINGDATASTRUCT_VER7* gq(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7._LOGGINGSETTINGDATASTRUCT_VER7* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7._LOGGINGSETTINGDATASTRUCT_VER7* SetLoggingSettingDataVer7(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7._LOGGINGSETTINGDATASTRUCT_VER7* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
 	{
 		s->ICodePage = src.ICodePage;
 		GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.CSettingBinary2.m_iUnitCodePage = s->ICodePage;
@@ -17,10 +17,10 @@ internal partial class Module1
 		s->LoggingTypeData.LoggingType = (sbyte)loggingTypeData.LoggingType;
 		s->LoggingTypeData.FileType = (sbyte)loggingTypeData.FileType;
 		StructureDefinVer7.CConvStructureDefinVer7_SetLoggingInterval.ToCLoggingIntervalData(&s->LoggingIntervalData, loggingSettingData.LoggingIntervalData);
-		fq(&s->LoggingTriggerData, loggingSettingData.LoggingTriggerData);
-		fs(&s->LoggingLineData, loggingSettingData.LoggingLineData);
-		fu(&s->LoggingCsvData, loggingSettingData.LoggingCsvData);
-		fw(&s->LoggingSaveData, loggingSettingData.LoggingSaveData);
+		SetLoggingTriggerDataVer1(&s->LoggingTriggerData, loggingSettingData.LoggingTriggerData);
+		SetLoggingLineDataVer1(&s->LoggingLineData, loggingSettingData.LoggingLineData);
+		SetLoggingCsvDataVer1(&s->LoggingCsvData, loggingSettingData.LoggingCsvData);
+		SetLoggingSaveDataVer1(&s->LoggingSaveData, loggingSettingData.LoggingSaveData);
 		ToStruct(&s->LoggingForwardSetting, loggingSettingData.LoggingForwardSetting);
 		li(&s->StrLoggingName, src.StrLoggingName);
 		for(int i = 0; i < 128; i++)
@@ -34,15 +34,15 @@ internal partial class Module1
 		StructureDefinVer7.CConvStructureDefinVer7_SetLoggingInterval.ToCLoggingIntervalData(&s->LoggingIntervalData, src.LoggingIntervalData);
 		if(src.LoggingTypeData.LoggingType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType.Trigger)
 		{
-			fq(&s->LoggingTriggerData, src.LoggingTriggerData);
-			fs(&s->LoggingLineData, src.LoggingLineData);
+			SetLoggingTriggerDataVer1(&s->LoggingTriggerData, src.LoggingTriggerData);
+			SetLoggingLineDataVer1(&s->LoggingLineData, src.LoggingLineData);
 		}
-		fu(&s->LoggingCsvData, src.LoggingCsvData);
-		fw(&s->LoggingSaveData, src.LoggingSaveData);
+		SetLoggingCsvDataVer1(&s->LoggingCsvData, src.LoggingCsvData);
+		SetLoggingSaveDataVer1(&s->LoggingSaveData, src.LoggingSaveData);
 		ToStruct(&s->LoggingForwardSetting, src.LoggingForwardSetting);
 		return s;
 	}
-	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData gr(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7._LOGGINGSETTINGDATASTRUCT_VER7* s)
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData GetLoggingSettingDataVer7(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer7._LOGGINGSETTINGDATASTRUCT_VER7* s)
 	{
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData loggingSettingData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData();
 		loggingSettingData.ICodePage = s->ICodePage;
@@ -60,17 +60,17 @@ internal partial class Module1
 		loggingTypeData.FileType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.FileType)s->LoggingTypeData.FileType;
 		loggingSettingData.LoggingTypeData = loggingTypeData;
 		loggingSettingData.LoggingIntervalData = StructureDefinVer7.CConvStructureDefinVer7_SetLoggingInterval.ToCSharpLoggingIntervalData(&s->LoggingIntervalData);
-		loggingSettingData.LoggingTriggerData = fr(&s->LoggingTriggerData);
+		loggingSettingData.LoggingTriggerData = GetLoggingTriggerDataVer1(&s->LoggingTriggerData);
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData loggingLineData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData();
 		loggingLineData.IBeforeTriggerRecordLineValue = s->LoggingLineData.IBeforeTriggerRecordLineValue;
 		loggingLineData.IAfterTriggerRecordLineValue = s->LoggingLineData.IAfterTriggerRecordLineValue;
 		loggingSettingData.LoggingLineData = loggingLineData;
-		loggingSettingData.LoggingCsvData = fv(&s->LoggingCsvData);
+		loggingSettingData.LoggingCsvData = GetLoggingCsvDataVer1(&s->LoggingCsvData);
 		loggingSettingData.LoggingSaveData = ToData(&s->LoggingSaveData);
 		loggingSettingData.LoggingForwardSetting = ToData(&s->LoggingForwardSetting);
 		return loggingSettingData;
 	}
-	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* gs(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData src)
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* SetDeviceDataVer8(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData src)
 	{
 		if(src == null)
 		{
@@ -101,7 +101,7 @@ internal partial class Module1
 		}
 		return s;
 	}
-	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData gt(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* s)
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData GetDeviceDataVer8(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._DEVICEDATASTRUCT_8* s)
 	{
 		if(s->IShiftValueEnable == 0)
 		{
@@ -114,7 +114,7 @@ internal partial class Module1
 		deviceData.OutputTypeData = GetOutputTypeData(&s->OutputTypeData);
 		return deviceData;
 	}
-	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* gu(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* SetLoggingSettingDataVer8(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData src)
 	{
 		if(src.ICodePage == 0)
 		{
@@ -129,42 +129,42 @@ internal partial class Module1
 		li(&s->StrLoggingName, loggingSettingData.StrLoggingName);
 		for(int num = 0; num < 128; num++)
 		{
-			gs(s->DeviceDataArray[num], loggingSettingData.DeviceDataArray[num]);
+			SetDeviceDataVer8(s->DeviceDataArray[num], loggingSettingData.DeviceDataArray[num]);
 			s->IDeviceDataIndexArray[num] = loggingSettingData.IDeviceDataIndexArray[num];
 		}
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData loggingTypeData = loggingSettingData.LoggingTypeData;
 		s->LoggingTypeData.LoggingType = (sbyte)loggingTypeData.LoggingType;
 		s->LoggingTypeData.FileType = (sbyte)loggingTypeData.FileType;
-		fo(&s->LoggingIntervalData, loggingSettingData.LoggingIntervalData);
-		fq(&s->LoggingTriggerData, loggingSettingData.LoggingTriggerData);
-		fs(&s->LoggingLineData, loggingSettingData.LoggingLineData);
-		fu(&s->LoggingCsvData, loggingSettingData.LoggingCsvData);
-		fw(&s->LoggingSaveData, loggingSettingData.LoggingSaveData);
+		SetLoggingIntervalDataVer1(&s->LoggingIntervalData, loggingSettingData.LoggingIntervalData);
+		SetLoggingTriggerDataVer1(&s->LoggingTriggerData, loggingSettingData.LoggingTriggerData);
+		SetLoggingLineDataVer1(&s->LoggingLineData, loggingSettingData.LoggingLineData);
+		SetLoggingCsvDataVer1(&s->LoggingCsvData, loggingSettingData.LoggingCsvData);
+		SetLoggingSaveDataVer1(&s->LoggingSaveData, loggingSettingData.LoggingSaveData);
 		ToStruct(&s->LoggingForwardSetting, loggingSettingData.LoggingForwardSetting);
 		li(&s->StrLoggingName, src.StrLoggingName);
 		for(int i = 0; i < 128; i++)
 		{
-			gs(s->DeviceDataArray[i], src.DeviceDataArray[i]);
+			SetDeviceDataVer8(s->DeviceDataArray[i], src.DeviceDataArray[i]);
 			s->IDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
 		}
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingTypeData loggingTypeData2 = src.LoggingTypeData;
 		s->LoggingTypeData.LoggingType = (sbyte)loggingTypeData2.LoggingType;
 		s->LoggingTypeData.FileType = (sbyte)loggingTypeData2.FileType;
-		fo(&s->LoggingIntervalData, src.LoggingIntervalData);
+		SetLoggingIntervalDataVer1(&s->LoggingIntervalData, src.LoggingIntervalData);
 		if(src.LoggingTypeData.LoggingType == GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType.Trigger)
 		{
-			fq(&s->LoggingTriggerData, src.LoggingTriggerData);
-			fs(&s->LoggingLineData, src.LoggingLineData);
+			SetLoggingTriggerDataVer1(&s->LoggingTriggerData, src.LoggingTriggerData);
+			SetLoggingLineDataVer1(&s->LoggingLineData, src.LoggingLineData);
 		}
-		fu(&s->LoggingCsvData, src.LoggingCsvData);
-		fw(&s->LoggingSaveData, src.LoggingSaveData);
+		SetLoggingCsvDataVer1(&s->LoggingCsvData, src.LoggingCsvData);
+		SetLoggingSaveDataVer1(&s->LoggingSaveData, src.LoggingSaveData);
 		ToStruct(&s->LoggingForwardSetting, src.LoggingForwardSetting);
 		s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;
 		lc(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
 		s->BExtendForwardSetting = src.LoggingForwardSetting.BExtendForwardSetting;
 		return s;
 	}
-	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData gv(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* s)
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData GetLoggingSettingDataVer8(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer8._LOGGINGSETTINGDATASTRUCT_VER8* s)
 	{
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData loggingSettingData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingSettingData();
 		if(s->ICodePage == 0)
@@ -176,7 +176,7 @@ internal partial class Module1
 		loggingSettingData.StrLoggingName = lh(&s->StrLoggingName);
 		for(int num = 0; num < 128; num++)
 		{
-			GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData deviceData = gt(s->DeviceDataArray[num]);
+			GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.DeviceData deviceData = GetDeviceDataVer8(s->DeviceDataArray[num]);
 			loggingSettingData.DeviceDataArray[num] = deviceData;
 			int num2 = (int)s->IDeviceDataIndexArray[num];
 			loggingSettingData.IDeviceDataIndexArray[num] = num2;
@@ -185,13 +185,13 @@ internal partial class Module1
 		loggingTypeData.LoggingType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.LoggingType)s->LoggingTypeData.LoggingType;
 		loggingTypeData.FileType = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.FileType)s->LoggingTypeData.FileType;
 		loggingSettingData.LoggingTypeData = loggingTypeData;
-		loggingSettingData.LoggingIntervalData = fp(&s->LoggingIntervalData);
-		loggingSettingData.LoggingTriggerData = fr(&s->LoggingTriggerData);
+		loggingSettingData.LoggingIntervalData = GetLoggingIntervalDataVer1(&s->LoggingIntervalData);
+		loggingSettingData.LoggingTriggerData = GetLoggingTriggerDataVer1(&s->LoggingTriggerData);
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData loggingLineData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.LoggingLineData();
 		loggingLineData.IBeforeTriggerRecordLineValue = s->LoggingLineData.IBeforeTriggerRecordLineValue;
 		loggingLineData.IAfterTriggerRecordLineValue = s->LoggingLineData.IAfterTriggerRecordLineValue;
 		loggingSettingData.LoggingLineData = loggingLineData;
-		loggingSettingData.LoggingCsvData = fv(&s->LoggingCsvData);
+		loggingSettingData.LoggingCsvData = GetLoggingCsvDataVer1(&s->LoggingCsvData);
 		loggingSettingData.LoggingSaveData = ToData(&s->LoggingSaveData);
 		loggingSettingData.LoggingForwardSetting = ToData(&s->LoggingForwardSetting);
 		loggingSettingData.LoggingSaveData.BFormatSettingEnable = (GalleRex.Elvivia.RALNODEX_LLUTL.Data.Common.SaveFileSettingType)(int)((sbyte)s->BFormatSettingEnable);
@@ -199,21 +199,21 @@ internal partial class Module1
 		loggingSettingData.LoggingForwardSetting.BExtendForwardSetting = s->BExtendForwardSetting;
 		return loggingSettingData;
 	}
-	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9._FTPDATA_9* gw(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9._FTPDATA_9* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.FtpData src)
+	internal static unsafe GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9._FTPDATA_9* ToFtpDataStructure(GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.ProjectFileVer9._FTPDATA_9* s, GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.FtpData src)
 	{
 		GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.FtpData ftpData = new GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail.FtpData();
-		ko(&s->StrFtpServerName, ftpData.StrFtpServerName);
-		ku(&s->StrLoginUserName, ftpData.StrLoginUserName);
-		ku(&s->StrLoginPassword, ftpData.StrLoginPassword);
-		ko(&s->StrDirectry, ftpData.StrDirectry);
+		WriteString64(&s->StrFtpServerName, ftpData.StrFtpServerName);
+		WriteString32(&s->StrLoginUserName, ftpData.StrLoginUserName);
+		WriteString32(&s->StrLoginPassword, ftpData.StrLoginPassword);
+		WriteString64(&s->StrDirectry, ftpData.StrDirectry);
 		s->FtpModeType = (sbyte)ftpData.FtpModeType;
 		(ftpData as IDisposable)?.Dispose();
 		if(src != null)
 		{
-			ko(&s->StrFtpServerName, src.StrFtpServerName);
-			ku(&s->StrLoginUserName, src.StrLoginUserName);
-			ku(&s->StrLoginPassword, src.StrLoginPassword);
-			ko(&s->StrDirectry, src.StrDirectry);
+			WriteString64(&s->StrFtpServerName, src.StrFtpServerName);
+			WriteString32(&s->StrLoginUserName, src.StrLoginUserName);
+			WriteString32(&s->StrLoginPassword, src.StrLoginPassword);
+			WriteString64(&s->StrDirectry, src.StrDirectry);
 			s->FtpModeType = (sbyte)src.FtpModeType;
 		}
 		return s;

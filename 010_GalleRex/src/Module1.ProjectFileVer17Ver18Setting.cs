@@ -31,25 +31,25 @@ internal partial class Module1
 
 		for (int iCnt = 0; iCnt < 1024; iCnt++)
 		{
-			jp(s->stLoggingSettingDataArray[iCnt], objDev.DeviceDataArray[iCnt]);
+			SetDeviceDataVer17(s->stLoggingSettingDataArray[iCnt], objDev.DeviceDataArray[iCnt]);
 			s->iArrIndex[iCnt] = objDev.IDeviceDataIndexArray[iCnt];
 		}
 
 		SetLoggingTypeData(ref s->stLoggingSettingData.stLoggingTypeData, objDev.LoggingTypeData);
-		jn(&s->stLoggingSettingData.stLoggingIntervalData, objDev.LoggingIntervalData);
-		jl(&s->stLoggingSettingData.stLoggingTriggerData, objDev.LoggingTriggerData);
+		SetLoggingIntervalDataVer17(&s->stLoggingSettingData.stLoggingIntervalData, objDev.LoggingIntervalData);
+		SetLoggingTriggerDataVer17(&s->stLoggingSettingData.stLoggingTriggerData, objDev.LoggingTriggerData);
 
 		for (int i = 0; i < 32; i++)
 		{
-			jl(s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i], objDev.LoggingTriggerDataArray[i]);
+			SetLoggingTriggerDataVer17(s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i], objDev.LoggingTriggerDataArray[i]);
 			s->iAdvanceArrIndex[i] = objDev.ITriggerDataIndexArray[i];
 		}
 
 		ToLoggingLineDataStructure(&s->stLoggingSettingData.stLoggingLineData, objDev.LoggingLineData);
 		SetLoggingCsvData(ref s->stLoggingSettingData.stLoggingCsvData, objDev.LoggingCsvData);
 
-		iv(&s->stLoggingSettingData.stLoggingSaveData, objDev.LoggingSaveData);
-		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, objDev.LoggingForwardSetting);
+		SetLoggingSaveDataVer13(&s->stLoggingSettingData.stLoggingSaveData, objDev.LoggingSaveData);
+		SetLoggingForwardSettingVer15((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, objDev.LoggingForwardSetting);
 
 		s->bGVLCRCExistFlag = 0;
 		s->bPrgCRCExistFlag = 0;
@@ -60,22 +60,22 @@ internal partial class Module1
 
 		for (int iCnt = 0; iCnt < 1024; iCnt++)
 		{
-			jp(s->stLoggingSettingDataArray[iCnt], src.DeviceDataArray[iCnt]);
+			SetDeviceDataVer17(s->stLoggingSettingDataArray[iCnt], src.DeviceDataArray[iCnt]);
 			s->iArrIndex[iCnt] = src.IDeviceDataIndexArray[iCnt];
 		}
 
 		SetLoggingTypeData(ref s->stLoggingSettingData.stLoggingTypeData, src.LoggingTypeData);
-		jn(&s->stLoggingSettingData.stLoggingIntervalData, src.LoggingIntervalData);
+		SetLoggingIntervalDataVer17(&s->stLoggingSettingData.stLoggingIntervalData, src.LoggingIntervalData);
 
 		if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
 		{
 			// Trigger
-			jl(&s->stLoggingSettingData.stLoggingTriggerData, src.LoggingTriggerData);
+			SetLoggingTriggerDataVer17(&s->stLoggingSettingData.stLoggingTriggerData, src.LoggingTriggerData);
 
 			// Advance
 			for (int i = 0; i < 32; i++)
 			{
-				jl(s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i], src.LoggingTriggerDataArray[i]);
+				SetLoggingTriggerDataVer17(s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i], src.LoggingTriggerDataArray[i]);
 				s->iAdvanceArrIndex[i] = src.ITriggerDataIndexArray[i];
 			}
 
@@ -85,9 +85,9 @@ internal partial class Module1
 
 		SetLoggingCsvData(ref s->stLoggingSettingData.stLoggingCsvData, src.LoggingCsvData);
 
-		iv(&s->stLoggingSettingData.stLoggingSaveData, src.LoggingSaveData);
+		SetLoggingSaveDataVer13(&s->stLoggingSettingData.stLoggingSaveData, src.LoggingSaveData);
 
-		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, src.LoggingForwardSetting);
+		SetLoggingForwardSettingVer15((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, src.LoggingForwardSetting);
 
 		s->stLoggingSettingData.SaveFormatExStatus = (byte)(int)src.LoggingSaveData.BFormatSettingEnable;
 		WriteSaveFileFormat(s->stLoggingSettingData.StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
@@ -126,17 +126,17 @@ internal partial class Module1
 
 		for (int iCnt = 0; iCnt < 1024; iCnt++)
 		{
-			objDev.DeviceDataArray[iCnt] = jq(s->stLoggingSettingDataArray[iCnt]);
+			objDev.DeviceDataArray[iCnt] = GetDeviceDataVer17(s->stLoggingSettingDataArray[iCnt]);
 			objDev.IDeviceDataIndexArray[iCnt] = s->iArrIndex[iCnt];
 		}
 
 		objDev.LoggingTypeData = GetLoggingTypeData(ref s->stLoggingSettingData.stLoggingTypeData);
-		objDev.LoggingIntervalData = jo(&s->stLoggingSettingData.stLoggingIntervalData);
-		objDev.LoggingTriggerData = jm(&s->stLoggingSettingData.stLoggingTriggerData);
+		objDev.LoggingIntervalData = GetLoggingIntervalDataVer17(&s->stLoggingSettingData.stLoggingIntervalData);
+		objDev.LoggingTriggerData = GetLoggingTriggerDataVer17(&s->stLoggingSettingData.stLoggingTriggerData);
 
 		for (int i = 0; i < 32; i++)
 		{
-			objDev.LoggingTriggerDataArray[i] = jm(s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i]);
+			objDev.LoggingTriggerDataArray[i] = GetLoggingTriggerDataVer17(s->stLoggingSettingData.stLoggingTriggeAdvanceDataArray[i]);
 			objDev.ITriggerDataIndexArray[i] = s->iAdvanceArrIndex[i];
 		}
 
@@ -147,7 +147,7 @@ internal partial class Module1
 
 		objDev.LoggingCsvData = GetLoggingCsvData(ref s->stLoggingSettingData.stLoggingCsvData);
 
-		objDev.LoggingSaveData = iw(&s->stLoggingSettingData.stLoggingSaveData);
+		objDev.LoggingSaveData = GetLoggingSaveDataVer13(&s->stLoggingSettingData.stLoggingSaveData);
 
 		objDev.LoggingForwardSetting = CreateLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting);
 
@@ -186,7 +186,7 @@ internal partial class Module1
 
 		for (int iCnt = 0; iCnt < 128; iCnt++)
 		{
-			ho(s->stLoggingSettingDataArray[iCnt], objDev.DeviceDataArray[iCnt]);
+			SetDeviceDataVer9(s->stLoggingSettingDataArray[iCnt], objDev.DeviceDataArray[iCnt]);
 			s->iArrIndex[iCnt] = objDev.IDeviceDataIndexArray[iCnt];
 		}
 
@@ -201,15 +201,15 @@ internal partial class Module1
 
 		ToLoggingCsvDataStructure(&s->stLoggingSettingData.stLoggingCsvData, objDev.LoggingCsvData);
 
-		iv(&s->stLoggingSettingData.stLoggingSaveData, objDev.LoggingSaveData);
+		SetLoggingSaveDataVer13(&s->stLoggingSettingData.stLoggingSaveData, objDev.LoggingSaveData);
 
-		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, objDev.LoggingForwardSetting);
+		SetLoggingForwardSettingVer15((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, objDev.LoggingForwardSetting);
 
 		WriteLoggingName(s->strLoggingName, src.StrLoggingName);
 
 		for (int iCnt = 0; iCnt < 128; iCnt++)
 		{
-			ho(s->stLoggingSettingDataArray[iCnt], src.DeviceDataArray[iCnt]);
+			SetDeviceDataVer9(s->stLoggingSettingDataArray[iCnt], src.DeviceDataArray[iCnt]);
 			s->iArrIndex[iCnt] = src.IDeviceDataIndexArray[iCnt];
 		}
 
@@ -228,9 +228,9 @@ internal partial class Module1
 
 		ToLoggingCsvDataStructure(&s->stLoggingSettingData.stLoggingCsvData, src.LoggingCsvData);
 
-		iv(&s->stLoggingSettingData.stLoggingSaveData, src.LoggingSaveData);
+		SetLoggingSaveDataVer13(&s->stLoggingSettingData.stLoggingSaveData, src.LoggingSaveData);
 
-		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, src.LoggingForwardSetting);
+		SetLoggingForwardSettingVer15((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting, src.LoggingForwardSetting);
 
 		s->stLoggingSettingData.SaveFormatExStatus = (byte)(int)src.LoggingSaveData.BFormatSettingEnable;
 
@@ -259,7 +259,7 @@ internal partial class Module1
 
 		for (int iCnt = 0; iCnt < 128; iCnt++)
 		{
-			objDev.DeviceDataArray[iCnt] = hp(s->stLoggingSettingDataArray[iCnt]);
+			objDev.DeviceDataArray[iCnt] = GetDeviceDataVer9(s->stLoggingSettingDataArray[iCnt]);
 			objDev.IDeviceDataIndexArray[iCnt] = s->iArrIndex[iCnt];
 		}
 
@@ -278,7 +278,7 @@ internal partial class Module1
 
 		objDev.LoggingCsvData = ToLoggingCsvData(&s->stLoggingSettingData.stLoggingCsvData);
 
-		objDev.LoggingSaveData = iw(&s->stLoggingSettingData.stLoggingSaveData);
+		objDev.LoggingSaveData = GetLoggingSaveDataVer13(&s->stLoggingSettingData.stLoggingSaveData);
 
 		objDev.LoggingForwardSetting = CreateLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)&s->stLoggingSettingData.stLoggingForwardSetting);
 

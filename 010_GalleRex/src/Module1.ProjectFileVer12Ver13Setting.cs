@@ -15,7 +15,7 @@ using System.Text;
 
 internal partial class Module1
 {
-    internal static unsafe _LOGGINGSETTINGDATASTRUCT_VER12* it(_LOGGINGSETTINGDATASTRUCT_VER12* s, LoggingSettingData src)
+    internal static unsafe _LOGGINGSETTINGDATASTRUCT_VER12* SetLoggingSettingDataVer12(_LOGGINGSETTINGDATASTRUCT_VER12* s, LoggingSettingData src)
     {
         //コードページ設定
         if (src.ICodePage == 0)
@@ -31,12 +31,12 @@ internal partial class Module1
         LoggingSettingData t = new LoggingSettingData();
 
         // ロギング設定名
-        ko(&s->StrLoggingName, t.StrLoggingName);
+        WriteString64(&s->StrLoggingName, t.StrLoggingName);
 
         // DATASTRUCT_12の配列で、128件分取得する
         for (int i = 0; i < 128; i++)
         {
-            Module1.ih(s->DeviceDataArray[i], t.DeviceDataArray[i]);
+            Module1.SetDeviceDataVer12(s->DeviceDataArray[i], t.DeviceDataArray[i]);
             s->IDeviceDataIndexArray[i] = t.IDeviceDataIndexArray[i];
         }
         Module1.SetLoggingTypeData(ref s->LoggingTypeData, t.LoggingTypeData);
@@ -44,19 +44,19 @@ internal partial class Module1
         Module1.SetLoggingTriggerData(ref s->LoggingTriggerData, t.LoggingTriggerData);
         Module1.ToLoggingLineDataStructure(&s->LoggingLineData, t.LoggingLineData);
         Module1.SetLoggingCsvData(ref s->LoggingCsvData, t.LoggingCsvData);
-        Module1.hi(&s->LoggingSaveData, t.LoggingSaveData);
-        Module1.ia(&s->LoggingForwardSetting, t.LoggingForwardSetting);
+        Module1.SetLoggingSaveDataVer9(&s->LoggingSaveData, t.LoggingSaveData);
+        Module1.SetLoggingForwardSettingVer11(&s->LoggingForwardSetting, t.LoggingForwardSetting);
         s->BGvlFileCrcEnable = 0;
         s->BProgramFileCrcEnable = 0;
         s->UlGvlFileCrc = 0;
         s->UlProgramFileCrc = 0;
 
         // ロギング設定名
-        ko(&s->StrLoggingName, src.StrLoggingName);
+        WriteString64(&s->StrLoggingName, src.StrLoggingName);
 
         for (int i = 0; i < 128; i++)
         {
-            Module1.ih(s->DeviceDataArray[i], src.DeviceDataArray[i]);
+            Module1.SetDeviceDataVer12(s->DeviceDataArray[i], src.DeviceDataArray[i]);
             s->IDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
         }
         Module1.SetLoggingTypeData(ref s->LoggingTypeData, src.LoggingTypeData);
@@ -67,10 +67,10 @@ internal partial class Module1
             Module1.ToLoggingLineDataStructure(&s->LoggingLineData, src.LoggingLineData);
         }
         Module1.SetLoggingCsvData(ref s->LoggingCsvData, src.LoggingCsvData);
-        Module1.hi(&s->LoggingSaveData, src.LoggingSaveData);
-        Module1.ia(&s->LoggingForwardSetting, src.LoggingForwardSetting);
+        Module1.SetLoggingSaveDataVer9(&s->LoggingSaveData, src.LoggingSaveData);
+        Module1.SetLoggingForwardSettingVer11(&s->LoggingForwardSetting, src.LoggingForwardSetting);
         s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;
-        km(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
+        WriteString512(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
         s->BExtendForwardSetting = src.LoggingForwardSetting.BExtendForwardSetting;
 
         //LocalVariableConnectionTab_GVLファイルCRC 
@@ -91,7 +91,7 @@ internal partial class Module1
         return s;
     }
 
-    static internal unsafe LoggingSettingData iu(_LOGGINGSETTINGDATASTRUCT_VER12* s)
+    static internal unsafe LoggingSettingData GetLoggingSettingDataVer12(_LOGGINGSETTINGDATASTRUCT_VER12* s)
     {
         LoggingSettingData t = new LoggingSettingData();
 
@@ -104,10 +104,10 @@ internal partial class Module1
         }
         t.ICodePage = s->ICodePage;
         CSettingBinary2.m_iUnitCodePage = s->ICodePage;
-        t.StrLoggingName = kn(&s->StrLoggingName);
+        t.StrLoggingName = ReadString64(&s->StrLoggingName);
         for (int i = 0; i < 128; i++)
         {
-            t.DeviceDataArray[i] = ii(s->DeviceDataArray[i]);
+            t.DeviceDataArray[i] = GetDeviceDataVer12(s->DeviceDataArray[i]);
             t.IDeviceDataIndexArray[i] = s->IDeviceDataIndexArray[i];
         }
 
@@ -122,13 +122,13 @@ internal partial class Module1
         t.LoggingLineData = mLoggingLineData;
 
         t.LoggingCsvData = GetLoggingCsvData(ref s->LoggingCsvData);
-        t.LoggingSaveData = hj(&s->LoggingSaveData);
-        t.LoggingForwardSetting = ib(&s->LoggingForwardSetting);
+        t.LoggingSaveData = GetLoggingSaveDataVer9(&s->LoggingSaveData);
+        t.LoggingForwardSetting = GetLoggingForwardSettingVer11(&s->LoggingForwardSetting);
 
         t.LoggingSaveData.BFormatSettingEnable =
         (SaveFileSettingType)(sbyte)(s->BFormatSettingEnable);
 
-        t.LoggingSaveData.strSaveFileFormat = kl(&s->StrSaveFileFormat);
+        t.LoggingSaveData.strSaveFileFormat = ReadString512(&s->StrSaveFileFormat);
         t.LoggingForwardSetting.BExtendForwardSetting = s->BExtendForwardSetting;
 
         // LocalVariableConnectionTab_GVLファイルCRC 
@@ -145,12 +145,12 @@ internal partial class Module1
         return t;
     }
 
-    internal static unsafe _LOGGINGSAVEDATASTRUCT_13* iv(_LOGGINGSAVEDATASTRUCT_13* s, LoggingSaveData src)
+    internal static unsafe _LOGGINGSAVEDATASTRUCT_13* SetLoggingSaveDataVer13(_LOGGINGSAVEDATASTRUCT_13* s, LoggingSaveData src)
     {
         LoggingSaveData t = new LoggingSaveData();
 
         // ロギングデータファイル出力条件設定
-        kq(&s->StrFileName, t.StrFileName);
+        WriteString120(&s->StrFileName, t.StrFileName);
         s->FileChangeType = (sbyte)t.FileChangeType;
         s->ILineSize = t.ILineSize;
         s->IFileSize = t.IFileSize;
@@ -160,21 +160,21 @@ internal partial class Module1
         s->IFileCount = t.IFileCount;
         s->FileExcessType = (sbyte)t.FileExcessType;
         s->SaveFileNameDateType = (sbyte)t.SaveFileNameDateType;
-        ki(&s->StrSaveFileFormat, t.strSaveFileFormat);
-        kc(&s->StrSaveFilePrefix, t.StrSaveFilePrefix);
+        WriteString128(&s->StrSaveFileFormat, t.strSaveFileFormat);
+        WriteSaveFilePrefix(&s->StrSaveFilePrefix, t.StrSaveFilePrefix);
         s->BFolderAddDate = (sbyte)(t.BFolderAddDate == true ? 1 : 0);
         s->BFolderAddTime = (sbyte)(t.BFolderAddTime == true ? 1 : 0);
         s->BFileAddDeviceValue = (sbyte)(t.BFileAddDeviceValue == true ? 1 : 0);
-        ke(&s->StrFileAddDeviceValue, t.StrFileAddDeviceValue);
+        WriteString188(&s->StrFileAddDeviceValue, t.StrFileAddDeviceValue);
         s->FileAddDeviceDataType = (sbyte)t.FileAddDeviceDataType;
         s->IFileAddDigit = t.IFileAddDigit;
-        ke(&s->StrDeviceName, t.StrDeviceName);
+        WriteString188(&s->StrDeviceName, t.StrDeviceName);
         s->DataType = (sbyte)t.DataType;
         s->DeviceConditionalExpression2 = (sbyte)t.DeviceConditionalExpression2;
         s->CardinalNumber = (sbyte)t.CardinalNumber;
-        kg(&s->StrConditionValue, t.StrConditionValue);
+        WriteConditionValue(&s->StrConditionValue, t.StrConditionValue);
 
-        kq(&s->StrFileName, src.StrFileName);
+        WriteString120(&s->StrFileName, src.StrFileName);
         s->FileChangeType = (sbyte)src.FileChangeType;
         switch (src.FileChangeType)
         {
@@ -191,28 +191,28 @@ internal partial class Module1
         s->IFileCount = src.IFileCount;
         s->FileExcessType = (sbyte)src.FileExcessType;
         s->SaveFileNameDateType = (sbyte)src.SaveFileNameDateType;
-        ki(&s->StrSaveFileFormat, src.strSaveFileFormat);
-        kc(&s->StrSaveFilePrefix, src.StrSaveFilePrefix);
+        WriteString128(&s->StrSaveFileFormat, src.strSaveFileFormat);
+        WriteSaveFilePrefix(&s->StrSaveFilePrefix, src.StrSaveFilePrefix);
         s->BFolderAddDate = (sbyte)(src.BFolderAddDate == true ? 1 : 0);
         s->BFolderAddTime = (sbyte)(src.BFolderAddTime == true ? 1 : 0);
         s->BFileAddDeviceValue = (sbyte)(src.BFileAddDeviceValue == true ? 1 : 0);
-        ke(&s->StrFileAddDeviceValue, src.StrFileAddDeviceValue);
+        WriteString188(&s->StrFileAddDeviceValue, src.StrFileAddDeviceValue);
         s->FileAddDeviceDataType = (sbyte)src.FileAddDeviceDataType;
         s->IFileAddDigit = src.IFileAddDigit;
-        ke(&s->StrDeviceName, src.StrDeviceName);
+        WriteString188(&s->StrDeviceName, src.StrDeviceName);
         s->DataType = (sbyte)src.DataType;
         s->DeviceConditionalExpression2 = (sbyte)src.DeviceConditionalExpression2;
         s->CardinalNumber = (sbyte)src.CardinalNumber;
-        kg(&s->StrConditionValue, src.StrConditionValue);
+        WriteConditionValue(&s->StrConditionValue, src.StrConditionValue);
         return s;
     }
 
-    static internal unsafe LoggingSaveData iw(_LOGGINGSAVEDATASTRUCT_13* s)
+    static internal unsafe LoggingSaveData GetLoggingSaveDataVer13(_LOGGINGSAVEDATASTRUCT_13* s)
     {
         LoggingSaveData t = new LoggingSaveData();
 
         // ロギングデータファイル出力条件設定
-        t.StrFileName = kp(&s->StrFileName);
+        t.StrFileName = ReadString120(&s->StrFileName);
         t.FileChangeType = (FileChangeType)s->FileChangeType;
         t.ILineSize = s->ILineSize;
         t.IFileSize = s->IFileSize;
@@ -222,25 +222,25 @@ internal partial class Module1
         t.IFileCount = s->IFileCount;
         t.FileExcessType = (FileExcessType)s->FileExcessType;
         t.SaveFileNameDateType = (SaveFileNameDateType)s->SaveFileNameDateType;
-        t.strSaveFileFormat = kh(&s->StrSaveFileFormat);
-        t.StrSaveFilePrefix = kb(&s->StrSaveFilePrefix);
+        t.strSaveFileFormat = ReadString128(&s->StrSaveFileFormat);
+        t.StrSaveFilePrefix = ReadSaveFilePrefix(&s->StrSaveFilePrefix);
 
         t.BFolderAddDate = s->BFolderAddDate != 0;
         t.BFolderAddTime = s->BFolderAddTime != 0;
         t.BFileAddDeviceValue = s->BFileAddDeviceValue != 0;
-        t.StrFileAddDeviceValue = kd(&s->StrFileAddDeviceValue);
+        t.StrFileAddDeviceValue = ReadString188(&s->StrFileAddDeviceValue);
         t.FileAddDeviceDataType = (DataType)s->FileAddDeviceDataType;
         t.IFileAddDigit = s->IFileAddDigit;
 
-        t.StrDeviceName = kd(&s->StrDeviceName);
+        t.StrDeviceName = ReadString188(&s->StrDeviceName);
         t.DataType = (DataType)s->DataType;
         t.DeviceConditionalExpression2 = (ConditionalExpression2)s->DeviceConditionalExpression2;
         t.CardinalNumber = (PointType)s->CardinalNumber;
-        t.StrConditionValue = kf(&s->StrConditionValue);
+        t.StrConditionValue = ReadConditionValue(&s->StrConditionValue);
         return t;
     }
 
-    internal static unsafe _LOGGINGSETTINGDATASTRUCT_VER13* ix(_LOGGINGSETTINGDATASTRUCT_VER13* s, LoggingSettingData src)
+    internal static unsafe _LOGGINGSETTINGDATASTRUCT_VER13* SetLoggingSettingDataVer13(_LOGGINGSETTINGDATASTRUCT_VER13* s, LoggingSettingData src)
     {
         //コードページ設定
         if (src.ICodePage == 0)
@@ -256,11 +256,11 @@ internal partial class Module1
         LoggingSettingData t = new LoggingSettingData();
 
         // ロギング設定名
-        ko(&s->StrLoggingName, t.StrLoggingName);
+        WriteString64(&s->StrLoggingName, t.StrLoggingName);
 
         for (int i = 0; i < 128; i++)
         {
-            Module1.ho(s->DeviceDataArray[i], t.DeviceDataArray[i]);
+            Module1.SetDeviceDataVer9(s->DeviceDataArray[i], t.DeviceDataArray[i]);
             s->IDeviceDataIndexArray[i] = t.IDeviceDataIndexArray[i];
         }
         {
@@ -275,14 +275,14 @@ internal partial class Module1
         Module1.ToLoggingLineDataStructure(&s->LoggingLineData, t.LoggingLineData);
         //ver13の場合は表示形式のレイアウトが異なるので、それぞれで呼び出す
         Module1.ToLoggingCsvDataStructure(&s->LoggingCsvData, t.LoggingCsvData);
-        Module1.iv(&s->LoggingSaveData, t.LoggingSaveData);
-        Module1.hk(&s->LoggingForwardSetting, t.LoggingForwardSetting);
+        Module1.SetLoggingSaveDataVer13(&s->LoggingSaveData, t.LoggingSaveData);
+        Module1.SetLoggingForwardSettingVer9(&s->LoggingForwardSetting, t.LoggingForwardSetting);
 
-        ko(&s->StrLoggingName, src.StrLoggingName);
+        WriteString64(&s->StrLoggingName, src.StrLoggingName);
 
         for (int i = 0; i < 128; i++)
         {
-            Module1.ho(s->DeviceDataArray[i], src.DeviceDataArray[i]);
+            Module1.SetDeviceDataVer9(s->DeviceDataArray[i], src.DeviceDataArray[i]);
             s->IDeviceDataIndexArray[i] = src.IDeviceDataIndexArray[i];
         }
 
@@ -303,10 +303,10 @@ internal partial class Module1
         }
         //ver13の場合は表示形式のレイアウトが異なるので、それぞれで呼び出す
         Module1.ToLoggingCsvDataStructure(&s->LoggingCsvData, src.LoggingCsvData);
-        Module1.iv(&s->LoggingSaveData, src.LoggingSaveData);
-        Module1.hk(&s->LoggingForwardSetting, src.LoggingForwardSetting);
+        Module1.SetLoggingSaveDataVer13(&s->LoggingSaveData, src.LoggingSaveData);
+        Module1.SetLoggingForwardSettingVer9(&s->LoggingForwardSetting, src.LoggingForwardSetting);
         s->BFormatSettingEnable = (byte)src.LoggingSaveData.BFormatSettingEnable;
-        km(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
+        WriteString512(&s->StrSaveFileFormat, src.LoggingSaveData.strSaveFileFormat);
         s->BExtendForwardSetting = src.LoggingForwardSetting.BExtendForwardSetting;
 
         return s;

@@ -1,11 +1,11 @@
 /*
  * Converts logging settings between managed objects (interval, trigger, record-line, CSV and save
- * data) and the `Ver1` structs reached through raw pointers. The writers `fo`, `fq`, `fs`, `fu`
- * and `fw` fill a struct in two passes. The first pass copies every field from a freshly
+ * data) and the `Ver1` structs reached through raw pointers. The writers `SetLoggingIntervalDataVer1`, `SetLoggingTriggerDataVer1`, `SetLoggingLineDataVer1`, `SetLoggingCsvDataVer1`
+ * and `SetLoggingSaveDataVer1` fill a struct in two passes. The first pass copies every field from a freshly
  * constructed default object, and the second overwrites fields from the caller's source, so any
- * field the second pass skips keeps its default. The readers `fp`, `fr`, `ft` and `fv` build a new
+ * field the second pass skips keeps its default. The readers `GetLoggingIntervalDataVer1`, `GetLoggingTriggerDataVer1`, `GetLoggingLineDataVer1` and `GetLoggingCsvDataVer1` build a new
  * object from the struct, turning any nonzero flag byte into true. Strings cross over through
- * paired helpers (`li`/`lh`, `lg`/`lf`, `le`/`ld`, `lc`/`lb`, `la`/`kz`, plus `ky` and `kw`). `fu`
+ * paired helpers (`li`/`lh`, `WriteConditionValueVer1`/`ReadConditionValueVer1`, `le`/`ld`, `lc`/`lb`, `WriteFileComment`/`ReadFileComment`, plus `WriteFileName` and `WriteSaveFileFormatVer1`). `SetLoggingCsvDataVer1`
  * also reads static state on `CSettingBinary2`, so that state must be set before it runs.
  */
 using System;
@@ -32,7 +32,7 @@ unsafe partial class Module1
     /// be chained. Flags are stored as 1 or 0 in a signed byte, and enums are narrowed to `SByte`,
     /// so an enum value above 127 would not survive the cast intact.
     /// </summary>
-    internal static Ver1._LOGGINGINTERVALDATASTRUCT* fo(Ver1._LOGGINGINTERVALDATASTRUCT* s, LoggingIntervalData src)
+    internal static Ver1._LOGGINGINTERVALDATASTRUCT* SetLoggingIntervalDataVer1(Ver1._LOGGINGINTERVALDATASTRUCT* s, LoggingIntervalData src)
     {
         // Filling every field from a default object first means the struct never keeps whatever
         // bytes were in its memory before the call.
@@ -52,7 +52,7 @@ unsafe partial class Module1
         // The field addresses are taken once and reused in the second pass, so both passes write
         // the same string buffers.
         var p = &s->StrConditionValue;
-        lg(p, d.StrConditionValue);
+        WriteConditionValueVer1(p, d.StrConditionValue);
         var p2 = &s->StrProgram;
         le(p2, d.StrProgram);
         s->IStepNumber = (Int32)d.IStepNumber;
@@ -80,7 +80,7 @@ unsafe partial class Module1
         li(&s->StrExpressionDevice, src.StrExpressionDevice);
         s->ConditionalExpression2 = (SByte)src.ConditionalExpression2;
         s->CardinalNumber = (SByte)src.CardinalNumber;
-        lg(p, src.StrConditionValue);
+        WriteConditionValueVer1(p, src.StrConditionValue);
         le(p2, src.StrProgram);
         s->IStepNumber = (Int32)src.IStepNumber;
         s->ExecutionCondition = (SByte)src.ExecutionCondition;
@@ -99,7 +99,7 @@ unsafe partial class Module1
     /// the cast, and any nonzero flag byte becomes true: 1 and -1 both read as true, and only 0
     /// reads as false.
     /// </summary>
-    internal static LoggingIntervalData fp(Ver1._LOGGINGINTERVALDATASTRUCT* s)
+    internal static LoggingIntervalData GetLoggingIntervalDataVer1(Ver1._LOGGINGINTERVALDATASTRUCT* s)
     {
         LoggingIntervalData d = new LoggingIntervalData();
 
@@ -116,7 +116,7 @@ unsafe partial class Module1
         d.StrExpressionDevice = (lh(&s->StrExpressionDevice));
         d.ConditionalExpression2 = (ConditionalExpression2)(Int32)s->ConditionalExpression2;
         d.CardinalNumber = (PointType)(Int32)s->CardinalNumber;
-        d.StrConditionValue = (lf(&s->StrConditionValue));
+        d.StrConditionValue = (ReadConditionValueVer1(&s->StrConditionValue));
         d.StrProgram = (ld(&s->StrProgram));
         d.IStepNumber = s->IStepNumber;
         // A stored 0 is read as `Always`, and any other value is cast directly. For
@@ -139,11 +139,11 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// Writes trigger settings using the same defaults-then-source pattern as `fo`. Device name,
-    /// condition value and program strings go through `li`, `lg` and `le`, the counterparts of the
-    /// readers used in `fr`.
+    /// Writes trigger settings using the same defaults-then-source pattern as `SetLoggingIntervalDataVer1`. Device name,
+    /// condition value and program strings go through `li`, `WriteConditionValueVer1` and `le`, the counterparts of the
+    /// readers used in `GetLoggingTriggerDataVer1`.
     /// </summary>
-    internal static Ver1._LOGGINGTRIGGERDATASTRUCT* fq(Ver1._LOGGINGTRIGGERDATASTRUCT* s, LoggingTriggerData src)
+    internal static Ver1._LOGGINGTRIGGERDATASTRUCT* SetLoggingTriggerDataVer1(Ver1._LOGGINGTRIGGERDATASTRUCT* s, LoggingTriggerData src)
     {
         LoggingTriggerData d = new LoggingTriggerData();
         s->BDeviceCondition = (SByte)(d.BDeviceCondition ? 1 : 0);
@@ -156,7 +156,7 @@ unsafe partial class Module1
         s->DeviceConditionalExpression2 = (SByte)d.DeviceConditionalExpression2;
         s->CardinalNumber = (SByte)d.CardinalNumber;
         var p = &s->StrConditionValue;
-        lg(p, d.StrConditionValue);
+        WriteConditionValueVer1(p, d.StrConditionValue);
         var p2 = &s->StrProgram;
         le(p2, d.StrProgram);
         s->IStepNumber = (Int32)d.IStepNumber;
@@ -173,7 +173,7 @@ unsafe partial class Module1
         s->ISize = (Int32)src.ISize;
         s->DeviceConditionalExpression2 = (SByte)src.DeviceConditionalExpression2;
         s->CardinalNumber = (SByte)src.CardinalNumber;
-        lg(p, src.StrConditionValue);
+        WriteConditionValueVer1(p, src.StrConditionValue);
         le(p2, src.StrProgram);
         s->IStepNumber = (Int32)src.IStepNumber;
         s->ExecutionCondition = (SByte)src.ExecutionCondition;
@@ -186,7 +186,7 @@ unsafe partial class Module1
     /// Reads trigger settings back. A nonzero flag byte means true, and enums are cast from their
     /// stored byte without a range check.
     /// </summary>
-    internal static LoggingTriggerData fr(Ver1._LOGGINGTRIGGERDATASTRUCT* s)
+    internal static LoggingTriggerData GetLoggingTriggerDataVer1(Ver1._LOGGINGTRIGGERDATASTRUCT* s)
     {
         LoggingTriggerData d = new LoggingTriggerData();
 
@@ -200,15 +200,15 @@ unsafe partial class Module1
         d.ISize = s->ISize;
         d.DeviceConditionalExpression2 = (ConditionalExpression2)(Int32)s->DeviceConditionalExpression2;
         d.CardinalNumber = (PointType)(Int32)s->CardinalNumber;
-        d.StrConditionValue = (lf(&s->StrConditionValue));
+        d.StrConditionValue = (ReadConditionValueVer1(&s->StrConditionValue));
         d.StrProgram = (ld(&s->StrProgram));
         d.IStepNumber = s->IStepNumber;
-        // As in `fp`, a stored 0 condition maps to `Always` rather than to the enum
+        // As in `GetLoggingIntervalDataVer1`, a stored 0 condition maps to `Always` rather than to the enum
         // member whose value is 0.
         d.ExecutionCondition = (s->ExecutionCondition == 0) ? CollectionCondition.Always : (CollectionCondition)(Int32)s->ExecutionCondition;
         d.BTriggerOperation = ((Byte)(s->BTriggerOperation == 0 ? 0 : 1) != 0);
 
-        // Mirrors the `fp` correction: a named device whose type reads back as `None` is
+        // Mirrors the `GetLoggingIntervalDataVer1` correction: a named device whose type reads back as `None` is
         // treated as `Bit`.
         if (d.StrDeviceName != "" && d.DataType == DataType.None)
         	d.DataType = DataType.Bit;
@@ -220,7 +220,7 @@ unsafe partial class Module1
     /// Writes the before-trigger and after-trigger record line counts. `src` values overwrite the
     /// defaults unconditionally, with no range check.
     /// </summary>
-    internal static Ver1._LOGGINGLINEDATASTRUCT* fs(Ver1._LOGGINGLINEDATASTRUCT* s, LoggingLineData src)
+    internal static Ver1._LOGGINGLINEDATASTRUCT* SetLoggingLineDataVer1(Ver1._LOGGINGLINEDATASTRUCT* s, LoggingLineData src)
     {
         LoggingLineData d = new LoggingLineData();
         s->IBeforeTriggerRecordLineValue = (Int32)d.IBeforeTriggerRecordLineValue;
@@ -236,7 +236,7 @@ unsafe partial class Module1
     /// <summary>
     /// Copies the two record line counts straight from the struct into a new object.
     /// </summary>
-    internal static LoggingLineData ft(Ver1._LOGGINGLINEDATASTRUCT* s)
+    internal static LoggingLineData GetLoggingLineDataVer1(Ver1._LOGGINGLINEDATASTRUCT* s)
     {
         LoggingLineData d = new LoggingLineData();
 
@@ -252,7 +252,7 @@ unsafe partial class Module1
     /// `src` only under conditions, so their values from the defaults pass can survive into the
     /// file.
     /// </summary>
-    internal static Ver1._LOGGINGCSVDATASTRUCT* fu(Ver1._LOGGINGCSVDATASTRUCT* s, LoggingCsvData src)
+    internal static Ver1._LOGGINGCSVDATASTRUCT* SetLoggingCsvDataVer1(Ver1._LOGGINGCSVDATASTRUCT* s, LoggingCsvData src)
     {
         LoggingCsvData d = new LoggingCsvData();
         s->BDateOutput = (SByte)(d.BDateOutput ? 1 : 0);
@@ -274,7 +274,7 @@ unsafe partial class Module1
         s->BIndexOutput = (SByte)(d.BIndexOutput ? 1 : 0);
         s->BFileCommentOutput = (SByte)(d.BFileCommentOutput ? 1 : 0);
         var p2 = &s->StrFileComment;
-        la(p2, d.StrFileComment);
+        WriteFileComment(p2, d.StrFileComment);
 
         // to struct
         s->BDateOutput = (SByte)(src.BDateOutput ? 1 : 0);
@@ -333,16 +333,16 @@ unsafe partial class Module1
         le(&s->StrDeviceCommentFileName, src.StrDeviceCommentFileName);
         s->IDeviceCommentNumber = (Int32)src.IDeviceCommentNumber;
         s->BFileCommentOutput = (SByte)(src.BFileCommentOutput ? 1 : 0);
-        la(p2, src.StrFileComment);
+        WriteFileComment(p2, src.StrFileComment);
 
         return s;
     }
 
     /// <summary>
-    /// Reads CSV settings back without the conditions `fu` applies. The date format and trigger
+    /// Reads CSV settings back without the conditions `SetLoggingCsvDataVer1` applies. The date format and trigger
     /// occurrence are returned as stored, even when their output flags are false.
     /// </summary>
-    internal static LoggingCsvData fv(Ver1._LOGGINGCSVDATASTRUCT* s)
+    internal static LoggingCsvData GetLoggingCsvDataVer1(Ver1._LOGGINGCSVDATASTRUCT* s)
     {
         LoggingCsvData d = new LoggingCsvData();
 
@@ -361,7 +361,7 @@ unsafe partial class Module1
         d.StrDeviceCommentFileName = (ld(&s->StrDeviceCommentFileName));
         d.IDeviceCommentNumber = s->IDeviceCommentNumber;
         d.BFileCommentOutput = ((Byte)(s->BFileCommentOutput == 0 ? 0 : 1) != 0);
-        d.StrFileComment = (kz(&s->StrFileComment));
+        d.StrFileComment = (ReadFileComment(&s->StrFileComment));
 
         return d;
     }
@@ -370,10 +370,10 @@ unsafe partial class Module1
     /// Writes file-save settings: file name, split rule, name and folder suffix flags, file count,
     /// overflow handling and save format. The same two-pass pattern as the other writers is used.
     /// </summary>
-    internal static Ver1._LOGGINGSAVEDATASTRUCT* fw(Ver1._LOGGINGSAVEDATASTRUCT* s, LoggingSaveData src)
+    internal static Ver1._LOGGINGSAVEDATASTRUCT* SetLoggingSaveDataVer1(Ver1._LOGGINGSAVEDATASTRUCT* s, LoggingSaveData src)
     {
         LoggingSaveData d = new LoggingSaveData();
-        ky(&s->StrFileName, d.StrFileName);
+        WriteFileName(&s->StrFileName, d.StrFileName);
         s->FileChangeType = (SByte)d.FileChangeType;
         s->ILineSize = (Int32)d.ILineSize;
         s->IFileSize = (Int32)d.IFileSize;
@@ -384,12 +384,12 @@ unsafe partial class Module1
         s->FileExcessType = (SByte)d.FileExcessType;
         s->SaveFileNameDateType = (SByte)d.SaveFileNameDateType;
         var p = &s->strSaveFileFormat;
-        kw(p, d.strSaveFileFormat);
+        WriteSaveFileFormatVer1(p, d.strSaveFileFormat);
         s->BFolderAddDate = (SByte)(d.BFolderAddDate ? 1 : 0);
         s->BFolderAddTime = (SByte)(d.BFolderAddTime ? 1 : 0);
 
         // to struct
-        ky(&s->StrFileName, src.StrFileName);
+        WriteFileName(&s->StrFileName, src.StrFileName);
         s->FileChangeType = (SByte)src.FileChangeType;
         // Only the size that matches the change type is taken from `src`. With `FileSize`, `IFileSize`
         // comes from `src` while `ILineSize` keeps the default from `d`. Any other change type
@@ -410,7 +410,7 @@ unsafe partial class Module1
         }
 
         // The remaining fields are copied unconditionally. `p` still points at
-        // `strSaveFileFormat`, so `kw` writes `src`'s format over the default format written
+        // `strSaveFileFormat`, so `WriteSaveFileFormatVer1` writes `src`'s format over the default format written
         // earlier.
         s->BFileAddName = (SByte)(src.BFileAddName ? 1 : 0);
         s->BFileAddDate = (SByte)(src.BFileAddDate ? 1 : 0);
@@ -418,7 +418,7 @@ unsafe partial class Module1
         s->IFileCount = (Int32)src.IFileCount;
         s->FileExcessType = (SByte)src.FileExcessType;
         s->SaveFileNameDateType = (SByte)src.SaveFileNameDateType;
-        kw(p, src.strSaveFileFormat);
+        WriteSaveFileFormatVer1(p, src.strSaveFileFormat);
         s->BFolderAddDate = (SByte)(src.BFolderAddDate ? 1 : 0);
         s->BFolderAddTime = (SByte)(src.BFolderAddTime ? 1 : 0);
 

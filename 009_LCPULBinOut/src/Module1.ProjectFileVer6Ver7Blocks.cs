@@ -36,12 +36,12 @@ internal partial class Module1
         *(SByte*)((byte*)t + 40) = 1;
         // Default pass: the device-name string at offset 5, the type byte at 37, the size short at
         // 38, and the output-type block at offsets 0 to 4 are first written from a new DeviceData.
-        var szDeviceData = new DeviceData();
+        var defaultDeviceData = new DeviceData();
         var pDeviceStart = (StringBuffer32*)((byte*)t + 5);
-        SetStringToBinary32(pDeviceStart, szDeviceData.StrDeviceStart);
-        *(SByte*)((byte*)t + 37) = (SByte)szDeviceData.DataType;
-        *(short*)((byte*)t + 38) = (short)szDeviceData.ISize;
-        fa((_OUTPUTTYPEDATASTRUCT*)t, szDeviceData.OutputTypeData);
+        SetStringToBinary32(pDeviceStart, defaultDeviceData.StrDeviceStart);
+        *(SByte*)((byte*)t + 37) = (SByte)defaultDeviceData.DataType;
+        *(short*)((byte*)t + 38) = (short)defaultDeviceData.ISize;
+        SetOutputTypeDataStructVer1((_OUTPUTTYPEDATASTRUCT*)t, defaultDeviceData.OutputTypeData);
         // Second pass: the name and type always come from src, while the size and output type are
         // replaced only for the data types tested below.
         SetStringToBinary32(pDeviceStart, src.StrDeviceStart);
@@ -57,7 +57,7 @@ internal partial class Module1
         // copies src.OutputTypeData over it.
         if (src.DataType != DataType.Time & src.DataType != DataType.String & src.DataType != DataType.Binary)
         {
-            fa((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
+            SetOutputTypeDataStructVer1((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
             // Bit devices get the default numeric CSV output type and digit count written back
             // over offsets 0 and 1, so src's values for them are discarded.
             if (src.DataType == DataType.Bit)
@@ -146,19 +146,19 @@ internal partial class Module1
         // The interval block starts right after the logging-type byte, at 5249, and lies before
         // the device index table at 5319.
         var tpLoggingIntervalData = (_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249);
-        fg(tpLoggingIntervalData, s.LoggingIntervalData);
+        SetLoggingIntervalDataStructVer1(tpLoggingIntervalData, s.LoggingIntervalData);
 
         var tpLoggingTriggerData = (_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831);
-        fi(tpLoggingTriggerData, s.LoggingTriggerData);
+        SetLoggingTriggerDataStructVer1(tpLoggingTriggerData, s.LoggingTriggerData);
 
         var tpLoggingLineData = (_LOGGINGLINEDATASTRUCT*)((byte*)t + 5890);
-        fk(tpLoggingLineData, s.LoggingLineData);
+        SetLoggingLineDataStructVer1(tpLoggingLineData, s.LoggingLineData);
 
         var tpLoggingCsvData = (_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898);
-        fm(tpLoggingCsvData, s.LoggingCsvData);
+        SetLoggingCsvDataStructVer1(tpLoggingCsvData, s.LoggingCsvData);
 
         var tpLoggingSaveData = (_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493);
-        fo(tpLoggingSaveData, s.LoggingSaveData);
+        SetLoggingSaveDataStructVer1(tpLoggingSaveData, s.LoggingSaveData);
 
         var tpLoggingForwardSetting = (_LOGGINGFORWARDSETTING*)((byte*)t + 6578);
         COPY_to_LoggingForwardSetting(tpLoggingForwardSetting, s.LoggingForwardSetting);
@@ -182,19 +182,19 @@ internal partial class Module1
         } while (j < 128);
 
         *tpLoggingType = (SByte)src.LoggingTypeData.LoggingType;
-        fg(tpLoggingIntervalData, src.LoggingIntervalData);
+        SetLoggingIntervalDataStructVer1(tpLoggingIntervalData, src.LoggingIntervalData);
 
         // Trigger and line settings are copied from src only for trigger logging. For any other
         // logging type they keep the defaults written in the first pass.
         if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
         {
-            fi(tpLoggingTriggerData, src.LoggingTriggerData);
-            fk(tpLoggingLineData, src.LoggingLineData);
+            SetLoggingTriggerDataStructVer1(tpLoggingTriggerData, src.LoggingTriggerData);
+            SetLoggingLineDataStructVer1(tpLoggingLineData, src.LoggingLineData);
         }
 
         // The CSV, save and forward blocks are always taken from src.
-        fm(tpLoggingCsvData, src.LoggingCsvData);
-        fo(tpLoggingSaveData, src.LoggingSaveData);
+        SetLoggingCsvDataStructVer1(tpLoggingCsvData, src.LoggingCsvData);
+        SetLoggingSaveDataStructVer1(tpLoggingSaveData, src.LoggingSaveData);
         COPY_to_LoggingForwardSetting(tpLoggingForwardSetting, src.LoggingForwardSetting);
         return t;
     }
@@ -225,8 +225,7 @@ internal partial class Module1
         do
         {
             // Absent device records come back as null array entries.
-            var di = ConvertDEVICEDATASTRUCT((_DEVICEDATASTRUCT_6*)p);
-            s.DeviceDataArray[i] = di;
+            s.DeviceDataArray[i] = ConvertDEVICEDATASTRUCT((_DEVICEDATASTRUCT_6*)p);
             s.IDeviceDataIndexArray[i] = *(int*)pDeviceIndex;
 
             i += 1;
@@ -238,11 +237,9 @@ internal partial class Module1
         pLoggingTypeData.LoggingType = (LoggingType)(*(SByte*)((byte*)t + 5248));
         s.LoggingTypeData = pLoggingTypeData;
 
-        var li = fh((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249));
-        s.LoggingIntervalData = li;
+        s.LoggingIntervalData = GetLoggingIntervalDataVer1((_LOGGINGINTERVALDATASTRUCT*)((byte*)t + 5249));
 
-        var lt = fj((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831));
-        s.LoggingTriggerData = lt;
+        s.LoggingTriggerData = GetLoggingTriggerDataVer1((_LOGGINGTRIGGERDATASTRUCT*)((byte*)t + 5831));
 
         // The line block is read in place as two ints, before-trigger at 5890 and after-trigger at
         // 5894, instead of through a converter.
@@ -251,14 +248,11 @@ internal partial class Module1
         pLoggingLineData.IAfterTriggerRecordLineValue = *(int*)((byte*)t + 5890 + 4);
         s.LoggingLineData = pLoggingLineData;
 
-        var lc = fn((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898));
-        s.LoggingCsvData = lc;
+        s.LoggingCsvData = GetLoggingCsvDataVer1((_LOGGINGCSVDATASTRUCT*)((byte*)t + 5898));
 
-        var ls = fp((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493));
-        s.LoggingSaveData = ls;
+        s.LoggingSaveData = GetLoggingSaveDataVer1((_LOGGINGSAVEDATASTRUCT*)((byte*)t + 6493));
 
-        var lf = COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6578));
-        s.LoggingForwardSetting = lf;
+        s.LoggingForwardSetting = COPY_to_LoggingForwardSetting((_LOGGINGFORWARDSETTING*)((byte*)t + 6578));
         return s;
     }
 
@@ -369,12 +363,12 @@ internal partial class Module1
         }
 
         *(SByte*)((byte*)t + 40) = 1;
-        var szDeviceData = new DeviceData();
+        var defaultDeviceData = new DeviceData();
         var pDeviceStart = (StringBuffer32*)((byte*)t + 5);
-        SetStringToBinary32(pDeviceStart, szDeviceData.StrDeviceStart);
-        *(SByte*)((byte*)t + 37) = (SByte)szDeviceData.DataType;
-        *(short*)((byte*)t + 38) = (short)szDeviceData.ISize;
-        fa((_OUTPUTTYPEDATASTRUCT*)t, szDeviceData.OutputTypeData);
+        SetStringToBinary32(pDeviceStart, defaultDeviceData.StrDeviceStart);
+        *(SByte*)((byte*)t + 37) = (SByte)defaultDeviceData.DataType;
+        *(short*)((byte*)t + 38) = (short)defaultDeviceData.ISize;
+        SetOutputTypeDataStructVer1((_OUTPUTTYPEDATASTRUCT*)t, defaultDeviceData.OutputTypeData);
         SetStringToBinary32(pDeviceStart, src.StrDeviceStart);
         *(SByte*)((byte*)t + 37) = (SByte)src.DataType;
         // The size is taken from src only for string and byte devices.
@@ -387,7 +381,7 @@ internal partial class Module1
         // have it reset to the defaults.
         if (src.DataType != DataType.Time & src.DataType != DataType.String & src.DataType != DataType.Binary)
         {
-            fa((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
+            SetOutputTypeDataStructVer1((_OUTPUTTYPEDATASTRUCT*)t, src.OutputTypeData);
             if (src.DataType == DataType.Bit)
             {
                 var tmp = new OutputTypeData();

@@ -6,7 +6,7 @@
  * the code page in the static CSettingBinary.m_iUnitCodePage, and ReadLoggingTypeData decodes
  * names with it, so a setting block must be handled before type data. The remaining helpers fill
  * small unit-file records, compute block sizes from count or flag words, and pass stored values to
- * my.
+ * DeleteString.
  */
 using System;
 using System.Text;
@@ -46,7 +46,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			// Shared with ReadLoggingTypeData, which decodes names with this code page, so it must
 			// be set before that method runs.
 			CSettingBinary.m_iUnitCodePage = *codePage;
-			setting.StrLoggingName = hk((n*)(raw + 6542));
+			setting.StrLoggingName = GetStringFromBinary32((StringField32*)(raw + 6542));
 			int index = 0;
 			LoggingLineData lineData;
 			byte* device = raw;
@@ -56,7 +56,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			// device record and 4 bytes per index.
 			do
 			{
-				DeviceData deviceData = gl((ProjectFileVer8._DEVICEDATASTRUCT_8*)device);
+				DeviceData deviceData = GetDeviceDataVer8((ProjectFileVer8._DEVICEDATASTRUCT_8*)device);
 				setting.DeviceDataArray[index] = deviceData;
 				setting.IDeviceDataIndexArray[index] = *(int*)deviceIndex;
 				index += 1;
@@ -68,21 +68,21 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			// unchanged rather than failing.
 			typeData.LoggingType = (LoggingType)(int)(*(sbyte*)(raw + 5248));
 			setting.LoggingTypeData = typeData;
-			setting.LoggingIntervalData = fh((ProjectFileVer1._LOGGINGINTERVALDATASTRUCT*)(raw + 5249));
-			setting.LoggingTriggerData = fj((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5831));
+			setting.LoggingIntervalData = GetLoggingIntervalDataVer1((ProjectFileVer1._LOGGINGINTERVALDATASTRUCT*)(raw + 5249));
+			setting.LoggingTriggerData = GetLoggingTriggerDataVer1((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5831));
 			lineData = new LoggingLineData();
 			// The 8-byte line block is read in place as two ints at 5890 and 5894, ending where
 			// the CSV block at 5898 begins.
 			lineData.IBeforeTriggerRecordLineValue = *(int*)(raw + 5890);
 			lineData.IAfterTriggerRecordLineValue = *(int*)(raw + 5890 + 4);
 			setting.LoggingLineData = lineData;
-			setting.LoggingCsvData = fn((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5898));
-			setting.LoggingSaveData = fp((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6493));
+			setting.LoggingCsvData = GetLoggingCsvDataVer1((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5898));
+			setting.LoggingSaveData = GetLoggingSaveDataVer1((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6493));
 			setting.LoggingForwardSetting = GetLoggingForwardSetting((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6578));
 			// These three fields sit after the forwarding block at 6876, 6877 and 6941, and they
-			// overwrite the matching properties on the objects just returned by fp and GetLoggingForwardSetting.
+			// overwrite the matching properties on the objects just returned by GetLoggingSaveDataVer1 and GetLoggingForwardSetting.
 			setting.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(int)(sbyte)(*(raw + 6876));
-			setting.LoggingSaveData.strSaveFileFormat = hc((j*)(raw + 6877));
+			setting.LoggingSaveData.strSaveFileFormat = GetStringFromBinary64((StringField64*)(raw + 6877));
 			setting.LoggingForwardSetting.BExtendForwardSetting = *(raw + 6941);
 			return setting;
 		}
@@ -114,7 +114,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			defaults = new LoggingSettingData();
 			// The default name and device table written here are replaced by the values from src
 			// further down.
-			hl((n*)(raw + 6588), defaults.StrLoggingName);
+			SetStringToBinary32((StringField32*)(raw + 6588), defaults.StrLoggingName);
 			defaultIndex = 0;
 			byte* deviceIndex, device;
 			byte* defaultDevice = raw;
@@ -131,13 +131,13 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			LoggingTypeData defaultTypeData = defaults.LoggingTypeData;
 			*(sbyte*)(raw + 5248) = (sbyte)(int)defaultTypeData.LoggingType;
 			ConvertLOGGINGINTERVALDATASTRUCT_7((ProjectFileVer7._LOGGINGINTERVALDATASTRUCT_7*)(raw + 5249), defaults.LoggingIntervalData);
-			fi((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5836), defaults.LoggingTriggerData);
-			go((ProjectFileVer9._LOGGINGSPECIFIEDPERIODSTRUCT*)(raw + 5895), defaults.LoggingSpecifiedPeriodData);
-			fk((ProjectFileVer1._LOGGINGLINEDATASTRUCT*)(raw + 5936), defaults.LoggingLineData);
-			fm((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944), defaults.LoggingCsvData);
-			fo((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539), defaults.LoggingSaveData);
+			SetLoggingTriggerDataStructVer1((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5836), defaults.LoggingTriggerData);
+			SetLoggingSpecifiedPeriodDataStruct((ProjectFileVer9._LOGGINGSPECIFIEDPERIODSTRUCT*)(raw + 5895), defaults.LoggingSpecifiedPeriodData);
+			SetLoggingLineDataStructVer1((ProjectFileVer1._LOGGINGLINEDATASTRUCT*)(raw + 5936), defaults.LoggingLineData);
+			SetLoggingCsvDataStructVer1((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944), defaults.LoggingCsvData);
+			SetLoggingSaveDataStructVer1((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539), defaults.LoggingSaveData);
 			SetLoggingForwardSettingStruct((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6624), defaults.LoggingForwardSetting);
-			hl((n*)(raw + 6588), src.StrLoggingName);
+			SetStringToBinary32((StringField32*)(raw + 6588), src.StrLoggingName);
 			index = 0;
 			device = raw;
 			deviceIndex = raw + 5324;
@@ -156,15 +156,15 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			// only for Specified, so other types keep the defaults from the first pass.
 			if (src.LoggingTypeData.LoggingType == LoggingType.Trigger)
 			{
-				fi((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5836), src.LoggingTriggerData);
-				fk((ProjectFileVer1._LOGGINGLINEDATASTRUCT*)(raw + 5936), src.LoggingLineData);
+				SetLoggingTriggerDataStructVer1((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5836), src.LoggingTriggerData);
+				SetLoggingLineDataStructVer1((ProjectFileVer1._LOGGINGLINEDATASTRUCT*)(raw + 5936), src.LoggingLineData);
 			}
 			if (src.LoggingTypeData.LoggingType == LoggingType.SpecifiedPeriod)
 			{
-				go((ProjectFileVer9._LOGGINGSPECIFIEDPERIODSTRUCT*)(raw + 5895), src.LoggingSpecifiedPeriodData);
+				SetLoggingSpecifiedPeriodDataStruct((ProjectFileVer9._LOGGINGSPECIFIEDPERIODSTRUCT*)(raw + 5895), src.LoggingSpecifiedPeriodData);
 			}
-			fm((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944), src.LoggingCsvData);
-			fo((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539), src.LoggingSaveData);
+			SetLoggingCsvDataStructVer1((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944), src.LoggingCsvData);
+			SetLoggingSaveDataStructVer1((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539), src.LoggingSaveData);
 			SetLoggingForwardSettingStruct((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6624), src.LoggingForwardSetting);
 			return t;
 		}
@@ -180,7 +180,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			byte* raw = (byte*)t;
 			setting.ICodePage = *(int*)(raw + 6620);
 			CSettingBinary.m_iUnitCodePage = *(int*)(raw + 6620);
-			setting.StrLoggingName = hk((n*)(raw + 6588));
+			setting.StrLoggingName = GetStringFromBinary32((StringField32*)(raw + 6588));
 			int index = 0;
 			LoggingLineData lineData;
 			byte* deviceIndex;
@@ -200,14 +200,14 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			typeData.LoggingType = (LoggingType)(int)(*(sbyte*)(raw + 5248));
 			setting.LoggingTypeData = typeData;
 			setting.LoggingIntervalData = ConvertLOGGINGINTERVALDATASTRUCT_7((ProjectFileVer7._LOGGINGINTERVALDATASTRUCT_7*)(raw + 5249));
-			setting.LoggingTriggerData = fj((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5836));
+			setting.LoggingTriggerData = GetLoggingTriggerDataVer1((ProjectFileVer1._LOGGINGTRIGGERDATASTRUCT*)(raw + 5836));
 			setting.LoggingSpecifiedPeriodData = GetLoggingSpecifiedPeriodData((ProjectFileVer9._LOGGINGSPECIFIEDPERIODSTRUCT*)(raw + 5895));
 			lineData = new LoggingLineData();
 			lineData.IBeforeTriggerRecordLineValue = *(int*)(raw + 5936);
 			lineData.IAfterTriggerRecordLineValue = *(int*)(raw + 5936 + 4);
 			setting.LoggingLineData = lineData;
-			setting.LoggingCsvData = fn((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944));
-			setting.LoggingSaveData = fp((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539));
+			setting.LoggingCsvData = GetLoggingCsvDataVer1((ProjectFileVer1._LOGGINGCSVDATASTRUCT*)(raw + 5944));
+			setting.LoggingSaveData = GetLoggingSaveDataVer1((ProjectFileVer1._LOGGINGSAVEDATASTRUCT*)(raw + 6539));
 			setting.LoggingForwardSetting = GetLoggingForwardSetting((ProjectFileVer10._LOGGINGFORWARDSETTING_10*)(raw + 6624));
 			return setting;
 		}
@@ -241,7 +241,7 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			return *(ushort*)t * 8u + *(ushort*)((byte*)t + 2) * 10u + 4u;
 		}
 		/// <summary>
-		/// Passes each nonzero string address stored from offset 14 to my, cast to a pointer,
+		/// Passes each nonzero string address stored from offset 14 to DeleteString, cast to a pointer,
 		/// and skips zero values.
 		/// </summary>
 		internal static unsafe void FreeLoggingForwardSettingVer4(UnitFileVer4.tagLoggingForwardSetting* t)
@@ -253,22 +253,22 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			IntPtr first = *(IntPtr*)(raw + 14);
 			if (first != IntPtr.Zero)
 			{
-				my((void*)first);
+				DeleteString((void*)first);
 			}
 			second = *(IntPtr*)(raw + 14 + sizeof(IntPtr));
 			if (second != IntPtr.Zero)
 			{
-				my((void*)second);
+				DeleteString((void*)second);
 			}
 			third = *(IntPtr*)(raw + 14 + 2 * sizeof(IntPtr));
 			if (third != IntPtr.Zero)
 			{
-				my((void*)third);
+				DeleteString((void*)third);
 			}
 			fourth = *(IntPtr*)(raw + 14 + 3 * sizeof(IntPtr));
 			if (fourth != IntPtr.Zero)
 			{
-				my((void*)fourth);
+				DeleteString((void*)fourth);
 			}
 		}
 		/// <summary>
@@ -312,22 +312,22 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			IntPtr first = *(IntPtr*)(raw + 14);
 			if (first != IntPtr.Zero)
 			{
-				my((void*)first);
+				DeleteString((void*)first);
 			}
 			second = *(IntPtr*)(raw + 14 + sizeof(IntPtr));
 			if (second != IntPtr.Zero)
 			{
-				my((void*)second);
+				DeleteString((void*)second);
 			}
 			third = *(IntPtr*)(raw + 14 + 2 * sizeof(IntPtr));
 			if (third != IntPtr.Zero)
 			{
-				my((void*)third);
+				DeleteString((void*)third);
 			}
 			fourth = *(IntPtr*)(raw + 14 + 3 * sizeof(IntPtr));
 			if (fourth != IntPtr.Zero)
 			{
-				my((void*)fourth);
+				DeleteString((void*)fourth);
 			}
 		}
 		/// <summary>
@@ -370,22 +370,22 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 			IntPtr first = *(IntPtr*)(raw + 14);
 			if (first != IntPtr.Zero)
 			{
-				my((void*)first);
+				DeleteString((void*)first);
 			}
 			second = *(IntPtr*)(raw + 14 + sizeof(IntPtr));
 			if (second != IntPtr.Zero)
 			{
-				my((void*)second);
+				DeleteString((void*)second);
 			}
 			third = *(IntPtr*)(raw + 14 + 2 * sizeof(IntPtr));
 			if (third != IntPtr.Zero)
 			{
-				my((void*)third);
+				DeleteString((void*)third);
 			}
 			fourth = *(IntPtr*)(raw + 14 + 3 * sizeof(IntPtr));
 			if (fourth != IntPtr.Zero)
 			{
-				my((void*)fourth);
+				DeleteString((void*)fourth);
 			}
 		}
 		internal static unsafe void ReleaseExtendSaveSettingVer8(UnitFileVer8.tagExtendSaveSetting* t)
@@ -454,10 +454,10 @@ using UnitFileVer8 = GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine.UnitFileVer
 				}
 				raw[1] = 0;
 				raw[2] = 2;
-				// The name goes through ib into a 32-byte field covering offsets 3 to 34. Byte 35
+				// The name goes through WriteFieldUnterminated into a 32-byte field covering offsets 3 to 34. Byte 35
 				// is zeroed so that a terminator scan starting at offset 3 stops there even when
 				// the field is full.
-				ib(src.StrLoggingName, raw + 3, 32);
+				WriteFieldUnterminated(src.StrLoggingName, raw + 3, 32);
 				raw[35] = 0;
 			}
 			return t;

@@ -36,18 +36,18 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe string he(k* t) => ReadField((sbyte*)t, 514);
-    internal static unsafe void hf(k* t, string src) => WriteField((sbyte*)t, 514, src);
-    internal static unsafe string hg(l* t) => ReadField((sbyte*)t, 8);
-    internal static unsafe void hh(l* t, string src) => WriteField((sbyte*)t, 8, src);
-    internal static unsafe string hi(m* t) => ReadField((sbyte*)t, 7);
-    internal static unsafe void hj(m* t, string src) => WriteField((sbyte*)t, 7, src);
-    internal static unsafe string hk(n* t) => ReadField((sbyte*)t, 32);
-    internal static unsafe void hl(n* t, string src) => WriteField((sbyte*)t, 32, src);
-    internal static unsafe string hm(o* t) => ReadField((sbyte*)t, 16);
-    internal static unsafe void hn(o* t, string src) => WriteField((sbyte*)t, 16, src);
-    internal static unsafe string hc(j* t) => ReadField((sbyte*)t, 64);
-    internal static unsafe void hd(j* t, string src) => WriteField((sbyte*)t, 64, src);
+    internal static unsafe string GetStringFromBinary514(StringField514* t) => ReadField((sbyte*)t, 514);
+    internal static unsafe void SetStringToBinary514(StringField514* t, string src) => WriteField((sbyte*)t, 514, src);
+    internal static unsafe string GetStringFromBinary8(StringField8* t) => ReadField((sbyte*)t, 8);
+    internal static unsafe void SetStringToBinary8(StringField8* t, string src) => WriteField((sbyte*)t, 8, src);
+    internal static unsafe string GetStringFromBinary7(StringField7* t) => ReadField((sbyte*)t, 7);
+    internal static unsafe void SetStringToBinary7(StringField7* t, string src) => WriteField((sbyte*)t, 7, src);
+    internal static unsafe string GetStringFromBinary32(StringField32* t) => ReadField((sbyte*)t, 32);
+    internal static unsafe void SetStringToBinary32(StringField32* t, string src) => WriteField((sbyte*)t, 32, src);
+    internal static unsafe string GetStringFromBinary16(StringField16* t) => ReadField((sbyte*)t, 16);
+    internal static unsafe void SetStringToBinary16(StringField16* t, string src) => WriteField((sbyte*)t, 16, src);
+    internal static unsafe string GetStringFromBinary64(StringField64* t) => ReadField((sbyte*)t, 64);
+    internal static unsafe void SetStringToBinary64(StringField64* t, string src) => WriteField((sbyte*)t, 64, src);
     internal static unsafe string GetStringFromBinary7(StringBuffer7* t) => ReadField((sbyte*)t, 7);
     internal static unsafe void SetStringToBinary7(StringBuffer7* t, string src) => WriteField((sbyte*)t, 7, src);
     internal static unsafe string GetStringFromBinary8(StringBuffer8* t) => ReadField((sbyte*)t, 8);
@@ -61,7 +61,7 @@ internal partial class Module1
     internal static unsafe void stringDecode(string src, sbyte* t, int size) => WriteField(t, size, src);
 
     /// <summary>Copies src in the unit code page into a size-byte field, filling it completely when long enough.</summary>
-    internal static unsafe void ib(string src, sbyte* t, int size)
+    internal static unsafe void WriteFieldUnterminated(string src, sbyte* t, int size)
     {
         byte[] bytes = Encoding.GetEncoding(CSettingBinary.m_iUnitCodePage).GetBytes(src ?? string.Empty);
         for (int i = 0; i < size; i++)
@@ -70,7 +70,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void my(void* p) => delete(p);
+    internal static unsafe void DeleteString(void* p) => delete(p);
 
     /// <summary>
     /// Forward-setting block: enable at 0, FTP mode at 1, time-out at 2, retry count at 4, the
@@ -141,10 +141,10 @@ internal partial class Module1
     internal static unsafe LoggingForwardSetting ToDataTagLoggingForwardSettingVer8(Ver8.tagLoggingForwardSetting* t) => ToDataForwardSettingBlock((byte*)t);
 
     /// <summary>Extended save block: format flag at 0, format at 1, date-format entries from 78.</summary>
-    internal static unsafe Ver8.tagExtendSaveSetting* ko(Ver8.tagExtendSaveSetting* t, LoggingSaveData src)
+    internal static unsafe Ver8.tagExtendSaveSetting* ToNativeTagExtendSaveSetting(Ver8.tagExtendSaveSetting* t, LoggingSaveData src)
     {
         *(byte*)t = (byte)src.BFormatSettingEnable;
-        hd((j*)((byte*)t + 1), src.strSaveFileFormat);
+        SetStringToBinary64((StringField64*)((byte*)t + 1), src.strSaveFileFormat);
         SetExtendSaveSetting(t, src.strSaveFileFormat ?? string.Empty);
         return t;
     }
@@ -153,12 +153,12 @@ internal partial class Module1
     {
         ExtendSaveSetting result = new ExtendSaveSetting();
         result.BFormatSettingEnable = (SaveFileSettingType)(*(sbyte*)t);
-        result.strSaveFileFormat = hc((j*)((byte*)t + 1));
+        result.strSaveFileFormat = GetStringFromBinary64((StringField64*)((byte*)t + 1));
         return result;
     }
 
     /// <summary>Extended forward block: the extended forward byte at 0.</summary>
-    internal static unsafe Ver8.tagExtendLoggingForwardSetting* kr(Ver8.tagExtendLoggingForwardSetting* t, LoggingForwardSetting src)
+    internal static unsafe Ver8.tagExtendLoggingForwardSetting* ToNativeTagExtendLoggingForwardSetting(Ver8.tagExtendLoggingForwardSetting* t, LoggingForwardSetting src)
     {
         *(byte*)t = src.BExtendForwardSetting;
         return t;
@@ -172,7 +172,7 @@ internal partial class Module1
     }
 
     /// <summary>Clears the 64-byte common header and stores the header kind at 0.</summary>
-    internal static unsafe Ver1._tagCommonHedder* hz(Ver1._tagCommonHedder* t, int kind)
+    internal static unsafe Ver1._tagCommonHedder* InitTagCommonHedder(Ver1._tagCommonHedder* t, int kind)
     {
         for (int i = 0; i < 64; i++)
         {
@@ -185,12 +185,12 @@ internal partial class Module1
     /// <summary>The unit-file interval block holds the project-file interval layout.</summary>
     internal static unsafe Ver1.tagLoggingIntervalDataStruct* ToNativeTagLoggingIntervalDataStruct(Ver1.tagLoggingIntervalDataStruct* t, LoggingIntervalData src)
     {
-        fg((PFC._LOGGINGINTERVALDATASTRUCT*)t, src);
+        SetLoggingIntervalDataStructVer1((PFC._LOGGINGINTERVALDATASTRUCT*)t, src);
         return t;
     }
 
     internal static unsafe LoggingIntervalData ToDataTagLoggingIntervalDataStruct(Ver1.tagLoggingIntervalDataStruct* t)
-        => fh((PFC._LOGGINGINTERVALDATASTRUCT*)t);
+        => GetLoggingIntervalDataVer1((PFC._LOGGINGINTERVALDATASTRUCT*)t);
 
     /// <summary>A trigger is held in the device-value form of the specified-period trigger.</summary>
     internal static unsafe Ver1.tagLoggingTriggerDataStruct* ToNativeTagLoggingTriggerDataStruct(Ver1.tagLoggingTriggerDataStruct* t, LoggingTriggerData src)

@@ -46,16 +46,16 @@ using Data = GalleRex.Elvivia.RALNODEX_LLUTL.Data;
             StringCopyCharArray(&qpDest->CLoggingName, LoggingSettingData.StrLoggingName);
             for (int i = 0; i < 128; i++)
             {
-                jp(qpDest->struDevice[i], LoggingSettingData.DeviceDataArray[i]);
+                SetDeviceDataVer17(qpDest->struDevice[i], LoggingSettingData.DeviceDataArray[i]);
                 qpDest->IDeviceDataIndexArray[i] = LoggingSettingData.IDeviceDataIndexArray[i];
             }
             SetLogTypeStruct(&qpDest->struLoggingType, LoggingSettingData.LoggingTypeData);
-            jn(&qpDest->struLoggingInterval, LoggingSettingData.LoggingIntervalData);
-            jl(&qpDest->struLoggingTrigger, LoggingSettingData.LoggingTriggerData);
+            SetLoggingIntervalDataVer17(&qpDest->struLoggingInterval, LoggingSettingData.LoggingIntervalData);
+            SetLoggingTriggerDataVer17(&qpDest->struLoggingTrigger, LoggingSettingData.LoggingTriggerData);
             ToLoggingLineDataStructure(&qpDest->struLoggingLine, LoggingSettingData.LoggingLineData);
             SetLoggingCsvData(ref qpDest->struLoggingCsv, LoggingSettingData.LoggingCsvData);
-            iv(&qpDest->struLoggingSave, LoggingSettingData.LoggingSaveData);
-            GetLoggingForwardSetting(&qpDest->struLoggingForward, LoggingSettingData.LoggingForwardSetting);
+            SetLoggingSaveDataVer13(&qpDest->struLoggingSave, LoggingSettingData.LoggingSaveData);
+            SetLoggingForwardSettingVer15(&qpDest->struLoggingForward, LoggingSettingData.LoggingForwardSetting);
             qpDest->bGvlCRC = 0;
             qpDest->bProgramFileCRC = 0;
             qpDest->ui64GvlCRC = 0L;
@@ -63,19 +63,19 @@ using Data = GalleRex.Elvivia.RALNODEX_LLUTL.Data;
             StringCopyCharArray(&qpDest->CLoggingName, Src.StrLoggingName);
             for (int i = 0; i < 128; i++)
             {
-                jp(qpDest->struDevice[i], Src.DeviceDataArray[i]);
+                SetDeviceDataVer17(qpDest->struDevice[i], Src.DeviceDataArray[i]);
                 qpDest->IDeviceDataIndexArray[i] = Src.IDeviceDataIndexArray[i];
             }
             SetLogTypeStruct(&qpDest->struLoggingType, Src.LoggingTypeData);
-            jn(&qpDest->struLoggingInterval, Src.LoggingIntervalData);
+            SetLoggingIntervalDataVer17(&qpDest->struLoggingInterval, Src.LoggingIntervalData);
             if (Src.LoggingTypeData.LoggingType == Data.Common.LoggingType.Trigger)
             {
-                jl(&qpDest->struLoggingTrigger, Src.LoggingTriggerData);
+                SetLoggingTriggerDataVer17(&qpDest->struLoggingTrigger, Src.LoggingTriggerData);
                 ToLoggingLineDataStructure(&qpDest->struLoggingLine, Src.LoggingLineData);
             }
             SetLoggingCsvData(ref qpDest->struLoggingCsv, Src.LoggingCsvData);
-            iv(&qpDest->struLoggingSave, Src.LoggingSaveData);
-            GetLoggingForwardSetting(&qpDest->struLoggingForward, Src.LoggingForwardSetting);
+            SetLoggingSaveDataVer13(&qpDest->struLoggingSave, Src.LoggingSaveData);
+            SetLoggingForwardSettingVer15(&qpDest->struLoggingForward, Src.LoggingForwardSetting);
             qpDest->sBFormatSettingEnable = (sbyte)Src.LoggingSaveData.BFormatSettingEnable;
             StringCopyCharArray(&qpDest->CSaveFileFormat, Src.LoggingSaveData.strSaveFileFormat);
             qpDest->BExtendForwardSetting = Src.LoggingForwardSetting.BExtendForwardSetting;
@@ -109,19 +109,19 @@ using Data = GalleRex.Elvivia.RALNODEX_LLUTL.Data;
             LoggingSettingData.StrLoggingName = GetCharArrayString(&qpSrc->CLoggingName);
             for (int i = 0; i < 128; i++)
             {
-                Data.Detail.DeviceData DeviceData = jq(qpSrc->struDevice[i]);
+                Data.Detail.DeviceData DeviceData = GetDeviceDataVer17(qpSrc->struDevice[i]);
                 LoggingSettingData.DeviceDataArray[i] = DeviceData;
                 LoggingSettingData.IDeviceDataIndexArray[i] = qpSrc->IDeviceDataIndexArray[i];
             }
             LoggingSettingData.LoggingTypeData = GetLogTypeData(&qpSrc->struLoggingType);
-            LoggingSettingData.LoggingIntervalData = jo(&qpSrc->struLoggingInterval);
-            LoggingSettingData.LoggingTriggerData = jm(&qpSrc->struLoggingTrigger);
+            LoggingSettingData.LoggingIntervalData = GetLoggingIntervalDataVer17(&qpSrc->struLoggingInterval);
+            LoggingSettingData.LoggingTriggerData = GetLoggingTriggerDataVer17(&qpSrc->struLoggingTrigger);
             Data.Detail.LoggingLineData loggingLineData = new Data.Detail.LoggingLineData();
             loggingLineData.IBeforeTriggerRecordLineValue = (int)qpSrc->struLoggingLine.iBeforeTriggerRecordLineValue;
             loggingLineData.IAfterTriggerRecordLineValue = (int)qpSrc->struLoggingLine.iAfterTriggerRecordLineValue;
             LoggingSettingData.LoggingLineData = loggingLineData;
             LoggingSettingData.LoggingCsvData = GetLoggingCsvData(ref qpSrc->struLoggingCsv);
-            LoggingSettingData.LoggingSaveData = iw(&qpSrc->struLoggingSave);
+            LoggingSettingData.LoggingSaveData = GetLoggingSaveDataVer13(&qpSrc->struLoggingSave);
             LoggingSettingData.LoggingForwardSetting = CreateLoggingForwardSetting(&qpSrc->struLoggingForward);
             LoggingSettingData.LoggingSaveData.BFormatSettingEnable = (Data.Common.SaveFileSettingType)qpSrc->sBFormatSettingEnable;
             LoggingSettingData.LoggingSaveData.strSaveFileFormat = GetCharArrayString(&qpSrc->CSaveFileFormat);

@@ -29,7 +29,7 @@ internal partial class Module1
 		StringToArray((LoggingNameBuffer*)(b + 95819), dst.StrLoggingName);
 		for (int i = 0; i < 128; i++)
 		{
-			ih((_DEVICEDATASTRUCT_12*)(b + i * 710), dst.DeviceDataArray[i]);
+			SetDeviceDataVer12((_DEVICEDATASTRUCT_12*)(b + i * 710), dst.DeviceDataArray[i]);
 			*(int*)(b + 91883 + i * 4) = dst.IDeviceDataIndexArray[i];
 		}
 		SetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), dst.LoggingTypeData);
@@ -37,8 +37,8 @@ internal partial class Module1
 		SetLoggingTriggerData(ref *(_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395), dst.LoggingTriggerData);
 		ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), dst.LoggingLineData);
 		SetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262), dst.LoggingCsvData);
-		iv((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488), dst.LoggingSaveData);
-		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 95887), dst.LoggingForwardSetting);
+		SetLoggingSaveDataVer13((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488), dst.LoggingSaveData);
+		SetLoggingForwardSettingVer15((_LOGGINGFORWARDSETTING_15*)(b + 95887), dst.LoggingForwardSetting);
 		*(sbyte*)(b + 97378) = 0;
 		*(sbyte*)(b + 97379) = 0;
 		*(long*)(b + 97380) = 0L;
@@ -46,7 +46,7 @@ internal partial class Module1
 		StringToArray((LoggingNameBuffer*)(b + 95819), src.StrLoggingName);
 		for (int j = 0; j < 128; j++)
 		{
-			ih((_DEVICEDATASTRUCT_12*)(b + j * 710), src.DeviceDataArray[j]);
+			SetDeviceDataVer12((_DEVICEDATASTRUCT_12*)(b + j * 710), src.DeviceDataArray[j]);
 			*(int*)(b + 91883 + j * 4) = src.IDeviceDataIndexArray[j];
 		}
 		SetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), src.LoggingTypeData);
@@ -57,8 +57,8 @@ internal partial class Module1
 			ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), src.LoggingLineData);
 		}
 		SetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262), src.LoggingCsvData);
-		iv((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488), src.LoggingSaveData);
-		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 95887), src.LoggingForwardSetting);
+		SetLoggingSaveDataVer13((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488), src.LoggingSaveData);
+		SetLoggingForwardSettingVer15((_LOGGINGFORWARDSETTING_15*)(b + 95887), src.LoggingForwardSetting);
 		*(b + 96864) = (byte)src.LoggingSaveData.BFormatSettingEnable;
 		StringToArray((SaveFileFormatBuffer*)(b + 96865), src.LoggingSaveData.strSaveFileFormat);
 		*(b + 97377) = src.LoggingForwardSetting.BExtendForwardSetting;
@@ -88,7 +88,7 @@ internal partial class Module1
 		dst.StrLoggingName = ArrayToString((LoggingNameBuffer*)(b + 95819));
 		for (int i = 0; i < 128; i++)
 		{
-			dst.DeviceDataArray[i] = ii((_DEVICEDATASTRUCT_12*)(b + i * 710));
+			dst.DeviceDataArray[i] = GetDeviceDataVer12((_DEVICEDATASTRUCT_12*)(b + i * 710));
 			dst.IDeviceDataIndexArray[i] = *(int*)(b + 91883 + i * 4);
 		}
 		dst.LoggingTypeData = GetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880));
@@ -99,7 +99,7 @@ internal partial class Module1
 		o4.IAfterTriggerRecordLineValue = *(int*)(b + 93254 + 4);
 		dst.LoggingLineData = o4;
 		dst.LoggingCsvData = GetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262));
-		dst.LoggingSaveData = iw((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488));
+		dst.LoggingSaveData = GetLoggingSaveDataVer13((_LOGGINGSAVEDATASTRUCT_13*)(b + 94488));
 		dst.LoggingForwardSetting = CreateLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 95887));
 		dst.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(sbyte)*(b + 96864);
 		dst.LoggingSaveData.strSaveFileFormat = ArrayToString((SaveFileFormatBuffer*)(b + 96865));
@@ -131,7 +131,7 @@ internal partial class Module1
 		StringToArray((LoggingNameBuffer*)(b + 94756), dst.StrLoggingName);
 		for (int i = 0; i < 128; i++)
 		{
-			ih((_DEVICEDATASTRUCT_12*)(b + i * 710), dst.DeviceDataArray[i]);
+			SetDeviceDataVer12((_DEVICEDATASTRUCT_12*)(b + i * 710), dst.DeviceDataArray[i]);
 			*(int*)(b + 91883 + i * 4) = dst.IDeviceDataIndexArray[i];
 		}
 		SetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), dst.LoggingTypeData);
@@ -139,8 +139,8 @@ internal partial class Module1
 		SetLoggingTriggerData(ref *(_LOGGINGTRIGGERDATASTRUCT_12*)(b + 92395), dst.LoggingTriggerData);
 		ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), dst.LoggingLineData);
 		SetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262), dst.LoggingCsvData);
-		hi((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488), dst.LoggingSaveData);
-		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 94824), dst.LoggingForwardSetting);
+		SetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488), dst.LoggingSaveData);
+		SetLoggingForwardSettingVer15((_LOGGINGFORWARDSETTING_15*)(b + 94824), dst.LoggingForwardSetting);
 		*(sbyte*)(b + 96315) = 0;
 		*(sbyte*)(b + 96316) = 0;
 		*(long*)(b + 96317) = 0L;
@@ -148,7 +148,7 @@ internal partial class Module1
 		StringToArray((LoggingNameBuffer*)(b + 94756), src.StrLoggingName);
 		for (int j = 0; j < 128; j++)
 		{
-			ih((_DEVICEDATASTRUCT_12*)(b + j * 710), src.DeviceDataArray[j]);
+			SetDeviceDataVer12((_DEVICEDATASTRUCT_12*)(b + j * 710), src.DeviceDataArray[j]);
 			*(int*)(b + 91883 + j * 4) = src.IDeviceDataIndexArray[j];
 		}
 		SetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880), src.LoggingTypeData);
@@ -159,8 +159,8 @@ internal partial class Module1
 			ToLoggingLineDataStructure((_LOGGINGLINEDATASTRUCT_9*)(b + 93254), src.LoggingLineData);
 		}
 		SetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262), src.LoggingCsvData);
-		hi((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488), src.LoggingSaveData);
-		GetLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 94824), src.LoggingForwardSetting);
+		SetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488), src.LoggingSaveData);
+		SetLoggingForwardSettingVer15((_LOGGINGFORWARDSETTING_15*)(b + 94824), src.LoggingForwardSetting);
 		*(b + 95801) = (byte)src.LoggingSaveData.BFormatSettingEnable;
 		StringToArray((SaveFileFormatBuffer*)(b + 95802), src.LoggingSaveData.strSaveFileFormat);
 		*(b + 96314) = src.LoggingForwardSetting.BExtendForwardSetting;
@@ -190,7 +190,7 @@ internal partial class Module1
 		dst.StrLoggingName = ArrayToString((LoggingNameBuffer*)(b + 94756));
 		for (int i = 0; i < 128; i++)
 		{
-			dst.DeviceDataArray[i] = ii((_DEVICEDATASTRUCT_12*)(b + i * 710));
+			dst.DeviceDataArray[i] = GetDeviceDataVer12((_DEVICEDATASTRUCT_12*)(b + i * 710));
 			dst.IDeviceDataIndexArray[i] = *(int*)(b + 91883 + i * 4);
 		}
 		dst.LoggingTypeData = GetLoggingTypeData(ref *(_LOGGINGTYPEDATASTRUCT_12*)(b + 90880));
@@ -201,7 +201,7 @@ internal partial class Module1
 		o4.IAfterTriggerRecordLineValue = *(int*)(b + 93254 + 4);
 		dst.LoggingLineData = o4;
 		dst.LoggingCsvData = GetLoggingCsvData(ref *(_LOGGINGCSVDATASTRUCT_12*)(b + 93262));
-		dst.LoggingSaveData = hj((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488));
+		dst.LoggingSaveData = GetLoggingSaveDataVer9((_LOGGINGSAVEDATASTRUCT_9*)(b + 94488));
 		dst.LoggingForwardSetting = CreateLoggingForwardSetting((_LOGGINGFORWARDSETTING_15*)(b + 94824));
 		dst.LoggingSaveData.BFormatSettingEnable = (SaveFileSettingType)(sbyte)*(b + 95801);
 		dst.LoggingSaveData.strSaveFileFormat = ArrayToString((SaveFileFormatBuffer*)(b + 95802));
