@@ -718,10 +718,8 @@ namespace GalleRex.Elvivia.MotionLabelInputAssist
                 this.Show((IWin32Window)m_callback);
                 if (reloaded)
                 {
-                    UpdataComboBoxAxisType();
-                    UpdataComboBoxAxisName();
-                    UpdataComboBoxStruct();
-                    UpdataListItem();
+                    // 読み直した一覧を画面ロード時と同じく反映する
+                    InputAssistForm_Load(this, EventArgs.Empty);
                 }
                 FocusChange(strFocus);
                 FormPosition(rectParent);

@@ -95,7 +95,8 @@ namespace SyriRiaServiceServer.ServiceServer
                     contentsUrl = url.ToString();
                     message = string.Format("リクエストURL {0} の絶対ファイルパスへの変換を開始。", contentsUrl);
                     InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
-                    string docDirectory = url.Segments.Length >= 2 ? url.Segments[1].Replace("/", "").ToUpperInvariant() : "";
+                    string docFolder = url.Segments.Length >= 2 ? url.Segments[1].Replace("/", "") : "";
+                    string docDirectory = docFolder.ToUpperInvariant();
                     if (!string.IsNullOrWhiteSpace(docDirectory))
                     {
                         if (docDirectory.Contains("_"))
@@ -108,7 +109,7 @@ namespace SyriRiaServiceServer.ServiceServer
                             _docNumber = docDirectory;
                         }
                     }
-                    result = CanGetFilePath(url, url.Segments.Length >= 2 ? url.Segments[1].Replace("/", "") : "");
+                    result = CanGetFilePath(url, docFolder);
                     message = string.Format("リクエストURL {0} を絶対ファイルパスに変換するメソッドの実行結果 → {1}", contentsUrl, result ? "成功" : "失敗");
                     InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.INFO, string.Empty, GetType().Name, MethodBase.GetCurrentMethod().Name, url.ToString(), message, string.Empty, null);
                     return result;

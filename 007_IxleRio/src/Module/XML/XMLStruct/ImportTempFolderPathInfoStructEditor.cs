@@ -41,25 +41,14 @@ namespace IxleRio.Module.XML.XMLStruct
         /// <returns></returns>
         public ImportTempFolderPathInfoStruct LoadImportTempFolderPathInfoStruct()
         {
-            ImportTempFolderPathInfoStruct loadImportTempFolderPathInfoStruct = new ImportTempFolderPathInfoStruct();
-            string filePath = GetFilePath();
-            try
-            {
-                if (File.Exists(filePath))
-                {
-                    loadImportTempFolderPathInfoStruct = (ImportTempFolderPathInfoStruct)loadImportTempFolderPathInfoStruct.DeserializeFromFile(filePath);
-                }
-            }
-            catch
-            {
-                //エラー → 作成済みの空オブジェクトを返す
-                loadImportTempFolderPathInfoStruct = new ImportTempFolderPathInfoStruct();
-            }
+            ImportTempFolderPathInfoStruct loadImportTempFolderPathInfoStruct;
+            //エラー → 作成済みの空オブジェクトを返す
+            TryLoadImportTempFolderPathInfoStruct(out loadImportTempFolderPathInfoStruct);
             return loadImportTempFolderPathInfoStruct;
         }
 
         /// <summary>
-        /// インポート一時作業フォルダパス記録ファイルを読み込む(読み込みエラー時はfalseを返す)
+        /// インポート一時作業フォルダパス記録ファイルを読み込む(読み込みエラー時は空のオブジェクトとfalseを返す)
         /// </summary>
         private bool TryLoadImportTempFolderPathInfoStruct(out ImportTempFolderPathInfoStruct result)
         {

@@ -295,9 +295,7 @@ namespace IxleRio.Module.XML.XMLStruct {
         /// <param name="callerMethodName"></param>
         public void MoveItem(string movingIid, string destinationIid, CommonConstants.ItemInsertType itemInsertType, [CallerMemberName] string callerMethodName = "") {
             var movingItem = GetItem(movingIid);
-            if (GetItem(destinationIid) == null
-                || (movingItem != null && (movingItem.Iid == destinationIid
-                    || (movingItem.Item != null && LinearSearchGetItem(movingItem.Item, destinationIid) != null)))) {
+            if (GetItem(destinationIid) == null || (movingItem != null && LinearSearchGetItem(new List<MemoManagementItem> { movingItem }, destinationIid) != null)) {
                 return;
             }
             DeleteItem(movingIid, CommonConstants.DeleteMode.StructDelete, CommonConstants.DataAccessMode.AutoPath, "MoveItem");

@@ -285,17 +285,7 @@ namespace IxleRio.Module.XML.XMLStruct
                 loadMemoManagementStruct.SerializeToFile(filePath);
 
                 //全削除実行
-                if (string.IsNullOrEmpty(folderPath))
-                {
-                    ALLDeleteMemoItemStructFile(dataAccessMode);
-                }
-                else
-                {
-                    foreach (string file in System.IO.Directory.GetFiles(System.IO.Path.GetDirectoryName(filePath), "*.memo", System.IO.SearchOption.TopDirectoryOnly))
-                    {
-                        OperateFolder.DeleteFile(file, true);
-                    }
-                }
+                ALLDeleteMemoItemStructFile(dataAccessMode, folderPath);
             }
             return loadMemoManagementStruct;
         }
@@ -584,9 +574,13 @@ namespace IxleRio.Module.XML.XMLStruct
         /// フォルダ内全削除(通常データ用)
         /// </summary>
         /// <param name="dataAccessMode"></param>
-        public void ALLDeleteMemoItemStructFile(CommonConstants.DataAccessMode dataAccessMode = CommonConstants.DataAccessMode.AutoPath)
+        /// <param name="folderPath">メモ保存フォルダパス(省略時はdataAccessModeのフォルダ)</param>
+        public void ALLDeleteMemoItemStructFile(CommonConstants.DataAccessMode dataAccessMode = CommonConstants.DataAccessMode.AutoPath, string folderPath = "")
         {
-            string folderPath = GetFolderPath(dataAccessMode);
+            if (string.IsNullOrEmpty(folderPath))
+            {
+                folderPath = GetFolderPath(dataAccessMode);
+            }
 
             // フォルダ取得
             if (!System.IO.Directory.Exists(folderPath))
