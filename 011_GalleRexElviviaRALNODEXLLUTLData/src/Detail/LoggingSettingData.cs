@@ -239,7 +239,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
         {
             if (this._loggingTriggerDataArray == null || srcArray == null)
             {
-                return (this._loggingTriggerDataArray == null) && (srcArray == null);
+                return this._loggingTriggerDataArray == srcArray;
             }
             if (this._loggingTriggerDataArray.Length != srcArray.Length)
             {
@@ -247,14 +247,7 @@ namespace GalleRex.Elvivia.RALNODEX_LLUTL.Data.Detail
             }
             for (int i = 0; i < srcArray.Length; i++)
             {
-                if (this._loggingTriggerDataArray[i] == null || srcArray[i] == null)
-                {
-                    if ((this._loggingTriggerDataArray[i] == null) != (srcArray[i] == null))
-                    {
-                        return false;
-                    }
-                }
-                else if (!this._loggingTriggerDataArray[i].Compare(srcArray[i]))
+                if ((this._loggingTriggerDataArray[i] == null) ? (srcArray[i] != null) : !this._loggingTriggerDataArray[i].Compare(srcArray[i]))
                 {
                     return false;
                 }

@@ -483,12 +483,11 @@ namespace IxleRio.Module.Db
             string createTableSql = string.Format("create table {0} ({1})", tableName, columnsStr);
             try
             {
-                DataTable hasTableData = GetData(dbFilePath, hasTableSql, hasTableParameters);
-                List<Dictionary<string, object>> selectRes = hasTableData.Rows.Cast<DataRow>().Select(r => new Dictionary<string, object> { { "HasTable", r["HasTable"] } }).ToList();
+                DataTable selectRes = GetData(dbFilePath, hasTableSql, hasTableParameters);
 
-                if (selectRes.Count > 0)
+                if (selectRes.Rows.Count > 0)
                 {
-                    if (Convert.ToInt32(selectRes[0]["HasTable"]) == 0)
+                    if (Convert.ToInt32(selectRes.Rows[0]["HasTable"]) == 0)
                     {
                         // テーブルがなかったら追加する
                         if (this.ExecuteNoneQueryWithTransaction(dbFilePath, createTableSql))

@@ -15,7 +15,6 @@ namespace IxleRio.Module.Help
 		private List<string> _DocumentNoList;
 		private string _SqlWhereOr = "";
 		private Dictionary<string, object> _SqlWhereParameters = new Dictionary<string, object>();
-		private bool _DeleteFailed = false;
 		public HelpRelatedDocumentRegister()
 		{
 			_HelpInfoList = HelpDocumentStructEditor.GetInstance().GetHelpDocumentInfoList();
@@ -37,8 +36,7 @@ namespace IxleRio.Module.Help
 			{
 				return;
 			}
-			DeleteHelpRelatedData();
-			if (_DeleteFailed)
+			if (!DeleteHelpRelatedData())
 			{
 				return;
 			}
@@ -61,9 +59,8 @@ namespace IxleRio.Module.Help
 			return true;
 		}
 
-		private void DeleteHelpRelatedData()
+		private bool DeleteHelpRelatedData()
 		{
-			_DeleteFailed = false;
 			IxleRioUtility.WriteApplicationLog("ヘルプドキュメントの関連データの削除します。");
 			string query = "delete from tbl_related where " + _SqlWhereOr.Replace("man_model", "rtd_masmodel") + ";";
 			DatabaseManager dbm = new DatabaseManager("");
@@ -76,12 +73,13 @@ namespace IxleRio.Module.Help
 			{
 				dbm.ExecuteNoneQueryWithTransaction(emaindexPath, query, _SqlWhereParameters);
 				IxleRioUtility.WriteApplicationLog("ヘルプドキュメントの関連データの削除しました。");
+				return true;
 			}
 			catch (Exception e)
 			{
 				IxleRioUtility.WriteApplicationErrorLog("{0} : {1}", new string[] { e.GetType().Name, e.Message });
 				IxleRioUtility.WriteApplicationErrorLog("ヘルプドキュメントの関連データの削除できませんでした。");
-				_DeleteFailed = true;
+				return false;
 			}
 		}
 
