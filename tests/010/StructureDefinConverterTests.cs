@@ -94,9 +94,11 @@ namespace Tests.P010
             CConvStructureDefinVer7_SetDevice.ToCDevice(d, null);
             Assert.Null(CConvStructureDefinVer7_SetDevice.ToCSharp(d));
 
+            // A zero-filled record has no condition and reads as Always; a saved OFF reads back as OFF.
             var i = Record<_LOGGINGINTERVALDATASTRUCT_7>();
+            Assert.Equal(CollectionCondition.Always, CConvStructureDefinVer7_SetLoggingInterval.ToCSharpLoggingIntervalData(i).ExecutionCondition);
             CConvStructureDefinVer7_SetLoggingInterval.ToCLoggingIntervalData(i, new LoggingIntervalData { ExecutionCondition = CollectionCondition.Off });
-            Assert.Equal(CollectionCondition.On, CConvStructureDefinVer7_SetLoggingInterval.ToCSharpLoggingIntervalData(i).ExecutionCondition);
+            Assert.Equal(CollectionCondition.Off, CConvStructureDefinVer7_SetLoggingInterval.ToCSharpLoggingIntervalData(i).ExecutionCondition);
             Marshal.FreeHGlobal((IntPtr)d);
             Marshal.FreeHGlobal((IntPtr)i);
         }

@@ -3,8 +3,8 @@
  * end-timing, device and step collection flags, an expression device with data type, size,
  * ConditionalExpression2 and base, a condition value, a program name, a step number and an
  * execution condition. Writing first stores every field from a new LoggingIntervalData and then
- * writes every one of those fields again from the source. Reading builds a new object and changes
- * an OFF execution condition to ON.
+ * writes every one of those fields again from the source. Reading builds a new object and reads
+ * an unset (0) execution condition as Always.
  */
 using GalleRex.Elvivia.RALNODEX_LLUTL.StructureDefine;
 using GalleRex.Elvivia.RALNODEX_LLUTL.Data;
@@ -127,11 +127,10 @@ namespace StructureDefinVer7
 
             t.IStepNumber = s->IStepNumber;
             t.ExecutionCondition = ( CollectionCondition )( s->ExecutionCondition );
-            // An OFF execution condition never survives a load: a record holding OFF yields ON,
-            // and saving that object stores ON.
-            if ( t.ExecutionCondition == CollectionCondition.Off )
+            // A stored 0 (no condition) reads as Always; any other condition is kept as stored.
+            if ( t.ExecutionCondition == CollectionCondition.None )
             {
-                t.ExecutionCondition = CollectionCondition.On;
+                t.ExecutionCondition = CollectionCondition.Always;
             }
 
             t.BloggingIntervalStart = s->BloggingIntervalStart != 0;
