@@ -215,16 +215,21 @@ namespace PrisaVel.Module.DataSwitching
                                     exclusiveLockCheck.ExecExclusiveLock(LockType.CopyShare,
                                         ExecShareExclusiveLockMode.OpenTask); // 排他制御取得
 
-                                prisaVelCare.CreateDocumentDataBackup();
-                                prisaVelCare.CreateUserDataBackup();
-                                this.AddLocalData(messageResultStruct);
-
-                                if (exclusiveLockResult == ExecExclusiveLockResult.Success)
+                                try
                                 {
-                                    exclusiveLockCheck.ExclusiveLockForcedRelease(LockType.CopyShare);
-                                } // 排他制御解除
+                                    prisaVelCare.CreateDocumentDataBackup();
+                                    prisaVelCare.CreateUserDataBackup();
+                                    this.AddLocalData(messageResultStruct);
+                                }
+                                finally
+                                {
+                                    if (exclusiveLockResult == ExecExclusiveLockResult.Success)
+                                    {
+                                        exclusiveLockCheck.ExclusiveLockForcedRelease(LockType.CopyShare);
+                                    } // 排他制御解除
 
-                                prisaVelTimerEvent.TimerEventDispose();
+                                    prisaVelTimerEvent.TimerEventDispose();
+                                }
                                 break;
 
                             case DataChangeMode.ShareDataToLocalData:
