@@ -215,6 +215,29 @@ namespace Tests.P005
         }
 
         [Fact]
+        public void LockCheck_GivesTheCategoriesBackWhenTheSwitchingLockCannotBeTaken()
+        {
+            var categories = new[] { CommonConstants.ExclusiveCategory.Documents, CommonConstants.ExclusiveCategory.ChkList, CommonConstants.ExclusiveCategory.Bookmark,
+                CommonConstants.ExclusiveCategory.Notes, CommonConstants.ExclusiveCategory.Settings, CommonConstants.ExclusiveCategory.FuzzyWords };
+            var switchingLock = ExclusionFilesAndDirectoriesManager.LockFileDictionary[CommonConstants.ExclusiveCategory.UpdatingSyncingSettings];
+            Assert.False(InstanceCommonModule.ExclusionManager.IsLocked(CommonConstants.ExclusiveCategory.UpdatingSyncingSettings));
+            try
+            {
+                // Another program keeps the switching lock file open, so it cannot be written.
+                using (new FileStream(switchingLock, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None))
+                {
+                    Assert.False((bool)Exclusion("CanSetUpdatingSyncingSettings"));
+                }
+                Assert.All(categories, category => Assert.False(InstanceCommonModule.ExclusionManager.IsLocked(category)));
+            }
+            finally
+            {
+                File.Delete(switchingLock);
+                foreach (var category in categories) InstanceCommonModule.ExclusionManager.CanReleaseLock(out _, category, "PrisaVel");
+            }
+        }
+
+        [Fact]
         public void TimerEvent_MarksTheShareAsInUseUntilDisposed()
         {
             var exctrl = Path.Combine(SwitchedTo("share"), CommonConstants.RootDatabaseFolderName, CommonConstants.ExctrlFolderName);

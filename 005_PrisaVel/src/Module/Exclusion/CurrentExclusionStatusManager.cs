@@ -656,6 +656,8 @@ namespace PrisaVel.Module.Exclusion
 
             bool result;
 
+            bool isCategoryLocked = false;
+
             string windowHandleString = GetWindowHandleString();
 
             try
@@ -692,6 +694,8 @@ namespace PrisaVel.Module.Exclusion
                 }
                 else
                 {
+                    isCategoryLocked = true;
+
                     // ドキュメント共有がロック中ではない
                     CanLockDocument();
 
@@ -718,6 +722,17 @@ namespace PrisaVel.Module.Exclusion
             {
                 IxleRioUtility.WriteApplicationErrorLog("排他制御の状態を「保存先ドライブ設定の切替え処理の実行中」に切り替えるメソッドを実行。 → " + e.GetType().Name + " : " + e.Message);
                 result = false;
+            }
+
+            // 切り替えられなかったなら、取得した各ロックを解除する
+            if (!result && isCategoryLocked)
+            {
+                CanUnlockDocument();
+                CanUnlockChkList();
+                CanUnlockBookmark();
+                CanUnlockNotes();
+                CanUnlockSettings();
+                CanUnlockFuzzyWords();
             }
 
             return result;
