@@ -99,6 +99,23 @@ namespace Tests.P005
         }
 
         [Fact]
+        public void CreateNewShareData_OverAFolderThatHoldsAnIndex_MakesTheWholeTree()
+        {
+            // The folder switched to still holds a document index (e.g. left by an earlier switch).
+            var sharePath = SwitchedTo("share");
+            var root = Path.Combine(sharePath, CommonConstants.RootDatabaseFolderName);
+            var index = Path.Combine(root, CommonConstants.DocumentDatabaseFolderName, CommonConstants.EmaindexFileName);
+            Directory.CreateDirectory(Path.GetDirectoryName(index));
+            File.Copy(Path.Combine(CommonConstants.TemplateDataBaseFolderPath, CommonConstants.EmaindexFileName), index);
+
+            Step("CreateNewShareData", sharePath);
+
+            Assert.True(Directory.Exists(Path.Combine(root, CommonConstants.ExctrlFolderName, CommonConstants.ConnectFolderName)));
+            Assert.True(Directory.Exists(Path.Combine(root, CommonConstants.UsersFolderName, CommonConstants.CommonFolderName, CommonConstants.MemoFolderName)));
+            Assert.Empty(new DatabaseManager().IndexDbSelect("SELECT MAN_MODEL FROM TBL_MANUAL", null, CommonConstants.DocumentDBAccessMode.SharePath));
+        }
+
+        [Fact]
         public void DataSwitchToAnotherShare_ReplacesTheOlderVersionThatShareHolds()
         {
             // The previous share holds GH400 B; the share switched to already holds its version A.

@@ -409,7 +409,7 @@ namespace PrisaVel.Module.DataSwitching
             var emaindexPath = Path.Combine(documentsPath, CommonConstants.EmaindexFileName);
             if (File.Exists(localEmaindexPath))
             {
-                File.Copy(localEmaindexPath, emaindexPath);
+                File.Copy(localEmaindexPath, emaindexPath, true);
                 new IxleRio.Module.Db.Iinitialize.SydalixIndexInitializer().InitializeSydalixIndexDb(sharePath);
             }
 
