@@ -12,10 +12,10 @@ namespace Tests.P007
     [Collection("IxleRio")]
     public class IxleRioShareLockTests
     {
-        private const string OtherMac = "0A0B0C0D0E0F";
+        internal const string OtherMac = "0A0B0C0D0E0F";
 
         /// <summary>Another user on another PC: the increment file its viewer keeps fresh and its lock file.</summary>
-        private static void OtherUserHoldsLock(LockType lockType, int minutesSinceAlive)
+        internal static void OtherUserHoldsLock(LockType lockType, int minutesSinceAlive)
         {
             new IncrementStruct { UpdateTime = IxleRioUtility.GetUnixTimeNow(TimeScale.Seconds) - minutesSinceAlive * 60 }
                 .SerializeToFile(Path.Combine(IxleRioUtility.GetExctrlFolderPath(), OtherMac + "_other.icf"));

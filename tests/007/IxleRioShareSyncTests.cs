@@ -87,6 +87,61 @@ namespace Tests.P007
         }
     
         [Fact]
+        public void TaskRunThatDoesNotGetTheShareLock_LeavesTheOtherHoldersLock()
+        {
+            ViewerSetting before = ShareOn(data => data.IsShareBookmark = true);
+            ExclusiveLockStructEditor locks = InstanceCommonModule.ExclusiveLockStructEditor;
+            try
+            {
+                CreateBookmarkTask.CreateNewBookmarkTask("", new BookmarkItem { Name = "Valves", Iid = "BM-LOCKED-1" });
+                IxleRioShareLockTests.OtherUserHoldsLock(LockType.Bookmark, 0);
+                // The share lacks the lock-order folder, so no lock order can be written and the lock is not got.
+                Directory.Delete(InstanceCommonModule.SydalixShareExclusiveLockOrderEditor.GetFolderPath(), true);
+
+                UserDataTaskManager.ExecTask();
+
+                Assert.True(locks.ExclusiveLockStructExists(LockType.Bookmark));
+                Assert.Equal(IxleRioShareLockTests.OtherMac, locks.LoadExclusiveLockFile(LockType.Bookmark).exclusiveLockStruct_Writer.MacAddress);
+                Assert.Null(InstanceCommonModule.BookmarkStructEditor.LoadBookmarkStruct("", DataAccessMode.SharePath).GetItem("BM-LOCKED-1"));
+            }
+            finally
+            {
+                File.Delete(locks.GetExclusiveLockFilePath(LockType.Bookmark));
+                InstanceCommonModule.TaskStructEditor.DeleteTaskFile(TaskType.Bookmark, TaskFileType.Task);
+                InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
+            }
+        }
+
+        [Fact]
+        public void TaskThatFailsOnTheShare_ReleasesTheShareLock()
+        {
+            ViewerSetting before = ShareOn(data => data.IsShareSearchTargetSaveList = true);
+            CheckListStructEditor checklists = InstanceCommonModule.CheckListStructEditor;
+            try
+            {
+                var task = new TaskStruct();
+                task.taskStruct_NewChklist.Add(new TaskStruct_NewChklist { Time = IxleRioUtility.GetUnixTimeNow(TimeScale.Milliseconds), Item = new ChecklistManagementItem().NewStruct() });
+                InstanceCommonModule.TaskStructEditor.CreateTask(TaskType.Chklist, task);
+                checklists.SaveCheckListManagementStruct(new CheckListManagementStruct(), DataAccessMode.SharePath);
+
+                // Another program reads the share's list file meanwhile, so it cannot be written.
+                using (new FileStream(checklists.GetFilePathForCheckListManagement(DataAccessMode.SharePath), FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    Assert.ThrowsAny<IOException>(() => UserDataTaskManager.ExecTask());
+                }
+
+                Assert.False(InstanceCommonModule.ExclusiveLockStructEditor.ExclusiveLockStructExists(LockType.Chklist));
+            }
+            finally
+            {
+                File.Delete(InstanceCommonModule.ExclusiveLockStructEditor.GetExclusiveLockFilePath(LockType.Chklist));
+                InstanceCommonModule.TaskStructEditor.DeleteTaskFile(TaskType.Chklist, TaskFileType.Task);
+                InstanceCommonModule.TaskStructEditor.DeleteTaskFile(TaskType.Chklist, TaskFileType.Execution);
+                InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
+            }
+        }
+
+        [Fact]
         public void FuzzyTermsUpdatedOnTheShareByAnotherWriterNeedASync()
         {
             ViewerSetting before = ShareOn(data => data.IsShareFuzzyTerm = true);

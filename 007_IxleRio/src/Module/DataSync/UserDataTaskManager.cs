@@ -95,16 +95,22 @@ namespace IxleRio.Module.DataSync
                 // ロック取得
                 if (exclusiveLockCheck.ExecExclusiveLock(lockTypeList, CommonConstants.ExecShareExclusiveLockMode.BackgroundTask) == CommonConstants.ExecExclusiveLockResult.Success)
                 {
-                    foreach (CommonConstants.TaskType taskType in taskTypeList)
+                    try
                     {
-                        // タスクの実行
-                        ExecSelectTask(taskType);
+                        foreach (CommonConstants.TaskType taskType in taskTypeList)
+                        {
+                            // タスクの実行
+                            ExecSelectTask(taskType);
 
-                        Console.WriteLine(" ");
+                            Console.WriteLine(" ");
+                        }
+                    }
+                    finally
+                    {
+                        // ロック解除
+                        exclusiveLockCheck.ExclusiveLockForcedRelease(lockTypeList);
                     }
                 }
-                // ロック解除
-                exclusiveLockCheck.ExclusiveLockForcedRelease(lockTypeList);
             }
         }
 
