@@ -86,6 +86,12 @@ namespace Tests.P007
             }
         }
     
+        /// <summary>Holds a file open for reading, as another program on the share may, so it cannot be written.</summary>
+        private static FileStream HeldOpen(string path)
+        {
+            return new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
+        }
+
         [Fact]
         public void TaskRunThatDoesNotGetTheShareLock_LeavesTheOtherHoldersLock()
         {
@@ -124,8 +130,7 @@ namespace Tests.P007
                 InstanceCommonModule.TaskStructEditor.CreateTask(TaskType.Chklist, task);
                 checklists.SaveCheckListManagementStruct(new CheckListManagementStruct(), DataAccessMode.SharePath);
 
-                // Another program reads the share's list file meanwhile, so it cannot be written.
-                using (new FileStream(checklists.GetFilePathForCheckListManagement(DataAccessMode.SharePath), FileMode.Open, FileAccess.Read, FileShare.Read))
+                using (HeldOpen(checklists.GetFilePathForCheckListManagement(DataAccessMode.SharePath)))
                 {
                     Assert.ThrowsAny<IOException>(() => UserDataTaskManager.ExecTask());
                 }
@@ -135,8 +140,41 @@ namespace Tests.P007
             finally
             {
                 File.Delete(InstanceCommonModule.ExclusiveLockStructEditor.GetExclusiveLockFilePath(LockType.Chklist));
+                File.Delete(checklists.GetFilePathForCheckListManagement(DataAccessMode.SharePath));
                 InstanceCommonModule.TaskStructEditor.DeleteTaskFile(TaskType.Chklist, TaskFileType.Task);
                 InstanceCommonModule.TaskStructEditor.DeleteTaskFile(TaskType.Chklist, TaskFileType.Execution);
+                InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
+            }
+        }
+
+        [Fact]
+        public void NewMemoThatCannotBeSavedOnTheShare_KeepsItsRelatedFileAndStaysPending()
+        {
+            ViewerSetting before = ShareOn(data => data.IsShareNote = true);
+            TaskStructEditor tasks = InstanceCommonModule.TaskStructEditor;
+            MemoStructEditor memos = InstanceCommonModule.MemoStructEditor;
+            string related = Path.Combine(tasks.GetRelatedFolderPath(), "ME-REL-1.memo");
+            try
+            {
+                File.WriteAllText(related, "memo text");
+                var task = new TaskStruct();
+                task.taskStruct_NewMemo.Add(new TaskStruct_NewMemo { Time = IxleRioUtility.GetUnixTimeNow(TimeScale.Milliseconds), Item = new MemoManagementItem().NewStruct("Seal", CommonConst.EnumLanguageId.Japanese), relatedFileList = { new RelatedFile(related) } });
+                tasks.CreateTask(TaskType.Memo, task);
+                memos.SaveMemoManagementStruct(new MemoManagementStruct().NewStruct(), DataAccessMode.SharePath);
+
+                using (HeldOpen(memos.GetFilePathForMemoManagement(DataAccessMode.SharePath)))
+                {
+                    Assert.ThrowsAny<IOException>(() => UserDataTaskManager.ExecTask());
+                }
+
+                Assert.True(File.Exists(related));
+                Assert.False(Assert.Single(tasks.LoadTaskStruct(TaskType.Memo, TaskFileType.Execution, TaskFileType.Execution).taskStruct_NewMemo).Completed);
+            }
+            finally
+            {
+                File.Delete(related);
+                File.Delete(memos.GetFilePathForMemoManagement(DataAccessMode.SharePath));
+                tasks.DeleteTaskFile(TaskType.Memo, TaskFileType.Execution);
                 InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
             }
         }

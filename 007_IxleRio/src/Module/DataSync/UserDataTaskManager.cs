@@ -305,7 +305,10 @@ namespace IxleRio.Module.DataSync
                 InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG, "", MethodBase.GetCurrentMethod().GetType().Name, MethodBase.GetCurrentMethod().Name, "", logText, "");
                 foreach (RelatedFile file in newChklist.relatedFileList)
                 {
-                    OperateFolder.CopyFile(file.File, System.IO.Path.Combine(folderPath, System.IO.Path.GetFileName(file.File)), true, true, true);
+                    if (!OperateFolder.CopyFile(file.File, System.IO.Path.Combine(folderPath, System.IO.Path.GetFileName(file.File)), true, true, true))
+                    {
+                        throw new System.IO.IOException(string.Format("共有データのルートフォルダ({0})へファイル({1})をコピーできませんでした。", folderPath, file.File));
+                    }
                 }
 
                 // タスクによるファイル操作の完了を通知するように、ファイルを削除
@@ -960,7 +963,10 @@ namespace IxleRio.Module.DataSync
                     InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG, "", MethodBase.GetCurrentMethod().GetType().Name, MethodBase.GetCurrentMethod().Name, "", logText, "");
                     foreach (RelatedFile file in newMemo.relatedFileList)
                     {
-                        OperateFolder.CopyFile(file.File, System.IO.Path.Combine(filePath, System.IO.Path.GetFileName(file.File)), true, true, true);
+                        if (!OperateFolder.CopyFile(file.File, System.IO.Path.Combine(filePath, System.IO.Path.GetFileName(file.File)), true, true, true))
+                        {
+                            throw new System.IO.IOException(string.Format("共有データのルートフォルダ({0})へファイル({1})をコピーできませんでした。", filePath, file.File));
+                        }
                     }
 
                     // タスクによるファイル操作の完了を通知するように、ファイルを削除
@@ -972,15 +978,8 @@ namespace IxleRio.Module.DataSync
             }
             catch
             {
-                // 関連ファイルリストの数が 0 以外の場合
-                if (newMemo.relatedFileList.Count != 0)
-                {
-                    // タスクによるファイル操作の完了を通知するように、ファイルを削除
-                    foreach (RelatedFile file in newMemo.relatedFileList)
-                    {
-                        OperateFolder.DeleteFile(file.File, true);
-                    }
-                }
+                // 関連ファイルは残し、タスクが完了とされないよう呼び出し元へ失敗を返す
+                throw;
             }
         }
 
