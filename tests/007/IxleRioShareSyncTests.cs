@@ -180,6 +180,33 @@ namespace Tests.P007
         }
 
         [Fact]
+        public void BookmarkTasksRecordedInTheSameMillisecond_AllRunOnTheShare()
+        {
+            ViewerSetting before = ShareOn(data => data.IsShareBookmark = true);
+            try
+            {
+                long now = IxleRioUtility.GetUnixTimeNow(TimeScale.Milliseconds);
+                var task = new TaskStruct();
+                task.taskStruct_NewBookmark.Add(new TaskStruct_NewBookmark { Time = now, Item = new BookmarkItem { Name = "Motors", Iid = "BM-SAME-1" } });
+                task.taskStruct_NewBookmark.Add(new TaskStruct_NewBookmark { Time = now, Item = new BookmarkItem { Name = "Sensors", Iid = "BM-SAME-2" } });
+                task.taskStruct_RenBookmark.Add(new TaskStruct_RenBookmark { Time = now + 1, Item = new BookmarkItem { Name = "Drives", Iid = "BM-SAME-1" } });
+                task.taskStruct_DelBookmark.Add(new TaskStruct_DelBookmark { Time = now + 1, Iid = "BM-SAME-2" });
+                InstanceCommonModule.TaskStructEditor.CreateTask(TaskType.Bookmark, task);
+
+                UserDataTaskManager.ExecTask();
+
+                BookmarkStruct shared = InstanceCommonModule.BookmarkStructEditor.LoadBookmarkStruct("", DataAccessMode.SharePath);
+                Assert.Equal("Drives", shared.GetItem("BM-SAME-1").Name);
+                Assert.Null(shared.GetItem("BM-SAME-2"));
+            }
+            finally
+            {
+                InstanceCommonModule.TaskStructEditor.DeleteTaskFile(TaskType.Bookmark, TaskFileType.Execution);
+                InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
+            }
+        }
+
+        [Fact]
         public void FuzzyTermsUpdatedOnTheShareByAnotherWriterNeedASync()
         {
             ViewerSetting before = ShareOn(data => data.IsShareFuzzyTerm = true);

@@ -164,30 +164,30 @@ namespace IxleRio.Module.DataSync
         /// <param name="taskStruct">task情報構造体</param>
         public static void ExecCheckListTask(TaskStruct taskStruct)
         {
-            // apiで操作した時間をkeyとして(task構造体のタグ名もkeyで保存)保存する辞書を作成
-            Dictionary<DateTime, CommonConstants.ChklistTaskType> taskList = new Dictionary<DateTime, CommonConstants.ChklistTaskType>();
+            // apiで操作した時間とtask構造体のタグ名の組を保存する集合を作成（同じ時間のタスクがあっても組が重複しなければ保存する）
+            HashSet<KeyValuePair<DateTime, CommonConstants.ChklistTaskType>> taskList = new HashSet<KeyValuePair<DateTime, CommonConstants.ChklistTaskType>>();
 
-            // 辞書に値を格納
+            // 集合に値を格納
 
             // 該当タスク群をループ
             foreach (TaskStruct_NewChklist task in taskStruct.taskStruct_NewChklist)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.ChklistTaskType.newChklist);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.ChklistTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.ChklistTaskType.newChklist));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_RenChklist task in taskStruct.taskStruct_RenChklist)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.ChklistTaskType.renChklist);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.ChklistTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.ChklistTaskType.renChklist));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_MovChklist task in taskStruct.taskStruct_MovChklist)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.ChklistTaskType.movChklist);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.ChklistTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.ChklistTaskType.movChklist));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_DelChklist task in taskStruct.taskStruct_DelChklist)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.ChklistTaskType.delChklist);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.ChklistTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.ChklistTaskType.delChklist));
             }
 
             // タスク群をループ
@@ -484,30 +484,30 @@ namespace IxleRio.Module.DataSync
         /// <param name="taskStruct">task構造体</param>
         public static void ExecBookmarkTask(TaskStruct taskStruct)
         {
-            // apiで操作した時間をkeyとして(task構造体のタグ名もkeyで保存)保存する辞書を作成
-            Dictionary<DateTime, CommonConstants.BookmarkTaskType> taskList = new Dictionary<DateTime, CommonConstants.BookmarkTaskType>();
+            // apiで操作した時間とtask構造体のタグ名の組を保存する集合を作成（同じ時間のタスクがあっても組が重複しなければ保存する）
+            HashSet<KeyValuePair<DateTime, CommonConstants.BookmarkTaskType>> taskList = new HashSet<KeyValuePair<DateTime, CommonConstants.BookmarkTaskType>>();
 
-            // 辞書に値を格納
+            // 集合に値を格納
 
             // 該当タスク群をループ
             foreach (TaskStruct_NewBookmark task in taskStruct.taskStruct_NewBookmark)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.BookmarkTaskType.newBookmark);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.BookmarkTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.BookmarkTaskType.newBookmark));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_RenBookmark task in taskStruct.taskStruct_RenBookmark)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.BookmarkTaskType.renBookmark);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.BookmarkTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.BookmarkTaskType.renBookmark));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_MovBookmark task in taskStruct.taskStruct_MovBookmark)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.BookmarkTaskType.movBookmark);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.BookmarkTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.BookmarkTaskType.movBookmark));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_DelBookmark task in taskStruct.taskStruct_DelBookmark)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.BookmarkTaskType.delBookmark);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.BookmarkTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.BookmarkTaskType.delBookmark));
             }
 
             // タスク群をループ
@@ -801,35 +801,35 @@ namespace IxleRio.Module.DataSync
         /// <param name="taskStruct">task構造体</param>
         public static void ExecMemoTask(TaskStruct taskStruct)
         {
-            // apiで操作した時間をkeyとして(task構造体のタグ名もkeyで保存)保存する辞書を作成
-            Dictionary<DateTime, CommonConstants.MemoTaskType> taskList = new Dictionary<DateTime, CommonConstants.MemoTaskType>();
+            // apiで操作した時間とtask構造体のタグ名の組を保存する集合を作成（同じ時間のタスクがあっても組が重複しなければ保存する）
+            HashSet<KeyValuePair<DateTime, CommonConstants.MemoTaskType>> taskList = new HashSet<KeyValuePair<DateTime, CommonConstants.MemoTaskType>>();
 
-            // 辞書に値を格納
+            // 集合に値を格納
 
             // 該当タスク群をループ
             foreach (TaskStruct_NewMemo task in taskStruct.taskStruct_NewMemo)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.newMemo);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.MemoTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.newMemo));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_RenMemo task in taskStruct.taskStruct_RenMemo)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.renMemo);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.MemoTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.renMemo));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_MovMemo task in taskStruct.taskStruct_MovMemo)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.movMemo);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.MemoTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.movMemo));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_DelMemo task in taskStruct.taskStruct_DelMemo)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.delMemo);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.MemoTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.delMemo));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_EdtMemo task in taskStruct.taskStruct_EdtMemo)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.edtMemo);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.MemoTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.edtMemo));
             }
 
             // タスク群をループ
