@@ -180,6 +180,33 @@ namespace Tests.P007
         }
 
         [Fact]
+        public void NewBookmarkThatCannotBeSavedOnTheShare_StaysPending()
+        {
+            ViewerSetting before = ShareOn(data => data.IsShareBookmark = true);
+            BookmarkStructEditor bookmarks = InstanceCommonModule.BookmarkStructEditor;
+            string shareFile = Path.Combine(bookmarks.GetFolderPath(DataAccessMode.SharePath), BookmarkSettingFileName);
+            try
+            {
+                CreateBookmarkTask.CreateNewBookmarkTask("", new BookmarkItem { Name = "Brakes", Iid = "BM-HELD-1" });
+                bookmarks.SaveBookmarkStruct(new BookmarkStruct(), DataAccessMode.SharePath);
+
+                using (HeldOpen(shareFile))
+                {
+                    Assert.ThrowsAny<IOException>(() => UserDataTaskManager.ExecTask());
+                }
+
+                TaskStruct pending = InstanceCommonModule.TaskStructEditor.LoadTaskStruct(TaskType.Bookmark, TaskFileType.Execution, TaskFileType.Execution);
+                Assert.False(Assert.Single(pending.taskStruct_NewBookmark).Completed);
+            }
+            finally
+            {
+                File.Delete(shareFile);
+                InstanceCommonModule.TaskStructEditor.DeleteTaskFile(TaskType.Bookmark, TaskFileType.Execution);
+                InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
+            }
+        }
+
+        [Fact]
         public void BookmarkTasksRecordedInTheSameMillisecond_AllRunOnTheShare()
         {
             ViewerSetting before = ShareOn(data => data.IsShareBookmark = true);

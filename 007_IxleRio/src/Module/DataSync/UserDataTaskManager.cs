@@ -629,6 +629,8 @@ namespace IxleRio.Module.DataSync
             }
             catch
             {
+                // タスクが完了とされないよう呼び出し元へ失敗を返す
+                throw;
             }
         }
 
