@@ -207,6 +207,38 @@ namespace Tests.P007
         }
 
         [Fact]
+        public void TaskLeftPendingByAFailedRun_RunsWithTheNextTask()
+        {
+            ViewerSetting before = ShareOn(data => data.IsShareBookmark = true);
+            BookmarkStructEditor bookmarks = InstanceCommonModule.BookmarkStructEditor;
+            string shareFile = Path.Combine(bookmarks.GetFolderPath(DataAccessMode.SharePath), BookmarkSettingFileName);
+            try
+            {
+                CreateBookmarkTask.CreateNewBookmarkTask("", new BookmarkItem { Name = "Pumps", Iid = "BM-RETRY-1" });
+                bookmarks.SaveBookmarkStruct(new BookmarkStruct(), DataAccessMode.SharePath);
+                using (HeldOpen(shareFile))
+                {
+                    Assert.ThrowsAny<IOException>(() => UserDataTaskManager.ExecTask());
+                }
+
+                CreateBookmarkTask.CreateNewBookmarkTask("", new BookmarkItem { Name = "Fans", Iid = "BM-RETRY-2" });
+                UserDataTaskManager.ExecTask();
+
+                BookmarkStruct shared = bookmarks.LoadBookmarkStruct("", DataAccessMode.SharePath);
+                Assert.NotNull(shared.GetItem("BM-RETRY-1"));
+                Assert.NotNull(shared.GetItem("BM-RETRY-2"));
+                Assert.Equal(0, InstanceCommonModule.TaskStructEditor.GetRegistrationNumber());
+            }
+            finally
+            {
+                File.Delete(shareFile);
+                InstanceCommonModule.TaskStructEditor.DeleteTaskFile(TaskType.Bookmark, TaskFileType.Task);
+                InstanceCommonModule.TaskStructEditor.DeleteTaskFile(TaskType.Bookmark, TaskFileType.Execution);
+                InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
+            }
+        }
+
+        [Fact]
         public void BookmarkTasksRecordedInTheSameMillisecond_AllRunOnTheShare()
         {
             ViewerSetting before = ShareOn(data => data.IsShareBookmark = true);

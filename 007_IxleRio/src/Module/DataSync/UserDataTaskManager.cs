@@ -135,6 +135,12 @@ namespace IxleRio.Module.DataSync
             Console.WriteLine("　→" + taskType + "のタスクファイルが存在するためタスクを実行。");
             Console.WriteLine("　　ファイルパス：" + filePath);
 
+            // 前回の実行が途中で失敗して実行用のタスクファイルが残っている場合は、上書きされないようタスクファイルへ戻す
+            if (System.IO.File.Exists(InstanceCommonModule.TaskStructEditor.GetTaskFilePath(taskType, CommonConstants.TaskFileType.Execution)))
+            {
+                InstanceCommonModule.TaskStructEditor.MergeTaskStruct(taskType);
+            }
+
             // 実行用のタスクファイルを作成してタスクファイルを読み込む
             TaskStruct taskStruct = InstanceCommonModule.TaskStructEditor.LoadTaskStruct(taskType, CommonConstants.TaskFileType.Task, CommonConstants.TaskFileType.Execution);
 
