@@ -4,8 +4,10 @@ using System.IO;
 using System.IO.Compression;
 using IxleRio.Module.Common;
 using IxleRio.Module.Db;
+using IxleRio.Module.Db.Iinitialize;
 using IxleRio.Module.Download;
 using IxleRio.Module.EmanualRegister;
+using IxleRio.Module.XML.XMLStruct;
 using Xunit;
 
 namespace Tests.P007
@@ -100,6 +102,48 @@ namespace Tests.P007
                 dataAccessMode: CommonConstants.DataAccessMode.LocalPath, useExclusiveLock: false));
             Assert.Empty(IxleRioDocumentPackage.Manual("RG002"));
             Assert.False(Directory.Exists(Path.Combine(Path.GetDirectoryName(documentFolder), "RG002")));
+        }
+
+        [Fact]
+        public void SharedNewVersionWhoseOldVersionCannotBeBackedUp_IsRefusedAndKeepsTheOldVersionFiles()
+        {
+            IxleRioTestFolder.CreateLocalIndex();
+            ViewerSetting before = IxleRioShareSyncTests.ShareOn(data => data.IsShareDocument = true);
+            try
+            {
+                // The share's index and the user's sync copy of it, as the data switch makes them.
+                string shareIndex = IxleRioUtility.GetEmaindexFilePath(CommonConstants.DataAccessMode.SharePath);
+                File.Copy(Path.Combine(CommonConstants.TemplateDataBaseFolderPath, CommonConstants.EmaindexFileName), shareIndex, true);
+                Assert.True(new SydalixIndexInitializer().InitializeSydalixIndexDb(InstanceCommonModule.ViewerSettingEditor.LoadSetting().ShareSetting.SharePath.sharePath));
+                Directory.CreateDirectory(IxleRioUtility.SelectDatabaseFolderPath(CommonConstants.DataAccessMode.ShareLocalPath));
+                File.Copy(shareIndex, IxleRioUtility.GetEmaindexFilePath(CommonConstants.DataAccessMode.ShareLocalPath), true);
+                var register = new EmanualRegister();
+                Assert.True(register.RegistrationEmanualFile(IxleRioDocumentPackage.Make("SH001", "A"), EmanualRegister.RegisterType.Include, null, useExclusiveLock: false));
+                string share = IxleRioUtility.SelectDatabaseFolderPath(CommonConstants.DataAccessMode.SharePath);
+                string mxml = Path.Combine(share, CommonConstants.EManualFolderName, "SH001", "SH001_A.mxml");
+                string pdf = Path.Combine(share, CommonConstants.PdfFolderName, "SH001", "SH001_A.pdf");
+                Assert.True(File.Exists(mxml));
+                Directory.CreateDirectory(Path.GetDirectoryName(pdf));
+                File.WriteAllText(pdf, "P");
+
+                // The backup of the registered PDFs cannot be made: a file stands where its folder goes.
+                string pdfBackup = CommonConst.cnsFolderTempWork + "\\backup\\pdf\\SH001";
+                File.WriteAllText(pdfBackup, "");
+                try
+                {
+                    Assert.False(register.RegistrationEmanualFile(IxleRioDocumentPackage.Make("SH001", "B"), EmanualRegister.RegisterType.Include, null, useExclusiveLock: false));
+                }
+                finally
+                {
+                    File.Delete(pdfBackup);
+                }
+                Assert.True(File.Exists(mxml));
+                Assert.True(File.Exists(pdf));
+            }
+            finally
+            {
+                InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
+            }
         }
 
         [Fact]

@@ -387,6 +387,8 @@ namespace IxleRio.Module.EmanualRegister
                     // メインドキュメントの登録処理
                     //
                     bool tmpResult = false;
+                    // 旧バージョンのバックアップ結果
+                    bool isBackedUp = false;
 
                     switch (_mainRegistrationState)
                     {
@@ -396,7 +398,8 @@ namespace IxleRio.Module.EmanualRegister
                             break;
                         // 旧バージョン登録済みの場合
                         case CommonConst.EnumRegistrationState.oldVersionRegistered:
-                            if (BackupEmanual(this._mainDocInfo) && DeleteEmanual(this._mainDocInfo))
+                            isBackedUp = BackupEmanual(this._mainDocInfo);
+                            if (isBackedUp && DeleteEmanual(this._mainDocInfo))
                             {
                                 tmpResult = CopyToRegisterFolder(this._mainDocInfo);
                             }
@@ -500,8 +503,11 @@ namespace IxleRio.Module.EmanualRegister
                     }
                     else
                     {
-                        // サーバ側の登録に失敗した場合はローカル側も削除
-                        DeleteEmanual(_subDocInfo);
+                        // サーバ側の登録に失敗した場合はローカル側も削除（旧バージョンをバックアップできずに残した場合は削除しない）
+                        if (_mainRegistrationState == CommonConst.EnumRegistrationState.unregistered || isBackedUp)
+                        {
+                            DeleteEmanual(_subDocInfo);
+                        }
                         result = false;
                     }
                 }
