@@ -107,9 +107,19 @@ namespace Tests.P007
                 Assert.Equal(ExecExclusiveLockResult.Success, new ExclusiveLockCheck().ExecExclusiveLock(LockType.Chklist, ExecShareExclusiveLockMode.BackgroundTask));
                 Assert.True(InstanceCommonModule.ExclusiveLockStructEditor.CheckCreatedMyExclusiveLock(LockType.Chklist));
                 new ExclusiveLockCheck().ExclusiveLockForcedRelease(LockType.Chklist);
+
+                // Its viewer stopped while saving its increment file: the file stands under its temporary name.
+                OtherUserHoldsLock(LockType.Chklist, 11);
+                string icf = Path.Combine(IxleRioUtility.GetExctrlFolderPath(), OtherMac + "_other.icf");
+                File.Move(icf, Path.ChangeExtension(icf, ".xml"));
+                Task<ExecExclusiveLockResult> take = Task.Run(() => new ExclusiveLockCheck().ExecExclusiveLock(LockType.Chklist, ExecShareExclusiveLockMode.BackgroundTask));
+                Assert.True(take.Wait(30000));
+                Assert.Equal(ExecExclusiveLockResult.Success, take.Result);
+                new ExclusiveLockCheck().ExclusiveLockForcedRelease(LockType.Chklist);
             }
             finally
             {
+                File.Delete(Path.Combine(IxleRioUtility.GetExctrlFolderPath(), OtherMac + "_other.xml"));
                 InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
             }
         }

@@ -130,13 +130,18 @@ namespace IxleRio.Module.XML.XMLStruct
             string sourceFilePath = GetFilePath(CommonConstants.IncrementFilePathType.icf, incrementFileSearchInfo);
             string tempFilePath = GetFilePath(CommonConstants.IncrementFilePathType.xml, incrementFileSearchInfo);
             //テンポラリファイルが残っている場合、インクリメントファイルを作成中であるため
-            //作成完了まで待機する
+            //作成完了まで待機する（5秒経っても残っている場合は作成途中で残されたものとみなす）
             bool flag = true;
+            int waitCount = 0;
             while (flag)
             {
-                if (!File.Exists(tempFilePath))
+                if (!File.Exists(tempFilePath) || waitCount++ >= 50)
                 {
                     flag = false;
+                }
+                else
+                {
+                    System.Threading.Thread.Sleep(100);
                 }
             }
 
