@@ -86,6 +86,12 @@ namespace Tests.P007
 
             Assert.True(OperateFolder.CopyFolder(source, Path.Combine(root, "tree")));
             Assert.Equal("b", File.ReadAllText(Path.Combine(root, "tree", "sub", "b.txt")));
+            // A file that cannot be copied (another program holds it) fails the copy though the subfolder after it copies.
+            using (new FileStream(Path.Combine(source, "a.txt"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Assert.False(OperateFolder.CopyFolder(source, Path.Combine(root, "tree2")));
+            }
+            Assert.Equal("b", File.ReadAllText(Path.Combine(root, "tree2", "sub", "b.txt")));
             Assert.False(OperateFolder.MoveFolder(Path.Combine(root, "tree"), source, out CommonConst.EnumReasonId reason));
             Assert.Equal(CommonConst.EnumReasonId.Existing, reason);
 

@@ -197,7 +197,7 @@ namespace IxleRio.Module.FilesAndDirectories
                     // コピー先の同一パスにファイルが存在していない場合にはコピーを実行する
                     if (!File.Exists(destFolder))
                     {
-                        result = CopyFolder(folder, destFolder);
+                        result = CopyFolder(folder, destFolder) && result;
                     }
                 }
             }
