@@ -324,6 +324,49 @@ namespace Tests.P007
         }
 
         [Fact]
+        public void TransferOfListsAndBookmarksWithAMissingFile_RenamesTheOthersAndKeepsTheLocalFilesOfTheirNames()
+        {
+            ViewerSetting before = ShareOn(data => { data.IsShareSearchTargetSaveList = true; data.IsShareBookmark = true; });
+            CheckListStructEditor checklists = InstanceCommonModule.CheckListStructEditor;
+            BookmarkStructEditor bookmarks = InstanceCommonModule.BookmarkStructEditor;
+            string localList = Path.Combine(checklists.GetFolderPath(DataAccessMode.LocalPath), "CLP-kept.xml");
+            string localImage = Path.Combine(bookmarks.GetFolderPath(DataAccessMode.LocalPath), "B1-kept.bmp");
+            string[] localFolders = { Path.GetDirectoryName(localList), Path.GetDirectoryName(localImage) };
+            foreach (string folder in localFolders) Directory.CreateDirectory(folder);
+            Dictionary<string, byte[]> kept = localFolders.SelectMany(Directory.GetFiles).ToDictionary(file => file, File.ReadAllBytes);
+            try
+            {
+                // The sync copy names a file that is gone, then one whose name the local folder also holds.
+                File.WriteAllText(localList, "local");
+                File.WriteAllText(localImage, "local");
+                Directory.CreateDirectory(checklists.GetFolderPath(DataAccessMode.ShareLocalPath));
+                Directory.CreateDirectory(bookmarks.GetFolderPath(DataAccessMode.ShareLocalPath));
+                File.WriteAllText(Path.Combine(checklists.GetFolderPath(DataAccessMode.ShareLocalPath), "CLP-kept.xml"), "shared");
+                checklists.SaveCheckListManagementStruct(new CheckListManagementStruct { Item = new List<ChecklistManagementItem> {
+                    new ChecklistManagementItem { Iid = "CL-1", Fdr = 0, File = "CLP-gone.xml" }, new ChecklistManagementItem { Iid = "CL-2", Fdr = 0, File = "CLP-kept.xml" } } }, DataAccessMode.ShareLocalPath);
+                File.WriteAllText(Path.Combine(bookmarks.GetFolderPath(DataAccessMode.ShareLocalPath), "B1-kept.bmp"), "shared");
+                bookmarks.SaveBookmarkStruct(new BookmarkStruct { Item = {
+                    new BookmarkItem { Iid = "BM-1", Id = "B1", Fdr = "0", File = "B1-gone.bmp" }, new BookmarkItem { Iid = "BM-2", Id = "B1", Fdr = "0", File = "B1-kept.bmp" } } }, DataAccessMode.ShareLocalPath);
+
+                Assert.True(checklists.DataTransfer(DataAccessMode.AutoPath, DataAccessMode.LocalPath));
+                Assert.True(bookmarks.DataTransfer(DataAccessMode.AutoPath, DataAccessMode.LocalPath));
+
+                Assert.Equal("local", File.ReadAllText(localList));
+                Assert.Contains(Directory.GetFiles(Path.GetDirectoryName(localList), "CLP-*.xml"), file => File.ReadAllText(file) == "shared");
+                Assert.Equal("local", File.ReadAllText(localImage));
+                Assert.Contains(Directory.GetFiles(Path.GetDirectoryName(localImage), "B1-*.bmp"), file => File.ReadAllText(file) == "shared");
+            }
+            finally
+            {
+                foreach (string file in localFolders.SelectMany(Directory.GetFiles).Where(file => !kept.ContainsKey(file))) File.Delete(file);
+                foreach (var file in kept) File.WriteAllBytes(file.Key, file.Value);
+                InstanceCommonModule.TaskStructEditor.DeleteTaskFile(TaskType.Chklist, TaskFileType.Task);
+                InstanceCommonModule.TaskStructEditor.DeleteTaskFile(TaskType.Bookmark, TaskFileType.Task);
+                InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
+            }
+        }
+
+        [Fact]
         public void DocumentsAddedChangedOrRemovedOnTheShareAreFoundAgainstTheLocalSyncCopy()
         {
             ViewerSetting before = ShareOn(data => data.IsShareDocument = true);

@@ -456,8 +456,9 @@ namespace IxleRio.Module.XML.XMLStruct
                     }
                     catch
                     {
+                        //移動できなかったファイルは元の名前のまま残し、残りのアイテムの変換を続ける
+                        newFile = item[i].File;
                         result = false;
-                        return result;
                     }
                 }
 

@@ -391,8 +391,9 @@ namespace IxleRio.Module.XML.XMLStruct
                     }
                     catch
                     {
+                        // 移動できなかったファイルは元の名前のまま残し、残りのアイテムの変換を続ける
+                        renameCheckListFileName = item[i].File;
                         returnBool = false;
-                        return returnBool;
                     }
                 }
                 // 現在のユーザ、PCの情報を適用
