@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -68,6 +69,47 @@ namespace Tests.P007
             Assert.True(IxleRioDocumentPackage.Register("SD001", "A", text: "The brake holds"));
             // The range names the chosen documents by their index row id.
             Assert.Equal(new[] { "SD001 1.1" }, SearchAllDocuments("brake", IxleRioDocumentPackage.Manual("SD001")[0]["MAN_ID"].ToString()));
+        }
+
+        [Fact]
+        public void MatchPositionColumnsTellWhereTheKeywordStands()
+        {
+            Assert.True(IxleRioDocumentPackage.Register("SP001", "A", text: "The FAN stops"));
+            // A code entry and a command entry of the document, in the all-documents database and in its own.
+            const string row = "'', 2, ',1AH,', 'The FAN stops', ',1AH,', ''";
+            IxleRioDocumentPackage.Sql(IxleRioUtility.GetSydalixFx2AllDbFilePath(),
+                "INSERT INTO TBL_ALLCODE (FND_MANMODEL, FND_NAVID, FND_HEAD, FND_FILTER, FND_FLCODE, FND_TEXT, FND_VWCODE, FND_OMDOCS, FND_LANGCODE) VALUES ('SP001', '1.2', " + row + ", '0011');" +
+                "INSERT INTO TBL_ALLCMD (IND_MANMODEL, IND_LEVEL, IND_FILTER, IND_TEXT, IND_FINDS, IND_NAVID, IND_LANGCODE) VALUES ('SP001', 2, 2, 'X1', 'The FAN stops', '1.3', '0011')");
+            IxleRioDocumentPackage.Sql(Path.Combine(IxleRioUtility.GetFindsFolderPath(CommonConstants.DataAccessMode.LocalPath, "SP001"), "SP001_A-FX2.msql"),
+                "INSERT INTO TBL_FIND (FND_NAVID, FND_HEAD, FND_FILTER, FND_FLCODE, FND_TEXT, FND_VWCODE, FND_OMDOCS) VALUES ('1.2', " + row + ")");
+            IxleRioDocumentPackage.Sql(Path.Combine(IxleRioUtility.GetDatabaseContensFolderPath(CommonConstants.eManualDataType.eManual, CommonConstants.DataAccessMode.LocalPath), "SP001", "SP001_A-T.msql"),
+                "INSERT INTO tbl_indices VALUES (2, 2, 2, 'X1', 'The FAN stops', '1.3', 'X1', '', '')");
+
+            // One keyword: INSTR00 is its place in the heading, INSTR01 in the text, in each row found.
+            var creators = new Dictionary<CommonConstants.SearchFilter, Func<SearchCondition, ICreatorSearchSql>>
+            {
+                { CommonConstants.SearchFilter.ERR, condition => new CreatorSearchSqlFromFilterCode(condition) },
+                { CommonConstants.SearchFilter.ALL, condition => new CreatorSearchSqlFromFilterAll(condition) },
+                { CommonConstants.SearchFilter.CMD, condition => new CreatorSearchSqlFromFilterCmd(condition) },
+            };
+            var searches = new Func<ICreatorSearchSql, string>[] { c => c.CreateSearchSqlFromFx2All(), c => c.CreateSearchSqlFromFx2("SP001"), c => c.CreateSearchSqlFromFind("SP001") };
+            foreach (var create in creators)
+            {
+                // A document's own command entries are in its table-of-contents database.
+                DbType documentDb = create.Key == CommonConstants.SearchFilter.CMD ? DbType.TOCS : DbType.FINDFX2;
+                for (int i = 0; i < searches.Length; i++)
+                {
+                    ICreatorSearchSql creator = create.Value(Condition("FAN", create.Key));
+                    var rows = new DatabaseManager().DbSelect(searches[i](creator), creator.GetParameters(), i == 0 ? "" : "SP001", i == 0 ? DbType.FINDALLFX2 : documentDb);
+                    Assert.NotEmpty(rows);
+                    Assert.All(rows, found => Assert.Equal(5L, found["INSTR01"]));
+                }
+            }
+        }
+
+        private static SearchCondition Condition(string words, CommonConstants.SearchFilter filter)
+        {
+            return new SearchCondition(words, filter, CommonConstants.SearchType.AND, false, new List<string>(), CommonConst.EnumLanguageId.Japanese);
         }
 
         private static IEnumerable<string> SearchAllDocuments(string words, params string[] range)

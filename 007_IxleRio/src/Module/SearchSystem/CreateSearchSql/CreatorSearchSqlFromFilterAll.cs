@@ -234,9 +234,9 @@ namespace IxleRio.Module.SearchSystem.CreateSearchSql
                 List<string> kwl = fullKeyword[countKeywordList].GetAllKeywordList();
                 for (int kwi = 0; kwi < kwl.Count; kwi++)
                 {
-                    selectInstr.Append(", INSTR(TTL_HEAD,'" + GetNextParamName(kwl[kwi]) + "') AS INSTR" + countId.ToString("00"));
-                    selectInstr.Append(", INSTR(TTL_TEXT,'" + GetNextParamName(kwl[kwi]) + "') AS INSTR" + (countId + searchKeywordsCount).ToString("00"));
-                    selectInstr.Append(", INSTR(TTL_OMDOCS,'" + GetNextParamName(kwl[kwi]) + "') AS INSTR" + (countId + searchKeywordsCount * 2).ToString("00"));
+                    selectInstr.Append(", INSTR(TTL_HEAD," + GetNextParamName(kwl[kwi]) + ") AS INSTR" + countId.ToString("00"));
+                    selectInstr.Append(", INSTR(TTL_TEXT," + GetNextParamName(kwl[kwi]) + ") AS INSTR" + (countId + searchKeywordsCount).ToString("00"));
+                    selectInstr.Append(", INSTR(TTL_OMDOCS," + GetNextParamName(kwl[kwi]) + ") AS INSTR" + (countId + searchKeywordsCount * 2).ToString("00"));
                     countId++;
                 }
             }
@@ -357,9 +357,9 @@ namespace IxleRio.Module.SearchSystem.CreateSearchSql
                 List<string> kwl = fullKeyword[countKeywordList].GetAllKeywordList(); 
                 for (int kwi = 0; kwi < kwl.Count; kwi++ )
                 {
-                    selectInstr.Append(", INSTR(TTL_HEAD,'" + GetNextParamName(kwl[kwi]) + "') AS INSTR" + countId.ToString("00"));
-                    selectInstr.Append(", INSTR(TTL_TEXT,'" + GetNextParamName(kwl[kwi]) + "') AS INSTR" + (countId + searchKeywordsCount).ToString("00"));
-                    selectInstr.Append(", INSTR(TTL_OMDOCS,'" + GetNextParamName(kwl[kwi]) + "') AS INSTR" + (countId + searchKeywordsCount * 2).ToString("00"));
+                    selectInstr.Append(", INSTR(TTL_HEAD," + GetNextParamName(kwl[kwi]) + ") AS INSTR" + countId.ToString("00"));
+                    selectInstr.Append(", INSTR(TTL_TEXT," + GetNextParamName(kwl[kwi]) + ") AS INSTR" + (countId + searchKeywordsCount).ToString("00"));
+                    selectInstr.Append(", INSTR(TTL_OMDOCS," + GetNextParamName(kwl[kwi]) + ") AS INSTR" + (countId + searchKeywordsCount * 2).ToString("00"));
                     countId++;
                 }
             }
@@ -432,8 +432,8 @@ namespace IxleRio.Module.SearchSystem.CreateSearchSql
                 List<string> kwl = fullKeyword[countKeywordList].GetAllKeywordList();
                 for (int kwi = 0; kwi < kwl.Count; kwi++)
                 {
-                    selectInstr.Append(", INSTR(FND_HEAD,'" + GetNextParamName(kwl[kwi]) + "') AS INSTR" + countId.ToString("00"));
-                    selectInstr.Append(", INSTR(FND_TEXT,'" + GetNextParamName(kwl[kwi]) + "') AS INSTR" + (countId + searchKeywordsCount).ToString("00"));
+                    selectInstr.Append(", INSTR(FND_HEAD," + GetNextParamName(kwl[kwi]) + ") AS INSTR" + countId.ToString("00"));
+                    selectInstr.Append(", INSTR(FND_TEXT," + GetNextParamName(kwl[kwi]) + ") AS INSTR" + (countId + searchKeywordsCount).ToString("00"));
                     countId++;
                 }
             }

@@ -162,8 +162,8 @@ namespace IxleRio.Module.SearchSystem.CreateSearchSql
                 List<string> kwl = fullKeyword[countKeywordList].GetAllKeywordList();
                 for (int kwi = 0; kwi < kwl.Count; kwi++)
                 {
-                    selectInstr.Append(", INSTR(IND_TEXT,'" + GetNextParamName(kwl[kwi]) + "') AS INSTR" + countId.ToString("00"));
-                    selectInstr.Append(", INSTR(IND_FINDS,'" + GetNextParamName(kwl[kwi]) + "') AS INSTR" + (countId + searchKeywordsCount).ToString("00"));
+                    selectInstr.Append(", INSTR(IND_TEXT," + GetNextParamName(kwl[kwi]) + ") AS INSTR" + countId.ToString("00"));
+                    selectInstr.Append(", INSTR(IND_FINDS," + GetNextParamName(kwl[kwi]) + ") AS INSTR" + (countId + searchKeywordsCount).ToString("00"));
                     countId++;
                 }
             }
@@ -343,8 +343,8 @@ namespace IxleRio.Module.SearchSystem.CreateSearchSql
                 List<string> kwl = keylu.GetAllKeywordList();
                 for (int kwi = 0; kwi < kwl.Count; kwi++)
                 {
-                    selectInstr.Append(", INSTR(IND_TEXT,'" + GetNextParamName(kwl[kwi]) + "') AS INSTR" + countId.ToString("00"));
-                    selectInstr.Append(", INSTR(IND_FINDS,'" + GetNextParamName(kwl[kwi]) + "') AS INSTR" + (countId + searchKeywordsCount).ToString("00"));
+                    selectInstr.Append(", INSTR(IND_TEXT," + GetNextParamName(kwl[kwi]) + ") AS INSTR" + countId.ToString("00"));
+                    selectInstr.Append(", INSTR(IND_FINDS," + GetNextParamName(kwl[kwi]) + ") AS INSTR" + (countId + searchKeywordsCount).ToString("00"));
                     countId++;
                 }
             }

@@ -77,9 +77,9 @@ namespace IxleRio.Module.SearchSystem.CreateSearchSql
                 List<string> keywords = searchKeyword.GetAllKeywordList();
                 for (int index = 0; index < keywords.Count; index++)
                 {
-                    selectColumnINTSTr.Append(", INSTR(FND_HEAD,'" + GetNextParamName(keywords[index]) + "') AS INSTR" + (offset).ToString("00"));
-                    selectColumnINTSTr.Append(", INSTR(FND_TEXT,'" + GetNextParamName(keywords[index]) + "') AS INSTR" + (offset + countKeyword).ToString("00"));
-                    selectColumnINTSTr.Append(", INSTR(FND_OMDOCS,'" + GetNextParamName(keywords[index]) + "') AS INSTR" + (offset + countKeyword * 2).ToString("00"));
+                    selectColumnINTSTr.Append(", INSTR(FND_HEAD," + GetNextParamName(keywords[index]) + ") AS INSTR" + (offset).ToString("00"));
+                    selectColumnINTSTr.Append(", INSTR(FND_TEXT," + GetNextParamName(keywords[index]) + ") AS INSTR" + (offset + countKeyword).ToString("00"));
+                    selectColumnINTSTr.Append(", INSTR(FND_OMDOCS," + GetNextParamName(keywords[index]) + ") AS INSTR" + (offset + countKeyword * 2).ToString("00"));
                     offset++;
                 }
             }
@@ -215,9 +215,9 @@ namespace IxleRio.Module.SearchSystem.CreateSearchSql
                     List<string> keywords = searchKeyword.GetAllKeywordList();
                     for (int index = 0; index < keywords.Count; index++)
                     {
-                        selectColumnINTSTr.Append(", INSTR(FND_HEAD,'" + GetNextParamName(keywords[index]) + "') AS INSTR" + (offset).ToString("00"));
-                        selectColumnINTSTr.Append(", INSTR(FND_TEXT,'" + GetNextParamName(keywords[index]) + "') AS INSTR" + (offset + countKeyword).ToString("00"));
-                        selectColumnINTSTr.Append(", INSTR(FND_OMDOCS,'" + GetNextParamName(keywords[index]) + "') AS INSTR" + (offset + countKeyword * 2).ToString("00"));
+                        selectColumnINTSTr.Append(", INSTR(FND_HEAD," + GetNextParamName(keywords[index]) + ") AS INSTR" + (offset).ToString("00"));
+                        selectColumnINTSTr.Append(", INSTR(FND_TEXT," + GetNextParamName(keywords[index]) + ") AS INSTR" + (offset + countKeyword).ToString("00"));
+                        selectColumnINTSTr.Append(", INSTR(FND_OMDOCS," + GetNextParamName(keywords[index]) + ") AS INSTR" + (offset + countKeyword * 2).ToString("00"));
                         offset++;
                     }
                 }
@@ -297,8 +297,8 @@ namespace IxleRio.Module.SearchSystem.CreateSearchSql
                     List<string> keywords = searchKeyword.GetAllKeywordList();
                     for (int index = 0; index < keywords.Count; index++)
                     {
-                        selectColumnINTSTr.Append(", INSTR(FND_HEAD,'" + GetNextParamName(keywords[index]) + "') AS INSTR" + (offset).ToString("00"));
-                        selectColumnINTSTr.Append(", INSTR(FND_TEXT,'" + GetNextParamName(keywords[index]) + "') AS INSTR" + (offset + countKeyword).ToString("00"));
+                        selectColumnINTSTr.Append(", INSTR(FND_HEAD," + GetNextParamName(keywords[index]) + ") AS INSTR" + (offset).ToString("00"));
+                        selectColumnINTSTr.Append(", INSTR(FND_TEXT," + GetNextParamName(keywords[index]) + ") AS INSTR" + (offset + countKeyword).ToString("00"));
                         offset++;
                     }
                 }
