@@ -27,6 +27,18 @@ namespace Tests.P007
         }
 
         [Fact]
+        public void EachRelatedManualOfAListedDocumentGivesARelatedRowOfItsOwn()
+        {
+            string package = IxleRioDocumentPackage.Make("LS010", "A");
+            var pelmetor = new PelmetorXmlStructEditor().Load(System.IO.Path.Combine(System.IO.Path.ChangeExtension(package, null), "pelmetor", "pelmetor.xml"));
+            var listed = new Manual { Name = "LS-010", Lang = "17" };
+            listed.RelatedManuals.RelatedManualList.Add(new RelatedManual { Name = "LS-011", Lang = "9" });
+            listed.RelatedManuals.RelatedManualList.Add(new RelatedManual { Name = "LS-012", Lang = "12" });
+            Assert.Equal(new[] { "LS010 9 LS011", "LS010 12 LS012" },
+                pelmetor.GetTblRelatedEntityItems(listed).Select(row => row["RTD_MASMODEL"] + " " + row["RTD_LANGID"] + " " + row["RTD_MANMODEL"]));
+        }
+
+        [Fact]
         public void CategoryTreeMove_KeepsTheMovedSubtree_AndPutsAnItemBeforeTheDestination()
         {
             var tree = new ProductCategoryStruct(CommonConst.EnumLanguageId.Japanese, CommonConst.EnumHierarchyFilter.product);

@@ -311,8 +311,8 @@ namespace IxleRio.Module.XML.XMLStruct
                 {
                     Dictionary<string, object> dic = new Dictionary<string, object>();
                     dic.Add("RTD_MASMODEL", GetModel());
-                    dic.Add("RTD_LANGID", item.Lang);
-                    dic.Add("RTD_MANMODEL", item.NaviId);
+                    dic.Add("RTD_LANGID", rm.Lang);
+                    dic.Add("RTD_MANMODEL", rm.NaviId);
                     list.Add(dic);
                 }
             }
