@@ -27,7 +27,7 @@ namespace Tests.P007
         }
 
         [Fact]
-        public void EachRelatedManualOfAListedDocumentGivesARelatedRowOfItsOwn()
+        public void ListedDocumentGivesItsPrintStateAndARelatedRowForEachRelatedManual()
         {
             string package = IxleRioDocumentPackage.Make("LS010", "A");
             var pelmetor = new PelmetorXmlStructEditor().Load(System.IO.Path.Combine(System.IO.Path.ChangeExtension(package, null), "pelmetor", "pelmetor.xml"));
@@ -36,6 +36,9 @@ namespace Tests.P007
             listed.RelatedManuals.RelatedManualList.Add(new RelatedManual { Name = "LS-012", Lang = "12" });
             Assert.Equal(new[] { "LS010 9 LS011", "LS010 12 LS012" },
                 pelmetor.GetTblRelatedEntityItems(listed).Select(row => row["RTD_MASMODEL"] + " " + row["RTD_LANGID"] + " " + row["RTD_MANMODEL"]));
+            // The manual row takes the listed document's print state.
+            listed.PrintDocument.State = 2;
+            Assert.Equal(2, new IxleRio.Module.Db.Entity.DocumentEntity(pelmetor.GetTblManualEntityItems(listed)).ManualPrint);
         }
 
         [Fact]

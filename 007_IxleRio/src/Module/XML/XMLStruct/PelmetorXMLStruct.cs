@@ -105,7 +105,7 @@ namespace IxleRio.Module.XML.XMLStruct
                 {
                     dic.Add("MAN_CHANGECODE", item.ChangeCode);
                     dic.Add("MAN_DISCONTINUED", item.Discontinued);
-                    dic.Add("MAN_PRINT", item.PrintDocument);
+                    dic.Add("MAN_PRINT", item.PrintDocument.State);
                 }
             }
             catch (Exception ex)
