@@ -162,5 +162,16 @@ namespace Tests.P007
             }
             Assert.Empty(new DatabaseManager().IndexDbSelect("SELECT * FROM TBL_MANUAL WHERE MAN_MODEL LIKE 'RF%'", null, CommonConstants.DocumentDBAccessMode.LocalPath));
         }
+
+        [Fact]
+        public void NewerVersionOfADocumentWithARelatedManualRegisters()
+        {
+            var queue = new DownloadDocumentQueue { Document = new IxleRio.Module.XML.XMLStruct.Manual { Discontinued = "0" } };
+            queue.Document.RelatedManuals.RelatedManualList.Add(new IxleRio.Module.XML.XMLStruct.RelatedManual { Name = "RR-002", Lang = "17" });
+            Assert.True(IxleRioDocumentPackage.Register("RR001", "A", queue));
+            Assert.True(IxleRioDocumentPackage.Register("RR001", "B", queue));
+            Assert.Equal("B", Assert.Single(IxleRioDocumentPackage.Manual("RR001"))["MAN_VER"]);
+            Assert.Equal("RR002", Assert.Single(new DatabaseManager().IndexDbSelect("SELECT * FROM TBL_RELATED WHERE RTD_MASMODEL = 'RR001'", null, CommonConstants.DocumentDBAccessMode.LocalPath))["RTD_MANMODEL"]);
+        }
     }
 }

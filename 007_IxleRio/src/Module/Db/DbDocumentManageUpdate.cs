@@ -416,7 +416,7 @@ namespace IxleRio.Module.Db
                 // テーブル更新
                 sql.Clear();
                 sql.Append("UPDATE TBL_RELATED SET ");
-                sql.Append("RTD_MANID = @RTDMODEL ");
+                sql.Append("RTD_MANMODEL = @RTDMODEL ");
                 sql.Append("WHERE RTD_MASMODEL = @MASMODEL AND RTD_LANGID = @LANGID");
 
                 if (db.ExecuteNoneQueryWithTransaction(emaindexFilePath, sql.ToString(), parms))
