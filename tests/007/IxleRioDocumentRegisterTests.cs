@@ -173,5 +173,20 @@ namespace Tests.P007
             Assert.Equal("B", Assert.Single(IxleRioDocumentPackage.Manual("RR001"))["MAN_VER"]);
             Assert.Equal("RR002", Assert.Single(new DatabaseManager().IndexDbSelect("SELECT * FROM TBL_RELATED WHERE RTD_MASMODEL = 'RR001'", null, CommonConstants.DocumentDBAccessMode.LocalPath))["RTD_MANMODEL"]);
         }
+
+        [Fact]
+        public void RelatedRowAlreadyInTheIndexGivenIsUpdatedThere()
+        {
+            IxleRioTestFolder.CreateLocalIndex();
+            string other = Path.Combine(IxleRioTestFolder.Root, "other-emaindex.msql");
+            File.Copy(IxleRioUtility.GetEmaindexFilePath(CommonConstants.DataAccessMode.LocalPath), other, true);
+            var insert = new DbDocumentManageInsert();
+            System.Func<string, IxleRio.Module.Db.Entity.RelatedEntity> related = model => new IxleRio.Module.Db.Entity.RelatedEntity(
+                new Dictionary<string, object> { { "RTD_MASMODEL", "RR010" }, { "RTD_LANGID", 17 }, { "RTD_MANMODEL", model } });
+            int id = insert.InsertRelatedDocument(related("RR011"), other);
+            Assert.True(id > 0);
+            Assert.Equal(id, insert.InsertRelatedDocument(related("RR012"), other));
+            Assert.Equal("RR012", new DatabaseManager().GetData(other, "SELECT RTD_MANMODEL FROM TBL_RELATED WHERE RTD_MASMODEL = 'RR010'").Rows[0][0]);
+        }
     }
 }

@@ -840,7 +840,7 @@ namespace IxleRio.Module.Db
             dt = dbManager.GetData(emaindexFilePath, query.ToString(), parameter);
             if (dt.Rows.Count > 0)
             {
-                return dbDocumentManageUpdate.UpdateRelatedDocument(relatedDocument);
+                return dbDocumentManageUpdate.UpdateRelatedDocument(relatedDocument, emaindexFilePath, dataAccessMode);
             }
             //20211105 v8.2.0 ref-22-0023 add end
             try

@@ -378,9 +378,11 @@ namespace IxleRio.Module.Db
         /// 取説の関連を更新
         /// </summary>
         /// <param name="relatedDocument">取説関連情報</param>
+        /// <param name="emaindexFilePath"></param>
         /// <param name="dataAccessMode"></param>
         /// <returns>IDを返す -1:入力エラー -2: SQL実行エラー</returns>
         public int UpdateRelatedDocument(Entity.RelatedEntity relatedDocument,
+            String emaindexFilePath = "",
             CommonConstants.DataAccessMode dataAccessMode = CommonConstants.DataAccessMode.AutoPath)
         {
             DatabaseManager db = new DatabaseManager("");
@@ -388,7 +390,10 @@ namespace IxleRio.Module.Db
             StringBuilder sql = new StringBuilder();
             Dictionary<string, object> parms = new Dictionary<string, object>();
 
-            string emaindexFilePath = IxleRioUtility.GetEmaindexFilePath(dataAccessMode, true);
+            if (string.IsNullOrEmpty(emaindexFilePath))
+            {
+                emaindexFilePath = IxleRioUtility.GetEmaindexFilePath(dataAccessMode, true);
+            }
 
             if (relatedDocument == null) return -1;
 
