@@ -167,11 +167,11 @@ namespace Tests.P007
         public void NewerVersionOfADocumentWithARelatedManualRegisters()
         {
             var queue = new DownloadDocumentQueue { Document = new IxleRio.Module.XML.XMLStruct.Manual { Discontinued = "0" } };
-            queue.Document.RelatedManuals.RelatedManualList.Add(new IxleRio.Module.XML.XMLStruct.RelatedManual { Name = "RR-002", Lang = "17" });
-            Assert.True(IxleRioDocumentPackage.Register("RR001", "A", queue));
-            Assert.True(IxleRioDocumentPackage.Register("RR001", "B", queue));
-            Assert.Equal("B", Assert.Single(IxleRioDocumentPackage.Manual("RR001"))["MAN_VER"]);
-            Assert.Equal("RR002", Assert.Single(new DatabaseManager().IndexDbSelect("SELECT * FROM TBL_RELATED WHERE RTD_MASMODEL = 'RR001'", null, CommonConstants.DocumentDBAccessMode.LocalPath))["RTD_MANMODEL"]);
+            queue.Document.RelatedManuals.RelatedManualList.Add(new IxleRio.Module.XML.XMLStruct.RelatedManual { Name = "RV-002", Lang = "17" });
+            Assert.True(IxleRioDocumentPackage.Register("RV001", "A", queue));
+            Assert.True(IxleRioDocumentPackage.Register("RV001", "B", queue));
+            Assert.Equal("B", Assert.Single(IxleRioDocumentPackage.Manual("RV001"))["MAN_VER"]);
+            Assert.Equal("RV002", Assert.Single(new DatabaseManager().IndexDbSelect("SELECT * FROM TBL_RELATED WHERE RTD_MASMODEL = 'RV001'", null, CommonConstants.DocumentDBAccessMode.LocalPath))["RTD_MANMODEL"]);
         }
 
         [Fact]
@@ -182,11 +182,11 @@ namespace Tests.P007
             File.Copy(IxleRioUtility.GetEmaindexFilePath(CommonConstants.DataAccessMode.LocalPath), other, true);
             var insert = new DbDocumentManageInsert();
             System.Func<string, IxleRio.Module.Db.Entity.RelatedEntity> related = model => new IxleRio.Module.Db.Entity.RelatedEntity(
-                new Dictionary<string, object> { { "RTD_MASMODEL", "RR010" }, { "RTD_LANGID", 17 }, { "RTD_MANMODEL", model } });
-            int id = insert.InsertRelatedDocument(related("RR011"), other);
+                new Dictionary<string, object> { { "RTD_MASMODEL", "RV010" }, { "RTD_LANGID", 17 }, { "RTD_MANMODEL", model } });
+            int id = insert.InsertRelatedDocument(related("RV011"), other);
             Assert.True(id > 0);
-            Assert.Equal(id, insert.InsertRelatedDocument(related("RR012"), other));
-            Assert.Equal("RR012", new DatabaseManager().GetData(other, "SELECT RTD_MANMODEL FROM TBL_RELATED WHERE RTD_MASMODEL = 'RR010'").Rows[0][0]);
+            Assert.Equal(id, insert.InsertRelatedDocument(related("RV012"), other));
+            Assert.Equal("RV012", new DatabaseManager().GetData(other, "SELECT RTD_MANMODEL FROM TBL_RELATED WHERE RTD_MASMODEL = 'RV010'").Rows[0][0]);
         }
     }
 }
