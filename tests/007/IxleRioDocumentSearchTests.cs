@@ -40,9 +40,13 @@ namespace Tests.P007
             string folder = Path.Combine(IxleRioUtility.GetDatabaseContensFolderPath(CommonConstants.eManualDataType.eManual, CommonConstants.DataAccessMode.LocalPath), "VD001");
             foreach (string db in Directory.GetFiles(folder, "*.msql"))
             {
-                File.Delete(db);
-                // A folder in its place: the suggestion registration that runs on after Register cannot create it again.
-                Directory.CreateDirectory(db);
+                // A folder in its place: the suggestion registration that runs on after Register cannot create it again,
+                // though it may do so between the delete and the folder, so that is tried again.
+                for (int i = 0; i < 50 && !Directory.Exists(db); i++)
+                {
+                    try { File.Delete(db); Directory.CreateDirectory(db); }
+                    catch (IOException) { Thread.Sleep(100); }
+                }
             }
             var validator = new eManualDataValidator(InstanceCommonModule.DocumentManager.GetDocumentEntityFromDocNum("VD001"));
             validator.Run();
