@@ -99,6 +99,23 @@ namespace Tests.P005
         }
 
         [Fact]
+        public void CreateNewShareData_OverAFolderThatHoldsAnIndex_MakesTheWholeTree()
+        {
+            // The folder switched to still holds a document index (e.g. left by an earlier switch).
+            var sharePath = SwitchedTo("share");
+            var root = Path.Combine(sharePath, CommonConstants.RootDatabaseFolderName);
+            var index = Path.Combine(root, CommonConstants.DocumentDatabaseFolderName, CommonConstants.EmaindexFileName);
+            Directory.CreateDirectory(Path.GetDirectoryName(index));
+            File.Copy(Path.Combine(CommonConstants.TemplateDataBaseFolderPath, CommonConstants.EmaindexFileName), index);
+
+            Step("CreateNewShareData", sharePath);
+
+            Assert.True(Directory.Exists(Path.Combine(root, CommonConstants.ExctrlFolderName, CommonConstants.ConnectFolderName)));
+            Assert.True(Directory.Exists(Path.Combine(root, CommonConstants.UsersFolderName, CommonConstants.CommonFolderName, CommonConstants.MemoFolderName)));
+            Assert.Empty(new DatabaseManager().IndexDbSelect("SELECT MAN_MODEL FROM TBL_MANUAL", null, CommonConstants.DocumentDBAccessMode.SharePath));
+        }
+
+        [Fact]
         public void DataSwitchToAnotherShare_ReplacesTheOlderVersionThatShareHolds()
         {
             // The previous share holds GH400 B; the share switched to already holds its version A.
@@ -211,6 +228,29 @@ namespace Tests.P005
             finally
             {
                 InstanceCommonModule.ExclusionManager.CanReleaseLock(out _, CommonConstants.ExclusiveCategory.Notes, "SyriRia");
+            }
+        }
+
+        [Fact]
+        public void LockCheck_GivesTheCategoriesBackWhenTheSwitchingLockCannotBeTaken()
+        {
+            var categories = new[] { CommonConstants.ExclusiveCategory.Documents, CommonConstants.ExclusiveCategory.ChkList, CommonConstants.ExclusiveCategory.Bookmark,
+                CommonConstants.ExclusiveCategory.Notes, CommonConstants.ExclusiveCategory.Settings, CommonConstants.ExclusiveCategory.FuzzyWords };
+            var switchingLock = ExclusionFilesAndDirectoriesManager.LockFileDictionary[CommonConstants.ExclusiveCategory.UpdatingSyncingSettings];
+            Assert.False(InstanceCommonModule.ExclusionManager.IsLocked(CommonConstants.ExclusiveCategory.UpdatingSyncingSettings));
+            try
+            {
+                // Another program keeps the switching lock file open, so it cannot be written.
+                using (new FileStream(switchingLock, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None))
+                {
+                    Assert.False((bool)Exclusion("CanSetUpdatingSyncingSettings"));
+                }
+                Assert.All(categories, category => Assert.False(InstanceCommonModule.ExclusionManager.IsLocked(category)));
+            }
+            finally
+            {
+                File.Delete(switchingLock);
+                foreach (var category in categories) InstanceCommonModule.ExclusionManager.CanReleaseLock(out _, category, "PrisaVel");
             }
         }
 

@@ -27,6 +27,21 @@ namespace Tests.P007
         }
 
         [Fact]
+        public void ListedDocumentGivesItsPrintStateAndARelatedRowForEachRelatedManual()
+        {
+            string package = IxleRioDocumentPackage.Make("LS010", "A");
+            var pelmetor = new PelmetorXmlStructEditor().Load(System.IO.Path.Combine(System.IO.Path.ChangeExtension(package, null), "pelmetor", "pelmetor.xml"));
+            var listed = new Manual { Name = "LS-010", Lang = "17" };
+            listed.RelatedManuals.RelatedManualList.Add(new RelatedManual { Name = "LS-011", Lang = "9" });
+            listed.RelatedManuals.RelatedManualList.Add(new RelatedManual { Name = "LS-012", Lang = "12" });
+            Assert.Equal(new[] { "LS010 9 LS011", "LS010 12 LS012" },
+                pelmetor.GetTblRelatedEntityItems(listed).Select(row => row["RTD_MASMODEL"] + " " + row["RTD_LANGID"] + " " + row["RTD_MANMODEL"]));
+            // The manual row takes the listed document's print state.
+            listed.PrintDocument.State = 2;
+            Assert.Equal(2, new IxleRio.Module.Db.Entity.DocumentEntity(pelmetor.GetTblManualEntityItems(listed)).ManualPrint);
+        }
+
+        [Fact]
         public void CategoryTreeMove_KeepsTheMovedSubtree_AndPutsAnItemBeforeTheDestination()
         {
             var tree = new ProductCategoryStruct(CommonConst.EnumLanguageId.Japanese, CommonConst.EnumHierarchyFilter.product);

@@ -4,8 +4,10 @@ using System.IO;
 using System.IO.Compression;
 using IxleRio.Module.Common;
 using IxleRio.Module.Db;
+using IxleRio.Module.Db.Iinitialize;
 using IxleRio.Module.Download;
 using IxleRio.Module.EmanualRegister;
+using IxleRio.Module.XML.XMLStruct;
 using Xunit;
 
 namespace Tests.P007
@@ -103,6 +105,48 @@ namespace Tests.P007
         }
 
         [Fact]
+        public void SharedNewVersionWhoseOldVersionCannotBeBackedUp_IsRefusedAndKeepsTheOldVersionFiles()
+        {
+            IxleRioTestFolder.CreateLocalIndex();
+            ViewerSetting before = IxleRioShareSyncTests.ShareOn(data => data.IsShareDocument = true);
+            try
+            {
+                // The share's index and the user's sync copy of it, as the data switch makes them.
+                string shareIndex = IxleRioUtility.GetEmaindexFilePath(CommonConstants.DataAccessMode.SharePath);
+                File.Copy(Path.Combine(CommonConstants.TemplateDataBaseFolderPath, CommonConstants.EmaindexFileName), shareIndex, true);
+                Assert.True(new SydalixIndexInitializer().InitializeSydalixIndexDb(InstanceCommonModule.ViewerSettingEditor.LoadSetting().ShareSetting.SharePath.sharePath));
+                Directory.CreateDirectory(IxleRioUtility.SelectDatabaseFolderPath(CommonConstants.DataAccessMode.ShareLocalPath));
+                File.Copy(shareIndex, IxleRioUtility.GetEmaindexFilePath(CommonConstants.DataAccessMode.ShareLocalPath), true);
+                var register = new EmanualRegister();
+                Assert.True(register.RegistrationEmanualFile(IxleRioDocumentPackage.Make("SH001", "A"), EmanualRegister.RegisterType.Include, null, useExclusiveLock: false));
+                string share = IxleRioUtility.SelectDatabaseFolderPath(CommonConstants.DataAccessMode.SharePath);
+                string mxml = Path.Combine(share, CommonConstants.EManualFolderName, "SH001", "SH001_A.mxml");
+                string pdf = Path.Combine(share, CommonConstants.PdfFolderName, "SH001", "SH001_A.pdf");
+                Assert.True(File.Exists(mxml));
+                Directory.CreateDirectory(Path.GetDirectoryName(pdf));
+                File.WriteAllText(pdf, "P");
+
+                // The backup of the registered PDFs cannot be made: a file stands where its folder goes.
+                string pdfBackup = CommonConst.cnsFolderTempWork + "\\backup\\pdf\\SH001";
+                File.WriteAllText(pdfBackup, "");
+                try
+                {
+                    Assert.False(register.RegistrationEmanualFile(IxleRioDocumentPackage.Make("SH001", "B"), EmanualRegister.RegisterType.Include, null, useExclusiveLock: false));
+                }
+                finally
+                {
+                    File.Delete(pdfBackup);
+                }
+                Assert.True(File.Exists(mxml));
+                Assert.True(File.Exists(pdf));
+            }
+            finally
+            {
+                InstanceCommonModule.ViewerSettingEditor.SaveSetting(before);
+            }
+        }
+
+        [Fact]
         public void PackagesThatFailTheChecksAreRefused()
         {
             string notZip = Path.Combine(IxleRioTestFolder.Root, "RF001.sydalix");
@@ -117,6 +161,32 @@ namespace Tests.P007
                     dataAccessMode: CommonConstants.DataAccessMode.LocalPath, useExclusiveLock: false), package);
             }
             Assert.Empty(new DatabaseManager().IndexDbSelect("SELECT * FROM TBL_MANUAL WHERE MAN_MODEL LIKE 'RF%'", null, CommonConstants.DocumentDBAccessMode.LocalPath));
+        }
+
+        [Fact]
+        public void NewerVersionOfADocumentWithARelatedManualRegisters()
+        {
+            var queue = new DownloadDocumentQueue { Document = new IxleRio.Module.XML.XMLStruct.Manual { Discontinued = "0" } };
+            queue.Document.RelatedManuals.RelatedManualList.Add(new IxleRio.Module.XML.XMLStruct.RelatedManual { Name = "RV-002", Lang = "17" });
+            Assert.True(IxleRioDocumentPackage.Register("RV001", "A", queue));
+            Assert.True(IxleRioDocumentPackage.Register("RV001", "B", queue));
+            Assert.Equal("B", Assert.Single(IxleRioDocumentPackage.Manual("RV001"))["MAN_VER"]);
+            Assert.Equal("RV002", Assert.Single(new DatabaseManager().IndexDbSelect("SELECT * FROM TBL_RELATED WHERE RTD_MASMODEL = 'RV001'", null, CommonConstants.DocumentDBAccessMode.LocalPath))["RTD_MANMODEL"]);
+        }
+
+        [Fact]
+        public void RelatedRowAlreadyInTheIndexGivenIsUpdatedThere()
+        {
+            IxleRioTestFolder.CreateLocalIndex();
+            string other = Path.Combine(IxleRioTestFolder.Root, "other-emaindex.msql");
+            File.Copy(IxleRioUtility.GetEmaindexFilePath(CommonConstants.DataAccessMode.LocalPath), other, true);
+            var insert = new DbDocumentManageInsert();
+            System.Func<string, IxleRio.Module.Db.Entity.RelatedEntity> related = model => new IxleRio.Module.Db.Entity.RelatedEntity(
+                new Dictionary<string, object> { { "RTD_MASMODEL", "RV010" }, { "RTD_LANGID", 17 }, { "RTD_MANMODEL", model } });
+            int id = insert.InsertRelatedDocument(related("RV011"), other);
+            Assert.True(id > 0);
+            Assert.Equal(id, insert.InsertRelatedDocument(related("RV012"), other));
+            Assert.Equal("RV012", new DatabaseManager().GetData(other, "SELECT RTD_MANMODEL FROM TBL_RELATED WHERE RTD_MASMODEL = 'RV010'").Rows[0][0]);
         }
     }
 }

@@ -95,16 +95,22 @@ namespace IxleRio.Module.DataSync
                 // ロック取得
                 if (exclusiveLockCheck.ExecExclusiveLock(lockTypeList, CommonConstants.ExecShareExclusiveLockMode.BackgroundTask) == CommonConstants.ExecExclusiveLockResult.Success)
                 {
-                    foreach (CommonConstants.TaskType taskType in taskTypeList)
+                    try
                     {
-                        // タスクの実行
-                        ExecSelectTask(taskType);
+                        foreach (CommonConstants.TaskType taskType in taskTypeList)
+                        {
+                            // タスクの実行
+                            ExecSelectTask(taskType);
 
-                        Console.WriteLine(" ");
+                            Console.WriteLine(" ");
+                        }
+                    }
+                    finally
+                    {
+                        // ロック解除
+                        exclusiveLockCheck.ExclusiveLockForcedRelease(lockTypeList);
                     }
                 }
-                // ロック解除
-                exclusiveLockCheck.ExclusiveLockForcedRelease(lockTypeList);
             }
         }
 
@@ -128,6 +134,12 @@ namespace IxleRio.Module.DataSync
 
             Console.WriteLine("　→" + taskType + "のタスクファイルが存在するためタスクを実行。");
             Console.WriteLine("　　ファイルパス：" + filePath);
+
+            // 前回の実行が途中で失敗して実行用のタスクファイルが残っている場合は、上書きされないようタスクファイルへ戻す
+            if (System.IO.File.Exists(InstanceCommonModule.TaskStructEditor.GetTaskFilePath(taskType, CommonConstants.TaskFileType.Execution)))
+            {
+                InstanceCommonModule.TaskStructEditor.MergeTaskStruct(taskType);
+            }
 
             // 実行用のタスクファイルを作成してタスクファイルを読み込む
             TaskStruct taskStruct = InstanceCommonModule.TaskStructEditor.LoadTaskStruct(taskType, CommonConstants.TaskFileType.Task, CommonConstants.TaskFileType.Execution);
@@ -158,30 +170,30 @@ namespace IxleRio.Module.DataSync
         /// <param name="taskStruct">task情報構造体</param>
         public static void ExecCheckListTask(TaskStruct taskStruct)
         {
-            // apiで操作した時間をkeyとして(task構造体のタグ名もkeyで保存)保存する辞書を作成
-            Dictionary<DateTime, CommonConstants.ChklistTaskType> taskList = new Dictionary<DateTime, CommonConstants.ChklistTaskType>();
+            // apiで操作した時間とtask構造体のタグ名の組を保存する集合を作成（同じ時間のタスクがあっても組が重複しなければ保存する）
+            HashSet<KeyValuePair<DateTime, CommonConstants.ChklistTaskType>> taskList = new HashSet<KeyValuePair<DateTime, CommonConstants.ChklistTaskType>>();
 
-            // 辞書に値を格納
+            // 集合に値を格納
 
             // 該当タスク群をループ
             foreach (TaskStruct_NewChklist task in taskStruct.taskStruct_NewChklist)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.ChklistTaskType.newChklist);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.ChklistTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.ChklistTaskType.newChklist));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_RenChklist task in taskStruct.taskStruct_RenChklist)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.ChklistTaskType.renChklist);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.ChklistTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.ChklistTaskType.renChklist));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_MovChklist task in taskStruct.taskStruct_MovChklist)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.ChklistTaskType.movChklist);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.ChklistTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.ChklistTaskType.movChklist));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_DelChklist task in taskStruct.taskStruct_DelChklist)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.ChklistTaskType.delChklist);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.ChklistTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.ChklistTaskType.delChklist));
             }
 
             // タスク群をループ
@@ -299,7 +311,10 @@ namespace IxleRio.Module.DataSync
                 InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG, "", MethodBase.GetCurrentMethod().GetType().Name, MethodBase.GetCurrentMethod().Name, "", logText, "");
                 foreach (RelatedFile file in newChklist.relatedFileList)
                 {
-                    OperateFolder.CopyFile(file.File, System.IO.Path.Combine(folderPath, System.IO.Path.GetFileName(file.File)), true, true, true);
+                    if (!OperateFolder.CopyFile(file.File, System.IO.Path.Combine(folderPath, System.IO.Path.GetFileName(file.File)), true, true, true))
+                    {
+                        throw new System.IO.IOException(string.Format("共有データのルートフォルダ({0})へファイル({1})をコピーできませんでした。", folderPath, file.File));
+                    }
                 }
 
                 // タスクによるファイル操作の完了を通知するように、ファイルを削除
@@ -475,30 +490,30 @@ namespace IxleRio.Module.DataSync
         /// <param name="taskStruct">task構造体</param>
         public static void ExecBookmarkTask(TaskStruct taskStruct)
         {
-            // apiで操作した時間をkeyとして(task構造体のタグ名もkeyで保存)保存する辞書を作成
-            Dictionary<DateTime, CommonConstants.BookmarkTaskType> taskList = new Dictionary<DateTime, CommonConstants.BookmarkTaskType>();
+            // apiで操作した時間とtask構造体のタグ名の組を保存する集合を作成（同じ時間のタスクがあっても組が重複しなければ保存する）
+            HashSet<KeyValuePair<DateTime, CommonConstants.BookmarkTaskType>> taskList = new HashSet<KeyValuePair<DateTime, CommonConstants.BookmarkTaskType>>();
 
-            // 辞書に値を格納
+            // 集合に値を格納
 
             // 該当タスク群をループ
             foreach (TaskStruct_NewBookmark task in taskStruct.taskStruct_NewBookmark)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.BookmarkTaskType.newBookmark);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.BookmarkTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.BookmarkTaskType.newBookmark));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_RenBookmark task in taskStruct.taskStruct_RenBookmark)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.BookmarkTaskType.renBookmark);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.BookmarkTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.BookmarkTaskType.renBookmark));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_MovBookmark task in taskStruct.taskStruct_MovBookmark)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.BookmarkTaskType.movBookmark);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.BookmarkTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.BookmarkTaskType.movBookmark));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_DelBookmark task in taskStruct.taskStruct_DelBookmark)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.BookmarkTaskType.delBookmark);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.BookmarkTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.BookmarkTaskType.delBookmark));
             }
 
             // タスク群をループ
@@ -620,6 +635,8 @@ namespace IxleRio.Module.DataSync
             }
             catch
             {
+                // タスクが完了とされないよう呼び出し元へ失敗を返す
+                throw;
             }
         }
 
@@ -792,35 +809,35 @@ namespace IxleRio.Module.DataSync
         /// <param name="taskStruct">task構造体</param>
         public static void ExecMemoTask(TaskStruct taskStruct)
         {
-            // apiで操作した時間をkeyとして(task構造体のタグ名もkeyで保存)保存する辞書を作成
-            Dictionary<DateTime, CommonConstants.MemoTaskType> taskList = new Dictionary<DateTime, CommonConstants.MemoTaskType>();
+            // apiで操作した時間とtask構造体のタグ名の組を保存する集合を作成（同じ時間のタスクがあっても組が重複しなければ保存する）
+            HashSet<KeyValuePair<DateTime, CommonConstants.MemoTaskType>> taskList = new HashSet<KeyValuePair<DateTime, CommonConstants.MemoTaskType>>();
 
-            // 辞書に値を格納
+            // 集合に値を格納
 
             // 該当タスク群をループ
             foreach (TaskStruct_NewMemo task in taskStruct.taskStruct_NewMemo)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.newMemo);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.MemoTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.newMemo));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_RenMemo task in taskStruct.taskStruct_RenMemo)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.renMemo);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.MemoTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.renMemo));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_MovMemo task in taskStruct.taskStruct_MovMemo)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.movMemo);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.MemoTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.movMemo));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_DelMemo task in taskStruct.taskStruct_DelMemo)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.delMemo);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.MemoTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.delMemo));
             }
             // 該当タスク群をループ
             foreach (TaskStruct_EdtMemo task in taskStruct.taskStruct_EdtMemo)
             {
-                taskList.Add(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.edtMemo);
+                taskList.Add(new KeyValuePair<DateTime, CommonConstants.MemoTaskType>(IxleRioUtility.LocalTimeFromUnixTime(task.Time, CommonConstants.TimeScale.Milliseconds), CommonConstants.MemoTaskType.edtMemo));
             }
 
             // タスク群をループ
@@ -954,7 +971,10 @@ namespace IxleRio.Module.DataSync
                     InstanceCommonModule.Logger.Application(CommonConstants.EnumLogType.LOG, "", MethodBase.GetCurrentMethod().GetType().Name, MethodBase.GetCurrentMethod().Name, "", logText, "");
                     foreach (RelatedFile file in newMemo.relatedFileList)
                     {
-                        OperateFolder.CopyFile(file.File, System.IO.Path.Combine(filePath, System.IO.Path.GetFileName(file.File)), true, true, true);
+                        if (!OperateFolder.CopyFile(file.File, System.IO.Path.Combine(filePath, System.IO.Path.GetFileName(file.File)), true, true, true))
+                        {
+                            throw new System.IO.IOException(string.Format("共有データのルートフォルダ({0})へファイル({1})をコピーできませんでした。", filePath, file.File));
+                        }
                     }
 
                     // タスクによるファイル操作の完了を通知するように、ファイルを削除
@@ -966,15 +986,8 @@ namespace IxleRio.Module.DataSync
             }
             catch
             {
-                // 関連ファイルリストの数が 0 以外の場合
-                if (newMemo.relatedFileList.Count != 0)
-                {
-                    // タスクによるファイル操作の完了を通知するように、ファイルを削除
-                    foreach (RelatedFile file in newMemo.relatedFileList)
-                    {
-                        OperateFolder.DeleteFile(file.File, true);
-                    }
-                }
+                // 関連ファイルは残し、タスクが完了とされないよう呼び出し元へ失敗を返す
+                throw;
             }
         }
 

@@ -105,7 +105,7 @@ namespace IxleRio.Module.XML.XMLStruct
                 {
                     dic.Add("MAN_CHANGECODE", item.ChangeCode);
                     dic.Add("MAN_DISCONTINUED", item.Discontinued);
-                    dic.Add("MAN_PRINT", item.PrintDocument);
+                    dic.Add("MAN_PRINT", item.PrintDocument.State);
                 }
             }
             catch (Exception ex)
@@ -311,8 +311,8 @@ namespace IxleRio.Module.XML.XMLStruct
                 {
                     Dictionary<string, object> dic = new Dictionary<string, object>();
                     dic.Add("RTD_MASMODEL", GetModel());
-                    dic.Add("RTD_LANGID", item.Lang);
-                    dic.Add("RTD_MANMODEL", item.NaviId);
+                    dic.Add("RTD_LANGID", rm.Lang);
+                    dic.Add("RTD_MANMODEL", rm.NaviId);
                     list.Add(dic);
                 }
             }
